@@ -1,0 +1,55 @@
+using System.ServiceModel;
+using System.ServiceModel.Web;
+using SYMETEC_COMMON_LIB.ATTRIBUTE;
+using SYMETEC_COMMON_LIB.COMMON;
+using K_RC_SERVER_LIB;
+using K_RC_COMMON_LIB.DataObject.DBEntity;
+using K_RC_COMMON_LIB.DataObject;
+using K_RC_COMMON_LIB.DataObject.ViewModel;
+using K_RC_COMMON_LIB.DataObject.WebService;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_CAD_CLIENT_LIB.COMMON;
+using K_RC_SERVER_LIB.Common;
+
+namespace K_RC_SERVER
+{
+    /// <summary>
+    /// K080:地下壁リスト   導入　共通
+    /// 作成日 2014-11-03
+    /// </summary>
+    [ServiceContract]
+    public interface IK080_ChikakabeList
+    {
+        /// <summary>
+        /// 地下壁リスト:リスト情報取得
+        /// 作成日 2014-11-03
+        /// </summary>
+        /// <param name="prm"></param>
+        /// <returns>レスポンスメッセージ</returns>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        VmChikakabeList ReadChikakabeList(VmChikakabeList prm);
+
+        /// <summary>
+        /// 地下壁リスト:情報更新処理
+        /// 作成日 2014-11-03
+        /// </summary>
+        /// <param name="prm">リクエストパラメータ</param>
+        /// <returns>レスポンスメッセージ</returns>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        WsChikakabeListInf WriteChikakabeList(WsChikakabeListInf prm);
+
+        /// <summary>
+        /// 地下壁リスト:基準情報取得
+        /// 作成日 2014-11-03
+        /// </summary>
+        /// <param name="prm"></param>
+        /// <returns>レスポンスメッセージ</returns>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        VmChikakabeList ReadChikakabeListKijun(VmChikakabeList prm);
+
+    }
+
+}

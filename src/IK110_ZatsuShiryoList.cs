@@ -1,0 +1,45 @@
+using System.ServiceModel;
+using System.ServiceModel.Web;
+using SYMETEC_COMMON_LIB.ATTRIBUTE;
+using SYMETEC_COMMON_LIB.COMMON;
+using K_RC_SERVER_LIB;
+using K_RC_COMMON_LIB.DataObject.DBEntity;
+using K_RC_COMMON_LIB.DataObject;
+using K_RC_COMMON_LIB.DataObject.ViewModel;
+using K_RC_COMMON_LIB.DataObject.WebService;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_CAD_CLIENT_LIB.COMMON;
+using K_RC_SERVER_LIB.Common;
+
+namespace K_RC_SERVER
+{
+    /// <summary>
+    /// K110:雑資料リスト  導入　共通
+    /// 作成日 2014-11-05
+    /// </summary>
+    [ServiceContract]
+    public interface IK110_ZatsuShiryoList
+    {
+        /// <summary>
+        /// 雑資料リスト:情報更新処理
+        /// 作成日 2014-11-05
+        /// </summary>
+        /// <param name="prm"></param>
+        /// <returns>レスポンスメッセージ</returns>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        WsZatsuShiryoListInf WriteZatsuShiryoList(WsZatsuShiryoListInf prm);
+
+        /// <summary>
+        /// 雑資料リスト：表示情報取得
+        /// 作成日 2014-11-05
+        /// </summary>
+        /// <param name="prm"></param>
+        /// <returns>レスポンスメッセージ</returns>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        VmZatsuShiryoList ReadZatsuShiryoListDisp(VmZatsuShiryoList prm);
+
+    }
+
+}

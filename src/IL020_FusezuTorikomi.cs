@@ -1,0 +1,54 @@
+using System.ServiceModel;
+using System.ServiceModel.Web;
+using SYMETEC_COMMON_LIB.ATTRIBUTE;
+using SYMETEC_COMMON_LIB.COMMON;
+using K_RC_SERVER_LIB;
+using K_RC_COMMON_LIB.DataObject.DBEntity;
+using K_RC_COMMON_LIB.DataObject;
+using K_RC_COMMON_LIB.DataObject.ViewModel;
+using K_RC_COMMON_LIB.DataObject.WebService;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_CAD_CLIENT_LIB.COMMON;
+using K_RC_SERVER_LIB.Common;
+
+namespace K_RC_SERVER
+{
+    /// <summary>
+    /// L020:伏図取り込み
+    /// </summary>
+    [ServiceContract]
+    public interface IL020_FusezuTorikomi
+    {
+        /// <summary>
+        /// 伏図取込条件取得
+        /// </summary>
+        /// <param name="prm"></param>
+        /// <returns></returns>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        VmFusezuTorikomiJokenConf ReadFusezuTorikomiJoken(VmFusezuTorikomiJokenConf prm);
+
+        /// <summary>
+        /// 伏図取込条件更新
+        /// 作成日 2014-10-10
+        /// </summary>
+        /// <param name="prm">リクエストパラメータ</param>
+        /// <returns>レスポンスメッセージ</returns>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        void WriteFusezuTorikomiJoken(VmFusezuTorikomiJokenConf prm);
+
+        /// <summary>
+        /// 伏図データ取込
+        /// 作成日 2014-10-16
+        /// </summary>
+        /// <param name="prm"></param>
+        /// <returns>レスポンスメッセージ</returns>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        WsStringData InFusezuData(WsFusezuTorikomi prm);
+
+
+    }
+
+}

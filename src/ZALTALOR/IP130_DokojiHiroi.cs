@@ -1,0 +1,31 @@
+using System.ServiceModel;
+using System.ServiceModel.Web;
+using GARLATIX_COMMON_LIB.DataObject.WebService;
+using GARLATIX_COMMON_LIB.DataObject.ViewModel;
+
+namespace ZALTALOR
+{
+    /// <summary>
+    /// 杭・１スパン内どこ伏図データ取得・書込
+    /// </summary>
+    [ServiceContract]
+    public interface IP130_DokojiHiroi
+    {
+        /// <summary>
+        /// どこ伏図データ取得
+        /// </summary>
+        /// <param name="prm"></param>
+        /// <returns></returns>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        VmDokojiHiroi ReadDokojiHiroi(WsIntData prm);
+
+        /// <summary>
+        /// どこ伏図データ書込
+        /// </summary>
+        /// <param name="prm"></param>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        void WriteDokojiHiroi(VmDokojiHiroi prm);
+    }
+}

@@ -1,0 +1,30 @@
+using System.ServiceModel;
+using System.ServiceModel.Web;
+using GARLATIX_COMMON_LIB.DataObject.ViewModel;
+
+namespace ZALTALOR
+{
+    /// <summary>
+    /// 杭・１スパン内どこ伏図(科目入力単位)データ取得・書込
+    /// </summary>
+    [ServiceContract]
+    public interface IP170_DokojiHiroiKamoku
+    {
+        /// <summary>
+        /// 杭・１スパン内どこ伏図(科目入力単位)データ取得
+        /// </summary>
+        /// <param name="prm"></param>
+        /// <returns></returns>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        VmDokojiHiroiKamokuInf ReadDokojiHiroiKamoku(VmDokojiHiroiKamokuInf prm);
+
+        /// <summary>
+        /// 杭・１スパン内どこ伏図(科目入力単位)データ書込
+        /// </summary>
+        /// <param name="prm"></param>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        VmDokojiHiroiKamokuInf WriteDokojiHiroiKamoku(VmDokojiHiroiKamokuInf prm);
+    }
+}

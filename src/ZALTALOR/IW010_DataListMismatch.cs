@@ -1,0 +1,21 @@
+using System.ServiceModel;
+using System.ServiceModel.Web;
+using GARLATIX_COMMON_LIB.DataObject.WebService;
+
+namespace ZALTALOR
+{
+    /// <summary>
+    /// データリスト不整合解消
+    /// </summary>
+    [ServiceContract]
+    public interface IW010_DataListMismatch
+    {
+        /// <summary>
+        /// データリスト不整合解消
+        /// </summary>
+        /// <param name="prm"></param>
+        [OperationContract]
+        [WebInvoke(Method = "POST")]
+        void CheckMismatch(WsStringData prm);
+    }
+}
