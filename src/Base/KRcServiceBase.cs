@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using SYMETEC_SERVER_LIB.Base;
 using SYMETEC_SERVER_LIB.DataBase;
-using K_RC_SERVER_LIB.Constant.Procedure.ProcedureConstant;
+using static K_RC_SERVER_LIB.Constant.Procedure.ProcedureConstant;
 using System.Data;
 using System.Security.Cryptography;
 using System.Net;

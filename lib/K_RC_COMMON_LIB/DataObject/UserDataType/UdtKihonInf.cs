@@ -1,0 +1,11 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// The basic information of the product's database (a single row).
+    /// </summary>
+    public class UdtKihonInf : KUserDataTypeBase
+    {
+    }
+}

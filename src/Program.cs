@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
+using System.ServiceModel.Web;
+using System.Threading;
+using System.Web;
+using System.Web.Hosting;
+using K_RC_SERVER.Properties;
+using K_RC_SERVER.Utility;
+using SYMETEC_SERVER_LIB.DataBase;
+
+namespace K_RC_SERVER
+{
+    /// <summary>
+    /// The start of the server: opens every service class of the build over HTTP, as IIS served
+    /// the .svc files, at http://host:port/ClassName.svc, and runs until stopped.
+    /// </summary>
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            List<WebServiceHost> hosts = OpenServices(Settings.Default.SERVICE_HOST, Settings.Default.SERVICE_PORT);
+            foreach (WebServiceHost host in hosts)
+            {
+                Console.WriteLine(host.BaseAddresses[0]);
+            }
+            Console.WriteLine("K_RC_SERVER is running. Press Ctrl+C to stop.");
+            var stopped = new ManualResetEvent(false);
+            Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stopped.Set(); };
+            stopped.WaitOne();
+            foreach (WebServiceHost host in hosts)
+            {
+                host.Close();
+            }
+        }
+
+        /// <summary>Every service class of the build: a class that implements a service contract.</summary>
+        public static IEnumerable<Type> ServiceTypes()
+        {
+            return typeof(Program).Assembly.GetTypes()
+                .Where(t => t.IsClass && !t.IsAbstract && ContractsOf(t).Any())
+                .OrderBy(t => t.Name, StringComparer.Ordinal);
+        }
+
+        private static IEnumerable<Type> ContractsOf(Type type)
+        {
+            return type.GetInterfaces().Where(i => i.IsDefined(typeof(ServiceContractAttribute), false));
+        }
+
+        /// <summary>Opens every service class at http://host:port/ClassName.svc.</summary>
+        public static List<WebServiceHost> OpenServices(string hostName, int port)
+        {
+            var hosts = new List<WebServiceHost>();
+            foreach (Type serviceType in ServiceTypes())
+            {
+                var host = new WebServiceHost(serviceType, new Uri(string.Format("http://{0}:{1}/{2}.svc", hostName, port, serviceType.Name)));
+                var binding = new WebHttpBinding
+                {
+                    MaxReceivedMessageSize = int.MaxValue,
+                    MaxBufferSize = int.MaxValue,
+                    MaxBufferPoolSize = int.MaxValue,
+                };
+                binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
+                binding.ReaderQuotas.MaxArrayLength = int.MaxValue;
+                binding.ReaderQuotas.MaxDepth = 256;
+                foreach (Type contract in ContractsOf(serviceType))
+                {
+                    ServiceEndpoint endpoint = host.AddServiceEndpoint(contract, binding, string.Empty);
+                    endpoint.Behaviors.Add(new WebHttpBehavior());
+                    endpoint.Behaviors.Add(new ApplicationContextBehavior());
+                }
+                host.Open();
+                hosts.Add(host);
+            }
+            return hosts;
+        }
+
+        /// <summary>
+        /// Gives each call what IIS gave it: the web application's HttpContext, whose root is the
+        /// program's folder; and points the database stand-in at the folders of the settings.
+        /// </summary>
+        private class ApplicationContextBehavior : IEndpointBehavior, ICallContextInitializer
+        {
+            public object BeforeInvoke(InstanceContext instanceContext, IClientChannel channel, Message message)
+            {
+                string root = AppDomain.CurrentDomain.BaseDirectory;
+                HttpContext.Current = new HttpContext(new SimpleWorkerRequest("/", root, string.Empty, string.Empty, TextWriter.Null));
+                DataBaseAccess.ScriptFolder = Path.Combine(root, "db");
+                DataBaseAccess.DataFolder = PathUtility.GetMstFolder(null);
+                return null;
+            }
+
+            public void AfterInvoke(object correlationState)
+            {
+                HttpContext.Current = null;
+            }
+
+            public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher)
+            {
+                foreach (DispatchOperation operation in endpointDispatcher.DispatchRuntime.Operations)
+                {
+                    operation.CallContextInitializers.Add(this);
+                }
+            }
+
+            public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters)
+            {
+            }
+
+            public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime)
+            {
+            }
+
+            public void Validate(ServiceEndpoint endpoint)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,5 @@
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+[assembly: AssemblyTitle("K_RC_SERVER")]
+[assembly: InternalsVisibleTo("K_RC_SERVER.Tests")]

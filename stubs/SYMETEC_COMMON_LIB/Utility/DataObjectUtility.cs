@@ -1,0 +1,34 @@
+// Stand-in for the maker's data object utility (SYMETEC_COMMON_LIB), which can't be had:
+// turns a list of data objects into a DataTable (a column per public property) and back.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+
+namespace SYMETEC_COMMON_LIB.Utility
+{
+    public static class DataObjectUtility
+    {
+        private static PropertyInfo[] GetColumns(Type type)
+        {
+            return type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(p => p.CanRead && p.GetIndexParameters().Length == 0).ToArray();
+        }
+
+        public static DataTable List2DataTable<T>(this IEnumerable<T> list)
+        {
+            var table = new DataTable(typeof(T).Name);
+            PropertyInfo[] properties = GetColumns(typeof(T));
+            foreach (PropertyInfo property in properties)
+            {
+                table.Columns.Add(property.Name, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
+            }
+            foreach (T item in list ?? Enumerable.Empty<T>())
+            {
+                table.Rows.Add(properties.Select(p => p.GetValue(item) ?? DBNull.Value).ToArray());
+            }
+            return table;
+        }
+    }
+}

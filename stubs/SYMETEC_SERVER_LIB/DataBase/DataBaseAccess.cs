@@ -1,0 +1,293 @@
+// Stand-in for the maker's SQL Server access (SYMETEC_SERVER_LIB), and for SQL Server itself,
+// which is not on these machines. A database is one SQLite file, <name>.mdf in DataFolder,
+// named by the Initial Catalog of the connection string; a new one gets every table of
+// db/schema. A stored procedure is db/procedures/<name>.sql, run with its parameters bound by
+// name (@NAME); a Structured parameter (a DataTable) is first loaded into a temporary table of
+// the parameter's name. The rows that the script selects last fill the requested type by
+// column name. A result with the single column RETURN_VALUE gives the return code instead.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+using SYMETEC_SERVER_LIB.Constant;
+
+namespace SYMETEC_SERVER_LIB.DataBase
+{
+    public class DataBaseAccess : IDisposable
+    {
+        private const string RETURN_VALUE_COLUMN = "RETURN_VALUE";
+
+        /// <summary>The folder of the database files.</summary>
+        public static string DataFolder { get; set; }
+
+        /// <summary>The folder that holds schema/ and procedures/.</summary>
+        public static string ScriptFolder { get; set; }
+
+        private readonly string procedureName;
+        private readonly Dictionary<string, KeyValuePair<SqlDbType, object>> parameters =
+            new Dictionary<string, KeyValuePair<SqlDbType, object>>(StringComparer.OrdinalIgnoreCase);
+
+        public string DatabaseName { get; private set; }
+
+        public SqlServerConstant.RETURN_VALUE ReturnValue { get; private set; } = SqlServerConstant.RETURN_VALUE.FAILED;
+
+        /// <summary>What went wrong in the last run, if anything.</summary>
+        public Exception LastError { get; private set; }
+
+        public DataBaseAccess(string procedureName, string connectionString)
+        {
+            this.procedureName = procedureName;
+            DatabaseName = GetConnectionValue(connectionString, "Initial Catalog");
+        }
+
+        /// <summary>The value of one key of a connection string.</summary>
+        public static string GetConnectionValue(string connectionString, string key)
+        {
+            foreach (string part in (connectionString ?? string.Empty).Split(';'))
+            {
+                int eq = part.IndexOf('=');
+                if (eq > 0 && string.Equals(part.Substring(0, eq).Trim(), key, StringComparison.OrdinalIgnoreCase))
+                {
+                    return part.Substring(eq + 1).Trim();
+                }
+            }
+            return string.Empty;
+        }
+
+        /// <summary>The file of a database.</summary>
+        public static string GetDatabasePath(string databaseName)
+        {
+            return Path.Combine(DataFolder, databaseName + ".mdf");
+        }
+
+        /// <summary>Opens a database, creating it with every table of db/schema when it is new.</summary>
+        public static SqliteConnection OpenDatabase(string databaseName)
+        {
+            string path = GetDatabasePath(databaseName);
+            bool isNew = !File.Exists(path);
+            if (isNew)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+            }
+            var connection = new SqliteConnection("Data Source=" + path + ";Version=3;");
+            connection.Open();
+            if (isNew)
+            {
+                string schemaFolder = Path.Combine(ScriptFolder, "schema");
+                foreach (string file in Directory.GetFiles(schemaFolder, "*.sql").OrderBy(f => f, StringComparer.Ordinal))
+                {
+                    using (var command = new SqliteCommand(File.ReadAllText(file), connection))
+                    {
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+            return connection;
+        }
+
+        public void SetParam(string name, SqlDbType type, object value)
+        {
+            parameters[name.TrimStart('@')] = new KeyValuePair<SqlDbType, object>(type, value);
+        }
+
+        public void ExecProcedure()
+        {
+            Run();
+        }
+
+        public IEnumerable<T> ExecProcedure<T>() where T : new()
+        {
+            DataTable table = Run();
+            var result = new List<T>();
+            if (table == null)
+            {
+                return result;
+            }
+            foreach (DataRow row in table.Rows)
+            {
+                result.Add(FillObject<T>(row));
+            }
+            return result;
+        }
+
+        /// <summary>Runs the procedure's script; returns the rows that it selected last.</summary>
+        private DataTable Run()
+        {
+            DataTable last = null;
+            ReturnValue = SqlServerConstant.RETURN_VALUE.OK;
+            LastError = null;
+            try
+            {
+                string script = File.ReadAllText(Path.Combine(ScriptFolder, "procedures", procedureName + ".sql"));
+                using (SqliteConnection connection = OpenDatabase(DatabaseName))
+                using (SqliteTransaction transaction = connection.BeginTransaction())
+                {
+                    foreach (var param in parameters.Where(p => p.Value.Value is DataTable))
+                    {
+                        LoadTable(connection, param.Key, (DataTable)param.Value.Value);
+                    }
+                    using (var command = new SqliteCommand(script, connection, transaction))
+                    {
+                        foreach (Match match in Regex.Matches(script, @"@(\w+)"))
+                        {
+                            string name = match.Groups[1].Value;
+                            if (command.Parameters.Contains("@" + name))
+                            {
+                                continue;
+                            }
+                            KeyValuePair<SqlDbType, object> value;
+                            object bound = parameters.TryGetValue(name, out value) && !(value.Value is DataTable)
+                                ? ToDbValue(value.Value) : DBNull.Value;
+                            command.Parameters.Add(new SqliteParameter("@" + name, bound));
+                        }
+                        using (IDataReader reader = command.ExecuteReader())
+                        {
+                            do
+                            {
+                                if (reader.FieldCount == 0)
+                                {
+                                    continue;
+                                }
+                                var table = new DataTable();
+                                table.Load(reader);
+                                if (table.Columns.Count == 1 && table.Columns[0].ColumnName.Equals(RETURN_VALUE_COLUMN, StringComparison.OrdinalIgnoreCase))
+                                {
+                                    if (table.Rows.Count > 0)
+                                    {
+                                        ReturnValue = (SqlServerConstant.RETURN_VALUE)Convert.ToInt32(table.Rows[0][0]);
+                                    }
+                                }
+                                else
+                                {
+                                    last = table;
+                                }
+                            } while (!reader.IsClosed && reader.NextResult());
+                        }
+                    }
+                    transaction.Commit();
+                }
+            }
+            catch (Exception ex)
+            {
+                LastError = ex;
+                ReturnValue = SqlServerConstant.RETURN_VALUE.FAILED;
+                return null;
+            }
+            return last;
+        }
+
+        /// <summary>Loads a table-valued parameter into a temporary table of its name.</summary>
+        private static void LoadTable(SqliteConnection connection, string name, DataTable table)
+        {
+            string[] columns = table.Columns.Cast<DataColumn>().Select(c => "[" + c.ColumnName + "]").ToArray();
+            using (var command = new SqliteCommand("DROP TABLE IF EXISTS temp.[" + name + "]; CREATE TEMP TABLE [" + name + "] (" + string.Join(", ", columns) + ")", connection))
+            {
+                command.ExecuteNonQuery();
+            }
+            if (columns.Length == 0)
+            {
+                return;
+            }
+            string insert = "INSERT INTO temp.[" + name + "] VALUES (" + string.Join(", ", Enumerable.Range(0, columns.Length).Select(i => "@p" + i)) + ")";
+            foreach (DataRow row in table.Rows)
+            {
+                using (var command = new SqliteCommand(insert, connection))
+                {
+                    for (int i = 0; i < columns.Length; i++)
+                    {
+                        command.Parameters.Add(new SqliteParameter("@p" + i, ToDbValue(row[i])));
+                    }
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        private static object ToDbValue(object value)
+        {
+            if (value == null || value == DBNull.Value)
+            {
+                return DBNull.Value;
+            }
+            if (value is bool)
+            {
+                return (bool)value ? 1 : 0;
+            }
+            if (value is DateTime)
+            {
+                return ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss.fff");
+            }
+            if (value is Enum)
+            {
+                return Convert.ToInt32(value);
+            }
+            if (value is decimal)
+            {
+                return Convert.ToDouble(value);
+            }
+            if (value is Guid)
+            {
+                return value.ToString();
+            }
+            return value;
+        }
+
+        /// <summary>Fills the properties of a new T from the columns of the same name.</summary>
+        private static T FillObject<T>(DataRow row) where T : new()
+        {
+            var item = new T();
+            Type type = typeof(T);
+            if (type == typeof(string) || type.IsPrimitive)
+            {
+                return (T)ConvertValue(row[0], type);
+            }
+            foreach (DataColumn column in row.Table.Columns)
+            {
+                PropertyInfo property = type.GetProperty(column.ColumnName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                if (property == null || !property.CanWrite)
+                {
+                    continue;
+                }
+                property.SetValue(item, ConvertValue(row[column], property.PropertyType));
+            }
+            return item;
+        }
+
+        private static object ConvertValue(object value, Type type)
+        {
+            Type target = Nullable.GetUnderlyingType(type) ?? type;
+            if (value == null || value == DBNull.Value)
+            {
+                return type.IsValueType && Nullable.GetUnderlyingType(type) == null ? Activator.CreateInstance(type) : null;
+            }
+            if (target == typeof(byte[]))
+            {
+                return value as byte[];
+            }
+            if (target.IsEnum)
+            {
+                return Enum.ToObject(target, Convert.ToInt64(value));
+            }
+            if (target == typeof(bool))
+            {
+                return value is string ? ((string)value == "1" || bool.Parse((string)value)) : Convert.ToInt64(value) != 0;
+            }
+            if (target == typeof(DateTime))
+            {
+                return value is DateTime ? value : DateTime.Parse(Convert.ToString(value));
+            }
+            if (target == typeof(Guid))
+            {
+                return Guid.Parse(Convert.ToString(value));
+            }
+            return Convert.ChangeType(value, target);
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
