@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.ViewModel;
 using K_RC_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.DataObject.CollectInfo;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using K_RC_COMMON_LIB.ServicesInterface;
 using K_RC_SERVER.Base;
 using System.Data.SqlClient;
 using System.Data;

@@ -48,7 +48,7 @@ namespace K_RC_SERVER
                     // A null result from a read utility means the read failed; an empty list is a
                     // valid result. The reads after this one are skipped, so their fields keep the
                     // values the caller sent.
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
@@ -62,7 +62,7 @@ namespace K_RC_SERVER
                 //エラーの場合は処理終了
                 if (ret.ConKyodo == null)
                 {
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
@@ -76,7 +76,7 @@ namespace K_RC_SERVER
                 //エラーの場合は処理終了
                 if (ret.KatawakuShubetsu == null)
                 {
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
@@ -90,7 +90,7 @@ namespace K_RC_SERVER
                 //エラーの場合は処理終了
                 if (ret.WireZaishu == null)
                 {
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
@@ -104,18 +104,18 @@ namespace K_RC_SERVER
                 //エラーの場合は処理終了
                 if (ret.YosetsuZaishu == null)
                 {
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
                 // OK is set only after all five lists have been read without a null.
-                this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+                this.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
             }
             catch (Exception ex)
             {
                 // The exception is not rethrown. The caller gets NG, plus whatever lists were
                 // assigned before the throw.
-                this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
             }
 
             // This return is reached on success or after an exception. Early failures have already
@@ -147,7 +147,7 @@ namespace K_RC_SERVER
                 //エラーの場合は処理終了
                 if (ret.YoutoNm == null)
                 {
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
@@ -160,7 +160,7 @@ namespace K_RC_SERVER
                 //エラーの場合は処理終了
                 if (ret.KozoNm == null)
                 {
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
@@ -174,7 +174,7 @@ namespace K_RC_SERVER
                 //エラーの場合は処理終了
                 if (ret.GaikoNm == null)
                 {
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
@@ -188,7 +188,7 @@ namespace K_RC_SERVER
                 //エラーの場合は処理終了
                 if (ret.CalcKijunNm == null)
                 {
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
@@ -201,7 +201,7 @@ namespace K_RC_SERVER
                 //エラーの場合は処理終了
                 if (ret.KuniKijunNm == null)
                 {
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
@@ -215,7 +215,7 @@ namespace K_RC_SERVER
                 //エラーの場合は処理終了
                 if (ret.KutaiKbnNm == null)
                 {
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
@@ -229,7 +229,7 @@ namespace K_RC_SERVER
                 //エラーの場合は処理終了
                 if (ret.BuiNm == null)
                 {
-                    this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return this.returnResponse(ret);
                 }
 
@@ -241,13 +241,13 @@ namespace K_RC_SERVER
 
                 // OK is set only after all seven lists have been read and the part list has been
                 // ordered.
-                this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+                this.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
             }
             catch (Exception ex)
             {
                 // The exception is swallowed and reported as NG. Fields assigned before the throw
                 // stay in the reply.
-                this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
             }
 
             return this.returnResponse(ret);
@@ -263,7 +263,7 @@ namespace K_RC_SERVER
             // the save as having succeeded.
             if (prm.DBConnection.IsReferenceModeServer)
             {
-                this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+                this.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
                 this.returnResponse();
                 return;
             }
@@ -302,7 +302,7 @@ namespace K_RC_SERVER
                     // earlier writes that already succeeded.
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -329,7 +329,7 @@ namespace K_RC_SERVER
                     }
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -356,7 +356,7 @@ namespace K_RC_SERVER
                     }
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -382,7 +382,7 @@ namespace K_RC_SERVER
                     }
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -409,7 +409,7 @@ namespace K_RC_SERVER
                     }
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -419,13 +419,13 @@ namespace K_RC_SERVER
                 }
 
                 // OK is set only after all five writes have succeeded.
-                this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+                this.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
             }
             catch (Exception ex)
             {
                 // An exception in any step, including building the table parameter from the list,
                 // ends the save with NG. Earlier steps may already have been applied.
-                this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
             }
 
             this.returnResponse();
@@ -441,7 +441,7 @@ namespace K_RC_SERVER
             // Read-only servers skip all seven writes and still answer OK.
             if (prm.DBConnection.IsReferenceModeServer)
             {
-                this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+                this.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
                 this.returnResponse();
                 return;
             }
@@ -479,7 +479,7 @@ namespace K_RC_SERVER
                     // before it keep their new contents.
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -506,7 +506,7 @@ namespace K_RC_SERVER
                     }
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -533,7 +533,7 @@ namespace K_RC_SERVER
                     }
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -560,7 +560,7 @@ namespace K_RC_SERVER
                     }
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -587,7 +587,7 @@ namespace K_RC_SERVER
                     }
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -614,7 +614,7 @@ namespace K_RC_SERVER
                     }
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -640,7 +640,7 @@ namespace K_RC_SERVER
                     }
                     if (!isNormal)
                     {
-                        this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         this.returnResponse();
                         return;
                     }
@@ -650,13 +650,13 @@ namespace K_RC_SERVER
                 }
 
                 // OK is reported only after all seven writes have succeeded.
-                this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+                this.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
             }
             catch (Exception ex)
             {
                 // The exception is swallowed and the caller sees NG. Writes committed before the
                 // throw stay in place.
-                this.setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
             }
 
             this.returnResponse();

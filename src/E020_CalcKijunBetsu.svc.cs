@@ -9,8 +9,6 @@ using K_RC_COMMON_LIB.DataObject.ViewModel;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_SERVER.Utility;
-using K_RC_SERVER_LIB.DataBase;
-using K_RC_SERVER_LIB.Constant.Message;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using K_RC_COMMON_LIB.DataObject.WebService;
 

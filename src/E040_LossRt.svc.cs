@@ -4,8 +4,6 @@ using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
-using K_RC_COMMON_LIB.Resource.I18n;
-using K_RC_COMMON_LIB.Message;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_SERVER.Base;
 using SYMETEC_COMMON_LIB.Utility;

@@ -5,8 +5,6 @@ using System.Data;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
-using K_RC_COMMON_LIB.Resource.I18n;
-using K_RC_COMMON_LIB.Message;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_SERVER.Base;
 using SYMETEC_COMMON_LIB.Utility;

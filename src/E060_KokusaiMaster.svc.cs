@@ -8,22 +8,18 @@ using System.ServiceModel;
 
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.ExceptionHandling;
 using K_RC_SERVER.Base;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.View;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_SERVER.Utility;
-using SYMETEC_SERVER_LIB.Log;
 using SYMETEC_COMMON_LIB.Utility;
 
 using K_RC_SERVER_LIB.Constant;
 using K_RC_SERVER_LIB.Constant.Procedure;
 
-using K_COLLECTION_COMMON_LIB.Common.DataObject.ViewModel;
 using SYMETEC_COMMON_LIB.Constant;
 
 namespace K_RC_SERVER
@@ -115,7 +111,8 @@ namespace K_RC_SERVER
                     using (var dba =  getDataBaseAccess(typeof(ProcedureConstant.WriteBuiKeiTgtConf).Name,
                                                         prm.DBConnection.InstanceName,
                                                         prm.DBConnection.UserName,
-                                                        prm.DBConnection.Password))
+                                                        prm.DBConnection.Password,
+                                                        null))
                     {
                         dba.SetParam("UdtBuiKeiTgtConf", SqlDbType.Structured, prm.BuiKeiTgtConf.List2DataTable());
                         dba.ExecProcedure();

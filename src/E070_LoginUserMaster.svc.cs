@@ -5,7 +5,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
 using K_RC_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.DataObject.View;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_SERVER.Base;

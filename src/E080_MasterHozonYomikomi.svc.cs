@@ -1263,7 +1263,7 @@ namespace K_RC_SERVER {
 
                 // Any exception, including one thrown while writing XML, gives an NG status and a
                 // null payload, just like the explicit failure paths.
-                return returnResponse(null);
+                return returnResponse<byte[]>(null);
             }
         }
 

@@ -15,8 +15,6 @@ using K_RC_SERVER_LIB.Constant.Procedure;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Log;
-using SYMETEC_COMMON_LIB.DataObject.UserControl;
 
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 

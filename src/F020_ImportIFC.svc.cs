@@ -1,4 +1,3 @@
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Base;
 using K_RC_COMMON_LIB.Constant;

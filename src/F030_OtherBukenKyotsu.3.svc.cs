@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using KYOEI_COMMON_LIB.Utility;
-using KYOEI_SERVER_LIB.Constant;
-using KYOEI_SERVER_LIB.DataBase;
+using SYMETEC_COMMON_LIB.Utility;
+using SYMETEC_SERVER_LIB.Constant;
+using SYMETEC_SERVER_LIB.DataBase;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;
@@ -17,7 +17,7 @@ namespace K_RC_SERVER
     /// Copies fitting lists into the selected property. New rows are numbered after that property's
     /// current highest key and display order.
     /// </summary>
-    public class F030_OtherBukenKyotsu : K_RC_SERVER.Base.KRcServiceBase, IF030_OtherBukenKyotsu
+    public partial class F030_OtherBukenKyotsu : K_RC_SERVER.Base.KRcServiceBase, IF030_OtherBukenKyotsu
     {
         /// <summary>
         /// 他物件の建具リストの登録

@@ -6,23 +6,16 @@ using System.Transactions;
 using SYMETEC_SERVER_LIB.DataBase;
 using SYMETEC_SERVER_LIB.Constant;
 
-using K_COLLECTION_COMMON_LIB.Constant;
 
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Utility;
 
 using K_RC_COMMON_LIB.Constant;
-using K_RC_SERVER_LIB.Constant.StoredTable;
 using K_RC_SERVER_LIB.Constant.Procedure;
-using K_RC_SERVER_LIB.Util;
 
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.DataBase;
-using SYMETEC_COMMON_LIB.DataObject.ServiceResponse;
-using SYMETEC_COMMON_LIB.DataObject.Common;
 using SYMETEC_COMMON_LIB.Utility;
 
-using K_RC_COMMON_LIB.DataObject.Common;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 
@@ -47,7 +40,7 @@ namespace K_RC_SERVER
             {
                 // Basic info is read first so that a database failure on the other project's
                 // database is reported as FAIL before any list is read.
-                this.ExecReadKihonInf(prm.TabukenDBConnection, prm.TabukenDbPrefix);
+                ExecReadProcedureUtility.ExecReadKihonInf(this, prm.TabukenDBConnection, prm.TabukenDbPrefix);
             }
             catch (SqlException)
             {
@@ -59,7 +52,7 @@ namespace K_RC_SERVER
             try
             {
                 // Procedure‘[ReadBukenKanri]　実行
-                result = this.ExecReadBukenKanri(prm.TabukenDBConnection,
+                result = ExecReadProcedureUtility.ExecReadBukenKanri(this, prm.TabukenDBConnection,
                                                  null,
                                                  null,
                                                  prm.TabukenDbPrefix);
@@ -153,10 +146,10 @@ namespace K_RC_SERVER
             try
             {
                 // Procedureログイン情報取得実行
-                result.SystemLoginData = this.ExecReadSystemLoginData(prm.TabukenDBConnection);
+                result.SystemLoginData = ExecReadProcedureUtility.ExecReadSystemLoginData(this, prm.TabukenDBConnection);
 
                 // Procedure物件概要情報取得実行
-                result.TaBukenGaiyo = this.ExecReadBukenGaiyo(prm.TabukenDBConnection,
+                result.TaBukenGaiyo = ExecReadProcedureUtility.ExecReadBukenGaiyo(this, prm.TabukenDBConnection,
                                                               prm.Tabuken.BUKEN_NM);
 
                 // 結果判定

@@ -16,11 +16,10 @@ using K_RC_SERVER.Utility;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using SYMETEC_COMMON_LIB;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Utility;
+using CommonUtility = K_RC_COMMON_LIB.Utility.CommonUtility;
 
 namespace K_RC_SERVER
 {

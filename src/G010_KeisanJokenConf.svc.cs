@@ -9,11 +9,8 @@ using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Constant;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using K_RC_COMMON_LIB.ViewModel.Common.Constant;
 using K_RC_SERVER_LIB.Constant.Procedure;
-using K_RC_COMMON_LIB.ViewModel.Common.Utilitys;
 using SYMETEC_COMMON_LIB.Utility;
-using K_RC_SERVER_LIB.Logging;
 using K_RC_SERVER.Utility;
 using System.Data.SqlClient;
 

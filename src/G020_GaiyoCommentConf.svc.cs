@@ -11,7 +11,6 @@ using SYMETEC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using K_RC_COMMON_LIB.ViewModel.Common.Utilitys;
 
 namespace K_RC_SERVER
 {

@@ -1,8 +1,5 @@
-using SYMETEC_COMMON_LIB.DataObject.WebService;
-using K_COLLECTION_COMMON_LIB.DataObject.WebService.RC.Revision2_0_1;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using K_RC_SERVER_LIB.Base;
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Web;

@@ -1,6 +1,5 @@
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using K_RC_SERVER_LIB.Base;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 

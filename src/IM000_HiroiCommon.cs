@@ -1,7 +1,4 @@
-using SYMETEC_COMMON_LIB.ATTRIBUTE;
-using K_RC_CAD_CLIENT_LIB.COMMON;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.DBEntity;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_SERVER_LIB;

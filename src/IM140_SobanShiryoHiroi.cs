@@ -3,15 +3,9 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.ServiceModel.Activation;
 
-using SYMETEC_COMMON_LIB.UserDataType;
 using SYMETEC_SERVER_LIB;
-using SYMETEC_SERVER_LIB.DB;
-using SYMETEC_SERVER_LIB.Common;
-using SYMETEC_SERVER_LIB.File;
 
-using K_RC_COMMON;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using K_RC_COMMON_LIB.UserDataType;
 
 namespace K_RC_SERVER
 {

@@ -1,5 +1,4 @@
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataBase.Enum;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;

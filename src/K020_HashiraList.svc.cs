@@ -8,12 +8,11 @@ using K_RC_SERVER_LIB.Constant.Procedure;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Constant = K_RC_COMMON_LIB.Constant;
+using K_RC_COMMON_LIB.Constant;
 
 namespace K_RC_SERVER
 {
@@ -145,16 +144,16 @@ namespace K_RC_SERVER
                 if (ret != null && prm.DicConKyodoCmbItem != null && prm.DicKatawakuCmbItem != null && prm.DicBuiCmbItem != null && prm.DicKaiCmbItem != null && prm.DicZaishuCmbItem != null && prm.DicTekotsuZaishitsuCmbItem != null  && prm.DicTekotsuZaishuCmbItem != null)
                 {
                     prm.HashiraListEdit = new System.Collections.ObjectModel.ObservableCollection<UdtHashiraList>(ret);
-                    setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+                    setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
                 }
                 else
                 {
-                    setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                 }
             }
             catch (Exception ex)
             {
-                setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
             }
             return (returnResponse(prm));   
         }
@@ -169,7 +168,7 @@ namespace K_RC_SERVER
             // returned exactly as it was received.
             if (prm.DBConnection.IsReferenceModeServer)
             {
-                setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+                setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
                 return (returnResponse(prm));
             }
             // レスポンス用
@@ -207,21 +206,21 @@ namespace K_RC_SERVER
                     if (retHashiraList != null)
                     {
                         prm.HashiraList = retHashiraList;
-                        setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+                        setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
                     }
                     else
                     {
-                        setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     }
                 }
                 else
                 {
-                    setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                 }
             }
             catch (Exception ex)
             {
-                setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
             }
             return (returnResponse(prm));
         }
@@ -259,11 +258,11 @@ namespace K_RC_SERVER
                 {
                     if (prm.Tabuken == null)
                     {
-                        retHashiraKijun = ExecReadProcedureUtility.ExecReadHashiraKijun(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                        retHashiraKijun = ExecReadProcedureUtility.ExecReadHashiraKijun(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                     }
                     else
                     {
-                        retHashiraKijun = ExecReadProcedureUtility.ExecReadHashiraKijun(this, prm.TabukenDBConnection, prm.Tabuken.BUKEN_NM);
+                        retHashiraKijun = ExecReadProcedureUtility.ExecReadHashiraKijun(this, prm.TabukenDBConnection, prm.Tabuken.BUKEN_NM, null);
                     }
                 });
 
@@ -271,11 +270,11 @@ namespace K_RC_SERVER
                 {
                     if (prm.Tabuken == null)
                     {
-                        prm.TekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                        prm.TekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                     }
                     else
                     {
-                        prm.TekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.TabukenDBConnection, prm.Tabuken.BUKEN_NM);
+                        prm.TekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.TabukenDBConnection, prm.Tabuken.BUKEN_NM, null);
                     }
                 });
 
@@ -315,16 +314,16 @@ namespace K_RC_SERVER
                         prm.KijunHashiraList.CON_KYODO_CD = retKaiKijun.First().SUICHOKU_KAI_CON_KYODO_CD;
                     }
 
-                    setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.OK);
+                    setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
                 }
                 else
                 {
-                    setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                    setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                 }
             }
             catch (Exception ex)
             {
-                setStatus(Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
             }
             return (returnResponse(prm));
         }

@@ -7,8 +7,6 @@ using K_RC_COMMON_LIB.DataObject.ViewModel;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_SERVER_LIB.Constant;
 using K_RC_SERVER_LIB.Constant.Procedure;
-using K_RC_SERVER_LIB.Utility;
-using K_RC_SERVER_LIB.Exception;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -282,11 +280,11 @@ namespace K_RC_SERVER
                     //壁基準取得
                     if (prm.Tabuken == null)
                     {
-                        retKabeKijun = ExecReadProcedureUtility.ExecReadKabeKijun(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                        retKabeKijun = ExecReadProcedureUtility.ExecReadKabeKijun(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                     }
                     else
                     {
-                        retKabeKijun = ExecReadProcedureUtility.ExecReadKabeKijun(this, prm.TabukenDBConnection, prm.Tabuken.BUKEN_NM);
+                        retKabeKijun = ExecReadProcedureUtility.ExecReadKabeKijun(this, prm.TabukenDBConnection, prm.Tabuken.BUKEN_NM, null);
                     }
                 });
 

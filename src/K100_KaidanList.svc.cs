@@ -1,16 +1,12 @@
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
 using K_RC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Utility;
 using K_RC_SERVER_LIB.Constant.Procedure;
-using K_RC_SERVER_LIB.DBClient;
-using K_RC_SERVER_LIB.Logger;
-using SYMETEC_COMMON_LIB.Constant.TableConstant;
 using SYMETEC_COMMON_LIB.Utility;
 using System;
 using System.Collections.Generic;

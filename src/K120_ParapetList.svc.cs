@@ -16,12 +16,10 @@ using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using K_RC_COMMON_LIB.Message;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Utility;
 using K_RC_SERVER_LIB.Constant.Procedure;
-using K_RC_SERVER_LIB.DataObject.ParameterClass;
 using static K_RC_COMMON_LIB.Constant.ServiceStatusConstant;
 using static SYMETEC_SERVER_LIB.Constant.SqlServerConstant;
 

@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using K_RC_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.Constant.ApplicationConstant;
 using K_RC_SERVER.Base;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.Diagram.Json;
 using SYMETEC_SERVER_LIB.Constant;
 using System.Threading.Tasks;
 using SYMETEC_COMMON_LIB.Utility;
-using K_RC_SERVER.TableAccess;
-using K_RC_COMMON_LIB.Constant.CommonConstant;
 
 namespace K_RC_SERVER
 {

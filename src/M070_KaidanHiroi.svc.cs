@@ -7,7 +7,6 @@ using K_RC_SERVER.Utility;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,17 +4,12 @@ using System.Linq;
 using System.Data;
 using System.Threading.Tasks;
 
-using SYMETEC_SERVER_LIB.Log;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.WebServices;
-using SYMETEC_COMMON_LIB.MethodResult;
-using SYMETEC_COMMON_LIB.LogManagement;
 using SYMETEC_SERVER_LIB.DataBase;
 
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using K_RC_COMMON_LIB.DataObject.ApplicationDataType;
 using K_RC_SERVER.Base;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using K_RC_COMMON_LIB.Constant;

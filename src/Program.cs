@@ -55,6 +55,9 @@ namespace K_RC_SERVER
         /// <summary>Opens every service class at http://host:port/ClassName.svc.</summary>
         public static List<WebServiceHost> OpenServices(string hostName, int port)
         {
+            // The web application's root, as ASP.NET names it for HttpRuntime.
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
             var hosts = new List<WebServiceHost>();
             foreach (Type serviceType in ServiceTypes())
             {
@@ -80,6 +83,23 @@ namespace K_RC_SERVER
             return hosts;
         }
 
+        /// <summary>The request that a call's HttpContext stands on: virtual paths map into the program's folder.</summary>
+        private class ApplicationRequest : SimpleWorkerRequest
+        {
+            private readonly string root;
+
+            public ApplicationRequest(string root)
+                : base("/", root, string.Empty, string.Empty, TextWriter.Null)
+            {
+                this.root = root;
+            }
+
+            public override string MapPath(string path)
+            {
+                return Path.Combine(root, (path ?? string.Empty).TrimStart('/'));
+            }
+        }
+
         /// <summary>
         /// Gives each call what IIS gave it: the web application's HttpContext, whose root is the
         /// program's folder; and points the database stand-in at the folders of the settings.
@@ -88,8 +108,8 @@ namespace K_RC_SERVER
         {
             public object BeforeInvoke(InstanceContext instanceContext, IClientChannel channel, Message message)
             {
-                string root = AppDomain.CurrentDomain.BaseDirectory;
-                HttpContext.Current = new HttpContext(new SimpleWorkerRequest("/", root, string.Empty, string.Empty, TextWriter.Null));
+                string root = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                HttpContext.Current = new HttpContext(new ApplicationRequest(root));
                 DataBaseAccess.ScriptFolder = Path.Combine(root, "db");
                 DataBaseAccess.DataFolder = PathUtility.GetMstFolder(null);
                 return null;

@@ -1,12 +1,9 @@
-using SYMETEC_COMMON_LIB.Base;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.WebService;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

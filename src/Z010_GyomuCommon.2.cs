@@ -7,7 +7,6 @@ using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_SERVER.Base;
 using K_RC_SERVER_LIB;
-using K_COLLECTION_COMMON_LIB;
 
 namespace K_RC_SERVER
 {

@@ -1,19 +1,11 @@
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.Attribute;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using K_COLLECTION_COMMON_LIB.Constant;
-using K_COLLECTION_COMMON_LIB.DataObject.Attribute;
-using K_COLLECTION_COMMON_LIB.Utility;
-using K_RC_CAD_CLIENT_LIB.Utility;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.Setting;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using K_RC_COMMON_LIB.Interface;
-using K_RC_COMMON_LIB.Utility;
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Utility;
 using K_RC_SERVER_LIB.Constant.Procedure;
@@ -70,7 +62,7 @@ namespace K_RC_SERVER
                 string dstFile = Path.Combine(src.BUKEN_FOLDER, "R110_" + prm.PathOrBukenName);
                 dstFile = Path.Combine(PathUtility.GetDrivePath(prm.DBConnection.InstanceName), dstFile);
 
-                if (!DBOperationUtility.ProcDetach(this, prm.DBConnection, src.BUKEN_NM, false, noProc: false))
+                if (!DBOperationUtility.ProcDetach(this, prm.DBConnection, src.BUKEN_NM, false, null, false))
                 {
                     base.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     returnResponse();
@@ -80,7 +72,7 @@ namespace K_RC_SERVER
                 bool? functionFlag;
                 if (((functionFlag = prm.FunctionFlag).GetValueOrDefault() && functionFlag.HasValue))
                 {
-                    if (!DBOperationUtility.ProcDetach(this, prm.DBConnection, prm.TargetBukenList[1].BUKEN_NM, false, noProc: false))
+                    if (!DBOperationUtility.ProcDetach(this, prm.DBConnection, prm.TargetBukenList[1].BUKEN_NM, false, null, false))
                     {
                         DBOperationUtility.ProcAttach(this, prm.DBConnection, srcFile, null);
                         base.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -174,7 +166,7 @@ namespace K_RC_SERVER
                         {
                         }
                     }
-                    else if (DBOperationUtility.ProcDetach(this, prm.DBConnection, src.BUKEN_NM, false, noProc: false))
+                    else if (DBOperationUtility.ProcDetach(this, prm.DBConnection, src.BUKEN_NM, false, null, false))
                     {
                         try
                         {
@@ -233,7 +225,7 @@ namespace K_RC_SERVER
                 IList<UdtBukenKanri> buildingList = new List<UdtBukenKanri>();
                 foreach (var i in prm.TargetBukenList)
                 {
-                    if (!DBOperationUtility.ProcDetach(this, prm.DBConnection, i.BUKEN_NM, false, noProc: false))
+                    if (!DBOperationUtility.ProcDetach(this, prm.DBConnection, i.BUKEN_NM, false, null, false))
                     {
                         // An entry that cannot be detached is skipped and left out of the register
                         // update; the remaining entries still move.
@@ -296,7 +288,7 @@ namespace K_RC_SERVER
                 IList<UdtBukenKanri> buildingList = new List<UdtBukenKanri>();
                 foreach (var i in prm.TargetBukenList)
                 {
-                    if (!DBOperationUtility.ProcDetach(this, prm.DBConnection, i.BUKEN_NM, false, noProc: false))
+                    if (!DBOperationUtility.ProcDetach(this, prm.DBConnection, i.BUKEN_NM, false, null, false))
                     {
                         continue;
                     }
@@ -373,7 +365,7 @@ namespace K_RC_SERVER
                     returnResponse();
                     return;
                 }
-                if (DBOperationUtility.ProcDetach(this, prm.DBConnection, bukenInfo.BUKEN_NM, false, noProc: false))
+                if (DBOperationUtility.ProcDetach(this, prm.DBConnection, bukenInfo.BUKEN_NM, false, null, false))
                 {
                     var src = Path.Combine(bukenInfo.BUKEN_FOLDER, "R110_" + bukenInfo.BUKEN_NM);
                     src = Path.Combine(PathUtility.GetDrivePath(prm.DBConnection.InstanceName), src);
@@ -443,7 +435,7 @@ namespace K_RC_SERVER
                     base.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                     return returnResponse(prm);
                 }
-                if (DBOperationUtility.ProcDetach(this, prm.DBConnection, bukenInfo.BUKEN_NM, false, noProc: false))
+                if (DBOperationUtility.ProcDetach(this, prm.DBConnection, bukenInfo.BUKEN_NM, false, null, false))
                 {
                     var src = Path.Combine(bukenInfo.BUKEN_FOLDER, "R110_" + bukenInfo.BUKEN_NM);
                     src = Path.Combine(PathUtility.GetDrivePath(prm.DBConnection.InstanceName), src);

@@ -9,7 +9,6 @@ using System.ServiceModel.Activation;
 using System.Text;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Utility;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;

@@ -2,20 +2,14 @@ using System;
 using System.Linq;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_SERVER_LIB.Constant;
-using SYMETEC_COMMON_LIB.Exception;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_COMMON_LIB.Logger;
 using SYMETEC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.DataObject.QueryModifyInfo;
-using K_RC_COMMON_LIB.DataObject.WebReplyInfo;
 using K_RC_SERVER.Base;
-using K_RC_SERVER_LIB.Constant.WebServiceMethod;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using K_RC_SERVER_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Constant;
-using K_COLLECTION_COMMON_LIB.Constant;
 
 namespace K_RC_SERVER
 {

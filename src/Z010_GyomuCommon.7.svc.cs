@@ -7,25 +7,18 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.ServiceModel.Activation;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using SYMETEC_COMMON_LIB.Info.WebService;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.WebService.MsgExif;
-using K_RC_COMMON_LIB.Method.FileServerApi;
 using K_RC_SERVER_LIB;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using K_RC_SERVER.Utility;
-using K_RC_COMMON_LIB.DataObject.Constant.DataBase;
-using K_RC_COMMON_LIB.Method.APIInterface;
 using K_RC_SERVER.Base;
 using K_RC_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.DataObject.WebService.MsgExif.ReadDisp;
-using K_RC_COMMON_LIB.Constant.Style.KoujiSekou;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Reflection;
 using System.Security.Cryptography;
 using static K_RC_COMMON_LIB.DataObject.WebService.WsCEnvForFusezuTorikomi;
@@ -33,7 +26,7 @@ using static K_RC_COMMON_LIB.DataObject.WebService.WsCEnvForFusezuTorikomi;
 
 namespace K_RC_SERVER
 {
-    public class Z010_GyomuCommon : KRcServiceBase, IZ010_GyomuCommon
+    public partial class Z010_GyomuCommon : KRcServiceBase, IZ010_GyomuCommon
     {
         ///---共通--------------------------------------
         ///文章    5−共通−共通−書込 

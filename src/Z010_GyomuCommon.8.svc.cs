@@ -7,23 +7,17 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using K_RC_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.DataObject.DataSet.CDataSetTableAdapters;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_SERVER;
 using K_RC_SERVER.Utility;
-using K_RC_SERVER.Work;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.DataObject.Exception;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Utility;
 using Microsoft.VisualBasic;
 using K_RC_SERVER.Base;
-using K_RC_SERVER.Work.Common;
 
 namespace K_RC_SERVER
 {

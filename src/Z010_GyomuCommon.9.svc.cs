@@ -328,25 +328,6 @@ namespace K_RC_SERVER
             }
         }
 
-        // ------------------------------------------------------------
-        // 指定フォルダ配下のパスを作成（フォルダ外を指す名前は不可）
-        // ------------------------------------------------------------
-        private static string combineInFolder(string baseFolder, string name)
-        {
-            string combined = Path.Combine(baseFolder, name);
-            string basePath = Path.GetFullPath(string.IsNullOrEmpty(baseFolder) ? "." : baseFolder)
-                .TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar)
-                + Path.DirectorySeparatorChar;
-            string fullPath = Path.GetFullPath(combined);
-
-            if (!fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
-            {
-                throw new InvalidOperationException("パスがフォルダ外を指しています: " + name);
-            }
-
-            return combined;
-        }
-
         private bool runCsvImportCommand(
     string extraPath,
     List<string> tableNames,

@@ -266,7 +266,7 @@ namespace K_RC_SERVER
                 subFolder = new VmTreeData
                 {
                     Name = dirInfo.Name,
-                    FolderPath = (dirInfo.FullName + @"\")
+                    FolderPath = (dirInfo.FullName + Path.DirectorySeparatorChar)
                 };
 
                 // サブフォルダをコレクションに足し込む

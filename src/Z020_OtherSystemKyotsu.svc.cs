@@ -1,7 +1,5 @@
-using SYMETEC_COMMON_LIB.Util;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using SYMETEC_SERVER_LIB.Base.Procedure;
 using K_RC_SERVER.Base;
 using System.Collections.Generic;
 

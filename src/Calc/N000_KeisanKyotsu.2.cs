@@ -1,10 +1,10 @@
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
+using K_RC_SERVER.Utility;
 using System;
 using System.Linq;
 using System.Web;
 
-using K_RC_SERVER.Utility;
 
 namespace K_RC_SERVER.Calc
 {

@@ -4,16 +4,12 @@ using System.Linq;
 
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.SystemDefauldDataType;
 
 using K_RC_SERVER_LIB;
 
-using K_RC_SERVER.Entity;
 
 using K_RC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.DataObject.CommunicationDataType;
-using K_RC_COMMON_LIB.DataObject.SimekiriSenchoData;
 using K_RC_SERVER.Utility;
 
 namespace K_RC_SERVER.Calc

@@ -4,12 +4,8 @@ using System.Data;
 
 using K_RC_COMMON_LIB.Utility;
 using System.ServiceModel;
-using K_RC_COMMON_LIB.DataObject.AppDataType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_CAD_CLIENT_LIB;
-using K_RC_CAD_CLIENT_LIB.CadUtilityH11;
-using K_RC_COMMON_LIB.DataAccess;
 using System.Data.SqlClient;
 
 namespace K_RC_SERVER.Calc

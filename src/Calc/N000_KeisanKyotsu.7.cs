@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using SymetecOracleManager;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB.DataObject;

@@ -1,21 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
-using K_RC_COMMON_LIB.ModelBase;
-using K_RC_COMMON_LIB.DataObject.SymetecDataType;
 using K_RC_COMMON_LIB;
-using K_RC_COMMON_LIB.DataObject.ManagementDataType;
-using K_RC_COMMON_LIB.DataObject.MasterDataType;
 using System.Linq.Expressions;
-using K_RC_COMMON_LIB.DataObject.ParamDataType;
-using K_RC_CAD_CLIENT_LIB.BusinessLogic;
-using K_RC_SERVER_LIB.DataAccess;
-using K_RC_COMMON_LIB.ConstValue;
-using K_RC_CAD_CLIENT_LIB.DataAccess;
-using K_RC_CAD_CLIENT_LIB.DataObject;
-using K_RC_SERVER.BusinessLogic;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_CM_LIB;
 namespace K_RC_SERVER.Calc
 {
     /// <summary>
@@ -136,6 +124,11 @@ namespace K_RC_SERVER.Calc
             /// </summary>
             public static readonly Decimal D1000 = 1000.0M;
         }
+
+        /// <summary>The initial values of the result rows (SetInitKeisanRecord): 0, 0.0 and "".</summary>
+        protected const int INT_ZERO = 0;
+        protected const decimal ZERO = 0.0M;
+        protected const string STR_EMPTY = "";
 
         #endregion
 

@@ -1,10 +1,7 @@
-using K_RC_COMMON_LIB.DataAccess;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_CAD_CLIENT_LIB.RcPub;
 using System;
 using UdtRecord     = K_RC_COMMON_LIB.DataObject.UserDataType.UdtKeisan;
-using RcConstDefine = K_RC_CAD_CLIENT_LIB.RcPub.RcConstDefine;
 namespace K_RC_SERVER.Calc
 {
     public partial class N010_HariKeisan : N000_KeisanKyotsu

@@ -1,5 +1,4 @@
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.Extensions;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.Utility;

@@ -1,13 +1,7 @@
 using System;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.ExcelDataCtrl.CalData;
-using K_RC_COMMON_LIB.Interface;
-using K_RC_COMMON_LIB.Manager;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_SERVER_LIB.Util;
-using SYMETEC_COMMON_LIB.DataObject.SystemDataType;
-using SYMETEC_SERVER_LIB.Utility;
 
 namespace K_RC_SERVER.Calc
 {

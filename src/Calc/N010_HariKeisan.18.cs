@@ -1,7 +1,4 @@
-using K_RC_COMMON_LIB.DataObject.FileDataType;
 using SYMETEC_SERVER_LIB;
-using SYMETEC_COMMON_LIB.UtilClass;
-using SYMETEC_COMMON_LIB.Kanazukai.Common;
 using K_RC_COMMON_LIB.Utility;
 
 namespace K_RC_SERVER.Calc

@@ -1,13 +1,8 @@
 using System.Data.Common;
 using SYMETEC_SERVER_LIB;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.UtilityClass;
 using K_RC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB;
-using K_COLLECTION_COMMON_LIB.CollectionDataTableAdapters.GetKC_Query;
-using KCC.DataObject.Collection20.DataType;
-using KCC.DataObject.Common;
-using KCC;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,14 +1,6 @@
 using K_RC_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.DataObject.MasterType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Constant.CommonData;
-using SYMETEC_COMMON_LIB.DataObject.UserCalc.KasenKeisan;
-using SYMETEC_SERVER;
-using SYMETEC_SERVER.BusinessLogic.Db.Tran;
-using SYMETEC_SERVER.BusinessLogic.Db.Utility;
-using SYMETEC_SERVER.Interface.Calc;
-using SYMETEC_SERVER.Utility;
 
 namespace K_RC_SERVER.Calc {
     /// <summary>

@@ -1,12 +1,7 @@
-using K_RC_COMMON_LIB.DataAccess;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.KeisanjyokenType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Define;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.ValueType;
-using KRCCommonLib = K_RC_COMMON_LIB.Define.Define;
-using SymetecCommonLib =  SYMETEC_COMMON_LIB.Define.Define;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,22 +1,6 @@
 using System.Web;
 using System.Web.Security;
-using PrmData;
-using SymetecSystem.Framework.Common.Utility;
-using SymetecSystem.Framework.Data;
-using SymetecSystem.Framework.Enum;
-using SymetecSystem.Framework.ExceptionControl;
-using SymetecSystem.Framework.Windows.Forms;
-using SymetecSystem.Framework.Common.Log;
-using SymetecSystem.Framework.Common;
-using SymetecSystem.Framework.Logic;
-using SymetecSystem.Framework.Printing.Pdf;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.Logic;
-using K_RC_COMMON_LIB.DataControl;
-using K_RC_SERVER_LIB.DataAccess;
-using K_RC_SERVER_LIB.DataAccess.EventArgs;
-using K_RC_SERVER_LIB.Error;
-using K_RC_SERVER.DbAccess;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 

@@ -1,11 +1,7 @@
-using K_RC_COMMON_LIB.Data;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 
-using K_COLLECTION_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Define;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_SERVER_LIB.Data;
 
 namespace K_RC_SERVER.Calc
 {

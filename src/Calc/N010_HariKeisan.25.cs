@@ -1,13 +1,6 @@
 using SYMETEC_SERVER_LIB;
-using K_RC_SERVER_LIB.DataAccess.Common;
-using K_RC_SERVER_LIB.BusinessObject.Management;
-using K_RC_SERVER_LIB.DataAccess.Management;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
-using K_COLLECTION_COMMON_LIB.Common.Net;
 using SYMETEC_COMMON_LIB;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_CAD_CLIENT_LIB;
-using K_RC_COMMON_LIB.Common.Net;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_RC_SERVER.Calc

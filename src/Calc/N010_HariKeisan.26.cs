@@ -1,8 +1,4 @@
-using K_RC_COMMON_LIB.DataObject.BukenDataType;
-using K_RC_COMMON_LIB.DataObject.MasterDataType;
-using K_RC_COMMON_LIB.DataObject.InputDataType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Exception;
 using K_RC_COMMON_LIB.Utility;
 
 namespace K_RC_SERVER.Calc

@@ -1,13 +1,10 @@
 using System.Web;
 using System.Data.SqlClient;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.DB;
 using K_RC_COMMON_LIB;
-using K_RC_COMMON_LIB.DataObject.CommonDefine;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.Define;
-using static K_RC_COMMON_LIB.DataObject.CommonDefine.CommonDef;
 
 namespace K_RC_SERVER.Calc
 {

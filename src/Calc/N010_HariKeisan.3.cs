@@ -1,17 +1,8 @@
-using symetecCommon.BaseClass;
-using K_RC_CAD_CLIENT.CadClient;
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Calc;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.Register;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.DataBaseType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Database;
-using SYMETEC_SERVER_LIB.DataObject.DataBaseType;
-using SYMETEC_SERVER_LIB.Database;
-using SYMETEC_SERVER_LIB.GlobalData;
-using SYMETEC_SERVER_LIB.Utility;
 using System;
 
 namespace K_RC_SERVER.Calc

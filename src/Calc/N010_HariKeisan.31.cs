@@ -2,7 +2,6 @@ using System.Data.SqlTypes;
 using SYMETEC_COMMON_LIB;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.DataObject.Other;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_RC_SERVER.Calc

@@ -1,9 +1,6 @@
-using K_RC_COMMON_LIB.DataAccess;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_SERVER.DataAccess;
-using K_RC_SERVER_LIB.DataAccess;
 
 namespace K_RC_SERVER.Calc {
     public partial class N010_HariKeisan : N000_KeisanKyotsu {

@@ -1,8 +1,5 @@
 using System;
 using K_RC_COMMON_LIB;
-using K_RC_COMMON_LIB.DB;
-using K_RC_COMMON_LIB.DataStructure;
-using K_RC_COMMON_LIB.Model;
 using K_RC_COMMON_LIB.Utility;
 
 namespace K_RC_SERVER.Calc

@@ -13,56 +13,8 @@ namespace K_RC_SERVER.Calc
   public partial class N010_HariKeisan : N000_KeisanKyotsu
   {
 
-    /// <summary>
-    /// 鉄筋計算に関する情報
-    /// </summary>
-    struct typeCal
-    {
-      /// <summary>
-      /// 梁主筋段数
-      /// </summary>
-      public int iEnd;
-      /// <summary>
-      /// 梁の構成本数
-      /// </summary>
-      public int iToriHarisu;
-    };
     typeCal sCal;
 
-    /// <summary>
-    /// 鉄筋計算に関する情報
-    /// </summary>
-    struct typeCal2
-    {
-      /// <summary>
-      /// 幅止めピッチ
-      /// </summary>
-      public decimal dHabaTdmPit;
-      /// <summary>
-      /// 現在梁主筋インデックス
-      /// </summary>
-      public int iHcnt;
-      /// <summary>
-      /// 直前の梁主筋インデックス
-      /// </summary>
-      public int iHPrev;
-      /// <summary>
-      /// 次の梁主筋インデックス
-      /// </summary>
-      public int iHNext;
-      /// <summary>
-      /// PC区分
-      /// </summary>
-      public string sPc;
-      /// <summary>
-      /// 場所別PC区分
-      /// </summary>
-      public string sPcsb;
-      /// <summary>
-      /// カプラー全長
-      /// </summary>
-      public decimal dCouplerLen;
-    };
     typeCal2 sCal2;
 
     /// <summary>
@@ -74,17 +26,6 @@ namespace K_RC_SERVER.Calc
       set;
     }
 
-    /// <summary>
-    /// インナーエンド情報
-    /// </summary>
-    struct typeSlvTbl
-    {
-      public decimal dSlvShiriLen;		// シース端部定着長
-      public decimal dColAddingLen;		// 柱加算長
-      public decimal dTeiKei;			// 定着具径
-      public decimal dTeiThick;		// 定着具厚
-      public decimal dTeiPlateKei;		// 定着版径 
-    };
     private typeSlvTbl[] uSlvTbl = new typeSlvTbl[10];
 
     /// <summary>
@@ -640,15 +581,6 @@ namespace K_RC_SERVER.Calc
       }
     }
 
-    private enum eDAN_KBN
-    {
-      上1段 = 1,
-      上2段,
-      下1段,
-      下2段,
-      下3段,
-      上3段,
-    }
     /// <summary>
     /// PCで出す鉄筋の種類を取得(梁上下筋)
     /// </summary>
@@ -733,6 +665,11 @@ namespace K_RC_SERVER.Calc
       主筋下2段,
       主筋下3段,
       主筋上3段,
+      /// <summary>
+      /// The first third-row value: getCalNidanUkekinName names the second rows (before it) 18
+      /// and the third rows 20.
+      /// </summary>
+      回転不能 = 主筋下3段,
     }
 
     private void setNidanUkkinPCKbn(string sHariShu, eNIDAN_KBN eNidanKbn, UdtKeisan uKeisan)

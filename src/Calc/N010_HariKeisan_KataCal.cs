@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using K_RC_COMMON_LIB.DataAccessObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 

@@ -1,11 +1,5 @@
 using System.Collections.Generic;
-using KCM = K_RC_COMMON_LIB.CommonModule;
-using K_COLLECTION_COMMONLIB.Common.Const;
-using SYMETEC_COMMON_LIB.Common.Const;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Finder;
-using KCFM = K_COLLECTION_COMMONLIB.Common.CommonModSharedFunction;
-using SYMETEC_COMMON_LIB.Common;
 
 
 

@@ -1,4 +1,3 @@
-using K_RC_SERVER.Dao;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_SERVER_LIB.BusinessLogic;
 
 
 namespace K_RC_SERVER.Calc {

@@ -1,14 +1,9 @@
-using Symetec.OutputObject;
-using Symetec.SystemCommon;
 
-using CMM = Symetec.SystemCommon.Message;
 
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.DataTableType;
 using K_RC_COMMON_LIB.Define;
 
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,12 +1,6 @@
-using SymetecSystem.Framework.Common.Utility;
-using SymetecSystem.Application.Common.Expansion;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.DataSetType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.Calc;
-using K_RC_SERVER_LIB.DataAccess;
-using K_RC_CAD_CLIENT_LIB.DataObject.CadDataType;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,8 +1,6 @@
 using System.Data.SqlTypes;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Enum;
-using K_RC_COMMON_LIB.Resources;
 using K_RC_COMMON_LIB.Utility;
 
 namespace K_RC_SERVER.Calc

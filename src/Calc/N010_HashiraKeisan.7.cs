@@ -3,17 +3,8 @@ using System.Data.SqlClient;
 using System.IO.Compression;
 using System.Xml.Serialization;
 using Microsoft.Win32;
-using SYMETEC_COMMON_LIB.Common.Utility;
-using SYMETEC_COMMON_LIB.Common.WebUtility;
-using K_RC_COMMON_LIB.DataAccessLayer;
-using K_RC_COMMON_LIB.Management;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.ViewObject.HashiraKeisan;
-using K_RC_COMMON_LIB.DataObject.ConstObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.TableObject;
-using K_RC_COMMON_LIB.DataObject.ViewObject;
-using K_RC_CAD_CLIENT_LIB.DataObject.CADHashiraKeisan;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,5 +1,4 @@
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.SysException;
 using K_RC_COMMON_LIB.Utility;
 
 namespace K_RC_SERVER.Calc

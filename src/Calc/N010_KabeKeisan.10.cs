@@ -1,8 +1,6 @@
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DB.Entity;
 using K_RC_COMMON_LIB.Utility;
 using System.Linq;
 

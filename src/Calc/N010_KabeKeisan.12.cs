@@ -1,9 +1,5 @@
-using K_RC_COMMON_LIB.DataObject.DataClass;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using DBTable = K_RC_COMMON_LIB.DataObject.DBDataObject;
-using CommonValue = K_RC_COMMON_LIB.CommonValue;
-using KRCCommonValue = SYMETEC_COMMON_LIB.KRCCommonValue;
 
 namespace K_RC_SERVER.Calc
 {

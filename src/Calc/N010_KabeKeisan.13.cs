@@ -1,8 +1,5 @@
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.EnumClass;
 using K_RC_COMMON_LIB.Utility;
-using SymetecSystem.Framework.ExpException;
-using SymetecSystem.Framework.Message;
 
 namespace K_RC_SERVER.Calc
 {

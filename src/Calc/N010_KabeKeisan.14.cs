@@ -4,8 +4,6 @@ using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_SERVER_LIB.ADO;
-using K_RC_COMMON_LIB.Const;
 
 
 namespace K_RC_SERVER.Calc

@@ -1,22 +1,6 @@
-using SYMETEC_COMMON_LIB.CommonData;
-using K_RC_COMMON_LIB.Common;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.Entity;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Resource.Constant;
-using K_RC_COMMON_LIB.Resource.Message;
-using K_RC_COMMON_LIB.Resource.Param;
-using K_RC_COMMON_LIB.Resource.Proc;
-using K_RC_COMMON_LIB.Resource.View;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_SERVER.DataAccess;
-using SYMETEC_SERVER_LIB.ControlFile;
-using SYMETEC_SERVER_LIB.DataAccess;
-using SYMETEC_SERVER_LIB.Exceptions;
-using SYMETEC_SERVER_LIB.Resource.Constant;
-using SYMETEC_SERVER_LIB.Single;
-using SYMETEC_SERVER_LIB.Utility;
-using clsSekisanKyoutuuLib;
 
 namespace K_RC_SERVER.Calc
 {

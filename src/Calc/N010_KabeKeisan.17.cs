@@ -1,14 +1,6 @@
-using K_COLLECTION_COMMON_LIB.Utility;
-using K_COLLECTION_COMMON_LIB.Utility.Message;
-using K_RC_CAD_CLIENT_LIB.Calc;
-using K_RC_CAD_CLIENT_LIB.Utility;
-using K_RC_COMMON_LIB.Common;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_SERVER.Utility;
-using K_RC_SERVER_LIB.CommonSetteing;
-using K_RC_SERVER_LIB.Const;
-using K_RC_SERVER_LIB.Utility;
 
 namespace K_RC_SERVER.Calc
 {

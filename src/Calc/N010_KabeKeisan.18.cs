@@ -1,13 +1,7 @@
-using K_RC_COMMON_LIB.DataObject.DataCtlRecordDef;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.DbCtlRecordDef.DbRecDef;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_SERVER.DataAccess;
-using K_RC_SERVER_LIB.DataObject;
 using System.Collections.Generic;
-using static K_RC_COMMON_LIB.Consts.Define;
-using static K_RC_COMMON_LIB.Consts.Defines;
 
 namespace K_RC_SERVER.Calc
 {

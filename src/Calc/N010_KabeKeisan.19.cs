@@ -1,22 +1,9 @@
-using SYMETEC_COMMON_LIB.Data.BasicType;
-using SYMETEC_COMMON_LIB.DataObject.DbAccessType;
-using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.Util;
-using SYMETEC_COMMON_LIB.Util.Communicate;
-using SYMETEC_COMMON_LIB.Util.Excel;
-using SYMETEC_COMMON_LIB.Util.Log;
 using U = K_RC_COMMON_LIB.Utility.CommonUtility;
 
 using K_RC_COMMON_LIB;
-using K_RC_COMMON_LIB.DataObject.Database.Schema;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Util;
 using K_RC_COMMON_LIB.Utility;
 
-using K_RC_SERVER_LIB.Data.Database.Schema;
-using K_RC_SERVER_LIB.DataAccess;
-using K_RC_SERVER_LIB.SqlAccess;
-using K_RC_SERVER_LIB.SqlAccess.Capp;
 
 namespace K_RC_SERVER.Calc
 {

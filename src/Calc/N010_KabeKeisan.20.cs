@@ -1,12 +1,8 @@
 namespace K_RC_SERVER.Calc
 {
     using System.Collections.Generic;
-    using SYMETEC_COMMON_LIB.Common;
-    using SYMETEC_COMMON_LIB.DbAccess;
     using K_RC_COMMON_LIB.DataObject.UserDataType;
     using K_RC_COMMON_LIB.Utility;
-    using K_RC_COMMON_LIB.DataObject.TableRecord;
-    using K_RC_SERVER.DataObjectLib;
 
     /// <summary>
     /// 壁計算クラス

@@ -1,9 +1,6 @@
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.CommonTable;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_SERVER.DataAccess;
-using K_RC_SERVER.Utils;
 using System;
 
 namespace K_RC_SERVER.Calc

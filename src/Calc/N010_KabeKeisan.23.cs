@@ -1,9 +1,4 @@
-using K_RC_COMMON_LIB.Calc;
-using K_RC_COMMON_LIB.Const;
-using K_RC_SERVER_LIB.DataSource;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.DataAccessObject;
-using K_RC_COMMON_LIB.Log;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,5 +1,3 @@
-using K_RC_COMMON_LIB.DataObject.SearchResult;
-using K_RC_COMMON_LIB.DataObject.SearchResult.Kabe;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using System;

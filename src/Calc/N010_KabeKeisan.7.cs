@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 
-using K_RC_COMMON_LIB.DataAccess;
-using K_RC_COMMON_LIB.ServiceManager;
-using K_RC_COMMON_LIB.ServiceManager.Contract;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Module;
 
 namespace K_RC_SERVER.Calc
 {

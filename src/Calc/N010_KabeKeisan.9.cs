@@ -1,8 +1,4 @@
-using K_RC_COMMON_LIB.Data.RcCommon.Entities;
-using K_RC_COMMON_LIB.DataObject.DBType.Koujiban;
-using K_RC_COMMON_LIB.DataObject.Interface;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Enumerable;
 using K_RC_COMMON_LIB.Utility;
 using System.Linq.Expressions;
 

@@ -3,7 +3,6 @@ using System.Linq;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.Utility;
-using jp.co.telbezo.symetec.Logging;
 
 
 namespace K_RC_SERVER.Calc

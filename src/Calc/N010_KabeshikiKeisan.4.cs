@@ -1,9 +1,6 @@
 using System;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_SERVER_LIB.DataObject.DataAccess;
-using K_RC_SERVER_LIB.DataObject.BusinessLogicLayer;
-using K_RC_SERVER_LIB.DataObject.ExTableModelClass;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,7 +1,5 @@
-using K_RC_COMMON_LIB.DataObject.MinimumDataType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using static K_RC_SERVER.Calc.C010_Constants;
 
 namespace K_RC_SERVER.Calc
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.DataClass;
 using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_RC_SERVER.Calc

@@ -1,10 +1,7 @@
 using System;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_SERVER_LIB.Calc;
 using K_RC_SERVER_LIB;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.DbUtility;
-using K_RC_COMMON_LIB.DataAccess;
 
 namespace K_RC_SERVER.Calc
 {
@@ -282,10 +279,10 @@ namespace K_RC_SERVER.Calc
             //資料部位略称
             switch (result.BUI_CD)
             {
-                case (int)BUI_CD.PC:
+                case (int)BUI_CD.W:
                     result.SHIRYO_HIROI = 30;//マスタからかな・・・
                     break;
-                case (int)BUI_CD.KI:
+                case (int)BUI_CD.Z:
                     result.SHIRYO_HIROI = 32;//マスタからかな・・・
                     break;
                 default:

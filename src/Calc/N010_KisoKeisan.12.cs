@@ -1,11 +1,6 @@
 using System;
-using K_RC_SERVER_LIB.Calc;
-using K_RC_COMMON_LIB.DataAccess;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.DataGridParam;
-using K_RC_COMMON_LIB.CodeDefine;
-using K_RC_COMMON_LIB.Localize;
 
 namespace K_RC_SERVER.Calc
 {

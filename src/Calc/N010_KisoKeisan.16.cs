@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using KRC_Server;
 using K_RC_COMMON_LIB.Utility;
-using KRC_Common;
-using KRC_Common.Message;
 using K_RC_SERVER_LIB;
 
 

@@ -1,13 +1,5 @@
-using K_RC_SERVER.DataObject.QueryResultData;
-using K_RC_SERVER.UtilityClass;
 using K_RC_COMMON_LIB;
-using K_COLLECTION_COMMON_LIB;
-using K_COLLECTION_COMMON_LIB.TanpenBatsuMake;
-using K_COLLECTION_COMMON_LIB.ChohenBatsuMake;
-using K_RC_COMMON_LIB.UtilityClass;
-using K_RC_COMMON_LIB.DataObject.QueryResultData;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.InputData;
 
 namespace K_RC_SERVER.Calc {
     // 基礎駐筋計算機能クラス（新クリエイトタイプ）
@@ -262,7 +254,17 @@ namespace K_RC_SERVER.Calc {
             HARI_HARA_TGT = 7,
 
             HAKAMA_TGT = 8,
-            HARI_HARA_TEI = 9
+            HARI_HARA_TEI = 9,
+            /// <summary>Asked for by the second axial hakama bars; getKisoTeichakuTsugiteNagasa has no case for it, so it gives 0.</summary>
+            TEN_TSUKIA_TGT = 10
+        }
+
+        /// <summary>
+        /// The remark code (TEKIN_CD of the foundation's remark names) of the top main bars of a
+        /// foundation beam; the bottom main bars use 9.
+        /// </summary>
+        private enum eZAI_KEIJO {
+            TETSU_KOU = 8
         }
 
         /// <summary>

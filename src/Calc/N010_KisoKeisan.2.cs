@@ -1,15 +1,9 @@
 using K_RC_COMMON_LIB.Utility;
 using System;
-using SymetecSystem.Framework.Common;
 
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataAccess;
 
 
-using K_RC_COMMON_LIB.DataObject.SystemDataSetTableAdapters;
-using K_RC_COMMON_LIB.DataObject.ShohinDataSetTableAdapters;
-using K_RC_COMMON_LIB.DataObject.Models;
-using SymetecSystem.Framework.Common.Utility;
 
 namespace K_RC_SERVER.Calc
 {
@@ -174,7 +168,7 @@ namespace K_RC_SERVER.Calc
         /// <returns>引数の敵IDに対する名称</returns>
         private string getTekinName(int iTekinId)
         {
-            var sRt = GetTekinNm(EnumTeikiKobetsuSubKbn.KISO_KEISAN_KIJUN_KP, iTekinId);
+            var sRt = GetTekinNm(constr.ITEKIN_NAME_BUI, iTekinId);
             return sRt;
         }
 

@@ -2,7 +2,6 @@ using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_SERVER_LIB.Log;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,6 +1,5 @@
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using SystemBase;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,16 +1,7 @@
 using System;
 using K_RC_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.Dao.Utility;
-using K_RC_COMMON_LIB.DataObject.BaseDataType;
-using K_RC_COMMON_LIB.DataObject.IoDataType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Exceptions;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_CAD_CLIENT_LIB.Working;
-using K_RC_SERVER_LIB.Calc;
-using K_RC_COMMON_LIB.DataObject.CadAccessor;
-using CC = K_RC_COMMON_LIB.Constant.CommonConstant;
-using CR = K_RC_COMMON_LIB.Constant.ResKeys;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,17 +1,5 @@
 using Lib = K_RC_SERVER_LIB;
-using static K_RC_SERVER_LIB.Common.FuncCommon;
-using K_RC_COMMON_LIB.DataObject.Enums;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.SampleType;
-using K_RC_COMMON_LIB.DataObject.RdoType;
-using ML = K_RC_SERVER_LIB.DataAccessMsSql;
-using ORA = K_RC_SERVER_LIB.DataAccessOracle;
-using Env = K_RC_SERVER_LIB.Env;
-using Msg = K_RC_SERVER_LIB.Message;
-using MSG = K_RC_COMMON_LIB.DataObject.StaticConstantsMessage;
-using Con = K_RC_SERVER_LIB.Constant;
-using KUTIL = K_RC_SERVER_LIB.Util;
-using CUTIL = K_COLLECTION_COMMON_LIB.Util;
 using System.Linq;
 using System.Collections.Generic;
 using System.Collections;

@@ -1,5 +1,3 @@
-using K_RC_COMMON_LIB.DataAccess.Accessor;
-using K_RC_COMMON_LIB.DataAccess.Parameter;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using System.Web;

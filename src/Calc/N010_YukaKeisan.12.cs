@@ -1,17 +1,11 @@
 using System;
-using K_RC_CAD_CLIENT_LIB.LogicSrv;
 using System.ServiceModel;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_CAD_CLIENT_LIB.DataObject;
-using K_RC_CAD_CLIENT_LIB;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.FseException;
-using K_RC_CAD_CLIENT_LIB.LogicSrv.Data.T1100;
-using K_RC_CAD_CLIENT_LIB.LogicSrv.Message;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Exceptions;
+using CommonUtility = K_RC_COMMON_LIB.Utility.CommonUtility;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,17 +1,5 @@
-using K_RC_COMMON_LIB.DataAccess;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.UserDataType.Arm;
-using K_RC_COMMON_LIB.DataObject.UserDataType.Calc;
-using K_RC_COMMON_LIB.FilterControl;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_CAD_CLIENT_LIB.Common;
-using K_RC_SERVER_LIB.DataAccess.查定.DataAccess;
-using K_RC_SERVER_LIB.Entity.DataObject.データテーブル.査定.配筋基本;
-using K_RC_SERVER_LIB.Entity.DataObject.データテーブル.査定.配筋本数;
-using K_RC_SERVER_LIB.Entity.DataObject.データテーブル.査定.配筋部品.BuiLoader;
-using Symetec.Const;
-using Symetec.Exception;
-using Symetec.Utility;
 
 namespace K_RC_SERVER.Calc
 {

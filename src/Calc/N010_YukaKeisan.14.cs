@@ -1,17 +1,9 @@
 using System.Web;
 using System.Web.UI;
-using row = K_RC_COMMON_LIB.DataObject.DBRowType;
 using ud = K_RC_COMMON_LIB.DataObject.UserDataType;
-using dao = K_RC_COMMON_LIB.DAO_Lib;
-using cmn = K_RC_COMMON_LIB.CommonData;
-using fmt = K_RC_COMMON_LIB.Utility.CommonFormat;
 using uti = K_RC_COMMON_LIB.Utility.CommonUtility;
-using msg = K_RC_COMMON_LIB.Utility.Messagelogic;
-using h3a = K_RC_COMMON_LIB.H30_AmarituCommon;
-using getDbl = K_RC_COMMON_LIB.getFieldDataClass;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
-using K_RC_COMMON_LIB.DataObject.ItemDataType;
 
 namespace K_RC_SERVER.Calc
 {

@@ -2,11 +2,8 @@
 using System.Data.SqlClient;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Const;
 using System.ServiceModel;
-using K_RC_CAD_CLIENT_LIB;
 using System.Security.Cryptography.X509Certificates;
-using SYMETEC_SERVER_LIB.DataAccess;
 #endregion using宣言
 
 namespace K_RC_SERVER.Calc {

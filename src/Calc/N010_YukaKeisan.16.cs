@@ -1,9 +1,7 @@
 #region //<using>
 
-using K_COLLECTION_COMMON_LIB.Data;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_CAD_CLIENT_LIB.Data;
 
 #endregion //</using>
 

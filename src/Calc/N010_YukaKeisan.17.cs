@@ -1,6 +1,7 @@
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.Utility;
+using CommonUtility = K_RC_COMMON_LIB.Utility.CommonUtility;
 
 namespace K_RC_SERVER.Calc
 {

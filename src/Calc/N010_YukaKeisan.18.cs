@@ -1,9 +1,7 @@
 using K_RC_COMMON_LIB.Utility;
-using K_RC_SERVER.Database;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_SERVER.Utility;
-using KYOEI_DB;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_RC_SERVER.Calc

@@ -1,13 +1,6 @@
-using K_RC_COMMON_LIB.Const;
-using K_RC_COMMON_LIB.Dao;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.TblType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.ViewType;
-using K_RC_COMMON_LIB.LogManager;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_CAD_CLIENT_LIB.Dao;
-using K_COLLECTION_COMMON_LIB.Constants;
 
 namespace K_RC_SERVER.Calc
 {

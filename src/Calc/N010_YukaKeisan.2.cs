@@ -2,8 +2,6 @@ using System;
 using System.Data.Common;
 using System.Linq;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataAccess;
-using K_RC_COMMON_LIB.Equipment;
 using K_RC_COMMON_LIB.Utility;
 
 

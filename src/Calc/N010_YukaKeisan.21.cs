@@ -1,10 +1,6 @@
 using System;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.DataObject.DbRecord;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_SERVER.Common;
-using FirstSymetec;
-using K_RC_COMMON_LIB.Constants;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
-using KDB = K_RC_COMMON_LIB.Data.Database;
 using UTL2 = K_RC_COMMON_LIB.Utility.CommonUtility;
 using K_RC_COMMON_LIB.DataObject;
-using DbMain = K_RC_COMMON_LIB.DataObject.DataTableDef;
-using K_RC_COMMON_LIB.DataObject.CommonDefine;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB;

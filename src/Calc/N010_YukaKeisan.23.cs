@@ -1,10 +1,8 @@
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.Dao;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB;
 
-using K_RC_SERVER.Summary;
 
 namespace K_RC_SERVER.Calc
 {

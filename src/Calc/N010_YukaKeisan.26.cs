@@ -1,14 +1,4 @@
-using K_RC_COMMON;
 using K_RC_SERVER;
-using K_RC_SERVER.Genko;
-using SymetecSystem.Framework.Common;
-using SymetecSystem.Library.Database.DAC;
-using SymetecSystem.Library.Database.Utilities;
-using SymetecSystem.Library.Extensions;
-using SymetecSystem.Library.Logging;
-using SymetecSystem.Library.Types;
-using SymetecSystem.Library.Types.Extensions;
-using SymetecSystem.Server.Assistant;
 using System.ServiceModel;
 
 namespace K_RC_SERVER.Calc

@@ -1,16 +1,6 @@
 using K_RC_COMMON_LIB;
-using K_RC_COMMON_LIB.DataObject.Calc;
-using K_RC_COMMON_LIB.DataObject.Constant;
-using K_RC_COMMON_LIB.DataObject.DataSet;
-using K_RC_COMMON_LIB.DataObject.Linq;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using SYMETEC.Common;
-using SYMETEC.Server;
-using K_RC_CAD_CLIENT_LIB;
-using K_RC_SERVER_LIB.Com;
-using K_RC_SERVER_LIB.MainLogic;
-using K_RC_SERVER_LIB.Utility;
 using System;
 using System.Data.SqlClient;
 

@@ -1,9 +1,6 @@
 using System;
 
-using KRC.Utility;
-using Symetec.Log.Write;
 
-using K_RC_COMMON_LIB.Define;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 

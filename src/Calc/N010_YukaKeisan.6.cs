@@ -1,11 +1,6 @@
-using SYMETEC_SERVER_LIB.Utility;
-using K_RC_COMMON_LIB.DataObject.TableData;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.ParamData;
-using K_RC_COMMON_LIB.DataObject.LogicData;
 using SYMETEC_COMMON_LIB;
-using K_RC_CAD_CLIENT_LIB;
 using K_RC_SERVER_LIB;
 
 namespace K_RC_SERVER.Calc

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_SERVER.DAO;
-using K_RC_SERVER.DAO.DTO;
-using K_RC_SERVER.SYOGUN;
 
 namespace K_RC_SERVER.Calc
 {

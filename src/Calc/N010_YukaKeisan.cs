@@ -1,8 +1,6 @@
 using System;
-using K_COLLECTION_COMMON_LIB.KCCommon.CommonMethod;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_SERVER.BusinessObject;
 using System.Collections.Generic;
 
 namespace K_RC_SERVER.Calc

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Web;
 
-using K_RC_COMMON_LIB.DataObject.LogicType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using SYMETEC_DB;
 
 namespace K_RC_SERVER.Calc {
 	/// <summary>
@@ -13,7 +11,6 @@ namespace K_RC_SERVER.Calc {
 	public partial class N010_YukaShiryoKeisan : N000_KeisanKyotsu {
 		#region フィールド
 
-		private List<_typCalYST> lstYST = new List<_typCalYST>();
 
 		#endregion
 

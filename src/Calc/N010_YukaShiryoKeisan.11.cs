@@ -1,26 +1,6 @@
 using Microsoft.VisualBasic;
-using K_RC_SERVER.WKM;
-using KCOND;
-using SYMETEC_COMMON_LIB.Common;
-using SYMETEC_LIB.BasicModules;
-using SYMETEC_LIB.HelperModules;
-using SYMETEC_LIB.IO.MicrosoftJet.BasicMapping;
-using SYMETEC_LIB.Lids;
-using SYMETEC_LIB.SqlHelper;
-using MessageCommonLib;
-using MessageServer.Guideline;
 using static K_RC_SERVER.Calc.N010_YukaShiryoKeisan;
-using static K_RC_SERVER.Calc.N020_KositsuSiryoKeisan;
-using static K_RC_SERVER.Calc.N030_FukaSiryoKeisan;
-using static K_RC_SERVER.Calc.N040_YukaShiryoKeisanRenga;
-using static K_RC_SERVER.Calc.N050_AL200Keisan;
-using static K_RC_SERVER.Calc.N060_TabatsuSohoKeisan;
-using static K_RC_SERVER.Calc.N070_SecondDanshouKeisan;
-using static K_RC_SERVER.Calc.N080_BuzaiYouryouKeisan;
 using System.Runtime;
-using SYMETEC_SERVER_LIB.Common;
-using SYMETEC_SERVER_LIB.SqlHelper;
-using AttachedDocument = SYMETEC_COMMON_LIB.Common.AttachedDocument;
 
 namespace K_RC_SERVER.Calc
 {

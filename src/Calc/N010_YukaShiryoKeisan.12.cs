@@ -1,4 +1,3 @@
-using K_RC_COMMON_LIB.DataObject.TableType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using System;

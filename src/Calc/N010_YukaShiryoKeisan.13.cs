@@ -1,6 +1,5 @@
 using System;
 using K_RC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Define;
 using K_RC_SERVER_LIB;
 
 namespace K_RC_SERVER.Calc

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using K_RC_COMMON_LIB.Define;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_SERVER_LIB.DbUtility;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using K_RC_COMMON_LIB.Common;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.DataAccess;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataAccess.SPData;
-using K_RC_COMMON_LIB.DataAccess.ParamData;
-using K_RC_SERVER.DataAccess;
 
 namespace K_RC_SERVER.Calc
 {

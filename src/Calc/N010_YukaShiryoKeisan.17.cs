@@ -4,29 +4,12 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.IO;
 using System.ServiceModel.Web;
-using SYMETEC_COMMON_LIB.COMMON_SYOKI;
-using SYMETEC_COMMON_LIB.COMMON_UTILITY_STUDIO;
-using SYMETEC_COMMON_LIB.LOG;
-using SYMETEC_COMMON_LIB.DB_AID;
-using SYMETEC_SERVER_LIB.SYSTEM_CONTROL;
-using SYMETEC_SERVER_LIB.CALC;
-using SYMETEC_SERVER_LIB.SERVICE_SERVER;
-using SYMETEC_SERVER_LIB.SUB_SERVICE_SERVER;
-using SYMETEC_SERVER_LIB.CATCH_HANDLE;
 
-using K_RC_SERVER_LIB.CONTROL;
 
-using K_RC_COMMON_LIB.DataObject.CommonDataObject;
-using K_RC_COMMON_LIB.DataObject.DataDataObject;
-using K_RC_COMMON_LIB.DataObject.RequestResponseObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.KeisanParamObject;
 using K_RC_COMMON_LIB.Utility;
 
-using K_COLLECTION_COMMON_LIB.Utility;
-using K_COLLECTION_COMMON_LIB.Utility.ExceptionHandling;
 
-using K_TEKKEI_SERVER.Control;
 using int32 = System.Int32;
 using str = System.String;
 using txt = System.String;

@@ -1,14 +1,4 @@
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_SERVER.Logic;
-using K_RC_SERVER.Set;
-using K_RC_SERVER.Utilities;
-using Symetec.Component;
-using Symetec.DataSet;
-using Symetec.Fields;
-using Symetec.Query;
-using SYMETEC_COMMON_LIB.Query.Interface;
-using SYMETEC_COMMON_LIB.Query.Request;
-using SYMETEC_COMMON_LIB.Query.Response;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,14 +1,7 @@
 using System;
-using KS = K_RC_COMMON_LIB.DataObject.UserDataType.clsKihonjoho;
-using K_RC_COMMON_LIB.DataObject.DataSetType.RCYuka.WKSTableAdapters;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using KRCC = K_RC_COMMON_LIB.Utility.CommonUtility;
-using K_RC_COMMON_LIB.Utility.KoushuTanka;
-using MHAN = K_RC_COMMON_LIB.DataObject.UserDataType.TanmarkmonoHansyutu;
-using MKRC = K_RC_COMMON_LIB.DataObject.DataSetType.RCYuka.KRCTableAdapters.adpShiryoKeisanTableAdapter;
-using CA = K_RC_CAD_CLIENT_LIB.M103_DataCadiaKeisanDefWebAPI;
-using K_RC_COMMON_LIB.DataObject.SaikenRcYuka.TieKeisanTableAdapters;
 
 namespace K_RC_SERVER.Calc {
     public partial class N010_YukaShiryoKeisan : N000_KeisanKyotsu {

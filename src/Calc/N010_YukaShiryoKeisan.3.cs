@@ -1,13 +1,8 @@
 using System;
-using K_RC_COMMON_LIB.DataObject.ConstDataType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.DataObject.AppDataType;
-using K_RC_COMMON_LIB.DataObject.UiDataType;
 using SYMETEC_COMMON_LIB.DataObject;
-using K_RC_CAD_CLIENT_LIB.Calc.Logic;
 using K_RC_SERVER_LIB;
-using K_RC_CAD_CLIENT_LIB.Calc.Restart;
 
 namespace K_RC_SERVER.Calc
 {

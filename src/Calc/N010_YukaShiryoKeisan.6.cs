@@ -4,9 +4,7 @@ using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
 using K_RC_COMMON_LIB.Utility;             // SYMETEC_COMMON_LIB内で参照可能
-using K_RC_COMMON_LIB.Utility.DB;          // SYMETEC_COMMON_LIB内で参照可能
 using K_RC_COMMON_LIB.DataObject.UserDataType;    // SYMETEC_COMMON_LIB内で参照可能
-using K_RC_COMMON_LIB.DataObject.Specification;
 
 namespace K_RC_SERVER.Calc
 {

@@ -3,13 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using K_RC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Exceptions;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.DBDataType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataAccess;
-using K_RC_COMMON_LIB.DataObject.Constants;
-using SYMETEC_SERVER_LIB.DataAccess;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,8 +1,5 @@
-using K_RC_COMMON_LIB.DataObject.entity;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Lib;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_SERVER.DataAccess;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,8 +1,5 @@
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.SystemDataType;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_SERVER.DBA;
-using SYMETEC_COMMON_LIB.DataObject.SystemDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using System;
 using System.Collections.Generic;
@@ -66,10 +63,6 @@ namespace K_RC_SERVER.Calc
         /// </summary>
         private List<_typYhlwk> listYHﾜｰｸ { get; set; }
 
-        /// <summary>
-        /// 計算概算積算　
-        /// </summary>
-        private List<_typCalYST> lstYST;
 
         /// <summary>
         /// 油化比情報

@@ -1,8 +1,5 @@
-using SYMETEC_COMMON_LIB.Const;
-using K_RC_COMMON_LIB.CommonFunction;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.SystemUtility;
 using System;
 using System.Collections.Generic;
 using System.Linq;

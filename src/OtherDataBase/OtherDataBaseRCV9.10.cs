@@ -5,7 +5,6 @@ using System.Linq;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DbService;
 
 namespace K_RC_SERVER.OtherDataBase
 {

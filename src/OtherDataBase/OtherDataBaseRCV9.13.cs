@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_COLLECTION_COMMON_LIB.Library;
 
 namespace K_RC_SERVER.OtherDataBase
 {

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using SYMETEC_DB.KJComDBAccess;
-using K_RC_CAD_CLIENT_LIB.CommonMethod;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataService.IF;
 using K_RC_SERVER_LIB;
 
 namespace K_RC_SERVER.OtherDataBase

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using System.Windows.Forms;
-using SYMETEC_COMMON_LIB.GridTable.Util;
 using K_RC_COMMON_LIB;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_SERVER_LIB.Util;
 
 namespace K_RC_SERVER.OtherDataBase
 {

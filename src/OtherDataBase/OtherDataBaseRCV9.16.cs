@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using K_RC_COMMON_LIB.DataObject.Setting;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Method;
-using K_RC_COMMON_LIB.Shisaku;
-using K_RC_SERVER.Kaisekijyoken;
-using K_RC_SERVER_LIB.DAO;
 using static K_RC_COMMON_LIB.Constant.RcDBValueConstant;
 
 namespace K_RC_SERVER.OtherDataBase

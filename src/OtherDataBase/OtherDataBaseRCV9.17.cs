@@ -1,10 +1,5 @@
-using K_RC_CAD_CLIENT_LIB.DataManager.Common;
-using K_RC_COMMON_LIB.DataObject.DBTableRowType;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Setting;
 using K_RC_SERVER_LIB;
-using K_RC_SERVER_LIB.Methods;
-using SYMETEC_COMMON_LIB.Log;
 using System;
 using System.Collections.Generic;
 using System.Data;

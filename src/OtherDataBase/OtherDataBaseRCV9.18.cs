@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using COM;
 
 namespace K_RC_SERVER.OtherDataBase
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using K_RC_COMMON_LIB.CodeMaster;
 using System.Collections.Generic;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using System.Linq;

@@ -1,13 +1,10 @@
 using K_RC_COMMON_LIB;
-using K_RC_COMMON_LIB.DataObject; using K_RC_COMMON_LIB.DefaultValues.DataObject; using K_RC_COMMON_LIB.Update;
-using K_RC_COMMON_LIB.DataObject.DbEntity;
-using K_RC_COMMON_LIB.DataObject.KeyInfo;
+using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static K_RC_COMMON_LIB.GlobalConstants.GridColumnDisplayFormat;
 
 namespace K_RC_SERVER.OtherDataBase
 {

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SYMETEC_SERVER_LIB;
-using SYMETEC_COMMON_LIB.Extensions;
 using K_RC_SERVER.OtherDataBase;
 using K_RC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
 using System.Data;
-using SYMETEC_SERVER_LIB.Utility;
-using K_RC_COMMON_LIB.InputFile.Readers;
 
 namespace K_RC_SERVER.OtherDataBase
 {

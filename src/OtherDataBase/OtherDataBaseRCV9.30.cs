@@ -2,10 +2,6 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Web;
-using SsVbLibrary;
-using K_RC_COMMON_LIB.OtherDataBase.MSAccess;
-using SymetecCommonLibrary;
-using K_RC_COMMON_LIB.KCommon;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 

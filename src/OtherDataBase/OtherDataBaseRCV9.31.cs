@@ -2,21 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using CydaRo.Framework.Data;
-using K_RC_COMMON_LIB.Classes;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_COLLECTION_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.Properties;
 using K_RC_COMMON_LIB.Constant;
-using CydaRo.Framework.ExceptionControl;
-using K_RC_COMMON_LIB.GrpTadAdt.DataObject;
-using CydaRo.Framework.WCFClient;
-using K_RC_CAD_COMMON_LIB.GrpKamiAdt.DataObject;
-using CydaRo.Framework.Common;
-using K_RC_COMMON_LIB.GrpTarmsSohAdt.DataObject.V9AdtV3;
-using K_RC_COMMON_LIB.GrpTarmsSohAdt.DataObject.V9AdtV4;
-using K_RC_COMMON_LIB.GrpTarmsSohAdt.DataObject;
 
 namespace K_RC_SERVER.OtherDataBase {
     public partial class OtherDataBaseRCV9 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_SERVER.Utils;
-using SYMETEC_COMMON_LIB.Extensions;
 
 namespace K_RC_SERVER.OtherDataBase
 {

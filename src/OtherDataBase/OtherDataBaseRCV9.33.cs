@@ -1,8 +1,6 @@
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.DataObject;
-using SYMETEC_DATA_BASE.DataBase.Process;
-using SYMETEC_XRD.DataObject;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,22 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using K_RC_COMMON_LIB;
-using K_RC_COMMON_LIB.Common;
-using K_RC_COMMON_LIB.Log;
-using K_RC_COMMON_LIB.Message;
-using K_RC_COMMON_LIB.SQL;
-using K_RC_COMMON_LIB.SQL.Enum;
-using SYMETEC_SQL;
-using K_RC_COMMON_LIB.SQL.Bll;
-using K_RC_COMMON_LIB.SQL.Dal;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.DataObject.SPParams;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using SymetecCommonLib.File;
-using SymetecCommonLib.File.Definition;
-using SymetecCommonLib.File.Definition.Enum;
-using SymetecCommonLib.Common;
-using WEBAPPCOMMON;
 
 namespace K_RC_SERVER.OtherDataBase
 {

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-using K_RC_SERVER.Common;
 
-using SymetecSystem.Framework.Common;
 
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Utilities;
 
 namespace K_RC_SERVER.OtherDataBase
 {

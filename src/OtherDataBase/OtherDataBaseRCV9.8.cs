@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using SYMETEC.COMMON.LIB.DataAccess;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_RC_SERVER.OtherDataBase

@@ -1,6 +1,4 @@
-using K_RC_COMMON_LIB.DataObject.OtherDB;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Defines;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,13 +1,8 @@
 using SYMETEC_SERVER_LIB.DataBase;
-using K_RC_COMMON_LIB.DataObject.DObject.CAD;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.PrimitiveType;
-using K_RC_COMMON_LIB.Utility;
 using K_RC_SERVER_LIB.Constant.Procedure;
-using SYMETEC_COMMON_LIB.DataObject.PrimitiveType;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
-using SYMETEC_SERVER_LIB.LogWriter.Writer;
 using System;
 using System.Collections.Generic;
 using System.Data;

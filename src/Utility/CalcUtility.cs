@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.PrimitiveType;
 using K_RC_COMMON_LIB.Utility;
 
 namespace K_RC_SERVER.Utility

@@ -1,5 +1,4 @@
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Util;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections.Generic;
@@ -15,7 +14,6 @@ using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_SERVER.Base;
 using K_RC_COMMON_LIB.DataObject.DObject;
-using K_RC_SERVER.Service;
 using K_RC_SERVER.Properties;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using SYMETEC_SERVER_LIB.Constant;

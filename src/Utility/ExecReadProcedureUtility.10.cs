@@ -3,21 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using SYMETEC_SERVER_LIB;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_COMMON_LIB.LogHelper;
-using K_COLLECTION_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.Constant.Common;
-using K_RC_COMMON_LIB.Constant.Root;
-using K_RC_COMMON_LIB.Constant.Table;
-using K_RC_COMMON_LIB.DataObject.DataContract;
 using K_RC_COMMON_LIB.DataObject.DObject;
-using K_RC_COMMON_LIB.DataObject.FileOutputObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.RcXmlLayoutObjectParser;
-using K_RC_COMMON_LIB.UploadFileObjectParser;
-using K_RC_COMMON_LIB.Utility;
 using K_RC_SERVER.Base;
-using K_RC_SERVER_LIB.Constant.Procedure.ProcedureConstant;
-using K_RC_CAD_CLIENT_LIB.RcXmlLayoutObjectParser;
+using static K_RC_SERVER_LIB.Constant.Procedure.ProcedureConstant;
 using SYMETEC_SERVER_LIB.Constant;
 
 namespace K_RC_SERVER.Utility
@@ -340,7 +329,7 @@ namespace K_RC_SERVER.Utility
         /// <summary>
         /// Returns the unit weight rows selected by KIJUN_CD, or null on failure.
         /// </summary>
-        public static IEnumerable<UdtTaniJuryo> ExecReadTaniJuryo(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD )
+        public static IEnumerable<UdtTaniJuryo> ExecReadTaniJuryo(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD = null)
         {
             IEnumerable<UdtTaniJuryo> retUdt = null;
             using ( var dba = rcServiceBase.getDataBaseAccess( typeof( ReadTaniJuryo ).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password,

@@ -14,7 +14,7 @@ namespace K_RC_SERVER.Utility
     /// <summary>
     /// 分割子プロシージャ実行ユーティリティ
     /// </summary>
-    public class ExecReadProcedureUtility
+    public partial class ExecReadProcedureUtility
     {
         #region ハード図面
 

@@ -2,7 +2,6 @@ using SYMETEC_SERVER_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_SERVER.Base;
-using K_RC_SERVER.Rule.Access;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using System.Collections.Generic;
 using System.Data;

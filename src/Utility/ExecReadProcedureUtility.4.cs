@@ -3,10 +3,8 @@ using System.Data;
 using System.Collections.Generic;
 
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Logger;
 using SYMETEC_SERVER_LIB.Constant;
 
-using K_RC_COMMON_LIB.Constant.MasterTable;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
@@ -16,7 +14,7 @@ using K_RC_SERVER.Properties;
 
 namespace K_RC_SERVER.Utility
 {
-    public class ExecReadProcedureUtility
+    public partial class ExecReadProcedureUtility
     {
         /// <summary>
         /// Reads the calculation sheet report rows with the gaiko and kutai range options from the

@@ -13,7 +13,7 @@ namespace K_RC_SERVER.Utility
     /// 共通の処理をまとめた処理クラス
     /// プロシージャの実行を行う
     /// </summary>
-    public class ExecReadProcedureUtility
+    public partial class ExecReadProcedureUtility
     {
         /// <summary>
         /// バージョン情報を取得する操作
@@ -232,7 +232,7 @@ namespace K_RC_SERVER.Utility
         public static IEnumerable<UdtTeiChakuHyo> ExecReadTeiChakuHyo(
                       KRcServiceBase rcServiceBase,
                       DObjDBConnectionInfo dbCon,
-                      string dbNm, System.String CALC_KIJUN_CD)
+                      string dbNm, System.String CALC_KIJUN_CD = null)
         {
             // Null on failure, otherwise every row the procedure returned.
             IEnumerable<UdtTeiChakuHyo> retDt = null;
@@ -389,7 +389,7 @@ namespace K_RC_SERVER.Utility
         /// <param name="dbNm">DB名</param>
         /// <param name="CALC_KIJUN_CD">演算基準コード</param>
         /// <returns>階段算定基準UserDataType</returns>
-        public static IEnumerable<UdtKaidanKijun> ExecReadKaidanKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtKaidanKijun> ExecReadKaidanKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             // Null on failure, otherwise every row returned.
             IEnumerable<UdtKaidanKijun> retDt = null;
@@ -435,7 +435,7 @@ namespace K_RC_SERVER.Utility
                     KRcServiceBase rcServiceBase,
                     DObjDBConnectionInfo dbCon,
                     string dbNm,
-                    string CALC_KIJUN_CD)
+                    string CALC_KIJUN_CD = null)
         {
             // Null on failure, otherwise every row returned for the given code.
             IEnumerable<UdtHariKijun> retDt = null;

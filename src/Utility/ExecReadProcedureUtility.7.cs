@@ -15,7 +15,7 @@ namespace K_RC_SERVER.Utility
     /// </summary>
     /// <br>Note       : ストアドプロシージャ実行ユーティリティのクラスです。</br>
     /// <br>Date       : 2021.01.29</br>
-    public class ExecReadProcedureUtility
+    public partial class ExecReadProcedureUtility
     {
 #region 条件テーブル
 
@@ -324,7 +324,7 @@ namespace K_RC_SERVER.Utility
         /// <param name="KIJUN_CD">基準コード</param>
         /// <br>Note       : 歩掛_基準読み取りします。</br>
         /// <br>Date       : 2021.01.29</br>
-        public static IEnumerable<UdtFook> ExecReadFook(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD)
+        public static IEnumerable<UdtFook> ExecReadFook(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD = null)
         {
             // Null means the procedure returned an error status for this KIJUN_CD. An empty
             // sequence means no rows were returned.
@@ -414,7 +414,7 @@ namespace K_RC_SERVER.Utility
         /// <param name="CALC_KIJUN_CD">算定基準コード</param>
         /// <br>Note       : 基礎基準取得します。</br>
         /// <br>Date       : 2021.01.29</br>
-        public static IEnumerable<UdtKisoKijun> ExecReadKisoKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtKisoKijun> ExecReadKisoKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             // CALC_KIJUN_CD is sent as SqlDbType.Char, so the value is sent as fixed-width
             // character data. The name given to SetParam must match the procedure's parameter
@@ -460,7 +460,7 @@ namespace K_RC_SERVER.Utility
         /// <param name="CALC_KIJUN_CD">算定基準コード</param>
         /// <br>Note       : 柱基準取得します。</br>
         /// <br>Date       : 2021.01.29</br>
-        public static IEnumerable<UdtHashiraKijun> ExecReadHashiraKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtHashiraKijun> ExecReadHashiraKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             // Same pattern as the footing standard reader. The code is passed as Char under the
             // name CALC_KIJUN_CD.
@@ -505,7 +505,7 @@ namespace K_RC_SERVER.Utility
         /// <param name="KIJUN_CD">基準コード</param>
         /// <br>Note       : 梁_符号条件取得します。</br>
         /// <br>Date       : 2021.01.29</br>
-        public static IEnumerable<UdtBuiKeiTgtConf> ExecReadBuiKeiTgtConf(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD)
+        public static IEnumerable<UdtBuiKeiTgtConf> ExecReadBuiKeiTgtConf(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD = null)
         {
             // This reader takes KIJUN_CD, not CALC_KIJUN_CD. The parameter name must match what
             // ReadBuiKeiTgtConf expects.
@@ -549,7 +549,7 @@ namespace K_RC_SERVER.Utility
         /// <param name="CALC_KIJUN_CD">算定基準コード</param>
         /// <br>Note       : 床基準取得します。</br>
         /// <br>Date       : 2021.01.29</br>
-        public static IEnumerable<UdtYukaKijun> ExecReadYukaKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtYukaKijun> ExecReadYukaKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             // The calculation standard code is sent as Char under the name CALC_KIJUN_CD, like the
             // other standard readers.
@@ -593,7 +593,7 @@ namespace K_RC_SERVER.Utility
         /// <param name="CALC_KIJUN_CD">算定基準コード</param>
         /// <br>Note       : 壁基準取得します。</br>
         /// <br>Date       : 2021.01.29</br>
-        public static IEnumerable<UdtVoidKijun> ExecReadVoidKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtVoidKijun> ExecReadVoidKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             // The method and types use Void naming. The procedure is fixed by
             // ProcedureConstant.ReadVoidKijun.
@@ -637,7 +637,7 @@ namespace K_RC_SERVER.Utility
         /// <param name="CALC_KIJUN_CD">算定基準コード</param>
         /// <br>Note       : 軸組基準取得します。</br>
         /// <br>Date       : 2021.01.29</br>
-        public static IEnumerable<UdtKabeKijun> ExecReadKabeKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtKabeKijun> ExecReadKabeKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             // The Kabe standard reader. It uses the same CALC_KIJUN_CD parameter convention.
             IEnumerable<UdtKabeKijun> spResult;
@@ -680,7 +680,7 @@ namespace K_RC_SERVER.Utility
         /// <param name="CALC_KIJUN_CD">算定基準コード</param>
         /// <br>Note       : 雑費基準取得します。</br>
         /// <br>Date       : 2021.01.29</br>
-        public static IEnumerable<UdtZatsuKijun> ExecReadZatsuKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtZatsuKijun> ExecReadZatsuKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             // The miscellaneous cost standard is also filtered by CALC_KIJUN_CD, sent as Char.
             IEnumerable<UdtZatsuKijun> spResult;

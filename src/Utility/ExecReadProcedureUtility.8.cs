@@ -5,7 +5,6 @@ using System.Linq;
 using SYMETEC_SERVER_LIB.DataBase;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using static K_RC_SERVER_LIB.Constant.Procedure.ProcedureConstant;
-using K_RC_COMMON_LIB.DataObject.DbProcedure;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_SERVER.Base;
 using K_RC_COMMON_LIB.DataObject.DObject;

@@ -445,7 +445,7 @@ namespace K_RC_SERVER.Utility
         /// DOKOJI_KEY is nullable here but not in ExecReadDokojiHiroiKamoku, so this read lets
         /// callers pass no key. How a null key reaches the procedure depends on SetParam.
         /// </summary>
-        public static IEnumerable<UdtDokojiHiroi> ExecReadDokojiHiroi(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, int? DOKOJI_KEY)
+        public static IEnumerable<UdtDokojiHiroi> ExecReadDokojiHiroi(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, int? DOKOJI_KEY = null)
         {
             IEnumerable<UdtDokojiHiroi> ans = null;
 

@@ -5,7 +5,6 @@ using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Constant;
 using K_RC_SERVER_LIB.Constant.Procedure;
-using K_RC_SERVER_LIB.DataBase;
 using SYMETEC_SERVER_LIB.DataBase;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using System.ServiceModel;

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO.Compression;
 using System.Linq;
 using System.ServiceModel;
-using K_RC_COMMON_LIB.Base;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataTypeSS;
@@ -13,9 +12,7 @@ using K_RC_SERVER.Base;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using Microsoft.VisualBasic.FileIO;
 using System.Data.SqlTypes;
-using SYMETEC_SERVER_LIB.Logic;
 
 namespace K_RC_SERVER.Utility
 {
@@ -204,7 +201,7 @@ namespace K_RC_SERVER.Utility
         /// </summary>
         /// <param name="dbCon">DB接続情報</param>
         /// <returns>定着表</returns>
-        public static IEnumerable<UdtTeiChakuHyo> ExecReadTeiChakuHyo(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtTeiChakuHyo> ExecReadTeiChakuHyo(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             IEnumerable<UdtTeiChakuHyo> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadTeiChakuHyo).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadTeiChakuHyo"))
@@ -258,7 +255,7 @@ namespace K_RC_SERVER.Utility
         /// </summary>
         /// <param name="dbCon">DB接続情報</param>
         /// <returns>階段算出基準</returns>
-        public static IEnumerable<UdtKaidanKijun> ExecReadKaidanKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtKaidanKijun> ExecReadKaidanKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             IEnumerable<UdtKaidanKijun> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadKaidanKijun).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadKaidanKijun"))
@@ -284,7 +281,7 @@ namespace K_RC_SERVER.Utility
         /// </summary>
         /// <param name="dbCon">DB接続情報</param>
         /// <returns>はり算出基準</returns>
-        public static IEnumerable<UdtHariKijun> ExecReadHariKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtHariKijun> ExecReadHariKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             IEnumerable<UdtHariKijun> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadHariKijun).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadHariKijun"))
@@ -384,7 +381,7 @@ namespace K_RC_SERVER.Utility
         /// </summary>
         /// <param name="dbCon">DB接続情報</param>
         /// <returns>フック</returns>
-        public static IEnumerable<UdtFook> ExecReadFook(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD)
+        public static IEnumerable<UdtFook> ExecReadFook(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD = null)
         {
             IEnumerable<UdtFook> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadFook).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadFook"))
@@ -436,7 +433,7 @@ namespace K_RC_SERVER.Utility
         /// </summary>
         /// <param name="dbCon">DB接続情報</param>
         /// <returns>基礎算出基準</returns>
-        public static IEnumerable<UdtKisoKijun> ExecReadKisoKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtKisoKijun> ExecReadKisoKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             IEnumerable<UdtKisoKijun> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadKisoKijun).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadKisoKijun"))
@@ -461,7 +458,7 @@ namespace K_RC_SERVER.Utility
         /// </summary>
         /// <param name="dbCon">DB接続情報</param>
         /// <returns>柱算出基準</returns>
-        public static IEnumerable<UdtHashiraKijun> ExecReadHashiraKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtHashiraKijun> ExecReadHashiraKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             IEnumerable<UdtHashiraKijun> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadHashiraKijun).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadHashiraKijun"))
@@ -485,7 +482,7 @@ namespace K_RC_SERVER.Utility
         /// Reads the part target configuration rows for one standard code, which is passed as
         /// KIJUN_CD.
         /// </summary>
-        public static IEnumerable<UdtBuiKeiTgtConf> ExecReadBuiKeiTgtConf(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD)
+        public static IEnumerable<UdtBuiKeiTgtConf> ExecReadBuiKeiTgtConf(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD = null)
         {
             IEnumerable<UdtBuiKeiTgtConf> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadBuiKeiTgtConf).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadBuiKeiTgtConf"))
@@ -510,7 +507,7 @@ namespace K_RC_SERVER.Utility
         /// </summary>
         /// <param name="dbCon">DB接続情報</param>
         /// <returns>床算出基準</returns>
-        public static IEnumerable<UdtYukaKijun> ExecReadYukaKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtYukaKijun> ExecReadYukaKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             IEnumerable<UdtYukaKijun> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadYukaKijun).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadYukaKijun"))
@@ -535,7 +532,7 @@ namespace K_RC_SERVER.Utility
         /// </summary>
         /// <param name="dbCon">DB接続情報</param>
         /// <returns>ボイド算出基準</returns>
-        public static IEnumerable<UdtVoidKijun> ExecReadVoidKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtVoidKijun> ExecReadVoidKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             IEnumerable<UdtVoidKijun> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadVoidKijun).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadVoidKijun"))
@@ -560,7 +557,7 @@ namespace K_RC_SERVER.Utility
         /// </summary>
         /// <param name="dbCon">DB接続情報</param>
         /// <returns>壁算出基準</returns>
-        public static IEnumerable<UdtKabeKijun> ExecReadKabeKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtKabeKijun> ExecReadKabeKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             IEnumerable<UdtKabeKijun> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadKabeKijun).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadKabeKijun"))
@@ -585,7 +582,7 @@ namespace K_RC_SERVER.Utility
         /// </summary>
         /// <param name="dbCon">DB接続情報</param>
         /// <returns>雑算出基準</returns>
-        public static IEnumerable<UdtZatsuKijun> ExecReadZatsuKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD)
+        public static IEnumerable<UdtZatsuKijun> ExecReadZatsuKijun(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string CALC_KIJUN_CD = null)
         {
             IEnumerable<UdtZatsuKijun> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadZatsuKijun).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadZatsuKijun"))
@@ -977,7 +974,7 @@ namespace K_RC_SERVER.Utility
         /// </summary>
         /// <param name="dbCon">DB接続情報</param>
         /// <returns>単位重量</returns>
-        public static IEnumerable<UdtTaniJuryo> ExecReadTaniJuryo(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD)
+        public static IEnumerable<UdtTaniJuryo> ExecReadTaniJuryo(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, string KIJUN_CD = null)
         {
             IEnumerable<UdtTaniJuryo> returnUdt = null;
             using (DataBaseAccess dataBaseAccess = rcServiceBase.getDataBaseAccess(typeof(ProcedureConstant.ReadTaniJuryo).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm, null, "ExecReadTaniJuryo"))

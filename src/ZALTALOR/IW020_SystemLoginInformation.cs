@@ -1,8 +1,8 @@
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using GARLATIX_COMMON_LIB.DataObject.WebService;
+using K_RC_COMMON_LIB.DataObject.WebService;
 
-namespace ZALTALOR
+namespace K_RC_SERVER
 {
     /// <summary>
     /// システムログイン情報取得

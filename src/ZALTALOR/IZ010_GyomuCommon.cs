@@ -2,13 +2,12 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using GARLATIX_COMMON_LIB;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.DataObject.ViewModel;
-using GARLATIX_COMMON_LIB.DataObject.WebService;
-using static GARLATIX_COMMON_LIB.DataObject.WebService.WsCEnvForFusezuTorikomi;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject.ViewModel;
+using K_RC_COMMON_LIB.DataObject.WebService;
+using static K_RC_COMMON_LIB.DataObject.WebService.WsCEnvForFusezuTorikomi;
 
-namespace ZALTALOR
+namespace K_RC_SERVER
 {
     /// <summary>
     /// 業務共通データ取得処理

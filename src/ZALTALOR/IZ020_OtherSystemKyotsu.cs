@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using GARLATIX_COMMON_LIB.DataObject.WebService;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject.WebService;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
 
-namespace ZALTALOR
+namespace K_RC_SERVER
 {
     /// <summary>
     /// 他システム連携共通処理

@@ -4,26 +4,25 @@ using System.Data;
 using System.Linq;
 using System.ServiceModel;
 using System.Threading.Tasks;
-using GARLATIX_COMMON_LIB.Constant;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.DataObject.WebService;
-using ZALTALOR;
-using ZALTALOR.Base;
-using ZALTALOR.Utility;
-using ZALTALOR_LIB.Constant.Procedure;
+using K_RC_COMMON_LIB.Constant;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject.WebService;
+using K_RC_SERVER.Base;
+using K_RC_SERVER.Utility;
+using K_RC_SERVER_LIB.Constant.Procedure;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
 
 
-namespace ZALTALOR
+namespace K_RC_SERVER
 {
     /// <summary>
     /// WCF service for the beam reinforcement tables. Each operation reports its result through
     /// setStatus (OK or NG) and returns the request object via returnResponse. Failures surface as
     /// an NG status, never as a fault to the caller.
     /// </summary>
-    public class M030_HariHiroi : GarlaTixServiceBase, IM030_HariHiroi
+    public class M030_HariHiroi : KRcServiceBase, IM030_HariHiroi
     {
         #region PublicMethod
 
@@ -265,7 +264,7 @@ namespace ZALTALOR
                 // so every key starts at 1. Example: a span row, a bar row, then a blank-T_CD row
                 // with a sleeve give TORI_KEY 1, HIROI_KEY 1 and 2, and sleeve key 1 linked to
                 // HIROI_KEY 2.
-                foreach (GARLATIX_COMMON_LIB.DataObject.UserDataType.UdtHariHiroiAll udt in prm.HariHiroiAll)
+                foreach (UdtHariHiroiAll udt in prm.HariHiroiAll)
                 {
                     // 取引情報作成後、T_CDが空白の行は後続行として扱う
                     if (string.IsNullOrWhiteSpace(udt.T_CD) && hyojiJunTori != 0)

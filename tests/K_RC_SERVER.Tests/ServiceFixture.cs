@@ -92,8 +92,8 @@ namespace K_RC_SERVER.Tests
             };
         }
 
-        /// <summary>Runs SQL on one database of the stand-in, as a test's own setup.</summary>
-        public void Execute(string database, string sql)
+        /// <summary>Runs SQL on one database of the stand-in (a test's own setup or check); returns the first value.</summary>
+        public object Execute(string database, string sql)
         {
             SYMETEC_SERVER_LIB.DataBase.DataBaseAccess.ScriptFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db");
             SYMETEC_SERVER_LIB.DataBase.DataBaseAccess.DataFolder = Settings.Default.DIR_MST;
@@ -101,7 +101,7 @@ namespace K_RC_SERVER.Tests
             using (var command = connection.CreateCommand())
             {
                 command.CommandText = sql;
-                command.ExecuteNonQuery();
+                return command.ExecuteScalar();
             }
         }
 

@@ -1,8 +1,8 @@
 using System;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.Utility;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.Utility;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     /// <summary>
     /// N010_梁計算クラス

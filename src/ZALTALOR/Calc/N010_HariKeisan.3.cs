@@ -1,15 +1,8 @@
 using System.Collections.Generic;
-using ZALTALOR.Calc;
-using ZALTALOR.Utility;
-using GARLATIX_COMMON_LIB.Ctrl;
-using GARLATIX_COMMON_LIB.DataManager;
-using GARLATIX_COMMON_LIB.DataAccess;
-using GARLATIX_COMMON_LIB.DataObject.DataClass.DataRecord;
-using GARLATIX_CAD_CLIENT_LIB.Hanro;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
 
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     //******************************************
     //* @CLASS               汎用変換取込(梁計算)
@@ -152,7 +145,13 @@ namespace ZALTALOR.Calc
             /// as they are.
             /// </summary>
             外周 = 0,
-            内周 = 1
+            内周 = 1,
+            // The other names by which the pieces of the class call the same two sides.
+            外側 = 外周,
+            SOTO = 外周,
+            内側 = 内周,
+            内側用 = 内周,
+            UTI = 内周
         }
 
         private enum eTEKIN_KBN
@@ -222,17 +221,6 @@ namespace ZALTALOR.Calc
             下段 = 31
         }
 
-        private enum eNIDAN_KBN
-        {
-            /// <summary>
-            /// Codes 1–4 alternate upper and lower within each row level, second rows first and
-            /// then third rows.
-            /// </summary>
-            主筋上2段 = 1,
-            主筋下2段 = 2,
-            主筋上3段 = 3,
-            主筋下3段 = 4
-        }
         private enum eHKKIN_KBN
         {
             縦補強筋1 = 1,

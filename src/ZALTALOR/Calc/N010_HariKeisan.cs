@@ -1,7 +1,7 @@
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.Utility;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.Utility;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     /// <summary>
     /// ハリ計算

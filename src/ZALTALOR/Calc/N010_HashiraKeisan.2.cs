@@ -1,15 +1,11 @@
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Description;
-using KY_LIB_SQL;
-using KY_LIB_INI;
-using KY_LIB_MSG;
-using ZALTALOR_LIB;
-using GARLATIX_COMMON_LIB.DataObject;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.Utility;
+using K_RC_COMMON_LIB.DataObject;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.Utility;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     /// <summary>
     /// 柱計算

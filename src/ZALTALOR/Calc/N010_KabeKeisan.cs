@@ -1,20 +1,7 @@
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
-    using GARLATIX_COMMON_LIB.BindingData.XML_Data;
-    using GARLATIX_COMMON_LIB.BindingData.XML_Data.Definition;
-    using GARLATIX_COMMON_LIB.BindingData.XML_Data.Definition.BaseData;
-    using GARLATIX_COMMON_LIB.BindingData.XML_Data.Definition.DesignData;
-    using GARLATIX_COMMON_LIB.BindingData.XML_Data.Definition.Element;
-    using GARLATIX_COMMON_LIB.BindingData.XML_Data.Definition.MstData;
-    using GARLATIX_COMMON_LIB.BindingData.XML_Data.Defines;
-    using GARLATIX_COMMON_LIB.BindingData.XML_Data.Defines.ColumnName;
-    using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-    using GARLATIX_COMMON_LIB.PlanDomain.IF;
-    using GARLATIX_COMMON_LIB.PlanDomain.SubModule;
-    using GARLATIX_COMMON_LIB.Utility;
-    using GARLATIX_CAD_CLIENT_LIB.BindingData.XML_Data;
-    using ZALTALOR_LIB.BindingData.XML_Data;
-    using ZALTALOR_LIB.CalcData.XML_Data;
+    using K_RC_COMMON_LIB.DataObject.UserDataType;
+    using K_RC_COMMON_LIB.Utility;
     using Microsoft.VisualBasic.CompilerServices;
     using System.Collections.Generic;
     using System.Data.SqlClient;

@@ -1,6 +1,6 @@
-using System; using System.Collections.Generic; using System.Linq; using System.Text; using System.Threading.Tasks; using GARLATIX_COMMON_LIB.DataObject.UserDataType; using GARLATIX_COMMON_LIB.CommonAsyncLib; using GARLATIX_COMMON_LIB.Utility;
+using System; using System.Collections.Generic; using System.Linq; using System.Text; using System.Threading.Tasks; using K_RC_COMMON_LIB.DataObject.UserDataType; using K_RC_COMMON_LIB.Utility;
 
-namespace ZALTALOR.Calc { public partial class N010_KabeshikiKeisan : N000_KeisanKyotsu {
+namespace K_RC_SERVER.Calc { public partial class N010_KabeshikiKeisan : N000_KeisanKyotsu {
 private void setCalTetsuYokokinW1() { string sZai; int iKei; int iHon; decimal dPitch;
 if (getCalTetsuYokokinNaigaiCheck()) {
 //内外

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.Utility;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.Utility;
 using System.Linq;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     public class N010_ParapetKeisan : N000_KeisanKyotsu
     {

@@ -1,8 +1,8 @@
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.Utility;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.Utility;
 using System;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     public partial class N010_YukaKeisan : N000_KeisanKyotsu
     {

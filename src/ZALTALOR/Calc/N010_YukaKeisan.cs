@@ -1,21 +1,9 @@
 using System;
-using GARLATIX_COMMON_LIB;
-using GARLATIX_COMMON_LIB.Utility;
-using GARLATIX_COMMON_LIB.BusinessLayer;
-using GARLATIX_COMMON_LIB.DataAccess;
-using GARLATIX_COMMON_LIB.DataObject;
-using GARLATIX_COMMON_LIB.DataObject.BaseType;
-using GARLATIX_COMMON_LIB.DataObject.Extended;
-using GARLATIX_COMMON_LIB.DataObject.ExtendedType;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using AppCommon;
-using AppLogger;
-using SubController;
+using K_RC_COMMON_LIB.Utility;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
 
-using Constant = GARLATIX_COMMON_LIB.Constant.CommonConstant;
-using Message = GARLATIX_COMMON_LIB.Messages.CommonMessages;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     /// <summary>
     /// 床梁の各算定処理を行う

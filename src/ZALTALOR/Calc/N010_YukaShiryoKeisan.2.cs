@@ -1,12 +1,9 @@
 using System;
-using C = GARLATIX_COMMON_LIB.Utility.CommonUtility;
-using ZALTALOR.GARLATIX_COMMON_LIB.Log;
-using GARLATIX_COMMON_LIB.DataObject.ClientData;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.DataObject.TableData;
-using GARLATIX_COMMON_LIB.Utility;
+using C = K_RC_COMMON_LIB.Utility.CommonUtility;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.Utility;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     /// <summary>
     /// 課題リスト出力用計算クラス

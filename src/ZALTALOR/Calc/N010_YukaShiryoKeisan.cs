@@ -1,6 +1,6 @@
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
 	public partial class N010_YukaShiryoKeisan : N000_KeisanKyotsu
 	{

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 
-using SYMETEC_COMMON_LIB.DataBase.DataAccess;
 
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
 
-namespace ZALTALOR.OtherDataBase
+namespace K_RC_SERVER.OtherDataBase
 {
     public partial class OtherDataBaseRCV9
     {

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO.Compression;
 using System.Linq;
-using System.Windows;
 
-using GARLATIX_COMMON_LIB.Common;
 
-namespace ZALTALOR.OtherDataBase {
+namespace K_RC_SERVER.OtherDataBase {
     public partial class OtherDataBaseRCV9 {
 
         /// <summary>
@@ -16,7 +14,7 @@ namespace ZALTALOR.OtherDataBase {
             // The list is replaced, not appended to, so calling this method again discards earlier
             // results. When the old table is absent, KaidanKijun is left as an empty list rather
             // than null, and later code can enumerate it without a null check.
-            this.KaidanKijun = new List<GARLATIX_COMMON_LIB.DataObject.UserDataType.UdtKaidanKijun>(); //新しいリストを作成
+            this.KaidanKijun = new List<K_RC_COMMON_LIB.DataObject.UserDataType.UdtKaidanKijun>(); //新しいリストを作成
 
             //--旧バージョンのテーブル名
             var dt = "階段基準";
@@ -36,7 +34,7 @@ namespace ZALTALOR.OtherDataBase {
                 // before this method runs.
                 foreach (System.Data.DataRow drOld in this.dsOldData.Tables[dt].Rows) {
                     //--リストに追加するレコードを作成
-                    GARLATIX_COMMON_LIB.DataObject.UserDataType.UdtKaidanKijun drNew = new GARLATIX_COMMON_LIB.DataObject.UserDataType.UdtKaidanKijun {
+                    K_RC_COMMON_LIB.DataObject.UserDataType.UdtKaidanKijun drNew = new K_RC_COMMON_LIB.DataObject.UserDataType.UdtKaidanKijun {
                         CALC_KIJUN_CD = CalcKijunCd,
                         NIHEN_UWA_TOSHI_TEI_TYPE = convertInt( drOld["二通上定着タイプ"].ToString()) ?? 1,
                         NIHEN_UWA_TOSHI_TEI_KIGO = convertInt(drOld["二通上定着記号"].ToString()) ?? 2,

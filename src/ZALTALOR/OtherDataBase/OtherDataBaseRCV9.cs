@@ -2,9 +2,9 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Collections.Generic;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
 
-namespace ZALTALOR.OtherDataBase
+namespace K_RC_SERVER.OtherDataBase
 {
     public partial class OtherDataBaseRCV9
     {

@@ -7,7 +7,7 @@ namespace SYMETEC_COMMON_LIB.Utility
     public static class CommonUtility
     {
         /// <summary>A copy of a data object that shares nothing with it.</summary>
-        public static T DeepCopy<T>(T target)
+        public static T DeepCopy<T>(this T target)
         {
             if (target == null)
             {

@@ -30,5 +30,27 @@ namespace SYMETEC_COMMON_LIB.Utility
             }
             return table;
         }
+
+        /// <summary>The rows of a DataTable as data objects: each column fills the property of its name.</summary>
+        public static List<T> DataTable2List<T>(DataTable table)
+        {
+            var result = new List<T>();
+            foreach (DataRow row in table.Rows)
+            {
+                T item = Activator.CreateInstance<T>();
+                foreach (DataColumn column in table.Columns)
+                {
+                    PropertyInfo property = typeof(T).GetProperty(column.ColumnName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                    if (property == null || !property.CanWrite || row[column] == DBNull.Value)
+                    {
+                        continue;
+                    }
+                    Type target = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                    property.SetValue(item, target.IsEnum ? Enum.ToObject(target, row[column]) : Convert.ChangeType(row[column], target));
+                }
+                result.Add(item);
+            }
+            return result;
+        }
     }
 }

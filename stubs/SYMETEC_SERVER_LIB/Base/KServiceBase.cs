@@ -46,9 +46,11 @@ namespace SYMETEC_SERVER_LIB.Base
             response.StatusCode = _resMsgProp.StatusCode;
         }
 
-        protected void returnResponse()
+        /// <summary>Sends the status of a call that returns nothing; true when it was put on the response.</summary>
+        protected bool returnResponse()
         {
             setMsgProp();
+            return WebOperationContext.Current != null;
         }
 
         protected T returnResponse<T>(T data)

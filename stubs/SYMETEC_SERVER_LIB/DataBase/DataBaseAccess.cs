@@ -5,6 +5,11 @@
 // name (@NAME); a Structured parameter (a DataTable) is first loaded into a temporary table of
 // the parameter's name. The rows that the script selects last fill the requested type by
 // column name. A result with the single column RETURN_VALUE gives the return code instead.
+// SQL Server's own work on databases is done on their files: the catalog of attached databases
+// (sys.databases) is the DatabaseList table of CatalogDatabase (name -> .mdf file), so a
+// database attached from a property folder is found by its name; a script may name another
+// database as <database>.<table> (a three-part name), which is attached for that run; and
+// scripts may test a file with FILE_EXISTS(path).
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -58,10 +63,71 @@ namespace SYMETEC_SERVER_LIB.DataBase
             return string.Empty;
         }
 
-        /// <summary>The file of a database.</summary>
+        /// <summary>
+        /// The database whose DatabaseList table (BUKEN_NM: the database, BUKEN_FOLDER: its .mdf
+        /// file) records the databases attached from other folders.
+        /// </summary>
+        public static string CatalogDatabase { get; set; } = "R110_BASIC";
+
+        static DataBaseAccess()
+        {
+            SqliteFunction.RegisterFunction(typeof(FileExistsFunction));
+        }
+
+        /// <summary>FILE_EXISTS(path): 1 when the file exists, else 0.</summary>
+        [SqliteFunction(Name = "FILE_EXISTS", Arguments = 1, FuncType = FunctionType.Scalar)]
+        private class FileExistsFunction : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                return args[0] is string && File.Exists((string)args[0]) ? 1 : 0;
+            }
+        }
+
+        /// <summary>The file of a database: the file it was attached from, else &lt;name&gt;.mdf in DataFolder.</summary>
         public static string GetDatabasePath(string databaseName)
         {
+            string file;
+            return ReadCatalog().TryGetValue(databaseName, out file) ? file : DefaultPath(databaseName);
+        }
+
+        private static string DefaultPath(string databaseName)
+        {
             return Path.Combine(DataFolder, databaseName + ".mdf");
+        }
+
+        /// <summary>The databases attached from other folders, by name (an empty catalog when there is none yet).</summary>
+        public static Dictionary<string, string> ReadCatalog()
+        {
+            var catalog = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            string path = DefaultPath(CatalogDatabase);
+            if (string.IsNullOrEmpty(CatalogDatabase) || !File.Exists(path))
+            {
+                return catalog;
+            }
+            using (var connection = new SqliteConnection("Data Source=" + path + ";Version=3;"))
+            {
+                connection.Open();
+                using (var command = new SqliteCommand("SELECT BUKEN_NM, BUKEN_FOLDER FROM DatabaseList", connection))
+                {
+                    try
+                    {
+                        using (IDataReader reader = command.ExecuteReader())
+                        {
+                            while (reader.Read())
+                            {
+                                catalog[Convert.ToString(reader[0])] = Convert.ToString(reader[1]);
+                            }
+                        }
+                    }
+                    catch (SqliteException)
+                    {
+                        // The catalog database has no DatabaseList table: nothing is attached.
+                    }
+                }
+            }
+            catalog.Remove(CatalogDatabase);
+            return catalog;
         }
 
         /// <summary>Opens a database, creating it with every table of db/schema when it is new.</summary>
@@ -69,6 +135,11 @@ namespace SYMETEC_SERVER_LIB.DataBase
         {
             string path = GetDatabasePath(databaseName);
             bool isNew = !File.Exists(path);
+            if (isNew && !string.Equals(path, DefaultPath(databaseName), StringComparison.Ordinal))
+            {
+                // SQL Server cannot open an attached database whose file is gone.
+                throw new IOException("The file of database " + databaseName + " is missing: " + path);
+            }
             if (isNew)
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
@@ -77,26 +148,84 @@ namespace SYMETEC_SERVER_LIB.DataBase
             connection.Open();
             if (isNew)
             {
-                string schemaFolder = Path.Combine(ScriptFolder, "schema");
-                foreach (string file in Directory.GetFiles(schemaFolder, "*.sql").OrderBy(f => f, StringComparer.Ordinal))
-                {
-                    using (var command = new SqliteCommand(File.ReadAllText(file), connection))
-                    {
-                        command.ExecuteNonQuery();
-                    }
-                }
+                CreateTables(connection);
             }
             return connection;
         }
 
-        public void SetParam(string name, SqlDbType type, object value)
+        /// <summary>
+        /// Makes a new database file &lt;path&gt;.mdf with every table of db/schema, and its empty log
+        /// file &lt;path&gt;.ldf (as the installer leaves the empty template databases).
+        /// </summary>
+        public static void CreateDatabaseFile(string path)
         {
-            parameters[name.TrimStart('@')] = new KeyValuePair<SqlDbType, object>(type, value);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.Delete(path + ".mdf");
+            using (var connection = new SqliteConnection("Data Source=" + path + ".mdf;Version=3;"))
+            {
+                connection.Open();
+                CreateTables(connection);
+            }
+            File.WriteAllBytes(path + ".ldf", new byte[0]);
         }
 
-        public void ExecProcedure()
+        private static void CreateTables(SqliteConnection connection)
+        {
+            string schemaFolder = Path.Combine(ScriptFolder, "schema");
+            foreach (string file in Directory.GetFiles(schemaFolder, "*.sql").OrderBy(f => f, StringComparer.Ordinal))
+            {
+                using (var command = new SqliteCommand(File.ReadAllText(file), connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Attaches to the connection each other database that the script names as
+        /// &lt;database&gt;.&lt;table&gt; (an attached database, or a database file of DataFolder).
+        /// </summary>
+        private void AttachNamedDatabases(SqliteConnection connection, string script)
+        {
+            Dictionary<string, string> catalog = null;
+            var names = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "main", "temp", DatabaseName };
+            foreach (Match match in Regex.Matches(script, @"\b([A-Za-z_]\w*)\.\[?[A-Za-z_]"))
+            {
+                string name = match.Groups[1].Value;
+                if (!names.Add(name))
+                {
+                    continue;
+                }
+                catalog = catalog ?? ReadCatalog();
+                string file;
+                if (!catalog.TryGetValue(name, out file))
+                {
+                    file = DefaultPath(name);
+                }
+                if (!File.Exists(file))
+                {
+                    continue;
+                }
+                using (var command = new SqliteCommand("ATTACH DATABASE @file AS [" + name + "]", connection))
+                {
+                    command.Parameters.Add(new SqliteParameter("@file", file));
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>Sets a parameter of the procedure; returns this access, to set the next one.</summary>
+        public DataBaseAccess SetParam(string name, SqlDbType type, object value)
+        {
+            parameters[name.TrimStart('@')] = new KeyValuePair<SqlDbType, object>(type, value);
+            return this;
+        }
+
+        /// <summary>Runs the procedure; returns its return code.</summary>
+        public SqlServerConstant.RETURN_VALUE ExecProcedure()
         {
             Run();
+            return ReturnValue;
         }
 
         public IEnumerable<T> ExecProcedure<T>() where T : new()
@@ -114,6 +243,18 @@ namespace SYMETEC_SERVER_LIB.DataBase
             return result;
         }
 
+        /// <summary>Runs the procedure; its last selected rows become the table of that name in the data set.</summary>
+        public void ExecProcedure(DataSet dataSet, string tableName)
+        {
+            DataTable table = Run() ?? new DataTable();
+            table.TableName = tableName;
+            if (dataSet.Tables.Contains(tableName))
+            {
+                dataSet.Tables.Remove(tableName);
+            }
+            dataSet.Tables.Add(table);
+        }
+
         /// <summary>Runs the procedure's script; returns the rows that it selected last.</summary>
         private DataTable Run()
         {
@@ -124,56 +265,60 @@ namespace SYMETEC_SERVER_LIB.DataBase
             {
                 string script = File.ReadAllText(Path.Combine(ScriptFolder, "procedures", procedureName + ".sql"));
                 using (SqliteConnection connection = OpenDatabase(DatabaseName))
-                using (SqliteTransaction transaction = connection.BeginTransaction())
                 {
-                    foreach (var param in parameters.Where(p => p.Value.Value is DataTable))
+                    AttachNamedDatabases(connection, script);
+                    using (SqliteTransaction transaction = connection.BeginTransaction())
                     {
-                        LoadTable(connection, param.Key, (DataTable)param.Value.Value);
-                    }
-                    using (var command = new SqliteCommand(script, connection, transaction))
-                    {
-                        foreach (Match match in Regex.Matches(script, @"@(\w+)"))
+                        foreach (var param in parameters.Where(p => p.Value.Value is DataTable))
                         {
-                            string name = match.Groups[1].Value;
-                            if (command.Parameters.Contains("@" + name))
-                            {
-                                continue;
-                            }
-                            KeyValuePair<SqlDbType, object> value;
-                            object bound = parameters.TryGetValue(name, out value) && !(value.Value is DataTable)
-                                ? ToDbValue(value.Value) : DBNull.Value;
-                            command.Parameters.Add(new SqliteParameter("@" + name, bound));
+                            LoadTable(connection, param.Key, (DataTable)param.Value.Value);
                         }
-                        using (IDataReader reader = command.ExecuteReader())
+                        using (var command = new SqliteCommand(script, connection, transaction))
                         {
-                            do
+                            foreach (Match match in Regex.Matches(script, @"@(\w+)"))
                             {
-                                if (reader.FieldCount == 0)
+                                string name = match.Groups[1].Value;
+                                if (command.Parameters.Contains("@" + name))
                                 {
                                     continue;
                                 }
-                                var table = new DataTable();
-                                table.Load(reader);
-                                if (table.Columns.Count == 1 && table.Columns[0].ColumnName.Equals(RETURN_VALUE_COLUMN, StringComparison.OrdinalIgnoreCase))
+                                KeyValuePair<SqlDbType, object> value;
+                                object bound = parameters.TryGetValue(name, out value) && !(value.Value is DataTable)
+                                    ? ToDbValue(value.Value) : DBNull.Value;
+                                command.Parameters.Add(new SqliteParameter("@" + name, bound));
+                            }
+                            using (IDataReader reader = command.ExecuteReader())
+                            {
+                                do
                                 {
-                                    if (table.Rows.Count > 0)
+                                    if (reader.FieldCount == 0)
                                     {
-                                        ReturnValue = (SqlServerConstant.RETURN_VALUE)Convert.ToInt32(table.Rows[0][0]);
+                                        continue;
                                     }
-                                }
-                                else
-                                {
-                                    last = table;
-                                }
-                            } while (!reader.IsClosed && reader.NextResult());
+                                    var table = new DataTable();
+                                    table.Load(reader);
+                                    if (table.Columns.Count == 1 && table.Columns[0].ColumnName.Equals(RETURN_VALUE_COLUMN, StringComparison.OrdinalIgnoreCase))
+                                    {
+                                        if (table.Rows.Count > 0)
+                                        {
+                                            ReturnValue = (SqlServerConstant.RETURN_VALUE)Convert.ToInt32(table.Rows[0][0]);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        last = table;
+                                    }
+                                } while (!reader.IsClosed && reader.NextResult());
+                            }
                         }
+                        transaction.Commit();
                     }
-                    transaction.Commit();
                 }
             }
             catch (Exception ex)
             {
                 LastError = ex;
+                File.AppendAllText("/tmp/core-dba.log", procedureName + " @" + DatabaseName + ": " + ex.Message + "\n"); // DEBUG-CORE
                 ReturnValue = SqlServerConstant.RETURN_VALUE.FAILED;
                 return null;
             }

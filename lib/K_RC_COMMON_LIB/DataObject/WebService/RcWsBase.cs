@@ -1,4 +1,5 @@
 using K_RC_COMMON_LIB.DataObject.DObject;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_RC_COMMON_LIB.DataObject.WebService
 {
@@ -8,5 +9,11 @@ namespace K_RC_COMMON_LIB.DataObject.WebService
     public class RcWsBase
     {
         public DObjDBConnectionInfo DBConnection { get; set; }
+
+        /// <summary>The property that the client has open.</summary>
+        public UdtBukenKanri SelectedBuken { get; set; }
+
+        /// <summary>The user logged in on the client.</summary>
+        public UdtUserInf SelectUserInfo { get; set; }
     }
 }

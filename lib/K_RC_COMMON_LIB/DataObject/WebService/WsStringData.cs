@@ -6,5 +6,7 @@ namespace K_RC_COMMON_LIB.DataObject.WebService
     public class WsStringData : RcWsBase
     {
         public string data { get; set; }
+
+        public string data2 { get; set; }
     }
 }

@@ -70,6 +70,7 @@ namespace K_RC_SERVER_LIB.Constant.Procedure
         public static class ReadBuzaiShukeiCompassOut { }
         public static class ReadBuzaiShukeiTeijakuCompassOut { }
         public static class ReadCalcKijunNm { }
+        public static class ReadChikakabeList { }
         public static class ReadChikaKabeListIndex { }
         public static class ReadChikakabeListMaxValueInfo { }
         public static class ReadConKyodo { }
@@ -101,6 +102,7 @@ namespace K_RC_SERVER_LIB.Constant.Procedure
         public static class ReadFusezuTorikomiJoken { }
         public static class ReadGaikoBuzaiShukei { }
         public static class ReadGaikoNm { }
+        public static class ReadHariToriInfoMaxValueInfo { }
         public static class ReadHDDVolume { }
         public static class ReadHariHiroi { }
         public static class ReadHariKeisanHiroiData { }
@@ -140,6 +142,7 @@ namespace K_RC_SERVER_LIB.Constant.Procedure
         public static class ReadKabeTategu { }
         public static class ReadKabeToriInf { }
         public static class ReadKabeToriInfoMaxValueInfo { }
+        public static class ReadKaidanList { }
         public static class ReadKaiKijun { }
         public static class ReadKaidanHiroi { }
         public static class ReadKaidanHiroiAll { }
@@ -180,6 +183,7 @@ namespace K_RC_SERVER_LIB.Constant.Procedure
         public static class ReadParapetHiroi { }
         public static class ReadParapetHiroiAll { }
         public static class ReadParapetKeisanData { }
+        public static class ReadParapetList { }
         public static class ReadParapetListIndex { }
         public static class ReadParapetListMaxValueInfo { }
         public static class ReadParapetToriInf { }
@@ -247,6 +251,7 @@ namespace K_RC_SERVER_LIB.Constant.Procedure
         public static class ReadTateguListMaxValueInfo { }
         public static class ReadTeiChakuHyo { }
         public static class ReadTekinKeiBetsuZaishu { }
+        public static class ReadTekinYobina { }
         public static class ReadTekinZaishu { }
         public static class ReadTekotsuBuzaibetsuShukei { }
         public static class ReadTekotsuJidoTanju { }
@@ -288,6 +293,7 @@ namespace K_RC_SERVER_LIB.Constant.Procedure
         public static class ReadZatsuShiryoHiroi { }
         public static class ReadZatsuShiryoHiroiAll { }
         public static class ReadZatsuShiryoKeisan { }
+        public static class ReadZatsuShiryoList { }
         public static class ReadZatsuShiryoListDisp { }
         public static class ReadZatsuShiryoListMaxValueInfo { }
         public static class ReadZatsuShiryoTekinMeisai { }
@@ -370,6 +376,7 @@ namespace K_RC_SERVER_LIB.Constant.Procedure
         public static class WriteHariMashiUchiKijun { }
         public static class WriteHariUeMashiuchiSakuseiKijunchi { }
         public static class WriteHashiraData { }
+        public static class WriteHashiraDataAll { }
         public static class WriteHashiraKijun { }
         public static class WriteHashiraList { }
         public static class WriteJigyoKijun { }
@@ -424,6 +431,7 @@ namespace K_RC_SERVER_LIB.Constant.Procedure
         public static class WriteMashiUchiKijun { }
         public static class WriteOneTimePass { }
         public static class WriteParapetData { }
+        public static class WriteParapetDataAll { }
         public static class WriteParapetList { }
         public static class WritePcHashiraTeichakuMeisai { }
         public static class WritePrintConf { }

@@ -1,0 +1,2 @@
+-- The rows of BuiKaiShukei that the RC collection registers for the property.
+SELECT * FROM BuiKaiShukei;

@@ -1,0 +1,2 @@
+-- The rows of SCalc that the RC collection registers for the property.
+SELECT * FROM SCalc;

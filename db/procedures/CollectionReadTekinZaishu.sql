@@ -1,0 +1,2 @@
+-- The rows of TekinZaishu that the RC collection registers for the property.
+SELECT * FROM TekinZaishu;

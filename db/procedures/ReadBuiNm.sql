@@ -1,0 +1,2 @@
+-- The part names of the property.
+SELECT * FROM BuiNm ORDER BY rowid;

@@ -1,0 +1,4 @@
+-- The properties of the management table, by name and by folder where these are given.
+SELECT BUKEN_NO, BUKEN_NM, BUKEN_FOLDER, UPDATE_DT, BUKEN_KANRI_NO, BIKO, BUKEN_COLOR, USER_NM FROM BukenKanri
+    WHERE (@BUKEN_NM IS NULL OR BUKEN_NM = @BUKEN_NM) AND (@BUKEN_FOLDER IS NULL OR BUKEN_FOLDER = @BUKEN_FOLDER)
+    ORDER BY BUKEN_NO;

@@ -1,0 +1,2 @@
+-- The calculation standards and their names.
+SELECT * FROM CalcKijunNm ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The concrete strengths of the property.
+SELECT * FROM ConKyodo ORDER BY rowid;

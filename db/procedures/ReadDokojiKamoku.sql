@@ -1,0 +1,2 @@
+-- The earthwork subjects.
+SELECT * FROM DokojiKamoku ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The earthwork specification names.
+SELECT * FROM DokojiKikakuNm ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The additional earthwork items.
+SELECT * FROM DokojiTsuikaMeisai ORDER BY rowid;

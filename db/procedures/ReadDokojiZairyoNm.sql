@@ -1,0 +1,2 @@
+-- The earthwork material names.
+SELECT * FROM DokojiZairyoNm ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The placements of the independent foundations of the property.
+SELECT * FROM DokuritsuKisoListIndex ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The rows of the beam list, in display order.
+SELECT * FROM HariList ORDER BY HYOJI_JUN, [KEY];

@@ -1,0 +1,2 @@
+-- The beam extra-thickness criteria.
+SELECT * FROM HariMashiuchiKijun ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The groundwork criteria per member kind.
+SELECT * FROM JigyoKijun ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The formwork kinds of the property.
+SELECT * FROM KatawakuShubetsu ORDER BY rowid;

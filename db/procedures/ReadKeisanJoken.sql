@@ -1,0 +1,2 @@
+-- The calculation conditions of the property.
+SELECT * FROM KeisanJoken ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The miscellaneous bar names of the calculation sheet.
+SELECT * FROM KeisanShoZatsuTekinNm ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The structure names.
+SELECT * FROM KozoNm ORDER BY rowid;

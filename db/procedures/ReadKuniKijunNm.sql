@@ -1,0 +1,2 @@
+-- The national standards and their names.
+SELECT * FROM KuniKijunNm ORDER BY rowid;

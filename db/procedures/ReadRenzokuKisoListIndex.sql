@@ -1,0 +1,2 @@
+-- The placements of the continuous foundations of the property.
+SELECT * FROM RenzokuKisoListIndex ORDER BY rowid;

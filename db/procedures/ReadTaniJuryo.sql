@@ -1,0 +1,2 @@
+-- The unit weights of the bars, per standard. Those of @KIJUN_CD, or all where it is null.
+SELECT * FROM TaniJuryo WHERE @KIJUN_CD IS NULL OR KIJUN_CD = @KIJUN_CD ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The unit names.
+SELECT * FROM TaniNm ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The bar materials of the property.
+SELECT * FROM TekinZaishu ORDER BY rowid;

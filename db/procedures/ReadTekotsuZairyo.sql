@@ -1,0 +1,2 @@
+-- The steel materials and their unit weights.
+SELECT * FROM SZairyo ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The steel grades of the property.
+SELECT * FROM SZaishitsu ORDER BY rowid;

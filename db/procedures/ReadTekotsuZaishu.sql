@@ -1,0 +1,2 @@
+-- The steel materials of the property.
+SELECT * FROM SZaishu ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The slab opening criteria of each calculation standard. Those of @CALC_KIJUN_CD, or all where it is null.
+SELECT * FROM VoidKijun WHERE @CALC_KIJUN_CD IS NULL OR CALC_KIJUN_CD = @CALC_KIJUN_CD ORDER BY rowid;

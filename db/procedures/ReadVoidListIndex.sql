@@ -1,0 +1,2 @@
+-- The placements of the voids of the property.
+SELECT * FROM VoidListIndex ORDER BY rowid;

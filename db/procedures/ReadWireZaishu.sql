@@ -1,0 +1,2 @@
+-- The wire meshes of the property.
+SELECT * FROM WireZaishu ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- The welding rod materials.
+SELECT * FROM YosetsuZaishu ORDER BY rowid;

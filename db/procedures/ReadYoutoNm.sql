@@ -1,0 +1,2 @@
+-- The building use names.
+SELECT * FROM YoutoNm ORDER BY rowid;

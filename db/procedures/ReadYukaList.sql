@@ -1,0 +1,2 @@
+-- The rows of the slab list, in display order.
+SELECT * FROM YukaList ORDER BY HYOJI_JUN, [KEY];

@@ -1,0 +1,2 @@
+-- The placements of the slabs of the property.
+SELECT * FROM YukaListIndex ORDER BY rowid;

@@ -1,0 +1,2 @@
+-- Clears every lock of the property's database.
+DELETE FROM BukenHaita;

@@ -1,0 +1,30 @@
+-- Converts the property into the database of the earlier format (R100_EMPTY, attached by the caller): its version,
+-- floors and member lists are copied into it.
+DELETE FROM R100_EMPTY.Version;
+INSERT INTO R100_EMPTY.Version SELECT * FROM Version;
+DELETE FROM R100_EMPTY.KaiKijun;
+INSERT INTO R100_EMPTY.KaiKijun SELECT * FROM KaiKijun;
+DELETE FROM R100_EMPTY.DokuritsuKisoList;
+INSERT INTO R100_EMPTY.DokuritsuKisoList SELECT * FROM DokuritsuKisoList;
+DELETE FROM R100_EMPTY.RenzokuKisoList;
+INSERT INTO R100_EMPTY.RenzokuKisoList SELECT * FROM RenzokuKisoList;
+DELETE FROM R100_EMPTY.HashiraList;
+INSERT INTO R100_EMPTY.HashiraList SELECT * FROM HashiraList;
+DELETE FROM R100_EMPTY.HariList;
+INSERT INTO R100_EMPTY.HariList SELECT * FROM HariList;
+DELETE FROM R100_EMPTY.YukaList;
+INSERT INTO R100_EMPTY.YukaList SELECT * FROM YukaList;
+DELETE FROM R100_EMPTY.VoidList;
+INSERT INTO R100_EMPTY.VoidList SELECT * FROM VoidList;
+DELETE FROM R100_EMPTY.KabeList;
+INSERT INTO R100_EMPTY.KabeList SELECT * FROM KabeList;
+DELETE FROM R100_EMPTY.ChikakabeList;
+INSERT INTO R100_EMPTY.ChikakabeList SELECT * FROM ChikakabeList;
+DELETE FROM R100_EMPTY.TateguList;
+INSERT INTO R100_EMPTY.TateguList SELECT * FROM TateguList;
+DELETE FROM R100_EMPTY.KaidanList;
+INSERT INTO R100_EMPTY.KaidanList SELECT * FROM KaidanList;
+DELETE FROM R100_EMPTY.ParapetList;
+INSERT INTO R100_EMPTY.ParapetList SELECT * FROM ParapetList;
+DELETE FROM R100_EMPTY.SleeveList;
+INSERT INTO R100_EMPTY.SleeveList SELECT * FROM SleeveList;

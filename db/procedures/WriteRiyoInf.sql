@@ -1,0 +1,4 @@
+-- The work table of users in use: UPDATE_CD 'D' deletes the user's rows, 'I' adds a row.
+DELETE FROM RiyoInf WHERE USER_NM IN (SELECT USER_NM FROM UdtRiyoInf WHERE UPDATE_CD = 'D');
+INSERT INTO RiyoInf (USER_NM, SHIKIBETSU_MOJIRETSU)
+    SELECT USER_NM, SHIKIBETSU_MOJIRETSU FROM UdtRiyoInf WHERE UPDATE_CD = 'I';

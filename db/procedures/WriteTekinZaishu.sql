@@ -1,0 +1,4 @@
+-- The bar materials: replaces all of them.
+DELETE FROM TekinZaishu;
+INSERT INTO TekinZaishu ([ZAI_CD], [HENKO_NM], [SENTAKU_FLG], [HYOJUN_NM], [TEKIN_KBN], [BUGAKARI_TAISHOGAI_FLG])
+    SELECT [ZAI_CD], [HENKO_NM], [SENTAKU_FLG], [HYOJUN_NM], [TEKIN_KBN], [BUGAKARI_TAISHOGAI_FLG] FROM UdtTekinZaishu ORDER BY rowid;

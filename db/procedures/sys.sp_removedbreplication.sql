@@ -1,0 +1,2 @@
+-- SQL Server's removal of a database's replication (run on master): the stand-in replicates nothing.
+SELECT 0 AS RETURN_VALUE;

@@ -1,0 +1,5 @@
+-- The earthwork specification names.
+CREATE TABLE DokojiKikakuNm (
+    [KEY] INTEGER,
+    [KIKAKU_NM] TEXT
+);

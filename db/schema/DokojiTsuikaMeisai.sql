@@ -1,0 +1,5 @@
+-- The additional earthwork items.
+CREATE TABLE DokojiTsuikaMeisai (
+    [KEY] INTEGER,
+    [NM] TEXT
+);

@@ -1,0 +1,4 @@
+CREATE TABLE FusezuHaita (
+    FUSEZU_NM TEXT,
+    USER_NM TEXT
+);

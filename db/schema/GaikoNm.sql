@@ -1,0 +1,4 @@
+CREATE TABLE GaikoNm (
+    [GAIKO_CD] INTEGER,
+    [GAIKO_NM] TEXT
+);

@@ -1,0 +1,5 @@
+CREATE TABLE KabeListIndex (
+    [BUI_CD] INTEGER,
+    [KAI_SEQ] INTEGER,
+    [KIGO] TEXT
+);

@@ -1,0 +1,5 @@
+-- The wall extra-thickness criteria.
+CREATE TABLE KabeMashiuchiKijun (
+    [KEY] INTEGER,
+    [YOKO_NM] TEXT
+);

@@ -1,0 +1,3 @@
+CREATE TABLE KihonInf (
+    KIHON_INF_OPT INTEGER
+);

@@ -1,0 +1,5 @@
+-- The structure names.
+CREATE TABLE KozoNm (
+    [KOZO_CD] INTEGER,
+    [KOZO_NM] TEXT
+);

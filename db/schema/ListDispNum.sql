@@ -1,0 +1,4 @@
+CREATE TABLE ListDispNum (
+    LIST_KBN TEXT,
+    DISP_NUM INTEGER
+);

@@ -1,0 +1,4 @@
+CREATE TABLE SZaishu (
+    [ZAISHU_CD] TEXT,
+    [SENTAKU_FLG] INTEGER
+);

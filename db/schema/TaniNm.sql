@@ -1,0 +1,5 @@
+-- The unit names.
+CREATE TABLE TaniNm (
+    [TANI_CD] INTEGER,
+    [TANI_NM] TEXT
+);

@@ -1,0 +1,6 @@
+CREATE TABLE TekinKeiBetsuZaishu (
+    [KOKUSAI_FLG] INTEGER,
+    [CON_KYODO_CD] TEXT,
+    [KEI] INTEGER,
+    [ZAI_CD] TEXT
+);

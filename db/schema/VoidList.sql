@@ -1,0 +1,9 @@
+CREATE TABLE VoidList (
+    [KEY] INTEGER PRIMARY KEY,
+    [HYOJI_JUN] INTEGER,
+    [ROW_COLOR] INTEGER,
+    [KIGO] TEXT,
+    [KAI_CD_S] TEXT,
+    [KAI_CD_E] TEXT,
+    [MEMO] TEXT
+);

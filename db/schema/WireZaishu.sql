@@ -1,0 +1,5 @@
+CREATE TABLE WireZaishu (
+    [WIRE_CD] TEXT,
+    [HENKO_NM] TEXT,
+    [HYOJUN_NM] TEXT
+);

@@ -1,0 +1,5 @@
+CREATE TABLE YukaListIndex (
+    [BUI_CD] INTEGER,
+    [KAI_SEQ] INTEGER,
+    [KIGO] TEXT
+);

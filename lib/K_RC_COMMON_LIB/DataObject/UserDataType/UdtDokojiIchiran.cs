@@ -1,0 +1,25 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+using System;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// A row of the earthwork overview.
+    /// </summary>
+    public class UdtDokojiIchiran : KUserDataTypeBase
+    {
+        public int? DOKOJI_KEY { get; set; }
+
+        public string HIROI_PRINT_TITLE { get; set; }
+
+        public int? HYOJI_JUN { get; set; }
+
+        public string NM { get; set; }
+
+        public DateTime? CREATE_DATETIME { get; set; }
+
+        public string LOGIN_ID { get; set; }
+
+        public DateTime? UPDATE_DATETIME { get; set; }
+    }
+}

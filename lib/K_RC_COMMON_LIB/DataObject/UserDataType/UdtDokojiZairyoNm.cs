@@ -1,0 +1,14 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// A row of the earthwork material name.
+    /// </summary>
+    public class UdtDokojiZairyoNm : KUserDataTypeBase
+    {
+        public int? KEY { get; set; }
+
+        public string ZAIRYO_NM { get; set; }
+    }
+}

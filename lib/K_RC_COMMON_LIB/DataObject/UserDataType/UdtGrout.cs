@@ -1,0 +1,25 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// One result row of the grout mortar.
+    /// </summary>
+    public class UdtGrout : KUserDataTypeBase
+    {
+        public int? BUI_CD { get; set; }
+        public int? BUZAI_CD { get; set; }
+        public decimal? GROUT_ATSU { get; set; }
+        public int? ID { get; set; }
+        public int? KAI_SEQ { get; set; }
+        public int? KASHO { get; set; }
+        public string KIGO { get; set; }
+        public int? KUTAI_KBN_CD { get; set; }
+        public decimal? MENSEKI { get; set; }
+        public int? RENBAN { get; set; }
+        public decimal? SURYO { get; set; }
+        public string TORI_NM { get; set; }
+        public decimal? X_SUNPO { get; set; }
+        public decimal? Y_SUNPO { get; set; }
+    }
+}

@@ -1,0 +1,166 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// A row of the wall takeoff.
+    /// </summary>
+    public class UdtKabeHiroi : KUserDataTypeBase
+    {
+        public string UPDATE_CD { get; set; }
+
+        public int? TORI_KEY { get; set; }
+
+        public int? HIROI_KEY { get; set; }
+
+        public int? HYOJI_JUN { get; set; }
+
+        public string INPUT_KBN { get; set; }
+
+        public int? ROW_COLOR { get; set; }
+
+        public int? ID { get; set; }
+
+        public int? KASHO { get; set; }
+
+        public int? UCHI_SUNPO { get; set; }
+
+        public int? KAIDAKA { get; set; }
+
+        public string JOIN_BUI_MOJI_UE { get; set; }
+
+        public string JOIN_KIGO_UE { get; set; }
+
+        public int? JOIN_SUNPO_UE { get; set; }
+
+        public string JOIN_BUI_MOJI_SHITA { get; set; }
+
+        public string JOIN_KIGO_SHITA { get; set; }
+
+        public int? JOIN_SUNPO_SHITA { get; set; }
+
+        public string JOIN_BUI_MOJI_HIDARI { get; set; }
+
+        public string JOIN_KIGO_HIDARI { get; set; }
+
+        public int? JOIN_SUNPO_HIDARI { get; set; }
+
+        public string JOIN_BUI_MOJI_MIGI { get; set; }
+
+        public string JOIN_KIGO_MIGI { get; set; }
+
+        public int? JOIN_SUNPO_MIGI { get; set; }
+
+        public string KATASHU_CD_MEN_1 { get; set; }
+
+        public string KATASHU_CD_MEN_2 { get; set; }
+
+        public string TATEKIN_KBN { get; set; }
+
+        public string SHUKIN_TEI_KBN_UE_SOTO { get; set; }
+
+        public string SHUKIN_TEI_LEN_UE_SOTO { get; set; }
+
+        public string SHUKIN_TEI_KBN_UE_UCHI { get; set; }
+
+        public string SHUKIN_TEI_LEN_UE_UCHI { get; set; }
+
+        public string SHUKIN_TEI_KBN_SHITA_SOTO { get; set; }
+
+        public string SHUKIN_TEI_LEN_SHITA_SOTO { get; set; }
+
+        public string SHUKIN_TEI_KBN_SHITA_UCHI { get; set; }
+
+        public string SHUKIN_TEI_LEN_SHITA_UCHI { get; set; }
+
+        public string SHUKIN_TEI_KBN_HIDARI_SOTO { get; set; }
+
+        public string SHUKIN_TEI_LEN_HIDARI_SOTO { get; set; }
+
+        public string SHUKIN_TEI_KBN_HIDARI_UCHI { get; set; }
+
+        public string SHUKIN_TEI_LEN_HIDARI_UCHI { get; set; }
+
+        public string SHUKIN_TEI_KBN_MIGI_SOTO { get; set; }
+
+        public string SHUKIN_TEI_LEN_MIGI_SOTO { get; set; }
+
+        public string SHUKIN_TEI_KBN_MIGI_UCHI { get; set; }
+
+        public string SHUKIN_TEI_LEN_MIGI_UCHI { get; set; }
+
+        public int? CORNER_KASHO { get; set; }
+
+        public string YUKA_HOKYO_CALC_SHIJI_UE { get; set; }
+
+        public string YUKA_HOKYO_CALC_SHIJI_SHITA { get; set; }
+
+        public int? SLIT_TTJIKU_HOKYO_KASHO { get; set; }
+
+        public int? SLIT_YKJIKU_HOKYO_KASHO { get; set; }
+
+        public string SLIT_HOKYO_CALC_SHIJI_HIDARI { get; set; }
+
+        public string SLIT_HOKYO_CALC_SHIJI_MIGI { get; set; }
+
+        public string SLIT_HOKYO_CALC_SHIJI_SHITA { get; set; }
+
+        public string SLIT_NAIGAI_SHIJI { get; set; }
+
+        public string SLIT_AUTO_CALC_SHIJI_HIDARI { get; set; }
+
+        public int? SLIT_LEN_HIDARI { get; set; }
+
+        public int? SLIT_ATSU_HIDARI { get; set; }
+
+        public string SLIT_AUTO_CALC_SHIJI_MIGI { get; set; }
+
+        public int? SLIT_LEN_MIGI { get; set; }
+
+        public int? SLIT_ATSU_MIGI { get; set; }
+
+        public string SLIT_AUTO_CALC_SHIJI_SHITA { get; set; }
+
+        public int? SLIT_LEN_SHITA { get; set; }
+
+        public int? SLIT_ATSU_SHITA { get; set; }
+
+        public int? KAIKO_MAWARI_SLIT_LEN_SUICHOKU { get; set; }
+
+        public int? KAIKO_MAWARI_SLIT_ATSU_SUICHOKU { get; set; }
+
+        public int? KAIKO_MAWARI_SLIT_LEN_SUIHEI { get; set; }
+
+        public int? KAIKO_MAWARI_SLIT_ATSU_SUIHEI { get; set; }
+
+        public int? JOIN_MASHI_ATSU_UE { get; set; }
+
+        public int? JOIN_MASHI_ATSU_SHITA { get; set; }
+
+        public int? JOIN_MASHI_ATSU_HIDARI { get; set; }
+
+        public int? JOIN_MASHI_ATSU_MIGI { get; set; }
+
+        public int? JOIN_KUTAI_KBN_CD_UE { get; set; }
+
+        public int? JOIN_KUTAI_KBN_CD_HIDARI { get; set; }
+
+        public int? JOIN_KUTAI_KBN_CD_MIGI { get; set; }
+
+        public string JOIN_WAKU_SHUBETSU_CD_UE { get; set; }
+
+        public string JOIN_WAKU_SHUBETSU_CD_HIDARI { get; set; }
+
+        public string JOIN_WAKU_SHUBETSU_CD_MIGI { get; set; }
+
+        public int? KOSHO_BUN_TAKASA { get; set; }
+
+        public int? YOSETSU_KASHO_TATE { get; set; }
+
+        public int? YOSETSU_KASHO_YOKO { get; set; }
+
+        public string MEMO { get; set; }
+
+        public int? SEQ { get; set; }
+    }
+}

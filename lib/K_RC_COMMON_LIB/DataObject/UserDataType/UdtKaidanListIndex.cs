@@ -1,0 +1,11 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// The list row of a stair that the calculation reads.
+    /// </summary>
+    public class UdtKaidanListIndex : KUserDataTypeBase
+    {
+    }
+}

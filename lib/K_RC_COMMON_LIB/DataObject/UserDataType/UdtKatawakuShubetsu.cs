@@ -1,0 +1,20 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// A kind of formwork of a property.
+    /// </summary>
+    public class UdtKatawakuShubetsu : KUserDataTypeBase
+    {
+        public string KATASHU_CD { get; set; }
+
+        public string HENKO_NM { get; set; }
+
+        public bool SENTAKU_FLG { get; set; }
+
+        public string HYOJUN_NM { get; set; }
+
+        public bool BUGAKARI_TAISHOGAI_FLG { get; set; }
+    }
+}

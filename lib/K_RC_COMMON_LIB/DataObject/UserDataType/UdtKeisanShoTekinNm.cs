@@ -1,0 +1,20 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// One name of a rebar item for the calculation sheet (per member and item code).
+    /// </summary>
+    public class UdtKeisanShoTekinNm : KUserDataTypeBase
+    {
+        public int? BUI_CD { get; set; }
+        public string HENKO_NM { get; set; }
+        public int? TEKIN_CD { get; set; }
+
+        public string NM { get; set; }
+
+        public string HYOJUN_NM { get; set; }
+
+        public string KYU_NM { get; set; }
+    }
+}

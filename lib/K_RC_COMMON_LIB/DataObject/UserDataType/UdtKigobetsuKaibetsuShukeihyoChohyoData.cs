@@ -1,0 +1,11 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// A row of the by-mark by-floor summary sheet report.
+    /// </summary>
+    public class UdtKigobetsuKaibetsuShukeihyoChohyoData : KUserDataTypeBase
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// A row of the national standard name.
+    /// </summary>
+    public class UdtKuniKijunNm : KUserDataTypeBase
+    {
+        public string KUNI_CD { get; set; }
+
+        public string KUNI_NM { get; set; }
+    }
+}

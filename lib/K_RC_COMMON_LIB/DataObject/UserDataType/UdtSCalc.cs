@@ -1,0 +1,32 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// One result row of the steel-structure (S) calculation.
+    /// </summary>
+    public class UdtSCalc : KUserDataTypeBase
+    {
+        public int? BAISU { get; set; }
+        public int? BUI_CD { get; set; }
+        public string C1_BUBUN_NM { get; set; }
+        public int? C1_SEQ_NO { get; set; }
+        public int? C9_SEQ_NO { get; set; }
+        public string HASHIRA_HARI_LIST_KIGO { get; set; }
+        public int? ID { get; set; }
+        public decimal? JURYO_YOSETSU_LEN { get; set; }
+        public int? KAI_CD { get; set; }
+        public int? KASHO { get; set; }
+        public int? KUTAI_KBN_CD { get; set; }
+        public int? RENBAN { get; set; }
+        public decimal? SIZE_A { get; set; }
+        public decimal? SIZE_B { get; set; }
+        public decimal? SIZE_C { get; set; }
+        public decimal? SIZE_D { get; set; }
+        public decimal? SUNPO_L { get; set; }
+        public decimal? SURYO { get; set; }
+        public decimal? TANJU_KANSAN_RT { get; set; }
+        public string ZAISHITSU_TGT_CD { get; set; }
+        public string ZAISHU_CD { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// A row of the sleeve takeoff.
+    /// </summary>
+    public class UdtSleeveHiroi : KUserDataTypeBase
+    {
+    }
+}

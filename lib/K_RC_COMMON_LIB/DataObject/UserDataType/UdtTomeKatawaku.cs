@@ -1,0 +1,24 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// One result row of the stop formwork (tome katawaku).
+    /// </summary>
+    public class UdtTomeKatawaku : KUserDataTypeBase
+    {
+        public int? BUI_CD { get; set; }
+        public int? ID { get; set; }
+        public int? KAI_SEQ { get; set; }
+        public int? KASHO { get; set; }
+        public string KIGO { get; set; }
+        public decimal? KOGUCHI_LEN { get; set; }
+        public int? KUTAI_KBN_CD { get; set; }
+        public int? RENBAN { get; set; }
+        public decimal? SHUCHO { get; set; }
+        public string TORI_NM { get; set; }
+        public int? X_SUNPO { get; set; }
+        public int? YUKAATSU { get; set; }
+        public int? Y_SUNPO { get; set; }
+    }
+}

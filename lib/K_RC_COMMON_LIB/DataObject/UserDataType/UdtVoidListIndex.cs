@@ -1,0 +1,14 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// The list row of a void that the calculation reads.
+    /// </summary>
+    public class UdtVoidListIndex : KUserDataTypeBase
+    {
+        public int? BUI_CD { get; set; }
+        public int? KAI_SEQ { get; set; }
+        public string KIGO { get; set; }
+    }
+}

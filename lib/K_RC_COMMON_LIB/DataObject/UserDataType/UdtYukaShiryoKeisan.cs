@@ -1,0 +1,11 @@
+using SYMETEC_COMMON_LIB.DataObject.Base;
+
+namespace K_RC_COMMON_LIB.DataObject.UserDataType
+{
+    /// <summary>
+    /// One result row of the slab data sheet.
+    /// </summary>
+    public class UdtYukaShiryoKeisan : KUserDataTypeBase
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject.WebService;
+
+namespace K_RC_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// The hook length maintenance screen.
+    /// </summary>
+    public class VmFookMaintenance : RcWsBase
+    {
+        public string KijunCd { get; set; }
+
+        public IEnumerable<UdtTekinZaishu> TekinZaishu { get; set; }
+
+        public IEnumerable<UdtFookMaintenance> FookMaintenanceData { get; set; }
+
+        public UdtBukenGaiyo BukenGaiyo { get; set; }
+    }
+}

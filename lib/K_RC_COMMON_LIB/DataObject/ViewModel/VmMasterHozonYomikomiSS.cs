@@ -1,0 +1,28 @@
+using K_RC_COMMON_LIB.DataObject.WebService;
+
+namespace K_RC_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// Which masters to save into the master file (SS).
+    /// </summary>
+    public class VmMasterHozonYomikomiSS : RcWsBase
+    {
+        public bool NmMaster { get; set; }
+
+        public bool KeisanKijunBetsuMaster { get; set; }
+
+        public bool TekinKeiBetsuZaishuMaster { get; set; }
+
+        public bool LossRtMaster { get; set; }
+
+        public bool DokojiMaster { get; set; }
+
+        public bool DokojiKamokuMaster { get; set; }
+
+        public bool DokojiNmMaster { get; set; }
+
+        public bool KokusaiMaster { get; set; }
+
+        public bool KeisanJokenSetei { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject.WebService;
+
+namespace K_RC_COMMON_LIB.DataObject.ViewModel
+{
+    /// <summary>
+    /// Slab and opening criteria of a calculation standard.
+    /// </summary>
+    public class VmYukaKijun : RcWsBase
+    {
+        /// <summary>The calculation standard; null for the property's own settings.</summary>
+        public string CalcKijunCd { get; set; }
+
+        public UdtBukenGaiyo BukenGaiyo { get; set; }
+
+        public IEnumerable<UdtYukaKijun> YukaKijun { get; set; }
+
+        public IEnumerable<UdtVoidKijun> VoidKijun { get; set; }
+
+        /// <summary>Bar material choices.</summary>
+        public IEnumerable<VmComboBoxInfo> TekinZaishu { get; set; }
+
+        /// <summary>Bar diameter choices.</summary>
+        public IEnumerable<VmComboBoxInfo> TekinKei { get; set; }
+    }
+}

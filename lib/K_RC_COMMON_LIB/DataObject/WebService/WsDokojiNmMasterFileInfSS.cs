@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using K_RC_COMMON_LIB.DataObject.UserDataTypeSS;
+
+namespace K_RC_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// The earthwork names of a saved master file (SS).
+    /// </summary>
+    public class WsDokojiNmMasterFileInfSS : RcWsBase
+    {
+        public IEnumerable<UdtDokojiKikakuNm> DokojiKikakuNmFileInf { get; set; }
+
+        public IEnumerable<UdtDokojiZairyoNm> DokojiZairyoNmFileInf { get; set; }
+    }
+}

@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+
+namespace K_RC_COMMON_LIB.Utility
+{
+    /// <summary>
+    /// The product's common helpers of the calculation: rounding of quantities and lengths,
+    /// conversions of entered text, and the rebar diameter series.
+    /// </summary>
+    public static class CommonUtility
+    {
+        /// <summary>Rounding of M_Round: 0 = half up (四捨五入), 1 = up (切上げ), 2 = down (切捨て).</summary>
+        private const int ROUND_HALF_UP = 0;
+        private const int ROUND_UP = 1;
+        private const int ROUND_DOWN = 2;
+
+        /// <summary>The places to which M_Round2 first settles a value before rounding it.</summary>
+        private const int SETTLE_DIGITS = 10;
+
+        /// <summary>The JIS deformed bar diameters (D10 ... D51).</summary>
+        private static readonly int[] TEKIN_KEI_JIS = { 10, 13, 16, 19, 22, 25, 29, 32, 35, 38, 41, 51 };
+
+        /// <summary>The international (metric) bar diameters, used when the property's KOKUSAI_TEKIN_FLG is set.</summary>
+        private static readonly int[] TEKIN_KEI_KOKUSAI = { 10, 12, 14, 16, 18, 20, 22, 25, 28, 32, 36, 40 };
+
+        /// <summary>
+        /// Rounds a value to <paramref name="digits"/> decimal places: mode 0 rounds half up
+        /// (四捨五入), 1 rounds up (切上げ), 2 rounds down (切捨て). Up and down are taken on the
+        /// size of the value, so -2.1 rounds up to -3 and down to -2.
+        /// </summary>
+        public static decimal M_Round(this decimal value, int digits = 0, int mode = ROUND_HALF_UP)
+        {
+            if (digits < 0)
+            {
+                // Negative places round to tens, hundreds ...
+                decimal scale = Pow10(-digits);
+                return M_Round(value / scale, 0, mode) * scale;
+            }
+            switch (mode)
+            {
+                case ROUND_UP:
+                    {
+                        decimal scale = Pow10(digits);
+                        decimal scaled = value * scale;
+                        decimal t = decimal.Truncate(scaled);
+                        if (t != scaled)
+                        {
+                            t += Math.Sign(scaled);
+                        }
+                        return t / scale;
+                    }
+                case ROUND_DOWN:
+                    {
+                        decimal scale = Pow10(digits);
+                        return decimal.Truncate(value * scale) / scale;
+                    }
+                default:
+                    return Math.Round(value, digits, MidpointRounding.AwayFromZero);
+            }
+        }
+
+        /// <summary>
+        /// M_Round on a value first settled to 10 decimal places, so that a quotient such as
+        /// 0.6 / 0.2 * 3 that carries a remainder in its last places is not rounded up or down
+        /// by that remainder alone.
+        /// </summary>
+        public static decimal M_Round2(this decimal value, int digits = 0, int mode = ROUND_HALF_UP)
+        {
+            decimal settled = Math.Round(value, SETTLE_DIGITS, MidpointRounding.AwayFromZero);
+            return M_Round(settled, digits, mode);
+        }
+
+        /// <summary>Rounds half up (四捨五入) to <paramref name="digits"/> decimal places.</summary>
+        public static decimal MRound(decimal value, int digits)
+        {
+            return M_Round(value, digits, ROUND_HALF_UP);
+        }
+
+        /// <summary>Rounds half up to 2 decimal places (lengths in metres to the centimetre).</summary>
+        public static decimal MRnd20(this decimal value)
+        {
+            return M_Round(value, 2, ROUND_HALF_UP);
+        }
+
+        /// <summary>MRnd20 of a value that may be missing: a missing value counts as 0.</summary>
+        public static decimal MRnd20(this decimal? value)
+        {
+            return MRnd20(value ?? 0m);
+        }
+
+        /// <summary>Rounds half up to 3 decimal places.</summary>
+        public static decimal MRnd30(this decimal value)
+        {
+            return M_Round(value, 3, ROUND_HALF_UP);
+        }
+
+        /// <summary>MRnd30 of a value that may be missing: a missing value counts as 0.</summary>
+        public static decimal MRnd30(this decimal? value)
+        {
+            return MRnd30(value ?? 0m);
+        }
+
+        /// <summary>The text, or "" when it is null or only blanks.</summary>
+        public static string IsNullSpace(this string value)
+        {
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                return "";
+            }
+            return value;
+        }
+
+        /// <summary>The text as an integer, or <paramref name="defaultValue"/> when it is not one.</summary>
+        public static int ConvStrToInt(string value, int defaultValue)
+        {
+            int result;
+            if (value != null && int.TryParse(value.Trim(), out result))
+            {
+                return result;
+            }
+            return defaultValue;
+        }
+
+        /// <summary>
+        /// The rebar diameters that can be chosen, smallest first: the international series when
+        /// <paramref name="kokusaiTekinFlg"/> is true, the JIS series otherwise.
+        /// </summary>
+        public static IEnumerable<int> GetTekinKeiList(bool? kokusaiTekinFlg)
+        {
+            return kokusaiTekinFlg == true ? TEKIN_KEI_KOKUSAI : TEKIN_KEI_JIS;
+        }
+
+        /// <summary>
+        /// The diameter <paramref name="hoseiSiji"/> sizes smaller than <paramref name="motokei"/>
+        /// in its series (サイズ落ち), e.g. 25 one size down gives 22. It stops at the smallest
+        /// size; a null diameter gives 0, and a diameter outside the series is returned as it is.
+        /// </summary>
+        public static int TekinKeiSizeOchiHosei(this int? motokei, int hoseiSiji, bool kokusaiTekinFlg)
+        {
+            if (!motokei.HasValue)
+            {
+                return 0;
+            }
+            var list = new List<int>(GetTekinKeiList(kokusaiTekinFlg));
+            int idx = list.IndexOf(motokei.Value);
+            if (idx < 0)
+            {
+                return motokei.Value;
+            }
+            idx -= hoseiSiji;
+            if (idx < 0)
+            {
+                idx = 0;
+            }
+            if (idx >= list.Count)
+            {
+                idx = list.Count - 1;
+            }
+            return list[idx];
+        }
+
+        /// <summary>Writes a data object as XML (XmlSerializer) to the file <paramref name="fileName"/> of <paramref name="folderPath"/>; true when written.</summary>
+        public static bool WriteXML<T>(string folderPath, string fileName, T data)
+        {
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(T));
+            using (var writer = new System.IO.StreamWriter(System.IO.Path.Combine(folderPath, fileName)))
+            {
+                serializer.Serialize(writer, data);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The text of the value <paramref name="valueName"/> under the key <paramref name="keyPath"/>
+        /// of HKEY_LOCAL_MACHINE, or "" when the key or the value is not there.
+        /// </summary>
+        public static string GetRegistryValue(string keyPath, string valueName)
+        {
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyPath))
+            {
+                object value = key?.GetValue(valueName);
+                return value == null ? string.Empty : Convert.ToString(value);
+            }
+        }
+
+        /// <summary>
+        /// The tables of an old (V9) property that its conversion into a new property reads
+        /// (the numbered hand takeoff tables 手拾い1, 2 ... are found from 手拾い一覧).
+        /// </summary>
+        public static List<string> GetRCV9BukenConvertTargetTable()
+        {
+            return new List<string>
+            {
+                "オプション", "コンクリート名称", "スリーブリスト", "バージョン", "パラペットリスト", "パラペット拾い", "ボイドリスト", "ボイド基準",
+                "ロス率", "ワイヤー名称", "単重", "印刷情報", "国名称", "国際ロス率", "国際単重", "国際物件概要５",
+                "国際部位径別継手設定", "国際１８０", "土工事オプション", "土工事科目", "地下壁リスト", "地業基準", "地業部位スラブ", "型枠名称",
+                "基礎リスト", "基礎基準", "基礎拾い", "壁フカシ基準", "壁リスト", "壁基準", "壁式拾い", "壁拾い", "外構名称", "床フカシ基準",
+                "床基準", "床１本拾い", "建具開口リスト", "手拾い", "手拾い一覧", "杭リスト", "杭拾い", "柱フカシ基準", "柱リスト", "柱基準",
+                "柱拾い", "梁フカシ基準", "梁フカシ基準２", "梁リスト", "梁基準", "梁基準２", "梁拾い", "溶接名称", "物件フック１８０",
+                "物件ロス率", "物件単重", "物件概要１", "物件概要２", "物件概要３コンクリート", "物件概要３ワイヤー", "物件概要３型枠", "物件概要３外構",
+                "物件概要３溶接", "物件概要３躯体区分", "物件概要３鉄筋", "物件概要４", "物件概要５", "物件概要６", "計算基準名称",
+                "計算情報", "計算書鉄筋名称", "計算書鉄筋名称２", "躯体区分名称", "部位名称", "部位径別継手設定", "鉄筋名称", "階基準", "階段リスト",
+                "階段基準", "階段拾い", "雑基準", "雑資料リスト", "雑資料拾い", "１８０"
+            };
+        }
+
+        /// <summary>
+        /// The tables of an old (V9) property whose rows are read in the order of their key
+        /// ([キー]): the member lists and takeoff tables, whose row order is their display order.
+        /// </summary>
+        public static string[] GetRCV9BukenConvertOrderByTable()
+        {
+            return new[]
+            {
+                "スリーブリスト", "パラペットリスト", "パラペット拾い", "ボイドリスト", "地下壁リスト", "基礎リスト", "基礎拾い", "壁リスト", "壁式拾い",
+                "壁拾い", "床１本拾い", "建具開口リスト", "手拾い", "手拾い一覧", "杭リスト", "杭拾い", "柱リスト", "柱拾い", "梁リスト", "梁拾い",
+                "階段リスト", "階段拾い", "雑資料リスト", "雑資料拾い"
+            };
+        }
+
+        private static decimal Pow10(int digits)
+        {
+            decimal scale = 1m;
+            for (int i = 0; i < digits; i++)
+            {
+                scale *= 10m;
+            }
+            return scale;
+        }
+    }
+}
