@@ -80,7 +80,23 @@ namespace K_RC_SERVER
                 host.Open();
                 hosts.Add(host);
             }
+            ApplicationContextBehavior.Enter();
+            CreateEmptyDatabases();
+            HttpContext.Current = null;
             return hosts;
+        }
+
+        /// <summary>The empty databases that new properties are made from, as an installation ships them.</summary>
+        private static void CreateEmptyDatabases()
+        {
+            foreach (string prefix in new[] { "R110_", "R100_" })
+            {
+                string path = Path.Combine(PathUtility.GetDbFolder(null), prefix + Settings.Default.DB_EMPTY);
+                if (!File.Exists(path + ".mdf"))
+                {
+                    DataBaseAccess.CreateDatabaseFile(path);
+                }
+            }
         }
 
         /// <summary>The request that a call's HttpContext stands on: virtual paths map into the program's folder.</summary>
@@ -108,11 +124,17 @@ namespace K_RC_SERVER
         {
             public object BeforeInvoke(InstanceContext instanceContext, IClientChannel channel, Message message)
             {
+                Enter();
+                return null;
+            }
+
+            public static void Enter()
+            {
                 string root = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 HttpContext.Current = new HttpContext(new ApplicationRequest(root));
                 DataBaseAccess.ScriptFolder = Path.Combine(root, "db");
                 DataBaseAccess.DataFolder = PathUtility.GetMstFolder(null);
-                return null;
+                DataBaseAccess.CatalogDatabase = "R110_" + Settings.Default.DB_BASIC;
             }
 
             public void AfterInvoke(object correlationState)

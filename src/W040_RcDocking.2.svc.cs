@@ -7,14 +7,10 @@ using SYMETEC_SERVER_LIB.Constant;
 using K_RC_COMMON_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
-using K_RC_COMMON_LIB.DataObject.BindingModel;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.InnerJoinModel;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using K_RC_SERVER.Base;
-using SYMETEC_COMMON_LIB.Utility.Exception;
 using K_RC_SERVER.Utility;
-using SYMETEC_SERVER_LIB.Logger;
 
 namespace K_RC_SERVER
 {

@@ -7,29 +7,19 @@ using System.Data;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
-using K_RC_COMMON_LIB.DataObject.WorkDataType;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.Utility;
-using K_RC_SERVER_LIB.Base;
 using K_RC_SERVER_LIB.Constant;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Utility;
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Utility;
 using System.Security.Permissions;
 using System.Collections;
-using K_RC_COMMON_LIB.DataObject.PrintDataType;
-using K_RC_SERVER.Data;
-using K_RC_CAD_CLIENT_LIB.Interface.V022_Ctrip.Service;
-using K_RC_CAD_CLIENT_LIB.DataObject.CtripData;
 using System.Xml.Serialization;
-using K_RC_CAD_CLIENT_LIB.DataObject.CtripData.XmlRoot;
-using K_RC_SERVER_LIB.Constant.Macro;
 using K_RC_SERVER.Constant;
-using K_RC_SERVER_LIB.Utility;
 
 namespace K_RC_SERVER {
     /// <summary>
@@ -38,7 +28,7 @@ namespace K_RC_SERVER {
     /// connection and call, so there is no transaction across them: when a later write fails, the
     /// earlier ones stay written and the caller only gets NG.
     /// </summary>
-    public class W040_RcDocking : KRcServiceBase, IW040_RcDocking {
+    public partial class W040_RcDocking : KRcServiceBase, IW040_RcDocking {
         /// <summary>
         /// 物件概要情報の更新
         /// </summary>

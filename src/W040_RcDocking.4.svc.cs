@@ -6,20 +6,12 @@ using System.Data;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.NetFXWrapper;
-using SYMETEC_COMMON_LIB.Exception;
 
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
-using K_RC_COMMON_LIB.MessageManager;
 
-using K_RC_SERVER_LIB.Utility;
-using K_RC_SERVER_LIB.DataBase;
 using K_RC_SERVER_LIB.Constant;
-using K_RC_SERVER_LIB.Utility;
-using K_RC_SERVER_LIB.DataBase.Access;
 
-using RCCAD_Client;
 
 namespace K_RC_SERVER
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SYMETEC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_SERVER_LIB.Common;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
 using K_RC_COMMON_LIB.Constant;
@@ -10,13 +9,8 @@ using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Utility;
-using SYMETEC_COMMON_LIB.Exception;
-using K_RC_SERVER_LIB.Constant.Message;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using System.Linq;
-using K_RC_COMMON_LIB.DataObject.Entity;
-using K_RC_CAD_CLIENT_LIB;
-using SYMETEC_SERVER_LIB.Exception;
 
 namespace K_RC_SERVER
 {

@@ -11,7 +11,6 @@ using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Logger;
 
 namespace K_RC_SERVER
 {

@@ -18,7 +18,7 @@ namespace K_RC_SERVER
 	/// Service for saving steel-frame master data; every path sets an OK/NG status and then answers
 	/// through returnResponse exactly once.
 	/// </summary>
-	public class W040_RcDocking : K_RC_SERVER.Base.KRcServiceBase, IW040_RcDocking
+	public partial class W040_RcDocking : K_RC_SERVER.Base.KRcServiceBase, IW040_RcDocking
 	{
 		/// <summary>
 		/// Writes materials, grades, types and unit weights in one stored-procedure call, answering

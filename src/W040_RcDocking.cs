@@ -1,11 +1,9 @@
 using System.Data.SqlClient;
 
 using KRC = K_RC_COMMON_LIB;
-using KRCM = K_RC_COMMON_LIB.DataObject.Result;
 using KRCU = K_RC_COMMON_LIB.DataObject.UserDataType;
 using KRCV = K_RC_COMMON_LIB.DataObject.ViewModel;
 using KRCS = K_RC_SERVER;
-using KRCE = K_RC_COMMON_LIB.Errors;
 
 namespace K_RC_SERVER
 {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 
 using SYMETEC_COMMON_LIB.DataObject.Base;
-using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;

@@ -1,2 +1,2 @@
--- The placements of the underground walls of the property: their row type carries nothing that the server reads, so none is stored.
-SELECT NULL AS [KEY] WHERE 0;
+-- The placements of the underground walls of the property.
+SELECT * FROM ChikakabeListIndex ORDER BY rowid;

@@ -10,3 +10,8 @@ DELETE FROM KabeKijun;
 INSERT INTO KabeKijun SELECT * FROM R110_MASTER.KabeKijun WHERE CALC_KIJUN_CD = @CALC_KIJUN_CD;
 DELETE FROM ZatsuKijun;
 INSERT INTO ZatsuKijun SELECT * FROM R110_MASTER.ZatsuKijun WHERE CALC_KIJUN_CD = @CALC_KIJUN_CD;
+-- The property's single rows of calculation conditions and outline, to be filled in by the client.
+DELETE FROM KeisanJoken;
+INSERT INTO KeisanJoken DEFAULT VALUES;
+DELETE FROM BukenGaiyo;
+INSERT INTO BukenGaiyo DEFAULT VALUES;

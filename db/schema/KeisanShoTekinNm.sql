@@ -3,5 +3,7 @@ CREATE TABLE KeisanShoTekinNm (
     [BUI_CD] INTEGER,
     [HENKO_NM] TEXT,
     [TEKIN_CD] INTEGER,
-    [NM] TEXT
+    [NM] TEXT,
+    [HYOJUN_NM] TEXT,
+    [KYU_NM] TEXT
 );

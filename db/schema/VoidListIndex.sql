@@ -1,5 +1,7 @@
 CREATE TABLE VoidListIndex (
     [BUI_CD] INTEGER,
     [KAI_SEQ] INTEGER,
-    [KIGO] TEXT
+    [KIGO] TEXT,
+    [SLAB_ATSU_METER] REAL,
+    [HEIKIN_ATSU_METER] REAL
 );

@@ -29,7 +29,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.IBARI_HARA_TEI_TYPE,
                             (int)uHariKijun.IBARI_HARA_TEI_KIGO,
-                            (decimal)uHariKijun.IBARI_HARA_TEI_KBAI,
+                            (int)uHariKijun.IBARI_HARA_TEI_KBAI,
                             (decimal)uHariKijun.IBARI_HARA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -40,7 +40,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.IBARI_HARA_TGT_TYPE,
                             (int)uHariKijun.IBARI_HARA_TGT_KIGO,
-                            (decimal)uHariKijun.IBARI_HARA_TGT_KBAI,
+                            (int)uHariKijun.IBARI_HARA_TGT_KBAI,
                             (decimal)uHariKijun.IBARI_HARA_TGT_LEN,
                             sZai, iKei, iCalType);
 
@@ -51,7 +51,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.KBARI_HARA_TEI_TYPE,
                             (int)uHariKijun.KBARI_HARA_TEI_KIGO,
-                            (decimal)uHariKijun.KBARI_HARA_TEI_KBAI,
+                            (int)uHariKijun.KBARI_HARA_TEI_KBAI,
                             (decimal)uHariKijun.KBARI_HARA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -60,7 +60,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.KBARI_HARA_TGT_TYPE,
                             (int)uHariKijun.KBARI_HARA_TGT_KIGO,
-                            (decimal)uHariKijun.KBARI_HARA_TGT_KBAI,
+                            (int)uHariKijun.KBARI_HARA_TGT_KBAI,
                             (decimal)uHariKijun.KBARI_HARA_TGT_LEN,
                             sZai, iKei, iCalType);
 
@@ -72,7 +72,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_SHU_UWA_TEI_TYPE,
                             (int)uHariKijun.G_SHU_UWA_TEI_KIGO,
-                            (decimal)uHariKijun.G_SHU_UWA_TEI_KBAI,
+                            (int)uHariKijun.G_SHU_UWA_TEI_KBAI,
                             (decimal)uHariKijun.G_SHU_UWA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -81,7 +81,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_SUI_UWA_TEI_TYPE,
                             (int)uHariKijun.G_SUI_UWA_TEI_KIGO,
-                            (decimal)uHariKijun.G_SUI_UWA_TEI_KBAI,
+                            (int)uHariKijun.G_SUI_UWA_TEI_KBAI,
                             (decimal)uHariKijun.G_SUI_UWA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -90,7 +90,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_SHU_SHITA_TEI_TYPE,
                             (int)uHariKijun.G_SHU_SHITA_TEI_KIGO,
-                            (decimal)uHariKijun.G_SHU_SHITA_TEI_KBAI,
+                            (int)uHariKijun.G_SHU_SHITA_TEI_KBAI,
                             (decimal)uHariKijun.G_SHU_SHITA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -99,7 +99,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_SUI_SHITA_TEI_TYPE,
                             (int)uHariKijun.G_SUI_SHITA_TEI_KIGO,
-                            (decimal)uHariKijun.G_SUI_SHITA_TEI_KBAI,
+                            (int)uHariKijun.G_SUI_SHITA_TEI_KBAI,
                             (decimal)uHariKijun.G_SUI_SHITA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -109,7 +109,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_SHU_UWA_TEI_TYPE,
                             (int)uHariKijun.B_SHU_UWA_TEI_KIGO,
-                            (decimal)uHariKijun.B_SHU_UWA_TEI_KBAI,
+                            (int)uHariKijun.B_SHU_UWA_TEI_KBAI,
                             (decimal)uHariKijun.B_SHU_UWA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -118,7 +118,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_SUI_UWA_TEI_TYPE,
                             (int)uHariKijun.B_SUI_UWA_TEI_KIGO,
-                            (decimal)uHariKijun.B_SUI_UWA_TEI_KBAI,
+                            (int)uHariKijun.B_SUI_UWA_TEI_KBAI,
                             (decimal)uHariKijun.B_SUI_UWA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -127,7 +127,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_SHU_SHITA_TEI_TYPE,
                             (int)uHariKijun.B_SHU_SHITA_TEI_KIGO,
-                            (decimal)uHariKijun.B_SHU_SHITA_TEI_KBAI,
+                            (int)uHariKijun.B_SHU_SHITA_TEI_KBAI,
                             (decimal)uHariKijun.B_SHU_SHITA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -136,7 +136,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_SUI_SHITA_TEI_TYPE,
                             (int)uHariKijun.B_SUI_SHITA_TEI_KIGO,
-                            (decimal)uHariKijun.B_SUI_SHITA_TEI_KBAI,
+                            (int)uHariKijun.B_SUI_SHITA_TEI_KBAI,
                             (decimal)uHariKijun.B_SUI_SHITA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -147,7 +147,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_SHU_UWA_TEI_TYPE,
                             (int)uHariKijun.FB_SHU_UWA_TEI_KIGO,
-                            (decimal)uHariKijun.FB_SHU_UWA_TEI_KBAI,
+                            (int)uHariKijun.FB_SHU_UWA_TEI_KBAI,
                             (decimal)uHariKijun.FB_SHU_UWA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -156,7 +156,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_SUI_UWA_TEI_TYPE,
                             (int)uHariKijun.FB_SUI_UWA_TEI_KIGO,
-                            (decimal)uHariKijun.FB_SUI_UWA_TEI_KBAI,
+                            (int)uHariKijun.FB_SUI_UWA_TEI_KBAI,
                             (decimal)uHariKijun.FB_SUI_UWA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -165,7 +165,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_SHU_SHITA_TEI_TYPE,
                             (int)uHariKijun.FB_SHU_SHITA_TEI_KIGO,
-                            (decimal)uHariKijun.FB_SHU_SHITA_TEI_KBAI,
+                            (int)uHariKijun.FB_SHU_SHITA_TEI_KBAI,
                             (decimal)uHariKijun.FB_SHU_SHITA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -174,7 +174,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_SUI_SHITA_TEI_TYPE,
                             (int)uHariKijun.FB_SUI_SHITA_TEI_KIGO,
-                            (decimal)uHariKijun.FB_SUI_SHITA_TEI_KBAI,
+                            (int)uHariKijun.FB_SUI_SHITA_TEI_KBAI,
                             (decimal)uHariKijun.FB_SUI_SHITA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -183,7 +183,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_SHU_UWA_TEI_TYPE,
                             (int)uHariKijun.FG_SHU_UWA_TEI_KIGO,
-                            (decimal)uHariKijun.FG_SHU_UWA_TEI_KBAI,
+                            (int)uHariKijun.FG_SHU_UWA_TEI_KBAI,
                             (decimal)uHariKijun.FG_SHU_UWA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -192,7 +192,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_SUI_UWA_TEI_TYPE,
                             (int)uHariKijun.FG_SUI_UWA_TEI_KIGO,
-                            (decimal)uHariKijun.FG_SUI_UWA_TEI_KBAI,
+                            (int)uHariKijun.FG_SUI_UWA_TEI_KBAI,
                             (decimal)uHariKijun.FG_SUI_UWA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -201,7 +201,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_SHU_SHITA_TEI_TYPE,
                             (int)uHariKijun.FG_SHU_SHITA_TEI_KIGO,
-                            (decimal)uHariKijun.FG_SHU_SHITA_TEI_KBAI,
+                            (int)uHariKijun.FG_SHU_SHITA_TEI_KBAI,
                             (decimal)uHariKijun.FG_SHU_SHITA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -210,7 +210,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_SUI_SHITA_TEI_TYPE,
                             (int)uHariKijun.FG_SUI_SHITA_TEI_KIGO,
-                            (decimal)uHariKijun.FG_SUI_SHITA_TEI_KBAI,
+                            (int)uHariKijun.FG_SUI_SHITA_TEI_KBAI,
                             (decimal)uHariKijun.FG_SUI_SHITA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -221,7 +221,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.KATA_HARI_UWA_TEI_TYPE,
                             (int)uHariKijun.KATA_HARI_UWA_TEI_KIGO,
-                            (decimal)uHariKijun.KATA_HARI_UWA_TEI_KBAI,
+                            (int)uHariKijun.KATA_HARI_UWA_TEI_KBAI,
                             (decimal)uHariKijun.KATA_HARI_UWA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -230,7 +230,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.KATA_HARI_SHITA_TEI_TYPE,
                             (int)uHariKijun.KATA_HARI_SHITA_TEI_KIGO,
-                            (decimal)uHariKijun.KATA_HARI_SHITA_TEI_KBAI,
+                            (int)uHariKijun.KATA_HARI_SHITA_TEI_KBAI,
                             (decimal)uHariKijun.KATA_HARI_SHITA_TEI_LEN,
                             sZai, iKei, iCalType);
 
@@ -244,7 +244,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_UWA_1DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.G_UWA_1DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.G_UWA_1DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.G_UWA_1DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
 
@@ -253,7 +253,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_UWA_1DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.G_UWA_1DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.G_UWA_1DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.G_UWA_1DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
 
@@ -262,7 +262,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_UWA_2DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.G_UWA_2DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.G_UWA_2DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.G_UWA_2DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
 
@@ -271,7 +271,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_UWA_2DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.G_UWA_2DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.G_UWA_2DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.G_UWA_2DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -282,7 +282,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_SHITA_2DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.G_SHITA_2DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.G_SHITA_2DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.G_SHITA_2DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -290,7 +290,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_SHITA_2DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.G_SHITA_2DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.G_SHITA_2DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.G_SHITA_2DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -298,7 +298,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_SHITA_1DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.G_SHITA_1DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.G_SHITA_1DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.G_SHITA_1DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -306,7 +306,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_SHITA_1DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.G_SHITA_1DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.G_SHITA_1DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.G_SHITA_1DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -316,7 +316,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_UWA_1DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.B_UWA_1DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.B_UWA_1DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.B_UWA_1DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -324,7 +324,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_UWA_1DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.B_UWA_1DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.B_UWA_1DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.B_UWA_1DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -332,7 +332,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_UWA_2DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.B_UWA_2DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.B_UWA_2DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.B_UWA_2DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -340,7 +340,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_UWA_2DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.B_UWA_2DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.B_UWA_2DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.B_UWA_2DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -348,7 +348,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_SHITA_2DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.B_SHITA_2DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.B_SHITA_2DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.B_SHITA_2DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -356,7 +356,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_SHITA_2DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.B_SHITA_2DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.B_SHITA_2DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.B_SHITA_2DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -364,7 +364,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_SHITA_1DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.B_SHITA_1DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.B_SHITA_1DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.B_SHITA_1DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -372,7 +372,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_SHITA_1DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.B_SHITA_1DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.B_SHITA_1DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.B_SHITA_1DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -380,7 +380,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_UWA_1DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.FG_UWA_1DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.FG_UWA_1DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.FG_UWA_1DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -388,7 +388,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_UWA_1DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.FG_UWA_1DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.FG_UWA_1DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.FG_UWA_1DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -396,7 +396,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_UWA_2DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.FG_UWA_2DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.FG_UWA_2DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.FG_UWA_2DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -404,7 +404,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_UWA_2DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.FG_UWA_2DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.FG_UWA_2DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.FG_UWA_2DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -412,7 +412,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_SHITA_2DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.FG_SHITA_2DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.FG_SHITA_2DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.FG_SHITA_2DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -420,7 +420,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_SHITA_2DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.FG_SHITA_2DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.FG_SHITA_2DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.FG_SHITA_2DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -428,7 +428,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_SHITA_1DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.FG_SHITA_1DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.FG_SHITA_1DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.FG_SHITA_1DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -436,7 +436,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_SHITA_1DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.FG_SHITA_1DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.FG_SHITA_1DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.FG_SHITA_1DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -444,7 +444,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_UWA_1DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.FB_UWA_1DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.FB_UWA_1DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.FB_UWA_1DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -452,7 +452,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_UWA_1DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.FB_UWA_1DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.FB_UWA_1DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.FB_UWA_1DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -460,7 +460,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_UWA_2DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.FB_UWA_2DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.FB_UWA_2DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.FB_UWA_2DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -468,7 +468,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_UWA_2DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.FB_UWA_2DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.FB_UWA_2DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.FB_UWA_2DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -476,7 +476,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_SHITA_2DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.FB_SHITA_2DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.FB_SHITA_2DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.FB_SHITA_2DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -484,7 +484,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_SHITA_2DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.FB_SHITA_2DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.FB_SHITA_2DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.FB_SHITA_2DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -492,7 +492,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_SHITA_1DAN_YOT_DB_TYPE,
                             0,
-                            (decimal)uHariKijun.FB_SHITA_1DAN_YOT_DB_KBAI,
+                            (int)uHariKijun.FB_SHITA_1DAN_YOT_DB_KBAI,
                             (decimal)uHariKijun.FB_SHITA_1DAN_YOT_DB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -500,7 +500,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_SHITA_1DAN_YOT_RB_TYPE,
                             0,
-                            (decimal)uHariKijun.FB_SHITA_1DAN_YOT_RB_KBAI,
+                            (int)uHariKijun.FB_SHITA_1DAN_YOT_RB_KBAI,
                             (decimal)uHariKijun.FB_SHITA_1DAN_YOT_RB_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -510,7 +510,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_UWA_CENTER_YOT_TYPE,
                             0,
-                            (decimal)uHariKijun.G_UWA_CENTER_YOT_KBAI,
+                            (int)uHariKijun.G_UWA_CENTER_YOT_KBAI,
                             (decimal)uHariKijun.G_UWA_CENTER_YOT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -518,7 +518,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_SHITA_CENTER_YOT_TYPE,
                             0,
-                            (decimal)uHariKijun.G_SHITA_CENTER_YOT_KBAI,
+                            (int)uHariKijun.G_SHITA_CENTER_YOT_KBAI,
                             (decimal)uHariKijun.G_SHITA_CENTER_YOT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -526,7 +526,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_UWA_CENTER_YOT_TYPE,
                             0,
-                            (decimal)uHariKijun.B_UWA_CENTER_YOT_KBAI,
+                            (int)uHariKijun.B_UWA_CENTER_YOT_KBAI,
                             (decimal)uHariKijun.B_UWA_CENTER_YOT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -534,7 +534,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_SHITA_CENTER_YOT_TYPE,
                             0,
-                            (decimal)uHariKijun.B_SHITA_CENTER_YOT_KBAI,
+                            (int)uHariKijun.B_SHITA_CENTER_YOT_KBAI,
                             (decimal)uHariKijun.B_SHITA_CENTER_YOT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -542,7 +542,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_UWA_CENTER_YOT_TYPE,
                             0,
-                            (decimal)uHariKijun.FG_UWA_CENTER_YOT_KBAI,
+                            (int)uHariKijun.FG_UWA_CENTER_YOT_KBAI,
                             (decimal)uHariKijun.FG_UWA_CENTER_YOT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -550,7 +550,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_SHITA_CENTER_YOT_TYPE,
                             0,
-                            (decimal)uHariKijun.FG_SHITA_CENTER_YOT_KBAI,
+                            (int)uHariKijun.FG_SHITA_CENTER_YOT_KBAI,
                             (decimal)uHariKijun.FG_SHITA_CENTER_YOT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -558,7 +558,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_UWA_CENTER_YOT_TYPE,
                             0,
-                            (decimal)uHariKijun.FB_UWA_CENTER_YOT_KBAI,
+                            (int)uHariKijun.FB_UWA_CENTER_YOT_KBAI,
                             (decimal)uHariKijun.FB_UWA_CENTER_YOT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -566,7 +566,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_SHITA_CENTER_YOT_TYPE,
                             0,
-                            (decimal)uHariKijun.FB_SHITA_CENTER_YOT_KBAI,
+                            (int)uHariKijun.FB_SHITA_CENTER_YOT_KBAI,
                             (decimal)uHariKijun.FB_SHITA_CENTER_YOT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -576,7 +576,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_UWA_TGT_TYPE,
                             (int)uHariKijun.G_UWA_TGT_KIGO,
-                            (decimal)uHariKijun.G_UWA_TGT_KBAI,
+                            (int)uHariKijun.G_UWA_TGT_KBAI,
                             (decimal)uHariKijun.G_UWA_TGT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -584,7 +584,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.G_SHITA_TGT_TYPE,
                             (int)uHariKijun.G_SHITA_TGT_KIGO,
-                            (decimal)uHariKijun.G_SHITA_TGT_KBAI,
+                            (int)uHariKijun.G_SHITA_TGT_KBAI,
                             (decimal)uHariKijun.G_SHITA_TGT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -592,7 +592,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_UWA_TGT_TYPE,
                             (int)uHariKijun.B_UWA_TGT_KIGO,
-                            (decimal)uHariKijun.B_UWA_TGT_KBAI,
+                            (int)uHariKijun.B_UWA_TGT_KBAI,
                             (decimal)uHariKijun.B_UWA_TGT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -600,7 +600,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.B_SHITA_TGT_TYPE,
                             (int)uHariKijun.B_SHITA_TGT_KIGO,
-                            (decimal)uHariKijun.B_SHITA_TGT_KBAI,
+                            (int)uHariKijun.B_SHITA_TGT_KBAI,
                             (decimal)uHariKijun.B_SHITA_TGT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -608,7 +608,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_UWA_TGT_TYPE,
                             (int)uHariKijun.FG_UWA_TGT_KIGO,
-                            (decimal)uHariKijun.FG_UWA_TGT_KBAI,
+                            (int)uHariKijun.FG_UWA_TGT_KBAI,
                             (decimal)uHariKijun.FG_UWA_TGT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -616,7 +616,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FG_SHITA_TGT_TYPE,
                             (int)uHariKijun.FG_SHITA_TGT_KIGO,
-                            (decimal)uHariKijun.FG_SHITA_TGT_KBAI,
+                            (int)uHariKijun.FG_SHITA_TGT_KBAI,
                             (decimal)uHariKijun.FG_SHITA_TGT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -624,7 +624,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_UWA_TGT_TYPE,
                             (int)uHariKijun.FB_UWA_TGT_KIGO,
-                            (decimal)uHariKijun.FB_UWA_TGT_KBAI,
+                            (int)uHariKijun.FB_UWA_TGT_KBAI,
                             (decimal)uHariKijun.FB_UWA_TGT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -632,7 +632,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.FB_SHITA_TGT_TYPE,
                             (int)uHariKijun.FB_SHITA_TGT_KIGO,
-                            (decimal)uHariKijun.FB_SHITA_TGT_KBAI,
+                            (int)uHariKijun.FB_SHITA_TGT_KBAI,
                             (decimal)uHariKijun.FB_SHITA_TGT_LEN,
                             sZai, iKei, iCalType);
                     break;
@@ -642,7 +642,7 @@ namespace K_RC_SERVER.Calc
                     dRet = getCalHariTeiTgtNagasaPlus(
                             (int)uHariKijun.IBARI_CHUO_ST_TGT_TYPE,
                             (int)uHariKijun.IBARI_CHUO_ST_TGT_KIGO,
-                            (decimal)uHariKijun.IBARI_CHUO_ST_TGT_KBAI,
+                            (int)uHariKijun.IBARI_CHUO_ST_TGT_KBAI,
                             (decimal)uHariKijun.IBARI_CHUO_ST_TGT_LEN,
                             sZai, iKei, iCalType);
                     break;

@@ -1,7 +1,6 @@
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 
-using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,4 +1,3 @@
-using SYMETEC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;

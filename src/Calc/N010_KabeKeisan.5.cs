@@ -970,7 +970,7 @@ namespace K_RC_SERVER.Calc
                     ret = (int)BUI_CD.B;
                     break;
                 case "S":
-                    ret = (int)BUI_CD.ST;
+                    ret = (int)BUI_CD.S;
                     break;
                 case "C":
                     ret = (int)BUI_CD.C;

@@ -650,7 +650,7 @@ namespace K_RC_SERVER.Calc
           decimal dPit,
           decimal dTekinLen,
           int iTekinKasho,
-          int iTgtType  // 継手区分
+          int iTgtType = 0  // 継手区分
           )
         {
           UdtKeisan Ks = getKabeKeisanRrecord();

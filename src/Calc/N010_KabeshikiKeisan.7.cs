@@ -150,13 +150,41 @@ namespace K_RC_SERVER.Calc
         }
 
         #endregion
-        #region eUD
 
-        //上下
-        private enum eUD
+        #region codes
+
+        // Codes that some pieces name instead of writing the number: the wall section of the
+        // bar-name table (10), member codes 3 (rebar) and 5 (welding), and the count types of
+        // the bar-count helpers, in the order of the literal codes that other callers pass.
+        private enum EnumBui { KabeShikiKeisan = 10 }
+        private enum eBUZAI_CD { 鉄筋 = 3, 溶接 = 5 }
+
+        private static class cSOTO_TYPE
         {
-            上 = 1,
-            下
+            public const string W = "W";
+            public const string S = "S";
+            public const string T = "T";
+        }
+
+        private const int iTI_YOKOKIN_B_SOTO_1 = 4;
+        private const int iTI_YOKOKIN_B_SOTO_2 = 5;
+        private const int iTI_YOKOKIN_V_UCH_1 = 6;
+        private const int iTI_KNZ_KOHOKIN_OUTER = 9;
+
+        private enum eTKN_TYPE
+        {
+            TATEKIN_TEKIN_HON = 1,
+            YOKOKIN_TEN_SHITA_SENBUN = 2,
+            YOKOKIN_UE_KAIRO = 3,
+            YOKOKIN_SHITA_KAIRO = 4,
+            TATEKIN_HOSEI_HAN = 0,
+            TATEKIN_HOSEI_1 = 1,
+            TATEKIN_HOSEI_2 = 2,
+            TATEKIN_HOSEI_3 = 3,
+            TATE_HOSEI_1 = 1,
+            TATE_HOSEI_2 = 2,
+            TATE_HOSEI_3 = 3,
+            TATE_HOSEI_HAN = 4,
         }
 
         #endregion

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
-using SYMETEC_COMMON_LIB.Utility;
 
 namespace K_RC_SERVER.Calc
 {
@@ -3710,6 +3709,13 @@ namespace K_RC_SERVER.Calc
                 }
 
             }
+        }
+
+        /// <summary>One stair row of the calculation loop (CalMain sets this.QR from it).</summary>
+        private class dp<T>
+        {
+            public dp(T qr) { QR = qr; }
+            public T QR { get; }
         }
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using System.Windows.Forms;
 using K_RC_COMMON_LIB;
 using SYMETEC_COMMON_LIB;
 

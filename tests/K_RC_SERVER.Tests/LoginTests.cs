@@ -42,6 +42,15 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void CheckConnection_answers_the_basic_information()
+        {
+            ServiceFixture.Answer answer = fixture.Post("A010_Login", "CheckConnection", QueryUser("", ""));
+
+            Assert.Equal("0", answer.Status);
+            Assert.Equal("UdtKihonInf", answer.Body.Name.LocalName);
+        }
+
+        [Fact]
         public void GetUserNameList_lists_the_users_with_a_name()
         {
             fixture.Execute("R110_BASIC", "INSERT INTO UserInf VALUES (21, 'suzuki', 'a'); INSERT INTO UserInf VALUES (22, ' ', 'b')");

@@ -82,13 +82,14 @@ namespace K_RC_COMMON_LIB.Constant
         }
 
         /// <summary>
-        /// The letter at the end of a beam symbol that says how the added concrete (fukashi) is laid.
+        /// The letter at the end of a beam symbol that says how the added concrete (fukashi) is laid:
+        /// to a dimension (寸), inside to inside (内), outside to outside (外).
         /// </summary>
-        public enum HUKASHI_KIGO
+        public static class HUKASHI_KIGO
         {
-            SUN,
-            UCHIUCHI,
-            SOTOSOTO,
+            public const string SUN = "寸";
+            public const string UCHIUCHI = "内";
+            public const string SOTOSOTO = "外";
         }
 
         /// <summary>

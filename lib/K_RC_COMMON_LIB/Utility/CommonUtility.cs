@@ -218,6 +218,146 @@ namespace K_RC_COMMON_LIB.Utility
             };
         }
 
+        /// <summary>The rounding of M_Round by name: 0 = half up, 1 = up (ceiling), 2 = down.</summary>
+        public enum eCALC_METHOD
+        {
+            M_ROUND = ROUND_HALF_UP,
+            M_CEIL = ROUND_UP,
+            M_FLOOR = ROUND_DOWN,
+        }
+
+        /// <summary>M_Round with the rounding given by name.</summary>
+        public static decimal M_Round(this decimal value, int digits, eCALC_METHOD method)
+        {
+            return M_Round(value, digits, (int)method);
+        }
+
+        /// <summary>The value as a Decimal (VB's CDec), for a value that a rounding has made whole.</summary>
+        public static decimal M_CDec(this decimal value)
+        {
+            return Convert.ToDecimal(value);
+        }
+
+        /// <summary>A code as entered: "" when it is null or only blanks, else the code trimmed.</summary>
+        public static string IsKbn(string value)
+        {
+            return string.IsNullOrWhiteSpace(value) ? "" : value.Trim();
+        }
+
+        /// <summary>A code as entered, where a missing code (null or blanks) counts as "0".</summary>
+        public static string IsKbn0(string value)
+        {
+            return string.IsNullOrWhiteSpace(value) ? "0" : value.Trim();
+        }
+
+        /// <summary>The value, or <paramref name="alternative"/> when the value is null or 0.</summary>
+        public static decimal? IsNullZero(decimal? value, decimal? alternative)
+        {
+            return (value ?? 0m) == 0m ? alternative : value;
+        }
+
+        /// <summary>
+        /// The part of a text as VB's Mid gives it: <paramref name="length"/> characters from the
+        /// 1-based position <paramref name="start"/>, fewer at the end of the text, "" past it.
+        /// </summary>
+        public static string Mid(string value, int start, int length)
+        {
+            if (string.IsNullOrEmpty(value) || start > value.Length || length <= 0)
+            {
+                return "";
+            }
+            int from = Math.Max(start, 1) - 1;
+            return value.Substring(from, Math.Min(length, value.Length - from));
+        }
+
+        /// <summary>The text as a decimal number, or <paramref name="defaultValue"/> when it is not one.</summary>
+        public static decimal ConvStrToDecimal(string value, decimal defaultValue)
+        {
+            decimal result;
+            if (value != null && decimal.TryParse(value.Trim(), out result))
+            {
+                return result;
+            }
+            return defaultValue;
+        }
+
+        /// <summary>
+        /// The value of an entered formula of numbers, + - * / and brackets, e.g. "1/4" gives 0.25
+        /// and "2*(1+1/2)" gives 3 (full-width characters are read as their half-width forms).
+        /// A blank formula, or one that does not read or divides by 0, gives
+        /// <paramref name="errorValue"/>.
+        /// </summary>
+        public static decimal CalShikiToVal(string shiki, double errorValue = 0)
+        {
+            if (string.IsNullOrWhiteSpace(shiki))
+            {
+                return (decimal)errorValue;
+            }
+            string text = shiki.Normalize(System.Text.NormalizationForm.FormKC)
+                .Replace(" ", "").Replace("×", "*").Replace("÷", "/").Replace("−", "-");
+            int pos = 0;
+            try
+            {
+                decimal result = ShikiSum(text, ref pos);
+                return pos == text.Length ? result : (decimal)errorValue;
+            }
+            catch (Exception ex) when (ex is FormatException || ex is DivideByZeroException || ex is OverflowException)
+            {
+                return (decimal)errorValue;
+            }
+        }
+
+        private static decimal ShikiSum(string text, ref int pos)
+        {
+            decimal value = ShikiProduct(text, ref pos);
+            while (pos < text.Length && (text[pos] == '+' || text[pos] == '-'))
+            {
+                char op = text[pos++];
+                decimal right = ShikiProduct(text, ref pos);
+                value = op == '+' ? value + right : value - right;
+            }
+            return value;
+        }
+
+        private static decimal ShikiProduct(string text, ref int pos)
+        {
+            decimal value = ShikiFactor(text, ref pos);
+            while (pos < text.Length && (text[pos] == '*' || text[pos] == '/'))
+            {
+                char op = text[pos++];
+                decimal right = ShikiFactor(text, ref pos);
+                value = op == '*' ? value * right : value / right;
+            }
+            return value;
+        }
+
+        private static decimal ShikiFactor(string text, ref int pos)
+        {
+            if (pos < text.Length && (text[pos] == '-' || text[pos] == '+'))
+            {
+                char sign = text[pos++];
+                decimal v = ShikiFactor(text, ref pos);
+                return sign == '-' ? -v : v;
+            }
+            if (pos < text.Length && text[pos] == '(')
+            {
+                pos++;
+                decimal v = ShikiSum(text, ref pos);
+                if (pos >= text.Length || text[pos] != ')')
+                {
+                    throw new FormatException();
+                }
+                pos++;
+                return v;
+            }
+            int start = pos;
+            while (pos < text.Length && (char.IsDigit(text[pos]) || text[pos] == '.'))
+            {
+                pos++;
+            }
+            return decimal.Parse(text.Substring(start, pos - start), System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         private static decimal Pow10(int digits)
         {
             decimal scale = 1m;

@@ -146,12 +146,14 @@ namespace K_RC_SERVER.Calc
             /// </summary>
             外周 = 0,
             内周 = 1,
-            // The other names by which the pieces of the class call the same two sides.
+            // The names by which the other pieces test for the first pass of a stirrup (0: the
+            // main stirrup of the ST arrays, or the one spiral of form 4); the second pass (1)
+            // is the inner hoop of the STN arrays.
             外側 = 外周,
             SOTO = 外周,
-            内側 = 内周,
-            内側用 = 内周,
-            UTI = 内周
+            内側 = 外周,
+            内側用 = 外周,
+            UTI = 外周
         }
 
         private enum eTEKIN_KBN

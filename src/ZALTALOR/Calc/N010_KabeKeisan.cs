@@ -398,7 +398,8 @@ namespace K_RC_SERVER.Calc
         private enum CHUOTANBU
         {
             CH,
-            TN
+            TN,
+            CHUO = CH
         }
 
         private enum ICHIKBN
@@ -477,7 +478,9 @@ namespace K_RC_SERVER.Calc
         private enum TATEYOKO
         {
             T,
-            Y
+            Y,
+            TATE = T,
+            Tate = T
         }
 
         private enum TOMEKATA
@@ -490,6 +493,51 @@ namespace K_RC_SERVER.Calc
         {
             MEN1,
             MEN2
+        }
+
+        // Codes that some pieces name instead of writing the number: the wall section of the
+        // bar-name table (10) and its bar-name codes, member code 3 (rebar), bar type 0, and the
+        // anchorage/lap indexes of getKabeTeichakuTsugiteNagasa, as the other pieces write them.
+        private enum BZCD { K_CHIKAKABE = 10 }
+        private enum KOB_OTH_TEK { CAB_K_OUT = 5, CAB_K_IN = 6, CAB_TANBUKIN = 7 }
+        private enum BUZAI { KABE = 3 }
+        private enum TEKINTYPE { KUMITATE = 0 }
+        private enum ANCKBN { SOTANE1 = 4 }
+        private enum TEKIO { C = 10 }
+        private enum TBUZAI { KABE = 3 }
+        private enum TEKITYPE { NORMAL = 0 }
+
+        private static class FixedCd
+        {
+            public enum EN_BUZAI_CD { TatehokyoKin = 3 }
+            public enum EN_OUTLINE_CD { TGT_NM = 10 }
+            public enum EN_BUI_CD { Tetuhokyokin = 8 }
+            /// <summary>Bar class (TEKIN_KBN) of a material: "0" deformed bar, "1" steel wire.</summary>
+            public enum EN_SOZAI_CD { Deformed = 0, SteelWire = 1 }
+        }
+
+        private static class Cmn
+        {
+            public enum Kei { K9 = 9, K10 = 10, K13 = 13 }
+        }
+
+        private static class CommonConstants
+        {
+            public enum BUZAI_CD { btZ = 3 }
+            public enum KEISANKUBUN_PART { KabeKeisan = 10 }
+        }
+
+        private static class N010KabeBuzaiData
+        {
+            public enum BuzaiKbn
+            {
+                Hosokin = 6,
+                Taikabutsu = 8,
+                HabadomekinRoot = 12,
+                KaikoMawariSheetRoot = 16,
+                KaikoMWSuihekiSp = 17,
+                YukaJointHokyokin = 18
+            }
         }
 
         private enum YOKOHOKYOKIN

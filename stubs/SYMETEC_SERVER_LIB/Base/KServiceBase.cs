@@ -31,6 +31,12 @@ namespace SYMETEC_SERVER_LIB.Base
             _resMsgProp.Status = status is Enum ? Convert.ToInt32(status).ToString() : Convert.ToString(status);
         }
 
+        /// <summary>Sets the status of this call, its type named (setStatus&lt;STATUS&gt;(value)).</summary>
+        protected void setStatus<T>(T status)
+        {
+            setStatus((object)status);
+        }
+
         /// <summary>Puts the status and the HTTP status of this call on the response.</summary>
         protected void setMsgProp()
         {

@@ -318,7 +318,6 @@ namespace SYMETEC_SERVER_LIB.DataBase
             catch (Exception ex)
             {
                 LastError = ex;
-                File.AppendAllText("/tmp/core-dba.log", procedureName + " @" + DatabaseName + ": " + ex.Message + "\n"); // DEBUG-CORE
                 ReturnValue = SqlServerConstant.RETURN_VALUE.FAILED;
                 return null;
             }
@@ -329,12 +328,20 @@ namespace SYMETEC_SERVER_LIB.DataBase
         private static void LoadTable(SqliteConnection connection, string name, DataTable table)
         {
             string[] columns = table.Columns.Cast<DataColumn>().Select(c => "[" + c.ColumnName + "]").ToArray();
-            using (var command = new SqliteCommand("DROP TABLE IF EXISTS temp.[" + name + "]; CREATE TEMP TABLE [" + name + "] (" + string.Join(", ", columns) + ")", connection))
+            using (var command = new SqliteCommand("DROP TABLE IF EXISTS temp.[" + name + "]; CREATE TEMP TABLE [" + name + "] (" + (columns.Length == 0 ? "ROW_NO" : string.Join(", ", columns)) + ")", connection))
             {
                 command.ExecuteNonQuery();
             }
             if (columns.Length == 0)
             {
+                // A row class without members still gives a table with one row a row.
+                using (var command = new SqliteCommand("INSERT INTO temp.[" + name + "] VALUES (NULL)", connection))
+                {
+                    foreach (DataRow row in table.Rows)
+                    {
+                        command.ExecuteNonQuery();
+                    }
+                }
                 return;
             }
             string insert = "INSERT INTO temp.[" + name + "] VALUES (" + string.Join(", ", Enumerable.Range(0, columns.Length).Select(i => "@p" + i)) + ")";

@@ -13,11 +13,13 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public string CALC_SHIKI { get; set; }
 
-        public int DOKOJI_KEY { get; set; }
+        public int? DOKOJI_KEY { get; set; }
 
-        public int HYOJI_JUN { get; set; }
+        public int? HYOJI_JUN { get; set; }
 
         public string KAIPAGE_SHIJI { get; set; }
+
+        public bool? KAIPAGE_FLG { get; set; }
 
         public string KAMOKU_CD { get; set; }
 

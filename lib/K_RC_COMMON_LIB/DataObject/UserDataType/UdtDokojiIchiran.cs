@@ -18,7 +18,10 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public DateTime? CREATE_DATETIME { get; set; }
 
-        public string LOGIN_ID { get; set; }
+        public int? LOGIN_ID { get; set; }
+
+        /// <summary>The user who has the takeoff open (its lock), by name.</summary>
+        public string USER_NM { get; set; }
 
         public DateTime? UPDATE_DATETIME { get; set; }
     }

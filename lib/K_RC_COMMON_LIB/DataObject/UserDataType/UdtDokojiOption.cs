@@ -31,6 +31,6 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public bool UMEMODOSHI_GL_FLG { get; set; }
 
-        public bool ZATSU_HIROI_KISO_CALC_FLG { get; set; }
+        public bool? ZATSU_HIROI_KISO_CALC_FLG { get; set; }
     }
 }

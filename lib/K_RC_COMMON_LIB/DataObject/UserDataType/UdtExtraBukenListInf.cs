@@ -7,5 +7,10 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtExtraBukenListInf : KUserDataTypeBase
     {
+        public int BUKEN_NO { get; set; }
+
+        public string BUKEN_NM { get; set; }
+
+        public string EXTRA_SYSTEM_NAME { get; set; }
     }
 }

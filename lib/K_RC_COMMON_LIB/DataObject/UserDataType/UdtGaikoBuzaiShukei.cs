@@ -7,5 +7,14 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtGaikoBuzaiShukei : KUserDataTypeBase
     {
+        public int? KUTAI_KBN_CD { get; set; }
+
+        public string BUI_MOJI { get; set; }
+
+        public string ZAIRYO_NM { get; set; }
+
+        public string TANI_NM { get; set; }
+
+        public decimal? SURYO { get; set; }
     }
 }

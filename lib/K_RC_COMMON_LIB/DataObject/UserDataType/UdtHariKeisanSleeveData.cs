@@ -7,5 +7,10 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtHariKeisanSleeveData : KUserDataTypeBase
     {
+        public int? HIROI_KEY { get; set; }
+        public string INPUT_KBN { get; set; }
+        public int? TORI_KEY { get; set; }
+        public string SLEEVE_KIGO { get; set; }
+        public int? SLEEVE_KASHO { get; set; }
     }
 }

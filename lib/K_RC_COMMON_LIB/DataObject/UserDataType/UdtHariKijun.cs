@@ -85,21 +85,21 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int? KBARI_NIDANUKE_PITCH { get; set; }
 
-        public int B_HANCHI_TEI_LEN { get; set; }
+        public int? B_HANCHI_TEI_LEN { get; set; }
 
         public string B_HANCHI_TEI_LEN_SHIKI { get; set; }
 
-        public int B_RBARI_CHUO_SHITA_END_KEISU_1 { get; set; }
+        public int? B_RBARI_CHUO_SHITA_END_KEISU_1 { get; set; }
 
-        public int B_RBARI_CHUO_SHITA_END_KEISU_2 { get; set; }
+        public int? B_RBARI_CHUO_SHITA_END_KEISU_2 { get; set; }
 
-        public int B_RBARI_GAI_SHITA_END_KEISU_1 { get; set; }
+        public int? B_RBARI_GAI_SHITA_END_KEISU_1 { get; set; }
 
-        public int B_RBARI_GAI_SHITA_END_KEISU_2 { get; set; }
+        public int? B_RBARI_GAI_SHITA_END_KEISU_2 { get; set; }
 
-        public int B_RBARI_NAI_SHITA_END_KEISU_1 { get; set; }
+        public int? B_RBARI_NAI_SHITA_END_KEISU_1 { get; set; }
 
-        public int B_RBARI_NAI_SHITA_END_KEISU_2 { get; set; }
+        public int? B_RBARI_NAI_SHITA_END_KEISU_2 { get; set; }
 
         public int B_SHITA_1DAN_YOT_DB_KBAI { get; set; }
 
@@ -175,25 +175,25 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int B_SUI_UWA_TEI_TYPE { get; set; }
 
-        public int B_TBARI_CHUO_SHITA_END_KEISU_1 { get; set; }
+        public int? B_TBARI_CHUO_SHITA_END_KEISU_1 { get; set; }
 
-        public int B_TBARI_CHUO_SHITA_END_KEISU_2 { get; set; }
+        public int? B_TBARI_CHUO_SHITA_END_KEISU_2 { get; set; }
 
-        public int B_TBARI_TAN_SHITA_END_KEISU_1 { get; set; }
+        public int? B_TBARI_TAN_SHITA_END_KEISU_1 { get; set; }
 
-        public int B_TBARI_TAN_SHITA_END_KEISU_2 { get; set; }
+        public int? B_TBARI_TAN_SHITA_END_KEISU_2 { get; set; }
 
         public string B_TGT_HARICHO_KBN { get; set; }
 
-        public decimal B_TGT_KEISU_1 { get; set; }
+        public decimal? B_TGT_KEISU_1 { get; set; }
 
-        public decimal B_TGT_KEISU_2 { get; set; }
+        public decimal? B_TGT_KEISU_2 { get; set; }
 
-        public decimal B_TGT_KEISU_3 { get; set; }
+        public decimal? B_TGT_KEISU_3 { get; set; }
 
-        public decimal B_TGT_KEISU_4 { get; set; }
+        public decimal? B_TGT_KEISU_4 { get; set; }
 
-        public decimal B_TGT_KEISU_5 { get; set; }
+        public decimal? B_TGT_KEISU_5 { get; set; }
 
         public int B_UWA_1DAN_YOT_DB_KBAI { get; set; }
 
@@ -235,7 +235,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int B_UWA_TGT_TYPE { get; set; }
 
-        public int FB_HANCHI_TEI_LEN { get; set; }
+        public int? FB_HANCHI_TEI_LEN { get; set; }
 
         public string FB_HANCHI_TEI_LEN_SHIKI { get; set; }
 
@@ -273,31 +273,31 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public string FB_TGT_HARICHO_KBN { get; set; }
 
-        public decimal FB_TGT_KEISU_1 { get; set; }
+        public decimal? FB_TGT_KEISU_1 { get; set; }
 
-        public decimal FB_TGT_KEISU_2 { get; set; }
+        public decimal? FB_TGT_KEISU_2 { get; set; }
 
-        public decimal FB_TGT_KEISU_3 { get; set; }
+        public decimal? FB_TGT_KEISU_3 { get; set; }
 
-        public decimal FB_TGT_KEISU_4 { get; set; }
+        public decimal? FB_TGT_KEISU_4 { get; set; }
 
-        public decimal FB_TGT_KEISU_5 { get; set; }
+        public decimal? FB_TGT_KEISU_5 { get; set; }
 
-        public int FG_HANCHI_TEI_LEN { get; set; }
+        public int? FG_HANCHI_TEI_LEN { get; set; }
 
         public string FG_HANCHI_TEI_LEN_SHIKI { get; set; }
 
         public string FG_TGT_HARICHO_KBN { get; set; }
 
-        public decimal FG_TGT_KEISU_1 { get; set; }
+        public decimal? FG_TGT_KEISU_1 { get; set; }
 
-        public decimal FG_TGT_KEISU_2 { get; set; }
+        public decimal? FG_TGT_KEISU_2 { get; set; }
 
-        public decimal FG_TGT_KEISU_3 { get; set; }
+        public decimal? FG_TGT_KEISU_3 { get; set; }
 
-        public decimal FG_TGT_KEISU_4 { get; set; }
+        public decimal? FG_TGT_KEISU_4 { get; set; }
 
-        public decimal FG_TGT_KEISU_5 { get; set; }
+        public decimal? FG_TGT_KEISU_5 { get; set; }
 
         public int G_HANCHI_TEI_LEN { get; set; }
 
@@ -377,15 +377,15 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public string G_TGT_HARICHO_KBN { get; set; }
 
-        public decimal G_TGT_KEISU_1 { get; set; }
+        public decimal? G_TGT_KEISU_1 { get; set; }
 
-        public decimal G_TGT_KEISU_2 { get; set; }
+        public decimal? G_TGT_KEISU_2 { get; set; }
 
-        public decimal G_TGT_KEISU_3 { get; set; }
+        public decimal? G_TGT_KEISU_3 { get; set; }
 
-        public decimal G_TGT_KEISU_4 { get; set; }
+        public decimal? G_TGT_KEISU_4 { get; set; }
 
-        public decimal G_TGT_KEISU_5 { get; set; }
+        public decimal? G_TGT_KEISU_5 { get; set; }
 
         public int G_UWA_1DAN_YOT_DB_KBAI { get; set; }
 
@@ -447,13 +447,13 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int IBARI_HARA_KEI { get; set; }
 
-        public int IBARI_HARA_TEI_KBAI { get; set; }
+        public int? IBARI_HARA_TEI_KBAI { get; set; }
 
-        public int IBARI_HARA_TEI_KIGO { get; set; }
+        public int? IBARI_HARA_TEI_KIGO { get; set; }
 
-        public decimal IBARI_HARA_TEI_LEN { get; set; }
+        public decimal? IBARI_HARA_TEI_LEN { get; set; }
 
-        public int IBARI_HARA_TEI_TYPE { get; set; }
+        public int? IBARI_HARA_TEI_TYPE { get; set; }
 
         public int IBARI_HARA_TGT_KBAI { get; set; }
 
@@ -463,157 +463,157 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int IBARI_HARA_TGT_TYPE { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KBAI { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KBAI { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KEISU_1 { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KEISU_1 { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KEISU_10 { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KEISU_10 { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KEISU_11 { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KEISU_11 { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KEISU_2 { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KEISU_2 { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KEISU_3 { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KEISU_3 { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KEISU_4 { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KEISU_4 { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KEISU_5 { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KEISU_5 { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KEISU_6 { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KEISU_6 { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KEISU_7 { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KEISU_7 { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KEISU_8 { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KEISU_8 { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KEISU_9 { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KEISU_9 { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_KIGO { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_KIGO { get; set; }
 
-        public decimal IPAN_SHU_SHITA_PLATE_TEI_LEN { get; set; }
+        public decimal? IPAN_SHU_SHITA_PLATE_TEI_LEN { get; set; }
 
-        public int IPAN_SHU_SHITA_PLATE_TEI_TYPE { get; set; }
+        public int? IPAN_SHU_SHITA_PLATE_TEI_TYPE { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KBAI { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KBAI { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KEISU_1 { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KEISU_1 { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KEISU_10 { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KEISU_10 { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KEISU_11 { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KEISU_11 { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KEISU_2 { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KEISU_2 { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KEISU_3 { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KEISU_3 { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KEISU_4 { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KEISU_4 { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KEISU_5 { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KEISU_5 { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KEISU_6 { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KEISU_6 { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KEISU_7 { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KEISU_7 { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KEISU_8 { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KEISU_8 { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KEISU_9 { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KEISU_9 { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_KIGO { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_KIGO { get; set; }
 
-        public decimal IPAN_SHU_UWA_PLATE_TEI_LEN { get; set; }
+        public decimal? IPAN_SHU_UWA_PLATE_TEI_LEN { get; set; }
 
-        public int IPAN_SHU_UWA_PLATE_TEI_TYPE { get; set; }
+        public int? IPAN_SHU_UWA_PLATE_TEI_TYPE { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KBAI { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KBAI { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KEISU_1 { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KEISU_1 { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KEISU_10 { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KEISU_10 { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KEISU_11 { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KEISU_11 { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KEISU_2 { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KEISU_2 { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KEISU_3 { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KEISU_3 { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KEISU_4 { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KEISU_4 { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KEISU_5 { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KEISU_5 { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KEISU_6 { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KEISU_6 { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KEISU_7 { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KEISU_7 { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KEISU_8 { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KEISU_8 { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KEISU_9 { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KEISU_9 { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_KIGO { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_KIGO { get; set; }
 
-        public decimal IPAN_SUI_SHITA_PLATE_TEI_LEN { get; set; }
+        public decimal? IPAN_SUI_SHITA_PLATE_TEI_LEN { get; set; }
 
-        public int IPAN_SUI_SHITA_PLATE_TEI_TYPE { get; set; }
+        public int? IPAN_SUI_SHITA_PLATE_TEI_TYPE { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KBAI { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KBAI { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KEISU_1 { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KEISU_1 { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KEISU_10 { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KEISU_10 { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KEISU_11 { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KEISU_11 { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KEISU_2 { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KEISU_2 { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KEISU_3 { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KEISU_3 { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KEISU_4 { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KEISU_4 { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KEISU_5 { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KEISU_5 { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KEISU_6 { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KEISU_6 { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KEISU_7 { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KEISU_7 { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KEISU_8 { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KEISU_8 { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KEISU_9 { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KEISU_9 { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_KIGO { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_KIGO { get; set; }
 
-        public decimal IPAN_SUI_UWA_PLATE_TEI_LEN { get; set; }
+        public decimal? IPAN_SUI_UWA_PLATE_TEI_LEN { get; set; }
 
-        public int IPAN_SUI_UWA_PLATE_TEI_TYPE { get; set; }
+        public int? IPAN_SUI_UWA_PLATE_TEI_TYPE { get; set; }
 
-        public int KATA_B_SHITA_TOP_LEN_KEISU_1 { get; set; }
+        public int? KATA_B_SHITA_TOP_LEN_KEISU_1 { get; set; }
 
-        public int KATA_B_SHITA_TOP_LEN_KEISU_2 { get; set; }
+        public int? KATA_B_SHITA_TOP_LEN_KEISU_2 { get; set; }
 
-        public int KATA_B_UWA_TOP_LEN_KEISU_1 { get; set; }
+        public int? KATA_B_UWA_TOP_LEN_KEISU_1 { get; set; }
 
-        public int KATA_B_UWA_TOP_LEN_KEISU_2 { get; set; }
+        public int? KATA_B_UWA_TOP_LEN_KEISU_2 { get; set; }
 
-        public int KATA_FB_SHITA_TOP_LEN_KEISU_1 { get; set; }
+        public int? KATA_FB_SHITA_TOP_LEN_KEISU_1 { get; set; }
 
-        public int KATA_FB_SHITA_TOP_LEN_KEISU_2 { get; set; }
+        public int? KATA_FB_SHITA_TOP_LEN_KEISU_2 { get; set; }
 
-        public int KATA_FB_UWA_TOP_LEN_KEISU_1 { get; set; }
+        public int? KATA_FB_UWA_TOP_LEN_KEISU_1 { get; set; }
 
-        public int KATA_FB_UWA_TOP_LEN_KEISU_2 { get; set; }
+        public int? KATA_FB_UWA_TOP_LEN_KEISU_2 { get; set; }
 
-        public int KATA_FG_SHITA_TOP_LEN_KEISU_1 { get; set; }
+        public int? KATA_FG_SHITA_TOP_LEN_KEISU_1 { get; set; }
 
-        public int KATA_FG_SHITA_TOP_LEN_KEISU_2 { get; set; }
+        public int? KATA_FG_SHITA_TOP_LEN_KEISU_2 { get; set; }
 
-        public int KATA_FG_UWA_TOP_LEN_KEISU_1 { get; set; }
+        public int? KATA_FG_UWA_TOP_LEN_KEISU_1 { get; set; }
 
-        public int KATA_FG_UWA_TOP_LEN_KEISU_2 { get; set; }
+        public int? KATA_FG_UWA_TOP_LEN_KEISU_2 { get; set; }
 
-        public int KATA_G_SHITA_TOP_LEN_KEISU_1 { get; set; }
+        public int? KATA_G_SHITA_TOP_LEN_KEISU_1 { get; set; }
 
-        public int KATA_G_SHITA_TOP_LEN_KEISU_2 { get; set; }
+        public int? KATA_G_SHITA_TOP_LEN_KEISU_2 { get; set; }
 
-        public int KATA_G_UWA_TOP_LEN_KEISU_1 { get; set; }
+        public int? KATA_G_UWA_TOP_LEN_KEISU_1 { get; set; }
 
-        public int KATA_G_UWA_TOP_LEN_KEISU_2 { get; set; }
+        public int? KATA_G_UWA_TOP_LEN_KEISU_2 { get; set; }
 
         public int KATA_HARI_SHITA_TEI_KBAI { get; set; }
 
@@ -637,13 +637,13 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int KBARI_HARA_KEI { get; set; }
 
-        public int KBARI_HARA_TEI_KBAI { get; set; }
+        public int? KBARI_HARA_TEI_KBAI { get; set; }
 
-        public int KBARI_HARA_TEI_KIGO { get; set; }
+        public int? KBARI_HARA_TEI_KIGO { get; set; }
 
-        public decimal KBARI_HARA_TEI_LEN { get; set; }
+        public decimal? KBARI_HARA_TEI_LEN { get; set; }
 
-        public int KBARI_HARA_TEI_TYPE { get; set; }
+        public int? KBARI_HARA_TEI_TYPE { get; set; }
 
         public int KBARI_HARA_TGT_KBAI { get; set; }
 
@@ -653,153 +653,153 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int KBARI_HARA_TGT_TYPE { get; set; }
 
-        public int NIDANUKE_HON { get; set; }
+        public int? NIDANUKE_HON { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KBAI { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KBAI { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KEISU_1 { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KEISU_1 { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KEISU_10 { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KEISU_10 { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KEISU_11 { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KEISU_11 { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KEISU_2 { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KEISU_2 { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KEISU_3 { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KEISU_3 { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KEISU_4 { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KEISU_4 { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KEISU_5 { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KEISU_5 { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KEISU_6 { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KEISU_6 { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KEISU_7 { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KEISU_7 { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KEISU_8 { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KEISU_8 { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KEISU_9 { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KEISU_9 { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_KIGO { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_KIGO { get; set; }
 
-        public decimal SAIJO_SHU_SHITA_PLATE_TEI_LEN { get; set; }
+        public decimal? SAIJO_SHU_SHITA_PLATE_TEI_LEN { get; set; }
 
-        public int SAIJO_SHU_SHITA_PLATE_TEI_TYPE { get; set; }
+        public int? SAIJO_SHU_SHITA_PLATE_TEI_TYPE { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KBAI { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KBAI { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KEISU_1 { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KEISU_1 { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KEISU_10 { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KEISU_10 { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KEISU_11 { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KEISU_11 { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KEISU_2 { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KEISU_2 { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KEISU_3 { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KEISU_3 { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KEISU_4 { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KEISU_4 { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KEISU_5 { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KEISU_5 { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KEISU_6 { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KEISU_6 { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KEISU_7 { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KEISU_7 { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KEISU_8 { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KEISU_8 { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KEISU_9 { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KEISU_9 { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_KIGO { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_KIGO { get; set; }
 
-        public decimal SAIJO_SHU_UWA_PLATE_TEI_LEN { get; set; }
+        public decimal? SAIJO_SHU_UWA_PLATE_TEI_LEN { get; set; }
 
-        public int SAIJO_SHU_UWA_PLATE_TEI_TYPE { get; set; }
+        public int? SAIJO_SHU_UWA_PLATE_TEI_TYPE { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KBAI { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KBAI { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KEISU_1 { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KEISU_1 { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KEISU_10 { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KEISU_10 { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KEISU_11 { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KEISU_11 { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KEISU_2 { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KEISU_2 { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KEISU_3 { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KEISU_3 { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KEISU_4 { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KEISU_4 { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KEISU_5 { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KEISU_5 { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KEISU_6 { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KEISU_6 { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KEISU_7 { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KEISU_7 { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KEISU_8 { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KEISU_8 { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KEISU_9 { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KEISU_9 { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_KIGO { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_KIGO { get; set; }
 
-        public decimal SAIJO_SUI_SHITA_PLATE_TEI_LEN { get; set; }
+        public decimal? SAIJO_SUI_SHITA_PLATE_TEI_LEN { get; set; }
 
-        public int SAIJO_SUI_SHITA_PLATE_TEI_TYPE { get; set; }
+        public int? SAIJO_SUI_SHITA_PLATE_TEI_TYPE { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KBAI { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KBAI { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KEISU_1 { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KEISU_1 { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KEISU_10 { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KEISU_10 { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KEISU_11 { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KEISU_11 { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KEISU_2 { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KEISU_2 { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KEISU_3 { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KEISU_3 { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KEISU_4 { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KEISU_4 { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KEISU_5 { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KEISU_5 { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KEISU_6 { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KEISU_6 { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KEISU_7 { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KEISU_7 { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KEISU_8 { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KEISU_8 { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KEISU_9 { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KEISU_9 { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_KIGO { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_KIGO { get; set; }
 
-        public decimal SAIJO_SUI_UWA_PLATE_TEI_LEN { get; set; }
+        public decimal? SAIJO_SUI_UWA_PLATE_TEI_LEN { get; set; }
 
-        public int SAIJO_SUI_UWA_PLATE_TEI_TYPE { get; set; }
+        public int? SAIJO_SUI_UWA_PLATE_TEI_TYPE { get; set; }
 
         public int SAIJO_UWA_TEI_TYPE { get; set; }
 
-        public int SPIRAL_TGT_KEISU_1 { get; set; }
+        public int? SPIRAL_TGT_KEISU_1 { get; set; }
 
-        public int SPIRAL_TGT_KEISU_2 { get; set; }
+        public int? SPIRAL_TGT_KEISU_2 { get; set; }
 
-        public int SPIRAL_TGT_KEISU_3 { get; set; }
+        public int? SPIRAL_TGT_KEISU_3 { get; set; }
 
         public int SPIRAL_TGT_TYPE { get; set; }
 
-        public int ST_WARI_HANI { get; set; }
+        public int? ST_WARI_HANI { get; set; }
 
-        public int TSURI_TYPE { get; set; }
+        public int? TSURI_TYPE { get; set; }
 
         public decimal TTHOKYO_1_HANDAN_KIJUN_E { get; set; }
 
         public decimal TTHOKYO_1_HANDAN_KIJUN_S { get; set; }
 
-        public int TTHOKYO_1_HON { get; set; }
+        public int? TTHOKYO_1_HON { get; set; }
 
-        public int TTHOKYO_1_KEI { get; set; }
+        public int? TTHOKYO_1_KEI { get; set; }
 
-        public int TTHOKYO_1_PITCH { get; set; }
+        public int? TTHOKYO_1_PITCH { get; set; }
 
-        public int TTHOKYO_1_TEI_LEN { get; set; }
+        public int? TTHOKYO_1_TEI_LEN { get; set; }
 
         public string TTHOKYO_1_TEI_LEN_SHIKI { get; set; }
 
@@ -813,13 +813,13 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public decimal TTHOKYO_2_HANDAN_KIJUN_S { get; set; }
 
-        public int TTHOKYO_2_KEI { get; set; }
+        public int? TTHOKYO_2_KEI { get; set; }
 
-        public int TTHOKYO_2_PITCH { get; set; }
+        public int? TTHOKYO_2_PITCH { get; set; }
 
-        public bool TTHOKYO_2_ST_FLG { get; set; }
+        public bool? TTHOKYO_2_ST_FLG { get; set; }
 
-        public int TTHOKYO_2_TEI_LEN { get; set; }
+        public int? TTHOKYO_2_TEI_LEN { get; set; }
 
         public string TTHOKYO_2_TEI_LEN_SHIKI { get; set; }
 
@@ -833,13 +833,13 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public decimal YKHOKYO_HANDAN_KIJUN_S { get; set; }
 
-        public int YKHOKYO_KEI { get; set; }
+        public int? YKHOKYO_KEI { get; set; }
 
-        public int YKHOKYO_PITCH { get; set; }
+        public int? YKHOKYO_PITCH { get; set; }
 
-        public bool YKHOKYO_ST_FLG { get; set; }
+        public bool? YKHOKYO_ST_FLG { get; set; }
 
-        public int YKHOKYO_TEI_LEN { get; set; }
+        public int? YKHOKYO_TEI_LEN { get; set; }
 
         public string YKHOKYO_TEI_LEN_SHIKI { get; set; }
 

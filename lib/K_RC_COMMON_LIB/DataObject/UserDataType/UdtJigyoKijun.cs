@@ -11,10 +11,10 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int BUI_CD { get; set; }
 
-        public int SUTE_CON_ATSU { get; set; }
+        public int? SUTE_CON_ATSU { get; set; }
 
-        public int JARI_JIGYO_ATSU { get; set; }
+        public int? JARI_JIGYO_ATSU { get; set; }
 
-        public int DEHABA { get; set; }
+        public int? DEHABA { get; set; }
     }
 }

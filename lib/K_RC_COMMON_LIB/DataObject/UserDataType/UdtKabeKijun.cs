@@ -33,183 +33,183 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int? TATE_CORNER_HON { get; set; }
 
-        public int FUTSU_HOKYO_TEI_KBAI { get; set; }
+        public int? FUTSU_HOKYO_TEI_KBAI { get; set; }
 
-        public int FUTSU_HOKYO_TEI_KIGO { get; set; }
+        public int? FUTSU_HOKYO_TEI_KIGO { get; set; }
 
-        public decimal FUTSU_HOKYO_TEI_LEN { get; set; }
+        public decimal? FUTSU_HOKYO_TEI_LEN { get; set; }
 
-        public int FUTSU_HOKYO_TEI_TYPE { get; set; }
+        public int? FUTSU_HOKYO_TEI_TYPE { get; set; }
 
-        public int FUTSU_HOKYO_TGT_KBAI { get; set; }
+        public int? FUTSU_HOKYO_TGT_KBAI { get; set; }
 
-        public int FUTSU_HOKYO_TGT_KIGO { get; set; }
+        public int? FUTSU_HOKYO_TGT_KIGO { get; set; }
 
-        public decimal FUTSU_HOKYO_TGT_LEN { get; set; }
+        public decimal? FUTSU_HOKYO_TGT_LEN { get; set; }
 
-        public int FUTSU_HOKYO_TGT_TYPE { get; set; }
+        public int? FUTSU_HOKYO_TGT_TYPE { get; set; }
 
-        public int FUTSU_NANA_KAIKO_TEI_KBAI { get; set; }
+        public int? FUTSU_NANA_KAIKO_TEI_KBAI { get; set; }
 
-        public int FUTSU_NANA_KAIKO_TEI_KIGO { get; set; }
+        public int? FUTSU_NANA_KAIKO_TEI_KIGO { get; set; }
 
-        public decimal FUTSU_NANA_KAIKO_TEI_LEN { get; set; }
+        public decimal? FUTSU_NANA_KAIKO_TEI_LEN { get; set; }
 
-        public int FUTSU_NANA_KAIKO_TEI_TYPE { get; set; }
+        public int? FUTSU_NANA_KAIKO_TEI_TYPE { get; set; }
 
-        public int FUTSU_SHUKIN_TEI_KBAI { get; set; }
+        public int? FUTSU_SHUKIN_TEI_KBAI { get; set; }
 
-        public int FUTSU_SHUKIN_TEI_KIGO { get; set; }
+        public int? FUTSU_SHUKIN_TEI_KIGO { get; set; }
 
-        public decimal FUTSU_SHUKIN_TEI_LEN { get; set; }
+        public decimal? FUTSU_SHUKIN_TEI_LEN { get; set; }
 
-        public int FUTSU_SHUKIN_TEI_TYPE { get; set; }
+        public int? FUTSU_SHUKIN_TEI_TYPE { get; set; }
 
-        public int FUTSU_SHUKIN_TGT_KBAI { get; set; }
+        public int? FUTSU_SHUKIN_TGT_KBAI { get; set; }
 
-        public int FUTSU_SHUKIN_TGT_KIGO { get; set; }
+        public int? FUTSU_SHUKIN_TGT_KIGO { get; set; }
 
-        public decimal FUTSU_SHUKIN_TGT_LEN { get; set; }
+        public decimal? FUTSU_SHUKIN_TGT_LEN { get; set; }
 
-        public int FUTSU_SHUKIN_TGT_TYPE { get; set; }
+        public int? FUTSU_SHUKIN_TGT_TYPE { get; set; }
 
-        public int FUTSU_SLIT_HOKYO_TEI_KBAI { get; set; }
+        public int? FUTSU_SLIT_HOKYO_TEI_KBAI { get; set; }
 
-        public int FUTSU_SLIT_HOKYO_TEI_KIGO { get; set; }
+        public int? FUTSU_SLIT_HOKYO_TEI_KIGO { get; set; }
 
-        public decimal FUTSU_SLIT_HOKYO_TEI_LEN { get; set; }
+        public decimal? FUTSU_SLIT_HOKYO_TEI_LEN { get; set; }
 
-        public int FUTSU_SLIT_HOKYO_TEI_TYPE { get; set; }
+        public int? FUTSU_SLIT_HOKYO_TEI_TYPE { get; set; }
 
-        public int FUTSU_SLIT_HOKYO_TGT_KBAI { get; set; }
+        public int? FUTSU_SLIT_HOKYO_TGT_KBAI { get; set; }
 
-        public int FUTSU_SLIT_HOKYO_TGT_KIGO { get; set; }
+        public int? FUTSU_SLIT_HOKYO_TGT_KIGO { get; set; }
 
-        public decimal FUTSU_SLIT_HOKYO_TGT_LEN { get; set; }
+        public decimal? FUTSU_SLIT_HOKYO_TGT_LEN { get; set; }
 
-        public int FUTSU_SLIT_HOKYO_TGT_TYPE { get; set; }
+        public int? FUTSU_SLIT_HOKYO_TGT_TYPE { get; set; }
 
         public int FUTSU_TATE_KAIKO_CALC_TYPE { get; set; }
 
-        public int FUTSU_TATE_KAIKO_TEI_KBAI { get; set; }
+        public int? FUTSU_TATE_KAIKO_TEI_KBAI { get; set; }
 
-        public int FUTSU_TATE_KAIKO_TEI_KIGO { get; set; }
+        public int? FUTSU_TATE_KAIKO_TEI_KIGO { get; set; }
 
-        public decimal FUTSU_TATE_KAIKO_TEI_LEN { get; set; }
+        public decimal? FUTSU_TATE_KAIKO_TEI_LEN { get; set; }
 
-        public int FUTSU_TATE_KAIKO_TEI_TYPE { get; set; }
+        public int? FUTSU_TATE_KAIKO_TEI_TYPE { get; set; }
 
         public int FUTSU_YOKO_KAIKO_CALC_TYPE { get; set; }
 
-        public int FUTSU_YOKO_KAIKO_TEI_KBAI { get; set; }
+        public int? FUTSU_YOKO_KAIKO_TEI_KBAI { get; set; }
 
-        public int FUTSU_YOKO_KAIKO_TEI_KIGO { get; set; }
+        public int? FUTSU_YOKO_KAIKO_TEI_KIGO { get; set; }
 
-        public decimal FUTSU_YOKO_KAIKO_TEI_LEN { get; set; }
+        public decimal? FUTSU_YOKO_KAIKO_TEI_LEN { get; set; }
 
-        public int FUTSU_YOKO_KAIKO_TEI_TYPE { get; set; }
+        public int? FUTSU_YOKO_KAIKO_TEI_TYPE { get; set; }
 
-        public int HON_CALC_TYPE { get; set; }
+        public int? HON_CALC_TYPE { get; set; }
 
         public int KAIKO_WAKU_KEISOKU_TYPE { get; set; }
 
         public int KANZASHI_TEI_AND_KBAI { get; set; }
 
-        public decimal KANZASHI_TEI_AND_LEN { get; set; }
+        public decimal? KANZASHI_TEI_AND_LEN { get; set; }
 
-        public int KANZASHI_TEI_KBAI { get; set; }
+        public int? KANZASHI_TEI_KBAI { get; set; }
 
-        public decimal KANZASHI_TEI_LEN { get; set; }
+        public decimal? KANZASHI_TEI_LEN { get; set; }
 
-        public int KANZASHI_TEI_TYPE { get; set; }
+        public int? KANZASHI_TEI_TYPE { get; set; }
 
         public int KOGUCHI_KEISOKU_TYPE { get; set; }
 
-        public int TAIKB_HOKYO_TEI_KBAI { get; set; }
+        public int? TAIKB_HOKYO_TEI_KBAI { get; set; }
 
-        public int TAIKB_HOKYO_TEI_KIGO { get; set; }
+        public int? TAIKB_HOKYO_TEI_KIGO { get; set; }
 
-        public decimal TAIKB_HOKYO_TEI_LEN { get; set; }
+        public decimal? TAIKB_HOKYO_TEI_LEN { get; set; }
 
-        public int TAIKB_HOKYO_TEI_TYPE { get; set; }
+        public int? TAIKB_HOKYO_TEI_TYPE { get; set; }
 
-        public int TAIKB_HOKYO_TGT_KBAI { get; set; }
+        public int? TAIKB_HOKYO_TGT_KBAI { get; set; }
 
-        public int TAIKB_HOKYO_TGT_KIGO { get; set; }
+        public int? TAIKB_HOKYO_TGT_KIGO { get; set; }
 
-        public decimal TAIKB_HOKYO_TGT_LEN { get; set; }
+        public decimal? TAIKB_HOKYO_TGT_LEN { get; set; }
 
-        public int TAIKB_HOKYO_TGT_TYPE { get; set; }
+        public int? TAIKB_HOKYO_TGT_TYPE { get; set; }
 
-        public int TAIKB_NANA_KAIKO_TEI_KBAI { get; set; }
+        public int? TAIKB_NANA_KAIKO_TEI_KBAI { get; set; }
 
-        public int TAIKB_NANA_KAIKO_TEI_KIGO { get; set; }
+        public int? TAIKB_NANA_KAIKO_TEI_KIGO { get; set; }
 
-        public decimal TAIKB_NANA_KAIKO_TEI_LEN { get; set; }
+        public decimal? TAIKB_NANA_KAIKO_TEI_LEN { get; set; }
 
-        public int TAIKB_NANA_KAIKO_TEI_TYPE { get; set; }
+        public int? TAIKB_NANA_KAIKO_TEI_TYPE { get; set; }
 
-        public int TAIKB_SHUKIN_TEI_KBAI { get; set; }
+        public int? TAIKB_SHUKIN_TEI_KBAI { get; set; }
 
-        public int TAIKB_SHUKIN_TEI_KIGO { get; set; }
+        public int? TAIKB_SHUKIN_TEI_KIGO { get; set; }
 
-        public decimal TAIKB_SHUKIN_TEI_LEN { get; set; }
+        public decimal? TAIKB_SHUKIN_TEI_LEN { get; set; }
 
-        public int TAIKB_SHUKIN_TEI_TYPE { get; set; }
+        public int? TAIKB_SHUKIN_TEI_TYPE { get; set; }
 
-        public int TAIKB_SHUKIN_TGT_KBAI { get; set; }
+        public int? TAIKB_SHUKIN_TGT_KBAI { get; set; }
 
-        public int TAIKB_SHUKIN_TGT_KIGO { get; set; }
+        public int? TAIKB_SHUKIN_TGT_KIGO { get; set; }
 
-        public decimal TAIKB_SHUKIN_TGT_LEN { get; set; }
+        public decimal? TAIKB_SHUKIN_TGT_LEN { get; set; }
 
-        public int TAIKB_SHUKIN_TGT_TYPE { get; set; }
+        public int? TAIKB_SHUKIN_TGT_TYPE { get; set; }
 
-        public int TAIKB_SLIT_HOKYO_TEI_KBAI { get; set; }
+        public int? TAIKB_SLIT_HOKYO_TEI_KBAI { get; set; }
 
-        public int TAIKB_SLIT_HOKYO_TEI_KIGO { get; set; }
+        public int? TAIKB_SLIT_HOKYO_TEI_KIGO { get; set; }
 
-        public decimal TAIKB_SLIT_HOKYO_TEI_LEN { get; set; }
+        public decimal? TAIKB_SLIT_HOKYO_TEI_LEN { get; set; }
 
-        public int TAIKB_SLIT_HOKYO_TEI_TYPE { get; set; }
+        public int? TAIKB_SLIT_HOKYO_TEI_TYPE { get; set; }
 
-        public int TAIKB_SLIT_HOKYO_TGT_KBAI { get; set; }
+        public int? TAIKB_SLIT_HOKYO_TGT_KBAI { get; set; }
 
-        public int TAIKB_SLIT_HOKYO_TGT_KIGO { get; set; }
+        public int? TAIKB_SLIT_HOKYO_TGT_KIGO { get; set; }
 
-        public decimal TAIKB_SLIT_HOKYO_TGT_LEN { get; set; }
+        public decimal? TAIKB_SLIT_HOKYO_TGT_LEN { get; set; }
 
-        public int TAIKB_SLIT_HOKYO_TGT_TYPE { get; set; }
+        public int? TAIKB_SLIT_HOKYO_TGT_TYPE { get; set; }
 
         public int TAIKB_TATE_KAIKO_CALC_TYPE { get; set; }
 
-        public int TAIKB_TATE_KAIKO_TEI_KBAI { get; set; }
+        public int? TAIKB_TATE_KAIKO_TEI_KBAI { get; set; }
 
-        public int TAIKB_TATE_KAIKO_TEI_KIGO { get; set; }
+        public int? TAIKB_TATE_KAIKO_TEI_KIGO { get; set; }
 
-        public decimal TAIKB_TATE_KAIKO_TEI_LEN { get; set; }
+        public decimal? TAIKB_TATE_KAIKO_TEI_LEN { get; set; }
 
-        public int TAIKB_TATE_KAIKO_TEI_TYPE { get; set; }
+        public int? TAIKB_TATE_KAIKO_TEI_TYPE { get; set; }
 
         public int TAIKB_YOKO_KAIKO_CALC_TYPE { get; set; }
 
-        public int TAIKB_YOKO_KAIKO_TEI_KBAI { get; set; }
+        public int? TAIKB_YOKO_KAIKO_TEI_KBAI { get; set; }
 
-        public int TAIKB_YOKO_KAIKO_TEI_KIGO { get; set; }
+        public int? TAIKB_YOKO_KAIKO_TEI_KIGO { get; set; }
 
-        public decimal TAIKB_YOKO_KAIKO_TEI_LEN { get; set; }
+        public decimal? TAIKB_YOKO_KAIKO_TEI_LEN { get; set; }
 
-        public int TAIKB_YOKO_KAIKO_TEI_TYPE { get; set; }
+        public int? TAIKB_YOKO_KAIKO_TEI_TYPE { get; set; }
 
         public int TATE_SHUKIN_CALC_TYPE { get; set; }
 
-        public decimal TGT_KEISU_1 { get; set; }
+        public decimal? TGT_KEISU_1 { get; set; }
 
-        public int TTHOKYO_SAIKA_TEI_KBAI { get; set; }
+        public int? TTHOKYO_SAIKA_TEI_KBAI { get; set; }
 
-        public decimal TTHOKYO_SAIKA_TEI_LEN { get; set; }
+        public decimal? TTHOKYO_SAIKA_TEI_LEN { get; set; }
 
-        public int TTHOKYO_SAIKA_TEI_TYPE { get; set; }
+        public int? TTHOKYO_SAIKA_TEI_TYPE { get; set; }
 
         public int WARI_HANI_TYPE { get; set; }
 

@@ -100,7 +100,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int CHIKAKABE_GASATSU_KEI { get; set; }
 
-        public bool CUTOFF_YOT_AUTO_CALC_FLG { get; set; }
+        public bool? CUTOFF_YOT_AUTO_CALC_FLG { get; set; }
 
         public int GEN_ATSU_1 { get; set; }
 
@@ -114,9 +114,9 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public bool GEN_ATSU_BUN_CON_MIKOURYO_FLG { get; set; }
 
-        public int HAKO_HANCHI_HON { get; set; }
+        public int? HAKO_HANCHI_HON { get; set; }
 
-        public int HAKO_HANCHI_KEI { get; set; }
+        public int? HAKO_HANCHI_KEI { get; set; }
 
         public string HAKO_HANCHI_ZAI_CD { get; set; }
 
@@ -128,9 +128,9 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int HARI_HIPARI_TEKIN_TEI_TYPE { get; set; }
 
-        public int HARI_HIPARI_TEKIN_TEI_YOT { get; set; }
+        public int? HARI_HIPARI_TEKIN_TEI_YOT { get; set; }
 
-        public bool HARI_KIKAISHIKI_TGT_ZAI_CHIKAN_FLG { get; set; }
+        public bool? HARI_KIKAISHIKI_TGT_ZAI_CHIKAN_FLG { get; set; }
 
         public decimal HENSHU_HANI_E { get; set; }
 
@@ -158,19 +158,19 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int KAKARI_7 { get; set; }
 
-        public bool KANZASHI_AUTO_CALC_FLG { get; set; }
+        public bool? KANZASHI_AUTO_CALC_FLG { get; set; }
 
-        public int KANZASHI_AUTO_CALC_TYPE { get; set; }
+        public int? KANZASHI_AUTO_CALC_TYPE { get; set; }
 
-        public int KANZASHI_DAISU { get; set; }
+        public int? KANZASHI_DAISU { get; set; }
 
         public int KANZASHI_KANKAKU_PITCH { get; set; }
 
-        public int KANZASHI_TAN_SUNPO { get; set; }
+        public int? KANZASHI_TAN_SUNPO { get; set; }
 
-        public bool KATA_CORNER_TEI_NON_CALC_FLG { get; set; }
+        public bool? KATA_CORNER_TEI_NON_CALC_FLG { get; set; }
 
-        public int KBARI_HANCHI_LEN_CALC_TYPE { get; set; }
+        public int? KBARI_HANCHI_LEN_CALC_TYPE { get; set; }
 
         public int KOSHO_WAKU_BORDER { get; set; }
 
@@ -192,7 +192,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public bool SLEEVE_TATEKIN_MASHI_KASAN_FLG { get; set; }
 
-        public int SLIT_ATSU_AUTO_CALC_ATSU { get; set; }
+        public int? SLIT_ATSU_AUTO_CALC_ATSU { get; set; }
 
         public int SLIT_ATSU_AUTO_CALC_TYPE { get; set; }
 
@@ -206,27 +206,27 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public string SLIT_TSUNAGI_LEN_SHIKI { get; set; }
 
-        public bool SOBAN_GASATSU_FLG { get; set; }
+        public bool? SOBAN_GASATSU_FLG { get; set; }
 
-        public int SOBAN_GASATSU_KEI { get; set; }
+        public int? SOBAN_GASATSU_KEI { get; set; }
 
         public bool TATEKIN_KAIKO_GASATSU_MINUS_FLG { get; set; }
 
         public int TATEKIN_SHIJI_TTHOKYO_CALC_TYPE { get; set; }
 
-        public bool TEI_PLATE_ZAI_CHIKAN_FLG { get; set; }
+        public bool? TEI_PLATE_ZAI_CHIKAN_FLG { get; set; }
 
         public int TEKIN_CALC_SHOSU_KETA_TYPE { get; set; }
 
-        public bool TEKIN_KADAI_AUTO_CALC_FLG { get; set; }
+        public bool? TEKIN_KADAI_AUTO_CALC_FLG { get; set; }
 
-        public int TEKIN_KADAI_AUTO_CALC_TYPE { get; set; }
+        public int? TEKIN_KADAI_AUTO_CALC_TYPE { get; set; }
 
-        public int TEKIN_KADAI_DAISU { get; set; }
+        public int? TEKIN_KADAI_DAISU { get; set; }
 
         public int TEKIN_KADAI_KANKAKU_PITCH { get; set; }
 
-        public int TEKIN_KADAI_TAN_SUNPO { get; set; }
+        public int? TEKIN_KADAI_TAN_SUNPO { get; set; }
 
         public int TEKIN_SHUKEI_TANI_TYPE { get; set; }
 
@@ -234,10 +234,10 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public bool YOKOKIN_KAIKO_GASATSU_MINUS_FLG { get; set; }
 
-        public bool YUKA_GASATSU_FLG { get; set; }
+        public bool? YUKA_GASATSU_FLG { get; set; }
 
-        public int YUKA_GASATSU_KEI { get; set; }
+        public int? YUKA_GASATSU_KEI { get; set; }
 
-        public bool YUKA_HABADOME_HON_KASAN_FLG { get; set; }
+        public bool? YUKA_HABADOME_HON_KASAN_FLG { get; set; }
     }
 }

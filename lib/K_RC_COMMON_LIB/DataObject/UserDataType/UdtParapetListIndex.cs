@@ -7,5 +7,10 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtParapetListIndex : KUserDataTypeBase
     {
+        public decimal? AGO_HABA_1_METER { get; set; }
+        public decimal? ATSU_METER { get; set; }
+        public int? BUI_CD { get; set; }
+        public int? KAI_SEQ { get; set; }
+        public string KIGO { get; set; }
     }
 }

@@ -7,5 +7,8 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtTekinYobina : KUserDataTypeBase
     {
+        public int? KEI { get; set; }
+
+        public string YOBINA { get; set; }
     }
 }

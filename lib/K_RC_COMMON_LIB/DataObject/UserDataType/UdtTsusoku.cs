@@ -12,14 +12,14 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
         public decimal? TEKIN_TGT_CONF_KEISU_2 { get; set; }
         public decimal? TEKIN_TGT_CONF_KEISU_4 { get; set; }
 
-        public decimal GEN_CON_KEISU { get; set; }
+        public decimal? GEN_CON_KEISU { get; set; }
 
-        public decimal GEN_TEKIN_KEISU { get; set; }
+        public decimal? GEN_TEKIN_KEISU { get; set; }
 
-        public decimal GEN_WAKU_KAIKO_BU_KEISU { get; set; }
+        public decimal? GEN_WAKU_KAIKO_BU_KEISU { get; set; }
 
         public int KEY { get; set; }
 
-        public int TEKIN_TGT_CONF_KEISU_3 { get; set; }
+        public int? TEKIN_TGT_CONF_KEISU_3 { get; set; }
     }
 }

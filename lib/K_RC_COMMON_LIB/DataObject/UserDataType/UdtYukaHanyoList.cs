@@ -55,7 +55,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int? ROW_COLOR { get; set; }
 
-        public bool KIGO_PRINT_FLG { get; set; }
+        public bool? KIGO_PRINT_FLG { get; set; }
 
         public string SHUKEI_BUI_MOJI { get; set; }
 

@@ -31,7 +31,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public string SHUKEI_BUI_MOJI { get; set; }
 
-        public bool KIGO_PRINT_FLG { get; set; }
+        public bool? KIGO_PRINT_FLG { get; set; }
 
         public string BUI_MOJI { get; set; }
 

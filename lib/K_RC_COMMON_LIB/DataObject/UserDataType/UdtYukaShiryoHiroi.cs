@@ -54,5 +54,6 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
         public string MEMO { get; set; }
 
         public int? SEQ { get; set; }
+        public int? SHUKEI_BUI_CD { get; set; }
     }
 }

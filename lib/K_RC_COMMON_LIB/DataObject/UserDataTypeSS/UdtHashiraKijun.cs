@@ -100,5 +100,41 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataTypeSS
         public decimal? YOT_RB_LEN { get; set; }
 
         public int? YOT_RB_TYPE { get; set; }
+
+        public decimal? CHUKAN_TEI_LEN { get; set; }
+
+        public int? CHUKAN_TEI_TYPE { get; set; }
+
+        public int? CHUTO_CHUKYAKU_HOKYO_TYPE { get; set; }
+
+        public int? PLATE_TEI_HASHIRA_CHUKAN_KEISU_1 { get; set; }
+
+        public int? PLATE_TEI_HASHIRA_SAIJO_KEISU_1 { get; set; }
+
+        public int? PLATE_TEI_HASHIRA_SAIJO_KEISU_2 { get; set; }
+
+        public int? PLATE_TEI_HASHIRA_SAIJO_KEISU_3 { get; set; }
+
+        public int? SAIKA_CHUKYAKU_KEISU_1 { get; set; }
+
+        public int? SAIKA_CHUKYAKU_KEISU_2 { get; set; }
+
+        public int? SAIKA_CHUKYAKU_KEISU_3 { get; set; }
+
+        public decimal? SAIKA_CHUKYAKU_KEISU_4 { get; set; }
+
+        public int? SAIKA_CHUKYAKU_TYPE { get; set; }
+
+        public int? SAIKA_TGT_KEISOKU_TYPE { get; set; }
+
+        public int? SPIRAL_TGT_KEISU_1 { get; set; }
+
+        public int? SPIRAL_TGT_KEISU_2 { get; set; }
+
+        public int? SPIRAL_TGT_KEISU_3 { get; set; }
+
+        public int? SPIRAL_TGT_TYPE { get; set; }
+
+        public decimal? TGT_ICHI { get; set; }
     }
 }

@@ -14,5 +14,9 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataTypeSS
         public int? TEKIN_CD { get; set; }
 
         public string NM { get; set; }
+
+        public string HYOJUN_NM { get; set; }
+
+        public string KYU_NM { get; set; }
     }
 }

@@ -48,5 +48,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataTypeSS
         public int? LB_KBAI { get; set; }
 
         public string CALC_KIJUN_CD { get; set; }
+
+        public int L3H_KBAI { get; set; }
     }
 }

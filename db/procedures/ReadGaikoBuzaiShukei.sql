@@ -1,0 +1,3 @@
+-- The quantities of the exterior members for the Compass text.
+SELECT KUTAI_KBN_CD, BUI_MOJI, ZAIRYO_NM, TANI_NM, SUM(SURYO) AS SURYO FROM GaikoBuzaiShukei
+    GROUP BY KUTAI_KBN_CD, BUI_MOJI, ZAIRYO_NM, TANI_NM ORDER BY KUTAI_KBN_CD, BUI_MOJI, ZAIRYO_NM;

@@ -1,0 +1,33 @@
+-- The takeoff sheet of the stairs of one input kind as the client shows it: each line with its rows,
+-- the line's own cells on its first row only (a line without rows makes one row).
+SELECT CASE WHEN h.rn IS NULL OR h.rn = 1 THEN t.[ROW_COLOR] END AS [ROW_COLOR],
+       CASE WHEN h.rn IS NULL OR h.rn = 1 THEN t.[KUTAI_KBN_CD] END AS [KUTAI_KBN_CD],
+       CASE WHEN h.rn IS NULL OR h.rn = 1 THEN t.[KIGO] END AS [KIGO],
+       CASE WHEN h.rn IS NULL OR h.rn = 1 THEN t.[TORI_NM] END AS [TORI_NM],
+       h.[ID] AS [ID],
+       h.[ROW_COLOR] AS [ROW_COLOR_H],
+       CASE WHEN h.rn IS NULL OR h.rn = 1 THEN t.[KAI_CD_S] END AS [KAI_CD_S],
+       CASE WHEN h.rn IS NULL OR h.rn = 1 THEN t.[KAI_CD_E] END AS [KAI_CD_E],
+       h.[JOIN_KBN] AS [JOIN_KBN],
+       h.[DAN_LEN] AS [DAN_LEN],
+       h.[DAN_TAKASA] AS [DAN_TAKASA],
+       h.[DAN_HABA] AS [DAN_HABA],
+       h.[DAN_KABE_ATSU_HIDARI] AS [DAN_KABE_ATSU_HIDARI],
+       h.[DAN_KABE_ATSU_MIGI] AS [DAN_KABE_ATSU_MIGI],
+       h.[DAN_DANSU] AS [DAN_DANSU],
+       h.[DAN_KASHO] AS [DAN_KASHO],
+       h.[ODORI_TANPEN_JOIN_KBN] AS [ODORI_TANPEN_JOIN_KBN],
+       h.[ODORI_TANPEN_LEN] AS [ODORI_TANPEN_LEN],
+       h.[ODORI_CHOHEN_JOIN_KBN] AS [ODORI_CHOHEN_JOIN_KBN],
+       h.[ODORI_CHOHEN_LEN] AS [ODORI_CHOHEN_LEN],
+       h.[ODORI_TOME_LEN] AS [ODORI_TOME_LEN],
+       h.[ODORI_KASHO] AS [ODORI_KASHO],
+       CASE WHEN h.rn IS NULL OR h.rn = 1 THEN t.[MEMO] END AS [MEMO],
+       h.[MEMO] AS [MEMO_H],
+       CASE WHEN h.rn IS NULL OR h.rn = 1 THEN t.[SEQ] END AS [SEQ],
+       h.[SEQ] AS [SEQ_H]
+FROM KaidanToriInfo t
+LEFT JOIN (SELECT [DAN_DANSU], [DAN_HABA], [DAN_KABE_ATSU_HIDARI], [DAN_KABE_ATSU_MIGI], [DAN_KASHO], [DAN_LEN], [DAN_TAKASA], [HIROI_KEY], [HYOJI_JUN], [ID], [INPUT_KBN], [JOIN_KBN], [MEMO], [ODORI_CHOHEN_JOIN_KBN], [ODORI_CHOHEN_LEN], [ODORI_KASHO], [ODORI_TANPEN_JOIN_KBN], [ODORI_TANPEN_LEN], [ODORI_TOME_LEN], [ROW_COLOR], [SEQ], [TORI_KEY], ROW_NUMBER() OVER (PARTITION BY TORI_KEY ORDER BY HYOJI_JUN, HIROI_KEY) AS rn
+           FROM KaidanHiroi WHERE INPUT_KBN = @INPUT_KBN) h ON h.TORI_KEY = t.TORI_KEY
+WHERE t.INPUT_KBN = @INPUT_KBN
+ORDER BY t.HYOJI_JUN, t.TORI_KEY, h.rn;

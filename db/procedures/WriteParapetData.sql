@@ -1,0 +1,12 @@
+-- Saves the changed takeoff lines and rows of the parapets: a row replaces the stored row of its keys (UPDATE_CD D deletes it, with the rows under a deleted line); the numbering rows give the new display orders.
+DELETE FROM ParapetToriInfo WHERE EXISTS (SELECT 1 FROM temp.UdtParapetToriInfo u WHERE u.[INPUT_KBN] = ParapetToriInfo.[INPUT_KBN] AND u.[TORI_KEY] = ParapetToriInfo.[TORI_KEY]);
+INSERT INTO ParapetToriInfo ([TORI_KEY], [HYOJI_JUN], [INPUT_KBN], [ROW_COLOR], [KUTAI_KBN_CD], [KIGO], [TORI_NM], [KAI_CD_S], [KAI_CD_E], [SHUKEI_KAI_CD], [MEMO], [SEQ])
+    SELECT [TORI_KEY], [HYOJI_JUN], [INPUT_KBN], [ROW_COLOR], [KUTAI_KBN_CD], [KIGO], [TORI_NM], [KAI_CD_S], [KAI_CD_E], [SHUKEI_KAI_CD], [MEMO], [SEQ] FROM temp.UdtParapetToriInfo WHERE IFNULL(UPDATE_CD, '') <> 'D';
+DELETE FROM ParapetHiroi WHERE EXISTS (SELECT 1 FROM temp.UdtParapetToriInfo u WHERE u.UPDATE_CD = 'D' AND u.[INPUT_KBN] = ParapetHiroi.[INPUT_KBN] AND u.[TORI_KEY] = ParapetHiroi.[TORI_KEY]);
+DELETE FROM ParapetHiroi WHERE EXISTS (SELECT 1 FROM temp.UdtParapetHiroi u WHERE u.[INPUT_KBN] = ParapetHiroi.[INPUT_KBN] AND u.[TORI_KEY] = ParapetHiroi.[TORI_KEY] AND u.[HIROI_KEY] = ParapetHiroi.[HIROI_KEY]);
+INSERT INTO ParapetHiroi ([TORI_KEY], [HIROI_KEY], [HYOJI_JUN], [INPUT_KBN], [ROW_COLOR], [ID], [JOIN_KIGO_HIDARI], [JOIN_KIGO_MIGI], [KATASHU_CD_MEN_1], [KATASHU_CD_MEN_2], [CORNER_KASHO], [SPAN], [AGO_TOME_KASHO], [PR_KASHO], [TAKASA], [MEMO], [SEQ])
+    SELECT [TORI_KEY], [HIROI_KEY], [HYOJI_JUN], [INPUT_KBN], [ROW_COLOR], [ID], [JOIN_KIGO_HIDARI], [JOIN_KIGO_MIGI], [KATASHU_CD_MEN_1], [KATASHU_CD_MEN_2], [CORNER_KASHO], [SPAN], [AGO_TOME_KASHO], [PR_KASHO], [TAKASA], [MEMO], [SEQ] FROM temp.UdtParapetHiroi WHERE IFNULL(UPDATE_CD, '') <> 'D';
+UPDATE ParapetToriInfo SET HYOJI_JUN = (SELECT n.HYOJI_JUN FROM temp.UdtToriInfoNum n WHERE n.[INPUT_KBN] = ParapetToriInfo.[INPUT_KBN] AND n.[TORI_KEY] = ParapetToriInfo.[TORI_KEY])
+    WHERE EXISTS (SELECT 1 FROM temp.UdtToriInfoNum n WHERE n.[INPUT_KBN] = ParapetToriInfo.[INPUT_KBN] AND n.[TORI_KEY] = ParapetToriInfo.[TORI_KEY] AND n.HYOJI_JUN IS NOT NULL);
+UPDATE ParapetHiroi SET HYOJI_JUN = (SELECT n.HYOJI_JUN FROM temp.UdtHiroiNum n WHERE n.[INPUT_KBN] = ParapetHiroi.[INPUT_KBN] AND n.[TORI_KEY] = ParapetHiroi.[TORI_KEY] AND n.[HIROI_KEY] = ParapetHiroi.[HIROI_KEY])
+    WHERE EXISTS (SELECT 1 FROM temp.UdtHiroiNum n WHERE n.[INPUT_KBN] = ParapetHiroi.[INPUT_KBN] AND n.[TORI_KEY] = ParapetHiroi.[TORI_KEY] AND n.[HIROI_KEY] = ParapetHiroi.[HIROI_KEY] AND n.HYOJI_JUN IS NOT NULL);

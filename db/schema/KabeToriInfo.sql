@@ -1,0 +1,16 @@
+-- The takeoff lines (tori) of the walls, by input kind (INPUT_KBN).
+CREATE TABLE KabeToriInfo (
+    [TORI_KEY] INTEGER,
+    [HYOJI_JUN] INTEGER,
+    [INPUT_KBN] TEXT,
+    [ROW_COLOR] INTEGER,
+    [KUTAI_KBN_CD] INTEGER,
+    [KIGO] TEXT,
+    [TORI_NM] TEXT,
+    [BUI_MOJI] TEXT,
+    [KAI_CD_S] TEXT,
+    [KAI_CD_E] TEXT,
+    [SHUKEI_KAI_CD] TEXT,
+    [MEMO] TEXT,
+    [SEQ] INTEGER
+);

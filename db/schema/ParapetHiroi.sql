@@ -1,0 +1,20 @@
+-- The takeoff rows (hiroi) of the parapets, under their lines (TORI_KEY).
+CREATE TABLE ParapetHiroi (
+    [TORI_KEY] INTEGER,
+    [HIROI_KEY] INTEGER,
+    [HYOJI_JUN] INTEGER,
+    [INPUT_KBN] TEXT,
+    [ROW_COLOR] INTEGER,
+    [ID] INTEGER,
+    [JOIN_KIGO_HIDARI] TEXT,
+    [JOIN_KIGO_MIGI] TEXT,
+    [KATASHU_CD_MEN_1] TEXT,
+    [KATASHU_CD_MEN_2] TEXT,
+    [CORNER_KASHO] INTEGER,
+    [SPAN] INTEGER,
+    [AGO_TOME_KASHO] INTEGER,
+    [PR_KASHO] INTEGER,
+    [TAKASA] INTEGER,
+    [MEMO] TEXT,
+    [SEQ] INTEGER
+);

@@ -1,0 +1,7 @@
+CREATE TABLE ParapetListIndex (
+    [AGO_HABA_1_METER] REAL,
+    [ATSU_METER] REAL,
+    [BUI_CD] INTEGER,
+    [KAI_SEQ] INTEGER,
+    [KIGO] TEXT
+);

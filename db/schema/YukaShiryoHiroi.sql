@@ -1,0 +1,26 @@
+-- The takeoff rows of the slab materials, by input kind (INPUT_KBN).
+CREATE TABLE YukaShiryoHiroi (
+    [KEY] INTEGER,
+    [HYOJI_JUN] INTEGER,
+    [INPUT_KBN] TEXT,
+    [ROW_COLOR] INTEGER,
+    [KUTAI_KBN_CD] INTEGER,
+    [KIGO] TEXT,
+    [TORI_NM] TEXT,
+    [ID] INTEGER,
+    [KAI_CD_S] TEXT,
+    [KAI_CD_E] TEXT,
+    [SHUKEI_KAI_CD] TEXT,
+    [MINUS_SHIJI] TEXT,
+    [KASHO] INTEGER,
+    [KAIKO_ZAI_CD] TEXT,
+    [KAIKO_KEI] INTEGER,
+    [KAIKO_HOKYO_HON_X] INTEGER,
+    [KAIKO_HOKYO_HON_Y] INTEGER,
+    [KAIKO_HOKYO_NANA] INTEGER,
+    [LEVEL] TEXT,
+    [X_SUNPO] INTEGER,
+    [Y_SUNPO] INTEGER,
+    [MEMO] TEXT,
+    [SEQ] INTEGER
+);

@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.Linq;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_SERVER.Calc;
+using Xunit;
+
+namespace K_RC_SERVER.Tests
+{
+    /// <summary>The foundation and column calculations run directly on members made here.</summary>
+    public class CalcBaseTests
+    {
+        /// <summary>A row with every text "", every number 0 and every flag false, as the database gives them.</summary>
+        private static T Row<T>() where T : new()
+        {
+            var row = new T();
+            foreach (var p in typeof(T).GetProperties().Where(x => x.CanWrite))
+            {
+                var t = System.Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                if (t == typeof(string)) p.SetValue(row, "");
+                else if (t == typeof(int)) p.SetValue(row, 0);
+                else if (t == typeof(decimal)) p.SetValue(row, 0m);
+                else if (t == typeof(bool)) p.SetValue(row, false);
+            }
+            return row;
+        }
+
+        [Fact]
+        public void Independent_footing_gives_concrete_formwork_and_bars_of_its_box()
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.CON_KEISOKU_FLG = true;
+            buken.WAKU_KEISOKU_FLG = true;
+            buken.TEKIN_KEISOKU_FLG = true;
+            // One footing F1, 2.0 x 2.5 m on plan, 0.8 m high, three of them.
+            var kiso = Row<UdtKisoKeisanData>();
+            kiso.KAI_SEQ = 1; kiso.KIGO = "F1"; kiso.SEQ = 1; kiso.DAISU = 3;
+            var dk = Row<UdtDokuritsuKisoListIndex>();
+            dk.KAI_SEQ = 1; dk.KIGO = "F1"; dk.BUI_CD = 1; dk.CON_KYODO_CD = "21"; dk.KATASHU_CD = "K1";
+            dk.DANMEN_TANPEN_1_METER = 2.0m; dk.DANMEN_CHOHEN_1_METER = 2.5m; dk.DANMEN_TAKASA_1_METER = 0.8m;
+            // Bars D13 along the long side (L), at 200 mm across the short side (S).
+            dk.HOKA_1_NM = "B1"; dk.HOKA_1_ZAI_CD = "SD295"; dk.HOKA_1_KEI = 13; dk.HOKA_1_LEN_SHIKI = "L";
+            dk.HOKA_1_PITCH_LEN_SHIKI = "S"; dk.HOKA_1_PITCH_METER = 0.2m;
+
+            var calc = new N010_KisoKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new List<UdtBuiNm>(),
+                new List<UdtFook>(), Row<UdtKisoKijun>(), new[] { kiso }, new[] { dk }, new List<UdtRenzokuKisoListIndex>());
+            Assert.True(calc.CalMain());
+            var rows = calc.GetKeisanKeka();
+
+            // Concrete: 2.0 x 2.5 x 0.8 x 3 footings.
+            var con = Assert.Single(rows, x => x.BUZAI_CD == 1);
+            Assert.Equal(12.00m, con.CON_SURYO);
+            // Formwork: the four sides (2 x (2.0 + 2.5) = 9.0 m) are one type, 0.8 m high, x 3.
+            var kata = Assert.Single(rows, x => x.BUZAI_CD == 2);
+            Assert.Equal(9.0m, kata.WAKU_LEN);
+            Assert.Equal(21.60m, kata.WAKU_SURYO);
+            // Rebar: 2.0 / 0.2 + 1 = 11 bars of 2.5 m, no anchorage or joints, x 3.
+            var tetsu = Assert.Single(rows, x => x.BUZAI_CD == 3);
+            Assert.Equal(11, tetsu.TEKIN_HON);
+            Assert.Equal(82.50m, tetsu.TEKIN_SURYO);
+        }
+
+        [Fact]
+        public void Column_gives_concrete_formwork_and_hoops_of_its_story()
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.CON_KEISOKU_FLG = true;
+            buken.WAKU_KEISOKU_FLG = true;
+            buken.TEKIN_KEISOKU_FLG = true;
+            var kai = Row<UdtKaiKijun>();
+            kai.KAI_SEQ = 1; kai.SEQ = 1; kai.SUICHOKU_KAI_CD = "1";
+            // Column C1 on the first floor, placed twice: 0.6 x 0.7 m, story 3.5 m, beams 0.8 m deep,
+            // hoops D10 around the perimeter (type A) at 100 mm.
+            var tori = Row<UdtHashiraKeisanToriData>();
+            tori.INPUT_KBN = "1"; tori.TORI_KEY = 1; tori.SEQ = 1; tori.TORI_NM = "X1-Y1"; tori.TORI_BAISU = 2;
+            var h = Row<UdtHashiraKeisanHiroiData>();
+            h.INPUT_KBN = "1"; h.TORI_KEY = 1; h.SEQ = 1; h.KAI_SEQ = 1; h.KIGO = "C1"; h.BUI_CD = 6; h.SHUKEI_BUI_CD = null;
+            h.HASHIRA_SHUBETSU_KBN = "1"; h.CON_KYODO_CD = "24"; h.KATASHU_CD = "K1";
+            h.X_DANMEN_SUNPO_METER = 0.6m; h.Y_DANMEN_SUNPO_METER = 0.7m; h.KAIDAKA_METER = 3.5m; h.HARI_SEI_SUNPO_METER = 0.8m;
+            h.HOOP_IPAN_GAISHU_TYPE_KBN = "A"; h.HOOP_IPAN_GAISHU_ZAI_CD = "SD295"; h.HOOP_IPAN_GAISHU_KEI = 10;
+            h.HOOP_IPAN_GAISHU_PITCH_METER = 0.1m;
+
+            var calc = new N010_HashiraKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new List<UdtBuiNm>(),
+                Row<UdtHashiraKijun>(), new[] { tori }, new[] { h }, new[] { kai }, new List<UdtHariListIndex>(),
+                new List<UdtBuiKeiTgtConf>(), new List<UdtFook>(), new List<UdtTaniJuryo>(), Row<UdtSJidotanju>(), new List<UdtSZairyo>());
+            Assert.True(calc.CalMain());
+            var rows = calc.GetKeisanKeka();
+
+            // Concrete: 0.6 x 0.7 x 3.5 (story less foundation height 0) x 2.
+            var con = Assert.Single(rows, x => x.BUZAI_CD == 1);
+            Assert.Equal(6, con.BUI_CD);
+            Assert.Equal(2.94m, con.CON_SURYO);
+            // Formwork: perimeter 2 x (0.6 + 0.7) = 2.6 m, 3.5 m high, x 2.
+            var kata = Assert.Single(rows, x => x.BUZAI_CD == 2);
+            Assert.Equal(18.20m, kata.WAKU_SURYO);
+            // Hoops: 2.6 m each; (3.5 - 0.8) / 0.1 = 27 spaces, rounded up, + 1 = 28 hoops; x 2.
+            var hoop = Assert.Single(rows, x => x.BUZAI_CD == 3);
+            Assert.Equal(2.6m, hoop.TEKIN_LEN);
+            Assert.Equal(28, hoop.TEKIN_HON);
+            Assert.Equal(145.60m, hoop.TEKIN_SURYO);
+        }
+    }
+}

@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using System.Linq;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_SERVER.Calc;
+using Xunit;
+
+namespace K_RC_SERVER.Tests
+{
+    /// <summary>The beam calculation runs directly on a beam made here.</summary>
+    public class CalcBeamsTests
+    {
+        /// <summary>A row with every text "", every number 0 and every flag false, as the database gives them.</summary>
+        private static T Row<T>() where T : new()
+        {
+            var row = new T();
+            foreach (var p in typeof(T).GetProperties().Where(x => x.CanWrite))
+            {
+                var t = System.Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                if (t == typeof(string)) p.SetValue(row, "");
+                else if (t == typeof(int)) p.SetValue(row, 0);
+                else if (t == typeof(decimal)) p.SetValue(row, 0m);
+                else if (t == typeof(bool)) p.SetValue(row, false);
+            }
+            return row;
+        }
+
+        [Fact]
+        public void Girder_gives_concrete_formwork_main_bars_and_stirrups()
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.CON_KEISOKU_FLG = true;
+            buken.WAKU_KEISOKU_FLG = true;
+            buken.TEKIN_KEISOKU_FLG = true;
+            var bui = Row<UdtBuiNm>();
+            bui.BUI_CD = 11; bui.BUI_MOJI = "G";
+            // Girder G1 on the first floor: one span of 6.0 m, 0.4 m wide, 0.8 m deep.
+            var tori = Row<UdtHariKeisanToriData>();
+            tori.INPUT_KBN = "1"; tori.TORI_KEY = 1; tori.SEQ = 1; tori.KAI_SEQ = 1; tori.TORI_NM = "X1-X2"; tori.TORI_BAISU = 1;
+            tori.SPAN_METER = 6.0m;
+            var h = Row<UdtHariKeisanHiroiData>();
+            h.INPUT_KBN = "1"; h.TORI_KEY = 1; h.SEQ = 1; h.BUI_CD = 11; h.KIGO = "G1"; h.HARI_SU = 1;
+            var l = Row<UdtHariListIndex>();
+            l.BUI_CD = 11; l.KAI_SEQ = 1; l.KIGO = "G1"; l.HARI_SHUBETSU_KBN = "1"; l.CON_KYODO_CD = "24"; l.KATASHU_CD = "K1";
+            l.HARI_HABA_METER = 0.4m; l.HARI_SEI_METER = 0.8m;
+            // Main bars: 4-D25 at the top and 3-D25 at the bottom, at both ends and the centre.
+            l.SHUKIN_1_ZAI_CD = "SD345"; l.SHUKIN_1_KEI = 25;
+            l.SHUKIN_1_GAI_UWA_1DAN_HON = 4; l.SHUKIN_1_CHUO_UWA_1DAN_HON = 4; l.SHUKIN_1_NAI_UWA_1DAN_HON = 4;
+            l.SHUKIN_1_GAI_SHITA_1DAN_HON = 3; l.SHUKIN_1_CHUO_SHITA_1DAN_HON = 3; l.SHUKIN_1_NAI_SHITA_1DAN_HON = 3;
+            // Stirrups: closed hoops (form 1) of 2 legs, D10 at 200 mm, the same at both ends and the centre.
+            l.GAI_GAISHU_ST_ZAI_CD = l.CHUO_GAISHU_ST_ZAI_CD = l.NAI_GAISHU_ST_ZAI_CD = "SD295";
+            l.GAI_GAISHU_ST_KEI = l.CHUO_GAISHU_ST_KEI = l.NAI_GAISHU_ST_KEI = 10;
+            l.GAI_GAISHU_ST_HON = l.CHUO_GAISHU_ST_HON = l.NAI_GAISHU_ST_HON = 2;
+            l.GAI_GAISHU_ST_KEISHIKI_KBN = l.CHUO_GAISHU_ST_KEISHIKI_KBN = l.NAI_GAISHU_ST_KEISHIKI_KBN = "1";
+            l.GAI_GAISHU_ST_PITCH_METER = l.CHUO_GAISHU_ST_PITCH_METER = l.NAI_GAISHU_ST_PITCH_METER = 0.2m;
+            var kai = Row<UdtKaiKijun>();
+            kai.KAI_SEQ = 1; kai.SEQ = 1;
+
+            var calc = new N010_HariKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new[] { bui },
+                Row<UdtHariKijun>(), new[] { tori }, new[] { h }, new List<UdtHariKeisanSleeveData>(), new[] { l },
+                new[] { kai }, new List<UdtSleeveList>(), Row<UdtKisoKijun>(), new List<UdtHashiraListIndex>(),
+                new List<UdtYukaListIndex>(), new List<UdtVoidListIndex>(), new List<UdtBuiKeiTgtConf>(),
+                new List<UdtTekinKeiBetsuZaishu>(), new List<UdtFook>(), new List<UdtTaniJuryo>(), new List<UdtConKyodo>(),
+                Row<UdtSJidotanju>(), new List<UdtSZairyo>());
+            Assert.True(calc.CalMain());
+            var rows = calc.GetKeisanKeka();
+
+            // Concrete: depth x width x span = 0.8 x 0.4 x 6.0.
+            var con = Assert.Single(rows, x => x.BUZAI_CD == 1);
+            Assert.Equal(1.92m, con.CON_SURYO);
+            // Formwork of a girder: two sides and the bottom, 0.8 x 2 + 0.4 = 2.0 m, over 6.0 m.
+            var kata = Assert.Single(rows, x => x.BUZAI_CD == 2);
+            Assert.Equal(2.0m, kata.WAKU_HABA);
+            Assert.Equal(12.00m, kata.WAKU_SURYO);
+            // Main bars run the span without anchorage: 4 x 6.0 m at the top, 3 x 6.0 m at the bottom.
+            var bars = rows.Where(x => x.BUZAI_CD == 3 && x.TEKIN_KEI == 25).ToList();
+            Assert.Equal(new[] { 24.0m, 18.0m }, bars.Select(x => x.TEKIN_SURYO.Value));
+            // Stirrups: 6.0 / 0.2 + 1 = 31 hoops of (0.8 + 0.4) x 2 = 2.4 m.
+            var st = Assert.Single(rows, x => x.BUZAI_CD == 3 && x.TEKIN_KEI == 10);
+            Assert.Equal(31, st.TEKIN_HON);
+            Assert.Equal(2.4m, st.TEKIN_LEN);
+            Assert.Equal(74.4m, st.TEKIN_SURYO);
+        }
+    }
+}
