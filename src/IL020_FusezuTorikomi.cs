@@ -1,15 +1,10 @@
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using SYMETEC_COMMON_LIB.ATTRIBUTE;
-using SYMETEC_COMMON_LIB.COMMON;
 using K_RC_SERVER_LIB;
-using K_RC_COMMON_LIB.DataObject.DBEntity;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_CAD_CLIENT_LIB.COMMON;
-using K_RC_SERVER_LIB.Common;
 
 namespace K_RC_SERVER
 {

@@ -3,21 +3,9 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.ServiceModel.Activation;
 
-using SYMETEC_COMMON_LIB.UserDataType;
-using SYMETEC_SERVER_LIB;
-using SYMETEC_SERVER_LIB.DB;
-using SYMETEC_SERVER_LIB.Common;
-using SYMETEC_SERVER_LIB.WebService;
 
-using K_RC_COMMON;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using K_RC_COMMON_LIB.Common;
-using K_RC_COMMON_LIB.UserDataType;
-using K_RC_COMMON_LIB.WebService;
-using K_RC_COMMON_LIB.DataSchema;
 
-using K_RC_SERVER_LIB.DB;
-using K_RC_COMMON_LIB.Common.CommonRCCalculator;
 
 namespace K_RC_SERVER
 {

@@ -4,7 +4,6 @@ using System.ServiceModel.Web;
 using System.ServiceModel.Activation;
 using System.Web;
 
-using K_RC_COMMON;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
 
 namespace K_RC_SERVER

@@ -10,9 +10,7 @@ using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
 using K_RC_COMMON_LIB.DataObject.WebService;
 
-using K_RC_SERVER_LIB.DataObject;
 using K_RC_SERVER_LIB.Constant.Procedure;
-using K_RC_SERVER_LIB.Utility;
 
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Utility;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using K_RC_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.DataObject.WebService.N010.Keisan;
 using K_RC_SERVER.Calc;
 using K_RC_SERVER.Utility;
 

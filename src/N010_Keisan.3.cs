@@ -258,7 +258,7 @@ namespace K_RC_SERVER
                         Task.Factory.StartNew(() => hariListIndex =
                             ExecReadProcedureUtility.ExecReadHariListIndex(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM)),
                         Task.Factory.StartNew(() => tekinKeiBetsuZaishu =
-                            ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM)),
+                            ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null)),
                         Task.Factory.StartNew(() => kaiKijun =
                             ExecReadProcedureUtility.ExecReadKaiKijun(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM))
                     );

@@ -6,7 +6,7 @@ using K_RC_SERVER.Base;
 using K_RC_SERVER.Utility;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_SERVER.Calc;
-using K_RC_COMMON_LIB.Constant.ServiceStatusConstant;
+using static K_RC_COMMON_LIB.Constant.ServiceStatusConstant;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using System.Collections.Generic;
@@ -107,7 +107,7 @@ namespace K_RC_SERVER {
                     }),
                     // 読み込みストアド12
                     Task.Factory.StartNew(() => {
-                        tekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                        tekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                     }),
                     // 読み込みストアド13
                     Task.Factory.StartNew(() => {
@@ -115,7 +115,7 @@ namespace K_RC_SERVER {
                     }),
                     // 読み込みストアド14
                     Task.Factory.StartNew(() => {
-                        zatsuShiryoToriInfo = ExecReadProcedureUtility.ExecReadZatsuShiryoToriInf(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                        zatsuShiryoToriInfo = ExecReadProcedureUtility.ExecReadZatsuShiryoToriInf(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                     }),
                     // 読み込みストアド15
                     Task.Factory.StartNew(() => {
@@ -123,7 +123,7 @@ namespace K_RC_SERVER {
                         // are the captured locals read below. If any read throws, WaitAll still
                         // waits for the others and then throws an AggregateException. The catch
                         // below turns that into NG, and no calculation or registration runs.
-                        zatsuShiryoHiroi = ExecReadProcedureUtility.ExecReadZatsuShiryoHiroi(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                        zatsuShiryoHiroi = ExecReadProcedureUtility.ExecReadZatsuShiryoHiroi(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                     })
                 );
 

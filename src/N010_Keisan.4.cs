@@ -187,7 +187,7 @@ namespace K_RC_SERVER
                     Task.Factory.StartNew(() => buiNm = ExecReadProcedureUtility.ExecReadBuiNm(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM)),
                     Task.Factory.StartNew(() => zatsuKeisanData = ExecReadProcedureUtility.ExecReadZatsuKeisanData(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM)),
                     Task.Factory.StartNew(() => kaiKijun = ExecReadProcedureUtility.ExecReadKaiKijun(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM)),
-                    Task.Factory.StartNew(() => tekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM))
+                    Task.Factory.StartNew(() => tekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null))
                     );
 
                 // コンストラクタで渡してデータをつめる

@@ -315,7 +315,7 @@ namespace K_RC_SERVER
                     //部位毎計算対象判定設定
                     Task.Factory.StartNew(() => buiKeiTgtConf = ExecReadProcedureUtility.ExecReadBuiKeiTgtConf(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM)),
                     //鉄筋径別材種
-                    Task.Factory.StartNew(() => tekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM)),
+                    Task.Factory.StartNew(() => tekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null)),
                     //フック
                     Task.Factory.StartNew(() => fook = ExecReadProcedureUtility.ExecReadFook(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM)),
                     //単位重量

@@ -14,7 +14,7 @@ namespace K_RC_SERVER
     /// <summary>
     /// KRCサーバ：計算画面
     /// </summary>
-    public class N010_Keisan : K_RC_SERVER.Base.KRcServiceBase, IN010_Keisan
+    public partial class N010_Keisan : K_RC_SERVER.Base.KRcServiceBase, IN010_Keisan
     {
         /// <summary>
         /// 計算結果テーブルをTruncateする

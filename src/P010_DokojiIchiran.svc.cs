@@ -4,23 +4,13 @@ using System.Linq;
 using System.ServiceModel;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Logic;
-using SYMETEC_COMMON_LIB.Logic;
-using SYMETEC_COMMON_LIB.Exceptions;
 using SYMETEC_SERVER_LIB.Constant;
-using SYMETEC_COMMON_LIB.Constant.Log;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using SYMETEC_COMMON_LIB.DataObject.WebService;
-using SYMETEC_SERVER_LIB.DataObject.WebService;
 using K_RC_SERVER_LIB.Constant.Procedure;
-using K_RC_SERVER_LIB.Constant.Sql;
-using SYMETEC_SERVER_LIB.Utility;
-using SYMETEC_COMMON_LIB.Utility.TelecomUtility;
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Utility;
-using K_RC_COMMON_LIB.Constant.OutsideProgram;
 
 namespace K_RC_SERVER
 {

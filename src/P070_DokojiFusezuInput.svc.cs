@@ -1,10 +1,8 @@
 using SYMETEC_COMMON_LIB.Constant;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
-using K_RC_COMMON_LIB.Log;
 using K_RC_SERVER.Base;
 using K_RC_SERVER.Utility;
 using K_RC_SERVER_LIB.Constant.Procedure;
@@ -16,7 +14,6 @@ using System.Linq;
 using System.Security.Claims;
 using System.ServiceModel;
 using System.Threading.Tasks;
-using K_RC_SERVER_LIB.Constant.View;
 using K_RC_SERVER.Calc;
 using SYMETEC_SERVER_LIB.Constant;
 using SYMETEC_SERVER_LIB.DataBase;

@@ -5,7 +5,6 @@ using K_RC_SERVER.Utility;
 using K_RC_SERVER_LIB.Constant.Procedure;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.DataBase;
-using SYMETEC_SERVER_LIB.Utility.Log;
 using System;
 using System.Data;
 using System.ServiceModel;

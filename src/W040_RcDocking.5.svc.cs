@@ -59,7 +59,7 @@ namespace K_RC_SERVER
                 }
 
                 // DB登録後の最大値情報のデータ取得処理
-                IEnumerable<UdtMaxValueInfo> maxValueInfo = this.ExecReadKisoToriInfoMaxValueInfo(prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                IEnumerable<UdtMaxValueInfo> maxValueInfo = ExecReadProcedureUtility.ExecReadKisoToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
 
                 // データ取得失敗
                 if (maxValueInfo == null)
@@ -218,7 +218,7 @@ namespace K_RC_SERVER
                 }
 
                 // DB登録後の最大値情報のデータ取得処理
-                IEnumerable<UdtMaxValueInfo> maxValueInfo = this.ExecReadHashiraToriInfoMaxValueInfo(prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                IEnumerable<UdtMaxValueInfo> maxValueInfo = ExecReadProcedureUtility.ExecReadHashiraToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
 
                 // データ取得失敗
                 if (maxValueInfo == null)
@@ -376,7 +376,7 @@ namespace K_RC_SERVER
                 }
 
                 // DB登録後の最大値情報のデータ取得処理
-                IEnumerable<UdtMaxValueInfo> maxValueInfo = this.ExecReadHariToriInfoMaxValueInfo(prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                IEnumerable<UdtMaxValueInfo> maxValueInfo = ExecReadProcedureUtility.ExecReadHariToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
 
                 // データ取得失敗
                 if (maxValueInfo == null)

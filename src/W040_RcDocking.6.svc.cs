@@ -59,7 +59,7 @@ namespace K_RC_SERVER
 
                 // The current maximum key and display order for the selected project are read
                 // first, so the new keys continue after them.
-                var udtYukaToriInfoMaxValueInfos = ExecReadProcedureUtility.ExecReadYukaToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                var udtYukaToriInfoMaxValueInfos = ExecReadProcedureUtility.ExecReadYukaToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                 // A failed read returns null and ends the import with NG before anything is sent.
                 if (udtYukaToriInfoMaxValueInfos == null)
                 {
@@ -216,7 +216,7 @@ namespace K_RC_SERVER
 
                 // The maximum key and display order are read from the wall header table of the
                 // selected project.
-                var udtKabeToriInfoMaxValueInfos = ExecReadProcedureUtility.ExecReadKabeToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                var udtKabeToriInfoMaxValueInfos = ExecReadProcedureUtility.ExecReadKabeToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                 if (udtKabeToriInfoMaxValueInfos == null)
                 {
                     this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -349,7 +349,7 @@ namespace K_RC_SERVER
 
                 // The maximum key and display order are read from the Kbshiki header table of the
                 // selected project.
-                var udtKbshikiToriInfoMaxValueInfos = ExecReadProcedureUtility.ExecReadKbshikiToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                var udtKbshikiToriInfoMaxValueInfos = ExecReadProcedureUtility.ExecReadKbshikiToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                 if (udtKbshikiToriInfoMaxValueInfos == null)
                 {
                     this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);

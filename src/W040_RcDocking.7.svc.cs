@@ -67,7 +67,7 @@ namespace K_RC_SERVER
                 }
 
                 // 次の登録用KEYを取得
-                var maxValueInfo = Utility.ExecReadProcedureUtility.ExecReadKaidanToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                var maxValueInfo = Utility.ExecReadProcedureUtility.ExecReadKaidanToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                 // Only null is rejected here. An empty result makes First() throw, and the catch
                 // reports NG.
                 if (maxValueInfo == null)
@@ -240,7 +240,7 @@ namespace K_RC_SERVER
                 }
 
                 // 次の登録用KEYを取得
-                var maxValueInfo = Utility.ExecReadProcedureUtility.ExecReadParapetToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                var maxValueInfo = Utility.ExecReadProcedureUtility.ExecReadParapetToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                 // An empty result makes First() throw, and the catch reports NG.
                 if (maxValueInfo == null)
                 {
@@ -399,7 +399,7 @@ namespace K_RC_SERVER
                 }
 
                 // 次の登録用KEYを取得
-                var maxValueInfo = Utility.ExecReadProcedureUtility.ExecReadZatsuShiryoToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                var maxValueInfo = Utility.ExecReadProcedureUtility.ExecReadZatsuShiryoToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                 // An empty result makes First() throw, and the catch reports NG.
                 if (maxValueInfo == null)
                 {

@@ -57,7 +57,7 @@ namespace K_RC_SERVER
                 #region 表示順、取引キーの計算
 
                 // 表示順、取引キーの最大値を取得
-                var maxValueInfos = Utility.ExecReadProcedureUtility.ExecReadZatsuToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                var maxValueInfos = Utility.ExecReadProcedureUtility.ExecReadZatsuToriInfoMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                 // The maxima are read before any renumbering; if the read fails, NG is returned
                 // and the input rows are left unchanged.
                 if (maxValueInfos == null)
@@ -213,7 +213,7 @@ namespace K_RC_SERVER
 
                 // The maxima are read through a separate call before the write connection is
                 // opened below.
-                var maxValueInfos = Utility.ExecReadProcedureUtility.ExecReadSobanShiryoHiroiMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                var maxValueInfos = Utility.ExecReadProcedureUtility.ExecReadSobanShiryoHiroiMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                 if (maxValueInfos == null)
                 {
                     this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -321,7 +321,7 @@ namespace K_RC_SERVER
 
                 #region 表示順、キーの計算
 
-                var maxValueInfos = Utility.ExecReadProcedureUtility.ExecReadYukaShiryoHiroiMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                var maxValueInfos = Utility.ExecReadProcedureUtility.ExecReadYukaShiryoHiroiMaxValueInfo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null);
                 if (maxValueInfos == null)
                 {
                     this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);

@@ -189,7 +189,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoTekinZaishu = tekinZaishu;
 
-                    var lossRt = Utility.ExecReadProcedureUtility.ExecReadLossRt(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var lossRt = Utility.ExecReadProcedureUtility.ExecReadLossRt(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (lossRt == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -277,7 +277,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoTeiChakuHyo = teiChakuHyo;
 
-                    var tekinKeiBetsuZaishu = Utility.ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var tekinKeiBetsuZaishu = Utility.ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (tekinKeiBetsuZaishu == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -486,7 +486,7 @@ namespace K_RC_SERVER
                 // cause a single pair of reads.
                 if (prm.KisoHiroiTantai || prm.KisoHiroiFusezu)
                 {
-                    var kisoToriInfo = Utility.ExecReadProcedureUtility.ExecReadKisoToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var kisoToriInfo = Utility.ExecReadProcedureUtility.ExecReadKisoToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (kisoToriInfo == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -494,7 +494,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoKisoToriInfo = kisoToriInfo;
 
-                    var kisoHiroi = Utility.ExecReadProcedureUtility.ExecReadKisoHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var kisoHiroi = Utility.ExecReadProcedureUtility.ExecReadKisoHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (kisoHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -507,7 +507,7 @@ namespace K_RC_SERVER
                 // rows.
                 if (prm.HashiraHiroiTantai || prm.HashiraHiroiFusezu)
                 {
-                    var hashiraToriInfo = Utility.ExecReadProcedureUtility.ExecReadHashiraToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var hashiraToriInfo = Utility.ExecReadProcedureUtility.ExecReadHashiraToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (hashiraToriInfo == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -515,7 +515,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoHashiraToriInfo = hashiraToriInfo;
 
-                    var hashiraHiroi = Utility.ExecReadProcedureUtility.ExecReadHashiraHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var hashiraHiroi = Utility.ExecReadProcedureUtility.ExecReadHashiraHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (hashiraHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -528,7 +528,7 @@ namespace K_RC_SERVER
                 // either option can be transferred.
                 if (prm.HariHiroiTantai || prm.HariHiroiFusezu)
                 {
-                    var hariToriInfo = Utility.ExecReadProcedureUtility.ExecReadHariToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var hariToriInfo = Utility.ExecReadProcedureUtility.ExecReadHariToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (hariToriInfo == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -536,7 +536,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoHariToriInfo = hariToriInfo;
 
-                    var hariHiroi = Utility.ExecReadProcedureUtility.ExecReadHariHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var hariHiroi = Utility.ExecReadProcedureUtility.ExecReadHariHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (hariHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -544,7 +544,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoHariHiroi = hariHiroi;
 
-                    var hariSleeve = Utility.ExecReadProcedureUtility.ExecReadHariSleeve(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var hariSleeve = Utility.ExecReadProcedureUtility.ExecReadHariSleeve(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (hariSleeve == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -556,7 +556,7 @@ namespace K_RC_SERVER
                 // Either floor takeoff option selects this header and row pair.
                 if (prm.YukaHiroiTantai || prm.YukaHiroiFusezu)
                 {
-                    var yukaToriInfo = Utility.ExecReadProcedureUtility.ExecReadYukaToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var yukaToriInfo = Utility.ExecReadProcedureUtility.ExecReadYukaToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (yukaToriInfo == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -564,7 +564,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoYukaToriInfo = yukaToriInfo;
 
-                    var yukaHiroi = Utility.ExecReadProcedureUtility.ExecReadYukaHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var yukaHiroi = Utility.ExecReadProcedureUtility.ExecReadYukaHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (yukaHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -577,7 +577,7 @@ namespace K_RC_SERVER
                 // the rows.
                 if (prm.KabeHiroiTantai || prm.KabeHiroiFusezu)
                 {
-                    var kabeToriInfo = Utility.ExecReadProcedureUtility.ExecReadKabeToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var kabeToriInfo = Utility.ExecReadProcedureUtility.ExecReadKabeToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (kabeToriInfo == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -585,7 +585,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoKabeToriInfo = kabeToriInfo;
 
-                    var kabeHiroi = Utility.ExecReadProcedureUtility.ExecReadKabeHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var kabeHiroi = Utility.ExecReadProcedureUtility.ExecReadKabeHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (kabeHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -593,7 +593,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoKabeHiroi = kabeHiroi;
 
-                    var kabeTategu = Utility.ExecReadProcedureUtility.ExecReadKabeTategu(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var kabeTategu = Utility.ExecReadProcedureUtility.ExecReadKabeTategu(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (kabeTategu == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -605,7 +605,7 @@ namespace K_RC_SERVER
                 // This group has only the Tantai option, so no Fusezu flag is checked here.
                 if (prm.KabeshikiHiroiTantai)
                 {
-                    var kbshikiToriInfo = Utility.ExecReadProcedureUtility.ExecReadKbshikiToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var kbshikiToriInfo = Utility.ExecReadProcedureUtility.ExecReadKbshikiToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (kbshikiToriInfo == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -613,7 +613,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoKbshikiToriInfo = kbshikiToriInfo;
 
-                    var kbshikiHiroi = Utility.ExecReadProcedureUtility.ExecReadKbshikiHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var kbshikiHiroi = Utility.ExecReadProcedureUtility.ExecReadKbshikiHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (kbshikiHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -625,7 +625,7 @@ namespace K_RC_SERVER
                 // Either stair takeoff option selects this header and row pair.
                 if (prm.KaidanHiroiTantai || prm.KaidanHiroiFusezu)
                 {
-                    var kaidanToriInfo = Utility.ExecReadProcedureUtility.ExecReadKaidanToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var kaidanToriInfo = Utility.ExecReadProcedureUtility.ExecReadKaidanToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (kaidanToriInfo == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -633,7 +633,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoKaidanToriInfo = kaidanToriInfo;
 
-                    var kaidanHiroi = Utility.ExecReadProcedureUtility.ExecReadKaidanHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var kaidanHiroi = Utility.ExecReadProcedureUtility.ExecReadKaidanHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (kaidanHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -645,7 +645,7 @@ namespace K_RC_SERVER
                 // Either parapet takeoff option selects this header and row pair.
                 if (prm.ParapetHiroiTantai || prm.ParapetHiroiFusezu)
                 {
-                    var parapetToriInfo = Utility.ExecReadProcedureUtility.ExecReadParapetToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var parapetToriInfo = Utility.ExecReadProcedureUtility.ExecReadParapetToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (parapetToriInfo == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -653,7 +653,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoParapetToriInfo = parapetToriInfo;
 
-                    var parapetHiroi = Utility.ExecReadProcedureUtility.ExecReadParapetHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var parapetHiroi = Utility.ExecReadProcedureUtility.ExecReadParapetHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (parapetHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -666,7 +666,7 @@ namespace K_RC_SERVER
                 // request.
                 if (prm.ZatsuShiryoHiroi)
                 {
-                    var zatsuShiryoToriInfo = Utility.ExecReadProcedureUtility.ExecReadZatsuShiryoToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var zatsuShiryoToriInfo = Utility.ExecReadProcedureUtility.ExecReadZatsuShiryoToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (zatsuShiryoToriInfo == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -674,7 +674,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoZatsuShiryoToriInfo = zatsuShiryoToriInfo;
 
-                    var zatsuShiryoHiroi = Utility.ExecReadProcedureUtility.ExecReadZatsuShiryoHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var zatsuShiryoHiroi = Utility.ExecReadProcedureUtility.ExecReadZatsuShiryoHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (zatsuShiryoHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -687,7 +687,7 @@ namespace K_RC_SERVER
                 // two or all three costs no extra database work.
                 if (prm.ZatsuHiroiA || prm.ZatsuHiroiB || prm.ZatsuHiroiFusezu)
                 {
-                    var zatsuToriInfo = KRCS.Utility.ExecReadProcedureUtility.ExecReadZatsuToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var zatsuToriInfo = KRCS.Utility.ExecReadProcedureUtility.ExecReadZatsuToriInf(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (zatsuToriInfo == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -695,7 +695,7 @@ namespace K_RC_SERVER
                     }
                     prm.motoZatsuToriInfo = zatsuToriInfo;
 
-                    var zatsuHiroi = Utility.ExecReadProcedureUtility.ExecReadZatsuHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var zatsuHiroi = Utility.ExecReadProcedureUtility.ExecReadZatsuHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (zatsuHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -707,7 +707,7 @@ namespace K_RC_SERVER
                 // No header read is made for this group. Only the takeoff rows are fetched.
                 if (prm.SobanShiryoHiroiTantai || prm.SobanShiryoHiroiFusezu)
                 {
-                    var sobanShiryoHiroi = Utility.ExecReadProcedureUtility.ExecReadSobanShiryoHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var sobanShiryoHiroi = Utility.ExecReadProcedureUtility.ExecReadSobanShiryoHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (sobanShiryoHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
@@ -719,7 +719,7 @@ namespace K_RC_SERVER
                 // Like the group above, this group fetches only its rows, with no header read.
                 if (prm.YukaShiryoHiroiTantai || prm.YukaShiryoHiroiFusezu)
                 {
-                    var yukaShiryoHiroi = Utility.ExecReadProcedureUtility.ExecReadYukaShiryoHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM);
+                    var yukaShiryoHiroi = Utility.ExecReadProcedureUtility.ExecReadYukaShiryoHiroi(this, prm.TabukenInf.TabukenDBConnection, prm.TabukenInf.Tabuken.BUKEN_NM, null);
                     if (yukaShiryoHiroi == null)
                     {
                         this.setStatus(KRC.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);

@@ -1,2 +1,2 @@
--- The takeoff lines of the stairs of one input kind.
-SELECT * FROM KaidanToriInfo WHERE INPUT_KBN = @INPUT_KBN ORDER BY HYOJI_JUN, TORI_KEY;
+-- The takeoff lines of the stairs of one input kind (every kind where INPUT_KBN is null).
+SELECT * FROM KaidanToriInfo WHERE (@INPUT_KBN IS NULL OR INPUT_KBN = @INPUT_KBN) ORDER BY HYOJI_JUN, TORI_KEY;

@@ -1,2 +1,2 @@
--- The takeoff lines of the wall-type frames of one input kind.
-SELECT * FROM KbshikiToriInfo WHERE INPUT_KBN = @INPUT_KBN ORDER BY HYOJI_JUN, TORI_KEY;
+-- The takeoff lines of the wall-type frames of one input kind (every kind where INPUT_KBN is null).
+SELECT * FROM KbshikiToriInfo WHERE (@INPUT_KBN IS NULL OR INPUT_KBN = @INPUT_KBN) ORDER BY HYOJI_JUN, TORI_KEY;

@@ -5,7 +5,6 @@ using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.Utility;
-using K_RC_SERVER_LIB.DataObject;
 using K_RC_SERVER.Resource;
 using System;
 using System.Collections.Generic;

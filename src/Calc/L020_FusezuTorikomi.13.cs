@@ -4,7 +4,6 @@ namespace K_RC_SERVER.Calc
     using K_RC_COMMON_LIB.Constant;
     using K_RC_COMMON_LIB.DataObject.DObject;
     using K_RC_COMMON_LIB.DataObject.UserDataType;
-    using SYMETEC_COMMON_LIB.Log;
     using SYMETEC_SERVER_LIB;
     using System;
     using System.Linq;

@@ -7,7 +7,6 @@ using K_RC_SERVER.Utility;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using K_RC_COMMON_LIB.Logging;
 using K_RC_CAD_CLIENT_LIB;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
 

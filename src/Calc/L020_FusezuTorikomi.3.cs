@@ -3,7 +3,6 @@ using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.WebService;
-using K_RC_COMMON_LIB.Enum;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,21 +4,9 @@ using System.Linq;
 using System.Transactions;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using KYOEI_SERVER_LIB.DataObject.KyoeiDataType;
-using KYOEI_SERVER_LIB.DataObject.KyoeiDataType.ReadCond;
-using KYOEI_COMMON_LIB.Structures;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_CAD_CLIENT_LIB;
-using KRS_CLIENT_LIB;
-using K_RC_SERVER.DataObject;
-using K_RC_SERVER.DataObject.ReadCond;
-using K_RC_COMMON_LIB.DataObject.Report.R030;
-using KRS_SERVER_LIB;
-using ExtensionsUtility;
-using ConsoleApplication1;
-using K_RC_COMMON_LIB.Utility.IO;
-using K_RC_SERVER.DataObject.Report;
 namespace K_RC_SERVER.Calc
 {
     /// <summary>

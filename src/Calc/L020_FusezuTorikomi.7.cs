@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using K_RC_COMMON_LIB.Common;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.PrimitiveCommon;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
 

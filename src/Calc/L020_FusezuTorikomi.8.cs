@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using K_RC_COMMON_LIB.DataObject.Constant;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
@@ -10,11 +9,8 @@ using System.Data;
 using K_RC_SERVER.Resource;
 using K_RC_SERVER;
 using K_RC_SERVER.Calc;
-using K_RC_SERVER.BizLogic;
-using K_RC_SERVER.Extensions;
 using K_RC_SERVER.Properties;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
-using K_RC_CAD_CLIENT_LIB.CCalculation.Constant;
 
 namespace K_RC_SERVER.Calc
 {

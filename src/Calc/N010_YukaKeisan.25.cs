@@ -855,6 +855,7 @@ namespace K_RC_SERVER.Calc
 
         private enum eWS_FLG
         {
+            None = 0,
             短辺 = 1,
             長辺
         }
@@ -946,6 +947,98 @@ namespace K_RC_SERVER.Calc
         {
             O = 1,
             T
+        }
+
+        /// <summary>
+        /// Section codes (BUI_CD) of the foundation slab and of the slab, as the other pieces of
+        /// this class test them (2 and 9).
+        /// </summary>
+        private const int BUI_CODE_SOBAN = 2;
+        private const int BUI_CODE_SLAB = 9;
+
+        /// <summary>
+        /// Bar classes of GetTekinKbn: "1" takes the DB extra lengths and "0" the RB ones.
+        /// </summary>
+        private const string CONST_ZATSUKIN = "1";
+        private const string CONST_HYOJUNKIN = "0";
+
+        /// <summary>
+        /// Side flags: 1 is the short side (TANPEN columns), 2 the long side (CHOHEN columns).
+        /// </summary>
+        private const int CONST_TANCHOHARIARI = 1;
+        private const int CONST_TANCHOHARINASI = 2;
+
+        /// <summary>
+        /// Bar-count patterns 1 to 5 of the cantilever indication (KATA_SHIJI_KBN).
+        /// </summary>
+        private const int CONST_DANIPAT1 = 1;
+        private const int CONST_DANIPAT2 = 2;
+        private const int CONST_DANIPAT3 = 3;
+        private const int CONST_DANIPAT4 = 4;
+        private const int CONST_DANIPAT5 = 5;
+
+        /// <summary>
+        /// Rounding of M_Round for the two halves of a two-diameter count: 1 rounds the large
+        /// diameter up, 2 rounds the small one down.
+        /// </summary>
+        private const int CONST_OSTYPE1 = 1;
+        private const int CONST_OSTYPE2 = 2;
+
+        /// <summary>
+        /// Member kinds (BUZAI_CD) of the result rows: 3 rebar, 6 wire mesh.
+        /// </summary>
+        private enum eBUZAI_CD
+        {
+            TEKIN = 3,
+            WIREMESH = 6
+        }
+
+        /// <summary>
+        /// Bar-name ids of the slab section (GetTekinNm(9, id)), the same ids as eTEKIN_NM and
+        /// the getTekinName calls of this class: top 1/2, bottom 3/4, haunch 17/18, support
+        /// 23/24, haunch diagonal 65/66.
+        /// </summary>
+        private enum E_Yuka
+        {
+            XT1 = 1,
+            YT1 = 2,
+            XT2 = 3,
+            YT2 = 4,
+            MET1 = 17,
+            MET2 = 18,
+            XS = 23,
+            YS = 24,
+            XNEK = 65,
+            YNEK = 66
+        }
+
+        /// <summary>
+        /// Section code whose bar names the void bars take (the slab's, 9, as GetTekinNm(9, 27)
+        /// of the void reinforcement).
+        /// </summary>
+        private enum E_Rebar
+        {
+            Void_Yuka = 9
+        }
+
+        /// <summary>
+        /// Bar-name ids of the void bars: the 36 names that getVoidTekinName reads, line by line
+        /// (X then Y, three variants each), numbered from 28.
+        /// </summary>
+        private enum E_VoidYuka
+        {
+            XA1 = 28, XA1X, XAR1,
+            YA1, YA1X, YAR1,
+            XA2, XA2X, XAR2,
+            YA2, YA2X, YAR2,
+            XO, XOW, XOR,
+            YO, YOW, YOR,
+            XA1S, XA1W, XA1R,
+            YA1S, YA1W, YA1R,
+            XA2S, XA2W, XA2R,
+            YA2S, YA2W, YA2R,
+            XOS, XOWS, XORS,
+            YOS, YOWS, YORS
         }
 
         private struct typeCalBui

@@ -215,6 +215,50 @@ namespace K_RC_SERVER.Calc {
             柱列 = 5
         }
         /// <summary>
+        /// Side of getCalTekinPitm*: 1 short side (TANPEN), 2 long side (CHOHEN).
+        /// </summary>
+        private enum eTANCHO {
+            短辺 = 1,
+            長辺 = 2
+        }
+        /// <summary>
+        /// Joint-length rows of getCalShukinTgtLen: 14 for top bars, 15 for bottom bars.
+        /// </summary>
+        private enum eExpand2 {
+            上筋長さ = 14,
+            下筋長さ = 15
+        }
+        /// <summary>
+        /// Section codes: 9 the slab (top-bar side with formwork), 2 the foundation slab.
+        /// </summary>
+        private enum _eBuiCD {
+            床版下部筋 = 2,
+            床版上部筋 = 9
+        }
+        /// <summary>
+        /// Member kind (BUZAI_CD) of the bar rows of the column head and foot pieces: 3 rebar.
+        /// </summary>
+        private enum eYST_BUZAIshu {
+            柱頭柱脚 = 3
+        }
+        /// <summary>
+        /// Bar-name ids (getTekinName) of the haunch diagonal bars (65, 66) and haunch tie bars
+        /// (67, 68), short side then long side, as in N010_YukaKeisan.
+        /// </summary>
+        private static class eTKN_NM98 {
+            public const int 四七巻 = 65;
+            public const int 五七巻 = 66;
+            public const int 六鉄筋 = 67;
+            public const int 七鉄筋 = 68;
+        }
+        /// <summary>
+        /// Rounding of the stock-length counts: to 2 decimal places (as MRnd20), half up.
+        /// </summary>
+        private static class ROUND_POSITION {
+            public const int ROUND_POS_TWENTYIETH = 2;
+        }
+        private const int G_KETA_KEISAN = 0;
+        /// <summary>
         /// Counts for the column strip, kept per bar direction with two values each.
         /// </summary>
         private struct _typCalChuretsu {

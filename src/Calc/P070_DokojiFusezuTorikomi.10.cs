@@ -2,23 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
-using K_RC_COMMON_LIB.Constants;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.MethodResult;
-using K_RC_COMMON_LIB.SessionObjects;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_SERVER.Base;
-using K_RC_SERVER.Db;
 using K_RC_SERVER_LIB;
-using KY_LIB.Common.Interfaces;
-using K_RC_COMMON_LIB.DataObject.OtherIfDataType;
 using K_RC_SERVER.Calc;
-using K_RC_CAD_CLIENT_LIB.CArchitecture;
-using K_RC_CAD_CLIENT_LIB.CStructure;
-using KY_LIB.Common;
-using K_RC_COMMON_LIB.Constants.ControlConst;
-using K_RC_COMMON_LIB.Utility.ExceptionUtility;
 
 namespace K_RC_SERVER.Calc
 {

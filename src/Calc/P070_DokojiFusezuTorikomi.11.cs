@@ -4,14 +4,8 @@ using System.Linq;
 using System.ServiceModel;
 using K_RC_SERVER.Base;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.DAO;
-using K_RC_COMMON_LIB.DataObject.DataBean;
-using K_RC_CAD_CLIENT_LIB.Enums;
 using K_RC_CAD_CLIENT_LIB.CEnv;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
-using K_RC_CAD_CLIENT_LIB.CEtc;
-using K_RC_CAD_CLIENT_LIB.Exceptions;
-using K_RC_CAD_CLIENT_LIB.CAD_Util;
 
 namespace K_RC_SERVER.Calc
 {

@@ -6,7 +6,6 @@ using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_SERVER.Base;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
 using K_RC_COMMON_LIB;
-using static K_RC_SERVER.Utility.CommonUtil;
 
 namespace K_RC_SERVER.Calc
 {

@@ -2,20 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlTypes;
-using SYMETEC_SERVER_LIB.Interface;
-using SYMETEC_SERVER_LIB.Utility;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Base;
-using K_RC_SERVER_LIB.Util;
-using K_RC_COMMON_LIB.Common;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.SptRcDataType;
 using K_RC_CAD_CLIENT_LIB;
-using K_RC_CAD_CLIENT_LIB.Common;
 using K_RC_SERVER.Base;
-using K_RC_SERVER.Common;
 using SYMETEC_COMMON_LIB.DataObject;
-using K_RC_SERVER.Util;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,13 +1,7 @@
 using K_RC_SERVER.Base;
-using K_RC_CAD_CLIENT_LIB.Util;
 using System.IO.Compression;
 
-using K_RC_COMMON_LIB.CommonDictionary;
-using K_RC_COMMON_LIB.CommonLibrary;
 using K_RC_COMMON_LIB.DataObject.DObject;
-using K_RC_COMMON_LIB.MessageDS;
-using K_RC_SERVER.DAO.Hensyu;
-using K_RC_SERVER_LIB.DataAccess;
 
 namespace K_RC_SERVER.Calc
 {

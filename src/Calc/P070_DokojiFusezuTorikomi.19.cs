@@ -7,17 +7,7 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Security.Cryptography;
 
-using KCxLib = K_COLLECTION_COMMON_LIB.clsXml;
-using KCxCStd = K_COLLECTION_COMMON_LIB.clsCommon;
-using KCxFRd = K_COLLECTION_COMMON_LIB.clsFileRead;
-using CxLib = K_COLLECTION_COMMON_LIB;
-using FyJson = K_RC_SERVER.MasterDataJson;
 using RcCmnLib = K_RC_COMMON_LIB;
-using CmnCls = SYMETEC_COMMON_LIB.Common;
-using CmnClass = SYMETEC_COMMON_LIB;
-using DefCmnSev = SYMETEC_SERVER_LIB;
-using DefCmnServ = SYMETEC_SERVER_LIB.LogManager;
-using K_CMN = K_RC_COMMON_LIB.KrcCommon;
 
 namespace K_RC_SERVER.Calc
 {

@@ -14,10 +14,8 @@ using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
 using K_RC_COMMON_LIB.Utility;
 using K_RC_SERVER.Base;
-using K_RC_SERVER.DataAcsess.Sp;
 using K_RC_SERVER.Resource;
 using K_RC_SERVER.Utility;
-using Microsoft.VisualBasic.FileIO;
 
 namespace K_RC_SERVER.Calc
 {

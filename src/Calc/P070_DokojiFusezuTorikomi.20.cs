@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.Collections.Generic;
 using System.Linq;
-using SYMETEC_COMMON_LIB.Common;
 using SYMETEC_SERVER_LIB;
 using K_RC_SERVER.Base;
 using K_RC_COMMON_LIB.DataObject.UserDataType;

@@ -9,23 +9,9 @@ using System.Web;
 using System.Transactions;
 
 using K_RC_SERVER_LIB;
-using K_RC_SERVER_LIB.CalcDK;
-using K_RC_SERVER_LIB.CAD_Base;
-using K_RC_SERVER_LIB.CAD_DokojiHenpin;
-using K_RC_SERVER_LIB.CAD_DokojiFusezu;
-using K_RC_SERVER_LIB.CAD_DokojiKouzoZu;
-using K_RC_SERVER_LIB.CAD_HanchiYouKouzoZu;
-using K_RC_SERVER_LIB.CAD_KkForm;
-using K_RC_SERVER_LIB.CAD_Form;
-using K_RC_SERVER_LIB.Utility;
 
-using K_RC_CAD_CLIENT_LIB.CAD;
-using K_RC_CAD_CLIENT_LIB.CAD.Common;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.Master;
 
-using KRC = K_RC_COMMON_LIB.Enum.Enums;
-using K_COLLECTION_COMMON_LIB.Enum;
 
 namespace K_RC_SERVER.Calc {
     /// <summary>

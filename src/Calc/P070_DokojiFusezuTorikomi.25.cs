@@ -6,7 +6,6 @@ namespace K_RC_SERVER.Calc
     using K_RC_CAD_CLIENT_LIB.CCalculation;
     using K_RC_CAD_CLIENT_LIB.CEnv;
     using K_RC_COMMON_LIB.DataObject.UserDataType;
-    using SymetecSystem.Framework.Common;
 
 
     public partial class P070_DokojiFusezuTorikomi

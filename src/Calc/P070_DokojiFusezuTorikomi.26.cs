@@ -2,19 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
-using K_RC_CAD_CLIENT_LIB.CCalculation.CFndCollection;
 using K_RC_CAD_CLIENT_LIB.CEnv;
-using K_RC_COMMON_LIB.CADDATATYPE;
-using K_RC_COMMON_LIB.DataObject.CommonDataType;
-using K_RC_COMMON_LIB.DataObject.GenzuDataType;
 using K_RC_SERVER.Base;
-using K_RC_SERVER_LIB.Utility;
-using SYMETEC_COMMON_LIB.CommonUtilityLibrary;
-using SYMETEC_COMMON_LIB.DataObject.IAM113;
-using SYMETEC_COMMON_LIB.DataObject.IAM116;
-using SYMETEC_COMMON_LIB.DataObject.SKBNG11.CadData;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.Request;
 
 namespace K_RC_SERVER.Calc {
     /// <summary>

@@ -2,15 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using K_RC_COMMON_LIB;
-using K_RC_COMMON_LIB.DataObject.Condition;
-using K_RC_COMMON_LIB.DataObject.Const;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Service;
-using K_RC_COMMON_LIB.WsdlInterface;
 using K_RC_SERVER.Base;
-using K_RC_SERVER_LIB.CommonBase;
 using SYMETEC_COMMON_LIB;
-using SYMETEC_SERVER_LIB.CommonBase;
 namespace K_RC_SERVER.Calc
 {
     public partial class P070_DokojiFusezuTorikomi : KRcServiceBase

@@ -5,7 +5,6 @@ using System.Data;
 using K_RC_CAD_CLIENT_LIB;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.PrintDataTable;
 using K_RC_SERVER.Base;
 using K_RC_SERVER_LIB;
 using SYMETEC_COMMON_LIB.Utility;

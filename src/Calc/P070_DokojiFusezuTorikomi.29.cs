@@ -4,8 +4,6 @@ using System.ComponentModel.Design;
 using System.Data;
 using System.Linq;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
-using SYMETEC_COMMON_LIB.Base;
-using SYMETEC_SERVER_LIB.Utilities;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_SERVER.Base;

@@ -5,12 +5,7 @@ using System.Data;
 using System.Xml.Serialization;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
-using COExcel = Symetec.Common.CExcel;
 using K_RC_SERVER.Base;
-using K_RC_COMMON_LIB.Util;
-using SYMETEC_COMMON_LIB.Util;
-using K_RC_CAD_CLIENT_LIB.DataObject.XmlInputFormat;
-using SYMETEC_COMMON_LIB.Extensions;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 
 namespace K_RC_SERVER.Calc

@@ -8,48 +8,17 @@ using System.ServiceModel;
 
 using K_RC_SERVER.Base;
 
-using SYMETEC_SERVER_LIB.Log;
-using SYMETEC_SERVER_LIB.Data.Base;
-using SYMETEC_SERVER_LIB.Data.PrintParam;
-using SYMETEC_SERVER_LIB.Error;
-using SYMETEC_SERVER_LIB.EventArgs;
-using SYMETEC_SERVER_LIB.DataHelper;
-using SYMETEC_SERVER_LIB.Security;
-using SYMETEC_SERVER_LIB.Offline;
-using SYMETEC_SERVER_LIB.Data.OfflineInformation;
-using SYMETEC_SERVER_LIB.Data.StructureSheet;
-using SYMETEC_SERVER_LIB.Data.StructureSheet.List;
 
 using SYMETEC_COMMON_LIB.Constant;
-using K_COLLECTION_COMMON_LIB.Constant;
-using K_COLLECTION_COMMON_LIB.DataObject.Transfer;
-using K_COLLECTION_COMMON_LIB.DataObject.UserControl;
-using K_COLLECTION_COMMON_LIB.DataHelper;
 
 using K_RC_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.DataHelper;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DataObject.InputOutputType;
 
-using K_RC_SERVER_LIB.DataHelper;
-using K_RC_SERVER_LIB.OutputData;
 
 using K_RC_CAD_CLIENT_LIB;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
-using K_RC_SERVER_LIB.InputData.Base;
-using K_RC_SERVER_LIB.InputData.Runtime.Constant;
-using SYMETEC_COMMON_LIB.DataHelper;
-using SYMETEC_COMMON_LIB.DataObject.InputOutputType;
-using SYMETEC_COMMON_LIB.DataObject.Exception;
-using SYMETEC_COMMON_LIB.Common.FileIO;
-using K_RC_SERVER_LIB.OutputData.CommonFunction;
-using K_RC_SERVER_LIB.PageLayout.DataType;
-using SYMETEC_SERVER_LIB.Data.Graph;
-using SYMETEC_SERVER_LIB.DataHelper.Graph;
-using K_RC_SERVER_LIB.PageLayout;
 using K_RC_SERVER_LIB;
-using K_RC_COMMON_LIB.Security;
 #endregion
 #region NameSpace
 namespace K_RC_SERVER.Calc

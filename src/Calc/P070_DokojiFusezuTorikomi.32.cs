@@ -1,16 +1,9 @@
 using K_RC_CAD_CLIENT_LIB.CCalculation;
-using SYMETEC_SERVER_LIB.Attribute;
 using SYMETEC_SERVER_LIB;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.EntityClasses;
-using K_RC_COMMON_LIB.LogManager;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.Constant;
-using K_RC_COMMON_LIB.Constant.RcDBValueConstant;
-using K_RC_COMMON_LIB.Framework;
-using K_RC_COMMON_LIB.DataObject.UserEntityClasses;
 using K_RC_SERVER.Base;
-using K_RC_SERVER.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

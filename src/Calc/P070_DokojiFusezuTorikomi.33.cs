@@ -1,21 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using K_COLLECTION_LIB.Collection;
 using K_RC_CAD_CLIENT_LIB;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
 using K_RC_COMMON_LIB;
-using K_RC_COMMON_LIB.Const;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Message;
 using K_RC_COMMON_LIB.Utility;
-using K_RC_COMMON_LIB.Utility.Extension;
 using K_RC_SERVER.Base;
 using K_RC_SERVER_LIB;
-using SYMETEC_COMMON_LIB.Utility.Extension;
-using SYMETEC_SERVER_LIB.Log;
 
 namespace K_RC_SERVER.Calc
 {

@@ -5,10 +5,8 @@ using K_RC_CAD_CLIENT_LIB.CCalculation;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_SERVER.Common.DAC.BspFile;
 using K_RC_SERVER.Base;
 using System.Linq;
-using static K_RC_COMMON_LIB.CommonStatic.StaticCommonFunction;
 
 namespace K_RC_SERVER.Calc
 {

@@ -1,29 +1,15 @@
-using K_COLLECTION_COMMON_LIB;
-using K_COLLECTION_COMMON_LIB.CCommon;
-using K_COLLECTION_COMMON_LIB.DataObject.DObject;
-using K_COLLECTION_COMMON_LIB.DataObject.UserDataType;
 using K_RC_CAD_CLIENT_LIB;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
 using K_RC_COMMON_LIB;
-using K_RC_COMMON_LIB.CConstant;
-using K_RC_COMMON_LIB.CMessage;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.LogicClass;
 using K_RC_SERVER.Base;
-using K_RC_SERVER.LogicClass;
-using K_RC_SERVER.LogicClass.DokojiFusezu;
-using SYMETEC_COMMON_LIB.CCommon;
-using SYMETEC_COMMON_LIB.DataObject.DObject;
-using SYMETEC_COMMON_LIB.DataObject.UserDataType;
 using SYMETEC_COMMON_LIB.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static K_RC_COMMON_LIB.CConstant.CConstKanshiPlanNo;
-using static K_RC_COMMON_LIB.CConstant.CConstKanshiTaisho;
 
 namespace K_RC_SERVER.Calc
 {

@@ -3,19 +3,12 @@ using System.Linq;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Logic;
 using K_RC_CAD_CLIENT_LIB;
-using K_RC_COMMON_CONST_FIELD;
-using K_RC_SERVER.DBAccess.MainLogic;
 using K_RC_SERVER_LIB;
-using K_RC_SERVER_LIB.ComUtil;
 using K_RC_SERVER.Base;
 using System.IO.Compression;
 using System.ServiceModel;
-using K_COLLECTION_COMMON_LIB;
 using SYMETEC_COMMON_LIB;
-using K_RC_SERVER_LIB.DBAccess;
-using K_RC_SERVER.Base.BaseLogicClass;
 using K_RC_COMMON_LIB;
 
 namespace K_RC_SERVER.Calc

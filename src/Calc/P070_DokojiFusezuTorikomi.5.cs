@@ -5,25 +5,10 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.Data.SqlClient;
 using K_RC_SERVER.Base;
-using K_RC_CAD_CLIENT_LIB.CAD.Struct;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Proxy.RC_DATA_READ_SERVICE;
-using K_RC_COMMON_LIB.Proxy.RC_DATA_WRITE_SERVICE;
-using SYMETEC_COMMON_LIB.DataObject.HttpDObject;
-using SYMETEC_COMMON_LIB.DataObject.UserDataType;
-using SYMETEC_COMMON_LIB.DataObject.KDataTable;
-using SYMETEC_COMMON_LIB.Function;
-using K_RC_COMMON_LIB.DataObject.DCommon;
-using K_RC_COMMON_LIB.DataObject.DTable;
-using K_RC_COMMON_LIB.DataObject.KDatabase;
-using K_RC_COMMON_LIB.Function;
-using K_RC_COMMON_LIB.DataObject.DView;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.Common;
-using K_RC_CAD_CLIENT_LIB.CAD;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
-using K_RC_CAD_CLIENT_LIB.CAD.Util;
 
 namespace K_RC_SERVER.Calc
 {

@@ -6,11 +6,7 @@ using System.Data;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_CAD_SERVER;
-using K_RC_CAD_CLIENT_LIB.CAdCamInterface;
-using K_RC_CAD_CLIENT_LIB.CCommon;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
-using K_RC_COMMON_LIB.DataObject.EnumType;
 
 namespace K_RC_SERVER.Calc
 {

@@ -5,7 +5,6 @@ using System.Web;
 using K_RC_SERVER.Base;
 using System.Data;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using System.Windows.Forms;
 
 namespace K_RC_SERVER.Calc
 {

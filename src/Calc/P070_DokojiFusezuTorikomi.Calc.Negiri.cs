@@ -1,37 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BcdConvert = SymetecSystem.Framework.Common.BCD;
-using BcdTanka = SymetecSystem.Application.KKanri.RcServer.Common.Bcd;
 using Diag = System.Diagnostics;
-using SymetecSystem.Application.KKanri.RcServer.Common;
-using Common = SymetecSystem.Application.KKanri.RcServer.Service_Fuse;
 using System.Data;
 using K_RC_SERVER_LIB;
 using K_RC_SERVER.Base;
-using clsDataConnect = SymetecSystem.Framework.Data.DataConnect;
-using K_RC_CAD_CLIENT_LIB.CClient;
-using SymetecSystem.Framework.Data;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_SERVER.Base.Calc;
 using System.IO;
-using SYMETEC.KTools.Programming;
-using SymetecXmlLib.Coding;
-using OutpXml = K_RC_CAD_CLIENT_LIB.CXml_OutPut;
 using System.Xml.XPath;
-using Ktools;
-using K_RC_SERVER.COMMON;
-using K_RC_SERVER_LIB.CClient;
-using K_RC_COMMON_LIB.CDataAccess;
-using SYMETEC.KTools.Data;
 using System.Data.Common;
-using K_RC_COMMON_LIB.CDataAccess.DBAccess;
-using K_RC_COMMON_LIB.CDataAccess.Access;
-using RCClient = K_RC_SERVER_LIB.CClient.CTr_Rc_Work_Client;
 using System.IO.Compression;
-using K_RC_COMMON_LIB.Utils;
 namespace K_RC_SERVER.Calc
 {
     //根切フェーズビルド用シート

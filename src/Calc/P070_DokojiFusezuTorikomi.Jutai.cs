@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using SYMETEC_COMMON_LIB.CommonControl;
-using SYMETEC_COMMON_LIB.ExceptionControl;
 using SYMETEC_COMMON_LIB.Utility;
 using K_RC_COMMON_LIB.DataObject.DObject;
-using K_RC_COMMON_LIB.DataObject.DTO;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.DbAccess;
-using K_RC_COMMON_LIB.XMLParser;
 
 namespace K_RC_SERVER.Calc
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using K_COLLECTION_COMMON_LIB.Utility;
 using K_RC_CAD_CLIENT_LIB;
 using K_RC_CAD_CLIENT_LIB.CCalculation;
 using K_RC_CAD_CLIENT_LIB.CEnv;

@@ -3,30 +3,19 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.ServiceModel;
-using K_RC_COMMON_LIB.DataAccess;
-using SYMETEC_COMMON_LIB.CommonClass;
-using K_RC_SYMETEC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject;
-using K_RC_COMMON_LIB.CommonFunctions;
 
 
-using GlobalSettings = K_RC_SYMETEC_COMMON_LIB.GlobalSettings;
-using GetKJSKLib = K_RC_SYMETEC_COMMON_LIB.Windows.GetKJSKLib;
 
 
-using Common01Lib = K_RC_SYMETEC_COMMON_LIB.Windows.Common01Lib;
 
 
-using KCommonLib = K_RC_SYMETEC_COMMON_LIB.Windows.KCommonLib;
 
 
-using KCommonDBLib = K_RC_SYMETEC_COMMON_LIB.Windows.KCommonDBLib;
 
-using KSchema = K_RC_COMMON_LIB.SYMETEC_SCHEMA.KSchema;
 
 
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.CommonFunctions;
 
 using System.Data;
 

@@ -1,24 +1,10 @@
-using K_COLLECTION_COMMON_LIB.CommonConst;
-using K_COLLECTION_COMMON_LIB.CommonException;
-using K_COLLECTION_COMMON_LIB.CommonMethod;
-using K_COLLECTION_COMMON_LIB.UserDataType;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Definition.CDefRCCommon;
-using K_RC_COMMON_LIB.Definition.CDefRCKoji;
-using K_RC_COMMON_LIB.JigyoKeisan.Utilities;
 using K_RC_SERVER.Base;
-using K_RC_SERVER.DataAccess.DA;
-using K_RC_SERVER.Process;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SYMETEC_COMMON_LIB.CommonConst;
-using SYMETEC_COMMON_LIB.CommonMethod;
-using SYMETEC_COMMON_LIB.UserDataType;
-using K_RC_COMMON_LIB.Definition.CDefKoujiInfo;
-using K_RC_COMMON_LIB.JigyoKeisan.DataAccess;
 
 namespace K_RC_SERVER.Calc
 {

@@ -4,15 +4,11 @@ using Microsoft.VisualBasic;
 using System.Linq;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using K_RC_CAD_CLIENT.ServiceReference1;
-using K_RC_COMMON;
-using SYMETEC_COMMON;
 using K_RC_SERVER.Base;
 
 using K_RC_COMMON_LIB.DataObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.DObject;
-using Symetec_Common_Lib.Constant;
 
 namespace K_RC_SERVER.Calc
 {

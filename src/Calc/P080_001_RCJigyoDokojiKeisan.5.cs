@@ -4,14 +4,12 @@ using System.Linq;
 using System.ServiceModel;
 using System.Threading.Tasks;
 using SYMETEC_COMMON_LIB.Constant;
-using SYMETEC_COMMON_LIB.Exception;
 using SYMETEC_COMMON_LIB.Utility;
 using SYMETEC_SERVER_LIB.Constant;
 using K_RC_COMMON_LIB.Constant;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
-using K_RC_SERVER.SqlServer.Procedure;
 using K_RC_SERVER_LIB.Constant.Procedure;
 
 namespace K_RC_SERVER.Calc
@@ -337,7 +335,7 @@ namespace K_RC_SERVER.Calc
             hiroi.Add(UdtDokojiHiroi);
         }
 
-        enum HariBui { FG, FB };
+        enum HariBui { FG, FB, Daibari = FG };
 
         enum RCjigyo
         {

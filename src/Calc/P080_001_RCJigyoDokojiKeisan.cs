@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.VisualBasic;
 
-using SYMETEC_DB;
 
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.DataObject.DObject;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
-using K_RC_COMMON_LIB.Struct;
-using K_RC_COMMON_LIB.CategoryData;
-using K_RC_COMMON_LIB.Formula;
 
 
 namespace K_RC_SERVER.Calc

@@ -355,7 +355,7 @@ namespace K_RC_SERVER.Utility
         /// Returns earthwork item rows for DOKOJI_KEY, or null when the procedure does not report
         /// 復帰値00.
         /// </summary>
-        public static IEnumerable<UdtDokojiIchiran> ExecReadDokojiIchiran(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, int? DOKOJI_KEY)
+        public static IEnumerable<UdtDokojiIchiran> ExecReadDokojiIchiran(KRcServiceBase rcServiceBase, DObjDBConnectionInfo dbCon, string dbNm, int? DOKOJI_KEY = null)
         {
             IEnumerable<UdtDokojiIchiran> retUdt = null;
             using (var dba = rcServiceBase.getDataBaseAccess(typeof(ReadDokojiIchiran).Name, dbCon.InstanceName, dbCon.UserName, dbCon.Password, dbNm))

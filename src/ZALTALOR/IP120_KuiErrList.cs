@@ -1,8 +1,8 @@
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using GARLATIX_COMMON_LIB.DataObject.ViewModel;
+using K_RC_COMMON_LIB.DataObject.ViewModel;
 
-namespace ZALTALOR
+namespace K_RC_SERVER
 {
     /// <summary>
     /// クイ表データ取得・書込

@@ -1,9 +1,9 @@
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using GARLATIX_COMMON_LIB.DataObject.WebService;
-using GARLATIX_COMMON_LIB.DataObject.ViewModel;
+using K_RC_COMMON_LIB.DataObject.WebService;
+using K_RC_COMMON_LIB.DataObject.ViewModel;
 
-namespace ZALTALOR
+namespace K_RC_SERVER
 {
     /// <summary>
     /// 杭・１スパン内どこ伏図データ取得・書込

@@ -21,6 +21,21 @@ namespace K_RC_COMMON_LIB.Constant
             HARI_TANASASHI_MULTI = 17,
             /// <summary>A kempari beam.</summary>
             KEMPARI,
+            /// <summary>A base slab, by its code (2).</summary>
+            _02 = 2,
+            /// <summary>A slab, by its code (9).</summary>
+            _09 = 9,
+        }
+
+        /// <summary>
+        /// The degree of a row of the error list (ERROR_LEVEL).
+        /// </summary>
+        public enum ERROR_LEVEL
+        {
+            /// <summary>An error: the row is left out of the calculation.</summary>
+            ERROR,
+            /// <summary>A warning: the calculation goes on.</summary>
+            WARNING,
         }
     }
 }

@@ -110,6 +110,12 @@ namespace K_RC_COMMON_LIB.Utility
             return value;
         }
 
+        /// <summary>True when the value equals one of <paramref name="values"/>.</summary>
+        public static bool In<T>(this T value, params T[] values)
+        {
+            return Array.IndexOf(values, value) >= 0;
+        }
+
         /// <summary>The text as an integer, or <paramref name="defaultValue"/> when it is not one.</summary>
         public static int ConvStrToInt(string value, int defaultValue)
         {
@@ -366,6 +372,16 @@ namespace K_RC_COMMON_LIB.Utility
                 scale *= 10m;
             }
             return scale;
+        }
+
+        /// <summary>The letters of the structural parts, in the order of their codes (F is 1).</summary>
+        private static readonly string[] BuiMojiByCode = { "F", "FS", "FG", "FB", "BW", "C", "G", "B", "S", "W", "K", "Z", "D", "P", "ZZ" };
+
+        /// <summary>The code (BUI_CD) of a part's letters (BUI_MOJI), e.g. "FG" gives 3; null when unknown.</summary>
+        public static int? GetBuiCD(string buiMoji)
+        {
+            int index = Array.IndexOf(BuiMojiByCode, (buiMoji ?? string.Empty).Trim());
+            return index < 0 ? (int?)null : index + 1;
         }
     }
 }

@@ -1,18 +1,12 @@
 using System;
 using System.Linq;
-using GARLATIX_CAD_CLIENT_LIB.CCalculation;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.DataObject;
-using GARLATIX_COMMON_LIB.Constant;
-using GARLATIX_COMMON_LIB.ExceptionUtility;
-using ZALTALOR.CDataOperate;
-using ZALTALOR.CExceptionServerUtility;
-using ZALTALOR_LIB.BusinessLogic;
+using K_RC_CAD_CLIENT_LIB.CCalculation;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject;
+using K_RC_COMMON_LIB.Constant;
 using SYMETEC_COMMON_LIB.Utility;
-using SYMETEC_SERVER_LIB.FjmNetServerUtility;
-using GARLATIX_COMMON_LIB.DataObject.SQLiteUserDataType;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     public partial class L020_FusezuTorikomi
     {

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GARLATIX_COMMON_LIB.DataObject.DObject;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.DataObject.WebService;
-using GARLATIX_CAD_CLIENT_LIB.CCalculation;
-using GARLATIX_COMMON_LIB.Constant;
+using K_RC_COMMON_LIB.DataObject.DObject;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject.WebService;
+using K_RC_CAD_CLIENT_LIB.CCalculation;
+using K_RC_COMMON_LIB.Constant;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     /// <summary>
     /// 図面取り込み（拾い）

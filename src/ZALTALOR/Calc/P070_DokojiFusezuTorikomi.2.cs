@@ -1,34 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GARLATIX_COMMON_LIB.DataObject.ClientData;
-using GARLATIX_COMMON_LIB.DataObject.ServerData;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.Utilities;
-using ZALTALOR.Base;
-using ZALTALOR.Utilities;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
 
-using BRADATEC_COMMON_LIB.DataObject.ServerData;
 
-using SYMETEC_COMMON_LIB.Utilities;
-using GARLATIX_COMMON_LIB.Constants;
 
 using System.Data;
-using GARLATIX_BACK;
-using GARLATIX_BACK.Utilties;
 
 #region CAD
-using GARLATIX_CAD_CLIENT_LIB.Utilities;
-using GARLATIX_CAD_CLIENT_LIB;
-using GARLATIX_CAD_CLIENT_LIB.CCalculation;
-using GARLATIX_CAD_CLIENT_LIB.Class;
-using GARLATIX_CAD_CLIENT_LIB.ClassDrawing;
-using GARLATIX_CAD_CLIENT_LIB.Enums;
+using K_RC_CAD_CLIENT_LIB.CCalculation;
 #endregion
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
-    public partial class P070_DokojiFusezuTorikomi : GarlaTixServiceBase
+    public partial class P070_DokojiFusezuTorikomi : Base.KRcServiceBase
     {
         private const decimal dPI = 3.1416m;
 

@@ -1,20 +1,16 @@
-using GARLATIX_CAD_CLIENT_LIB.CCalculation;
-using GARLATIX_COMMON_LIB.Common;
-using GARLATIX_COMMON_LIB.DataObject;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
-using GARLATIX_COMMON_LIB.UtilityClass;
-using ZALTALOR.Base;
-using ZALTALOR_LIB;
+using K_RC_CAD_CLIENT_LIB.CCalculation;
+using K_RC_COMMON_LIB.DataObject;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     /// <summary>
     /// 図紙データ一括取込クラスです。
     /// </summary>
-    public partial class P070_DokojiFusezuTorikomi : GarlaTixServiceBase
+    public partial class P070_DokojiFusezuTorikomi : Base.KRcServiceBase
     {
         #region CONST
         // 根切

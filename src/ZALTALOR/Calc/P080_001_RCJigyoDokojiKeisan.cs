@@ -5,21 +5,17 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
 
-using GARLATIX_COMMON_LIB;
-using GARLATIX_COMMON_LIB.DataObject;
-using GARLATIX_COMMON_LIB.DataObject.DObject;
-using GARLATIX_COMMON_LIB.DataObject.UserDataType;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
 using GARLATIX_COMMON_LIB.Constant;
 
-using ZALTALOR.Base;
-using ZALTALOR.Calc;
+using K_RC_SERVER.Base;
 
-namespace ZALTALOR.Calc
+namespace K_RC_SERVER.Calc
 {
     /// <summary>
     /// RC事業費直接工事費
     /// </summary>
-    public partial class P080_001_RCJigyoDokojiKeisan : GarlaTixServiceBase
+    public partial class P080_001_RCJigyoDokojiKeisan : KRcServiceBase
     {
         #region メソッド
 

@@ -31,6 +31,19 @@ namespace SYMETEC_COMMON_LIB.Utility
             return table;
         }
 
+        /// <summary>Copies every public property that both objects have (by name) from source to target.</summary>
+        public static void CopyDataObject(object source, object target)
+        {
+            foreach (PropertyInfo property in GetColumns(source.GetType()))
+            {
+                PropertyInfo to = target.GetType().GetProperty(property.Name, BindingFlags.Public | BindingFlags.Instance);
+                if (to != null && to.CanWrite && to.PropertyType.IsAssignableFrom(property.PropertyType))
+                {
+                    to.SetValue(target, property.GetValue(source));
+                }
+            }
+        }
+
         /// <summary>The rows of a DataTable as data objects: each column fills the property of its name.</summary>
         public static List<T> DataTable2List<T>(DataTable table)
         {

@@ -7,5 +7,28 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtErrorList : KUserDataTypeBase
     {
+        /// <summary>The number of the row in the list.</summary>
+        public int? SEQ_NO { get; set; }
+
+        /// <summary>The list that the row comes from (its table name, e.g. HashiraList).</summary>
+        public string LIST_NM { get; set; }
+
+        /// <summary>The part code of the member.</summary>
+        public int? BUI_CD { get; set; }
+
+        /// <summary>The floor of the member.</summary>
+        public int? KAI_SEQ { get; set; }
+
+        /// <summary>The symbol of the member.</summary>
+        public string KIGO { get; set; }
+
+        /// <summary>The degree: ERROR or WARNING (RcDBValueConstant.ERROR_LEVEL).</summary>
+        public string ERROR_LEVEL { get; set; }
+
+        /// <summary>What is wrong.</summary>
+        public string ERROR_NAIYO { get; set; }
+
+        /// <summary>Whether the row is shown on the error list.</summary>
+        public bool? ERROR_LIST_TAISHO_FLG { get; set; }
     }
 }

@@ -11,6 +11,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
         public int? KAI_SEQ { get; set; }
         public string KIGO { get; set; }
         public string HASHIRA_SHUBETSU_KBN { get; set; }
+        public string HASHIRA_KEIJO_KBN { get; set; }
         public decimal? X_DANMEN_SUNPO_METER { get; set; }
         public decimal? Y_DANMEN_SUNPO_METER { get; set; }
     }

@@ -17,8 +17,8 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
         public int? RENBAN { get; set; }
         public decimal? SHUCHO { get; set; }
         public string TORI_NM { get; set; }
-        public int? X_SUNPO { get; set; }
+        public decimal? X_SUNPO { get; set; }
         public int? YUKAATSU { get; set; }
-        public int? Y_SUNPO { get; set; }
+        public decimal? Y_SUNPO { get; set; }
     }
 }

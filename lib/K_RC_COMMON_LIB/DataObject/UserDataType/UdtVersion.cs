@@ -14,5 +14,11 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
         public int? CREATE_REVISION_NO { get; set; }
 
         public int? CHECK_KEISAN_KBN { get; set; }
+
+        public int? UNYO_MAJOR_NO { get; set; }
+
+        public int? UNYO_MINOR_NO { get; set; }
+
+        public int? UNYO_REVISION_NO { get; set; }
     }
 }

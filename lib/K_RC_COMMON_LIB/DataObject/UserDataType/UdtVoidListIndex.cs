@@ -211,14 +211,14 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
         public string HOKA_4_ZAI_CD { get; set; }
         public string KATASHU_CD { get; set; }
         public bool? KIGO_PRINT_FLG { get; set; }
-        public decimal? L1_SHITA_TAN_SUNPO { get; set; }
-        public decimal? L1_UWA_TAN_SUNPO { get; set; }
-        public decimal? L2_SHITA_TAN_SUNPO { get; set; }
-        public decimal? L2_UWA_TAN_SUNPO { get; set; }
-        public decimal? L3_SHITA_TAN_SUNPO { get; set; }
-        public decimal? L3_UWA_TAN_SUNPO { get; set; }
-        public decimal? L4_SHITA_TAN_SUNPO { get; set; }
-        public decimal? L4_UWA_TAN_SUNPO { get; set; }
+        public string L1_SHITA_TAN_SUNPO { get; set; }
+        public string L1_UWA_TAN_SUNPO { get; set; }
+        public string L2_SHITA_TAN_SUNPO { get; set; }
+        public string L2_UWA_TAN_SUNPO { get; set; }
+        public string L3_SHITA_TAN_SUNPO { get; set; }
+        public string L3_UWA_TAN_SUNPO { get; set; }
+        public string L4_SHITA_TAN_SUNPO { get; set; }
+        public string L4_UWA_TAN_SUNPO { get; set; }
         public int? SHUKEI_BUI_CD { get; set; }
         public int? TANPEN_HABADOME_A_KEI { get; set; }
         public decimal? TANPEN_HABADOME_A_PITCH_METER { get; set; }

@@ -55,5 +55,8 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
         public string TGT_SHIJI_Y { get; set; }
         public decimal? UCHI_SUNPO_X_METER { get; set; }
         public decimal? UCHI_SUNPO_Y_METER { get; set; }
+        public string INPUT_KBN { get; set; }
+        public int? PROOF_NO { get; set; }
+        public string SHUKEI_FLG { get; set; }
     }
 }

@@ -1,0 +1,6 @@
+namespace K_RC_CAD_CLIENT_LIB.CCalculation
+{
+    public class CPlow
+    {
+    }
+}

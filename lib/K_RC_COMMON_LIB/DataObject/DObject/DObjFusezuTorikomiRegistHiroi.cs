@@ -1,0 +1,6 @@
+namespace K_RC_COMMON_LIB.DataObject.DObject
+{
+    public class DObjFusezuTorikomiRegistHiroi
+    {
+    }
+}
