@@ -3,7 +3,6 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using System.ServiceModel.Activation;
 
-using K_RC_COMMON;
 using K_RC_COMMON_LIB.DataObject.WebService;
 using K_RC_COMMON_LIB.DataObject.ViewModel;
 

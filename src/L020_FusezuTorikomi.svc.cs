@@ -198,7 +198,7 @@ namespace K_RC_SERVER
                 //断面表を取得
                 taskList.Add(Task.Factory.StartNew(() => sanshoData.TeiChakuHyo = ExecReadProcedureUtility.ExecReadTeiChakuHyo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM)));
                 //断熱気密材種類を取得
-                taskList.Add(Task.Factory.StartNew(() => sanshoData.TekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM)));
+                taskList.Add(Task.Factory.StartNew(() => sanshoData.TekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null)));
                 //通則を取得
                 taskList.Add(Task.Factory.StartNew(() => sanshoData.Tsusoku = ExecReadProcedureUtility.ExecReadTsusoku(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM)));
                 //独立基礎リスト情報を取得
@@ -658,8 +658,9 @@ namespace K_RC_SERVER
                     }
                 }
             }
-            catch(Exception)
+            catch(Exception fillDebugEx)
             {
+                System.IO.File.AppendAllText("/tmp/fill-debug.log", fillDebugEx + "\n"); // FILLDEBUG
                 // エラー処理
                 setStatus( ServiceStatusConstant.STATUS_OK_NG.NG);
             }

@@ -97,7 +97,7 @@ namespace K_RC_SERVER
 				}
 				
 				// Obtaining LossRt Data LossRtデータの取得
-				if (null == (outPrm.LossRt = ExecReadProcedureUtility.ExecReadLossRt(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM))) {
+				if (null == (outPrm.LossRt = ExecReadProcedureUtility.ExecReadLossRt(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null))) {
 					// If error occurred エラーが発生した場合
 					this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
 					return base.returnResponse(outPrm);
@@ -111,7 +111,7 @@ namespace K_RC_SERVER
 				}
 				
 				// Obtaining Rebar Material by Diameter Data 鉄筋径別材種データの取得
-				if (null == (outPrm.TekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM))) {
+				if (null == (outPrm.TekinKeiBetsuZaishu = ExecReadProcedureUtility.ExecReadTekinKeiBetsuZaishu(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null))) {
 					// If error occurred エラーが発生した場合
 					this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
 					return base.returnResponse(outPrm);
@@ -1955,7 +1955,7 @@ namespace K_RC_SERVER
 				this.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
 
 				// Obtaining LossRt Data LossRtデータの取得
-				if (null == (outPrm.LossRt = ExecReadProcedureUtility.ExecReadLossRt(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM))) {
+				if (null == (outPrm.LossRt = ExecReadProcedureUtility.ExecReadLossRt(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM, null))) {
 					this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
 					return null;
 				}

@@ -5,6 +5,7 @@ using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB.Utility;
 using SYMETEC_COMMON_LIB.DataObject;
 using SYMETEC_COMMON_LIB.Utility;
+using CommonUtility = K_RC_COMMON_LIB.Utility.CommonUtility;
 using K_RC_SERVER.Resource;
 using System;
 using System.Collections.Generic;

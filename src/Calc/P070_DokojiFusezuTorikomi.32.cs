@@ -3,6 +3,7 @@ using SYMETEC_SERVER_LIB;
 using K_RC_COMMON_LIB.DataObject.UserDataType;
 using K_RC_COMMON_LIB;
 using K_RC_COMMON_LIB.Constant;
+using static K_RC_COMMON_LIB.Constant.RcDBValueConstant;
 using K_RC_SERVER.Base;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using CCalculation = K_RC_CAD_CLIENT_LIB.CCalculation;
 using System;
 using System.Collections.Generic;
 using System.Data;

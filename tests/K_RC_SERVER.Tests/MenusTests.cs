@@ -246,7 +246,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ReadVersion_answers_the_version_of_the_property_and_NG_without_one()
         {
-            fixture.Execute("R110_VER1", "INSERT INTO Version VALUES (3, 2, 1)");
+            fixture.Execute("R110_VER1", "INSERT INTO Version (CREATE_MAJOR_NO, CREATE_MINOR_NO, CREATE_REVISION_NO) VALUES (3, 2, 1)");
 
             ServiceFixture.Answer answer = fixture.Post("W070_Version", "ReadVersion", ServiceFixture.Request("WsStringData", Buken("VER1")));
             ServiceFixture.Answer none = fixture.Post("W070_Version", "ReadVersion", ServiceFixture.Request("WsStringData", Buken("VER2")));

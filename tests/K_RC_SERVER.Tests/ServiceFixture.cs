@@ -11,6 +11,9 @@ using System.Xml.Linq;
 using K_RC_SERVER.Properties;
 using Xunit;
 
+// The calculation classes keep state of their own: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace K_RC_SERVER.Tests
 {
     /// <summary>

@@ -24,23 +24,23 @@ namespace K_RC_COMMON_LIB.Utility
         private static readonly int[] TEKIN_KEI_KOKUSAI = { 10, 12, 14, 16, 18, 20, 22, 25, 28, 32, 36, 40 };
 
         /// <summary>
-        /// Rounds a value to <paramref name="digits"/> decimal places: mode 0 rounds half up
+        /// Rounds a value to <paramref name="decimalPoint"/> decimal places: mode 0 rounds half up
         /// (四捨五入), 1 rounds up (切上げ), 2 rounds down (切捨て). Up and down are taken on the
         /// size of the value, so -2.1 rounds up to -3 and down to -2.
         /// </summary>
-        public static decimal M_Round(this decimal value, int digits = 0, int mode = ROUND_HALF_UP)
+        public static decimal M_Round(this decimal value, int decimalPoint = 0, int mode = ROUND_HALF_UP)
         {
-            if (digits < 0)
+            if (decimalPoint < 0)
             {
                 // Negative places round to tens, hundreds ...
-                decimal scale = Pow10(-digits);
+                decimal scale = Pow10(-decimalPoint);
                 return M_Round(value / scale, 0, mode) * scale;
             }
             switch (mode)
             {
                 case ROUND_UP:
                     {
-                        decimal scale = Pow10(digits);
+                        decimal scale = Pow10(decimalPoint);
                         decimal scaled = value * scale;
                         decimal t = decimal.Truncate(scaled);
                         if (t != scaled)
@@ -51,11 +51,11 @@ namespace K_RC_COMMON_LIB.Utility
                     }
                 case ROUND_DOWN:
                     {
-                        decimal scale = Pow10(digits);
+                        decimal scale = Pow10(decimalPoint);
                         return decimal.Truncate(value * scale) / scale;
                     }
                 default:
-                    return Math.Round(value, digits, MidpointRounding.AwayFromZero);
+                    return Math.Round(value, decimalPoint, MidpointRounding.AwayFromZero);
             }
         }
 
@@ -174,6 +174,25 @@ namespace K_RC_COMMON_LIB.Utility
                 serializer.Serialize(writer, data);
             }
             return true;
+        }
+
+        /// <summary>
+        /// Reads the list of data objects that a file <paramref name="fileName"/> of
+        /// <paramref name="folderPath"/> holds as XML (XmlSerializer of a List, as WriteXML writes
+        /// one); null when the file is not there.
+        /// </summary>
+        public static List<T> LoadXML<T>(string folderPath, string fileName)
+        {
+            string path = System.IO.Path.Combine(folderPath ?? string.Empty, fileName ?? string.Empty);
+            if (!System.IO.File.Exists(path))
+            {
+                return null;
+            }
+            var serializer = new System.Xml.Serialization.XmlSerializer(typeof(List<T>));
+            using (var reader = new System.IO.StreamReader(path, new System.Text.UTF8Encoding(false)))
+            {
+                return (List<T>)serializer.Deserialize(reader);
+            }
         }
 
         /// <summary>

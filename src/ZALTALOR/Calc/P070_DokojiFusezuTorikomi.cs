@@ -339,7 +339,7 @@ namespace K_RC_SERVER.Calc
         /// 1.23 as a result.
         /// </summary>
         private const string stFORMAT_KEISAN = "##0.00#";
-        private const string stFORMAT_KEISAN_RESULT = "##0.00";
+        private readonly string stFORMAT_KEISAN_RESULT = "##0.00";
 
         //科目コード
         private const string stKAMOKU_CD_JIGYO = "30"; //地業

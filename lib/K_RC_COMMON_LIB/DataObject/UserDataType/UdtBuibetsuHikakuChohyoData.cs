@@ -7,5 +7,18 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtBuibetsuHikakuChohyoData : KUserDataTypeBase
     {
+        public int? KUTAI_KBN_CD { get; set; }
+
+        public int? BUI_CD { get; set; }
+
+        public decimal? CON_SURYO { get; set; }
+
+        public decimal? WAKU_SURYO { get; set; }
+
+        public decimal? TEKIN_SURYO { get; set; }
+
+        public decimal? WAKU_CON_RT { get; set; }
+
+        public decimal? TEKIN_CON_RT { get; set; }
     }
 }

@@ -8,6 +8,9 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtDokojiIchiran : KUserDataTypeBase
     {
+        /// <summary>The frame section (kutai kubun) of a takeoff made per section.</summary>
+        public int? KUTAI_KBN_CD { get; set; }
+
         public int? DOKOJI_KEY { get; set; }
 
         public string HIROI_PRINT_TITLE { get; set; }

@@ -34,6 +34,8 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
         public decimal? DANMEN_CHOHEN_1_METER { get; set; }
         public decimal? DANMEN_CHOHEN_2_METER { get; set; }
         public decimal? DANMEN_TAKASA_1_METER { get; set; }
+        public decimal? CHUSHIN_X { get; set; }
+        public decimal? CHUSHIN_Y { get; set; }
         public decimal? DANMEN_TAKASA_2_METER { get; set; }
         public decimal? DANMEN_TANPEN_1_METER { get; set; }
         public decimal? DANMEN_TANPEN_2_METER { get; set; }

@@ -49,7 +49,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public bool KOBAI_SLAB_TEI_FLG { get; set; }
 
-        public bool MASHI_ZATSU_FLG { get; set; }
+        public bool? MASHI_ZATSU_FLG { get; set; }
 
         public bool SOBAN_SHITA_TEI_HARI_HABA_KASAN_FLG { get; set; }
 
@@ -61,6 +61,6 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public string YUKA_KOBAI_UWA_WAKU_SHUBETSU_CD { get; set; }
 
-        public bool YUKA_TORIKOMI_SAKI { get; set; }
+        public bool? YUKA_TORIKOMI_SAKI { get; set; }
     }
 }

@@ -45,9 +45,9 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int? ST_LEN_TYPE { get; set; }
 
-        public decimal? ST_LEN_KEISU_1 { get; set; }
+        public int? ST_LEN_KEISU_1 { get; set; }
 
-        public decimal? ST_LEN_KEISU_2 { get; set; }
+        public int? ST_LEN_KEISU_2 { get; set; }
 
         public string ST_TEI_LEN_SHIKI { get; set; }
 

@@ -13,7 +13,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public string SHUKIN_TEI_LEN_SHIKI { get; set; }
 
-        public int HOOP_HON_PITCH { get; set; }
+        public int? HOOP_HON_PITCH { get; set; }
 
         public int HOOP_HON_TYPE { get; set; }
 
@@ -27,7 +27,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public string HOOP_TEI_LEN_SHIKI { get; set; }
 
-        public int SHUKIN_HON_PITCH { get; set; }
+        public int? SHUKIN_HON_PITCH { get; set; }
 
         public int SHUKIN_HON_TYPE { get; set; }
 

@@ -11,7 +11,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public string YOKO_NM { get; set; }
 
-        public int MIN_MASHI_ATSU { get; set; }
+        public int? MIN_MASHI_ATSU { get; set; }
 
         public int TATEKIN_HON_PITCH { get; set; }
 

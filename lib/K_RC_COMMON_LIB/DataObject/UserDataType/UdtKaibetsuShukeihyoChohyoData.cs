@@ -7,5 +7,18 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtKaibetsuShukeihyoChohyoData : KUserDataTypeBase
     {
+        public bool? TEIJAKU_FLG { get; set; }
+
+        public int? KUTAI_KBN_CD { get; set; }
+
+        public int? KAI_SEQ { get; set; }
+
+        public int? ZAIRYO_KBN { get; set; }
+
+        public string ZAIRYO_CD { get; set; }
+
+        public int? TEKIN_KEI { get; set; }
+
+        public decimal? SURYO { get; set; }
     }
 }

@@ -7,5 +7,22 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtKaikigobetsuShukeihyoChohyoData : KUserDataTypeBase
     {
+        public int? KUTAI_KBN_CD { get; set; }
+
+        public int? KAI_SEQ { get; set; }
+
+        public int? BUI_CD { get; set; }
+
+        public string KIGO { get; set; }
+
+        public int? KASHO { get; set; }
+
+        public int? ZAIRYO_KBN { get; set; }
+
+        public string ZAIRYO_CD { get; set; }
+
+        public int? TEKIN_KEI { get; set; }
+
+        public decimal? SURYO { get; set; }
     }
 }

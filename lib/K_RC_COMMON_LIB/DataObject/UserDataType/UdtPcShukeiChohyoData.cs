@@ -7,5 +7,18 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtPcShukeiChohyoData : KUserDataTypeBase
     {
+        public int? KUTAI_KBN_CD { get; set; }
+
+        public string PC_KBN_CD { get; set; }
+
+        public int? BUI_CD { get; set; }
+
+        public int? ZAIRYO_KBN { get; set; }
+
+        public string ZAIRYO_CD { get; set; }
+
+        public int? TEKIN_KEI { get; set; }
+
+        public decimal? SURYO { get; set; }
     }
 }

@@ -7,5 +7,16 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtRcKutaizairyoShukeiChohyoData : KUserDataTypeBase
     {
+        public int? KUTAI_KBN_CD { get; set; }
+
+        public int? CHIKA_CHIJO_KBN { get; set; }
+
+        public int? ZAIRYO_KBN { get; set; }
+
+        public string ZAIRYO_CD { get; set; }
+
+        public int? TEKIN_KEI { get; set; }
+
+        public decimal? SURYO { get; set; }
     }
 }

@@ -7,5 +7,14 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtSBuiShukei : KUserDataTypeBase
     {
+        public int? KUTAI_KBN_CD { get; set; }
+
+        public int? BUI_CD { get; set; }
+
+        public string ZAISHU_NM { get; set; }
+
+        public string ZAISHITSU_NM { get; set; }
+
+        public decimal? SURYO { get; set; }
     }
 }

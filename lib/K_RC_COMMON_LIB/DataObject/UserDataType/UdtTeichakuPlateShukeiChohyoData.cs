@@ -7,5 +7,16 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtTeichakuPlateShukeiChohyoData : KUserDataTypeBase
     {
+        public int? KUTAI_KBN_CD { get; set; }
+
+        public int? BUI_CD { get; set; }
+
+        public string ZAI_CD { get; set; }
+
+        public int? TEKIN_KEI { get; set; }
+
+        public int? TEKIN_TYPE { get; set; }
+
+        public int? KOSU { get; set; }
     }
 }

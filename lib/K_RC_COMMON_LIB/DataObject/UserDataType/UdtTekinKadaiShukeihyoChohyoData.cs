@@ -7,5 +7,14 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtTekinKadaiShukeihyoChohyoData : KUserDataTypeBase
     {
+        public int? KUTAI_KBN_CD { get; set; }
+
+        public int? BUI_CD { get; set; }
+
+        public int? HARI_HABA { get; set; }
+
+        public int? HARI_SEI { get; set; }
+
+        public int? KOSU { get; set; }
     }
 }

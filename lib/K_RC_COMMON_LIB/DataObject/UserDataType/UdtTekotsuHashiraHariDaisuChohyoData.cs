@@ -7,5 +7,14 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtTekotsuHashiraHariDaisuChohyoData : KUserDataTypeBase
     {
+        public int? KUTAI_KBN_CD { get; set; }
+
+        public int? BUI_CD { get; set; }
+
+        public int? KAI_CD { get; set; }
+
+        public string HASHIRA_HARI_LIST_KIGO { get; set; }
+
+        public int? DAISU { get; set; }
     }
 }

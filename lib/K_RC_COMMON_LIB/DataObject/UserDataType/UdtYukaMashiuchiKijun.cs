@@ -15,19 +15,19 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int CON_KYODO_TYPE { get; set; }
 
-        public int TOSHI_CHUKAN_HON { get; set; }
+        public int? TOSHI_CHUKAN_HON { get; set; }
 
         public int TOSHI_KEI { get; set; }
 
         public string TOSHI_NM { get; set; }
 
-        public int TOSHI_TAN_HON { get; set; }
+        public int? TOSHI_TAN_HON { get; set; }
 
-        public int TOSHI_TEI_LEN_KEISU { get; set; }
+        public int? TOSHI_TEI_LEN_KEISU { get; set; }
 
         public string TOSHI_TGT_LEN_SHIKI { get; set; }
 
-        public int UCHITSUGI_HON_KOTEI_PITCH { get; set; }
+        public int? UCHITSUGI_HON_KOTEI_PITCH { get; set; }
 
         public int UCHITSUGI_HON_TYPE { get; set; }
 
@@ -35,9 +35,9 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int UCHITSUGI_KOTEI_KEI { get; set; }
 
-        public int UCHITSUGI_LEN_KEISU_1 { get; set; }
+        public int? UCHITSUGI_LEN_KEISU_1 { get; set; }
 
-        public int UCHITSUGI_LEN_KEISU_2 { get; set; }
+        public int? UCHITSUGI_LEN_KEISU_2 { get; set; }
 
         public int UCHITSUGI_LEN_TYPE { get; set; }
 
@@ -45,7 +45,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public bool UCHITSUGI_TAN_SINGLE_CALC_FLG { get; set; }
 
-        public int UCHITSUGI_TEI_LEN_KEISU { get; set; }
+        public int? UCHITSUGI_TEI_LEN_KEISU { get; set; }
 
         public string UCHITSUGI_TEI_LEN_SHIKI { get; set; }
 

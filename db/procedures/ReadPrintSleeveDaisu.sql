@@ -1,0 +1,10 @@
+-- The sleeves of the beams counted per sleeve symbol: the places of each beam row times the line's count (TORI_BAISU), with the shape and diameter of the sleeve list.
+-- KUTAI_KBN_HANI_SHITEI_FLG: only the frame divisions KUTAI_KBN_CD_S..E; KUTAI_KBN_TOTAL_PRINT_FLG: after them, the total of the chosen divisions (KUTAI_KBN_CD empty).
+WITH m AS (SELECT t.KUTAI_KBN_CD, s.SLEEVE_KIGO, COALESCE(s.SLEEVE_KASHO, 0) * COALESCE(r.TORI_BAISU, 1) AS DAISU
+    FROM HariSleeve s JOIN HariHiroi t ON t.TORI_KEY = s.TORI_KEY AND t.HIROI_KEY = s.HIROI_KEY AND t.INPUT_KBN IS s.INPUT_KBN
+    LEFT JOIN HariToriInfo r ON r.TORI_KEY = s.TORI_KEY AND r.INPUT_KBN IS s.INPUT_KBN
+    WHERE (COALESCE(@KUTAI_KBN_HANI_SHITEI_FLG, 0) = 0 OR t.KUTAI_KBN_CD BETWEEN COALESCE(@KUTAI_KBN_CD_S, t.KUTAI_KBN_CD) AND COALESCE(@KUTAI_KBN_CD_E, t.KUTAI_KBN_CD))),
+base AS (SELECT KUTAI_KBN_CD AS K, m.* FROM m UNION ALL SELECT NULL AS K, m.* FROM m WHERE COALESCE(@KUTAI_KBN_TOTAL_PRINT_FLG, 0) = 1)
+SELECT K AS KUTAI_KBN_CD, base.SLEEVE_KIGO, l.KEIJO_KBN, l.CHOKEI, SUM(DAISU) AS DAISU
+FROM base LEFT JOIN SleeveList l ON l.SLEEVE_KIGO = base.SLEEVE_KIGO GROUP BY K, base.SLEEVE_KIGO
+ORDER BY K IS NULL, K, base.SLEEVE_KIGO;

@@ -1,0 +1,5 @@
+-- The bar support calculation sheet: the rows of the calculation.
+-- KUTAI_KBN_HANI_SHITEI_FLG: only the frame divisions KUTAI_KBN_CD_S..E.
+SELECT t.KUTAI_KBN_CD, t.RENBAN, t.BUI_CD, t.KAI_SEQ, t.KIGO, t.TORI_NM, t.HARI_HABA, t.HARI_SEI, t.KOSU
+FROM TekinKadaiKeisan t WHERE (COALESCE(@KUTAI_KBN_HANI_SHITEI_FLG, 0) = 0 OR t.KUTAI_KBN_CD BETWEEN COALESCE(@KUTAI_KBN_CD_S, t.KUTAI_KBN_CD) AND COALESCE(@KUTAI_KBN_CD_E, t.KUTAI_KBN_CD))
+ORDER BY t.KUTAI_KBN_CD, t.RENBAN;

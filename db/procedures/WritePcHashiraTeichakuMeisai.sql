@@ -1,0 +1,3 @@
+-- Stores the rows of a calculation in PcHashiraTeichakuMeisai.
+INSERT INTO PcHashiraTeichakuMeisai ([HARI_KIGO], [HARI_TORI_NM], [HASHIRA_KAI_SEQ], [HASHIRA_KIGO], [ID], [KUTAI_KBN_CD], [RENBAN], [TEKIN_HON], [TEKIN_KEI], [TEKIN_LEN], [TEKIN_SURYO_METER], [ZAI_CD])
+SELECT [HARI_KIGO], [HARI_TORI_NM], [HASHIRA_KAI_SEQ], [HASHIRA_KIGO], [ID], [KUTAI_KBN_CD], [RENBAN], [TEKIN_HON], [TEKIN_KEI], [TEKIN_LEN], [TEKIN_SURYO_METER], [ZAI_CD] FROM temp.UdtPcHashiraTeichakuMeisai;

@@ -1,0 +1,20 @@
+-- The wall slits of the exterior members.
+CREATE TABLE GaikoKabeSlit (
+    [BUZAI_CD] INTEGER,
+    [GAIKO_CD] INTEGER,
+    [ID] INTEGER,
+    [KABE_ATSU] NUMERIC,
+    [KAI_SEQ] INTEGER,
+    [KASHO] INTEGER,
+    [KIGO] TEXT,
+    [KIGO_PRINT_FLG] INTEGER,
+    [KUTAI_KBN_CD] INTEGER,
+    [LEN] NUMERIC,
+    [PC_KBN_CD] TEXT,
+    [PC_KBN_CD_SUB] TEXT,
+    [RENBAN] INTEGER,
+    [SLIT_ATSU] NUMERIC,
+    [SLIT_NAIGAI_SHIJI] TEXT,
+    [SUICHOKU_SUIHEI_TYPE] INTEGER,
+    [TORI_NM] TEXT
+);

@@ -1,0 +1,17 @@
+-- The grout of the calculation.
+CREATE TABLE Grout (
+    [BUI_CD] INTEGER,
+    [BUZAI_CD] INTEGER,
+    [GROUT_ATSU] NUMERIC,
+    [ID] INTEGER,
+    [KAI_SEQ] INTEGER,
+    [KASHO] INTEGER,
+    [KIGO] TEXT,
+    [KUTAI_KBN_CD] INTEGER,
+    [MENSEKI] NUMERIC,
+    [RENBAN] INTEGER,
+    [SURYO] NUMERIC,
+    [TORI_NM] TEXT,
+    [X_SUNPO] NUMERIC,
+    [Y_SUNPO] NUMERIC
+);

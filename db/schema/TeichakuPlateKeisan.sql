@@ -1,0 +1,20 @@
+-- The anchor plates of the calculation.
+CREATE TABLE TeichakuPlateKeisan (
+    [BAISU] INTEGER,
+    [BUI_CD] INTEGER,
+    [BUZAI_CD] INTEGER,
+    [KAI_SEQ] INTEGER,
+    [KASHO] INTEGER,
+    [KIGO] TEXT,
+    [KUTAI_KBN_CD] INTEGER,
+    [PC_KBN_CD] TEXT,
+    [PC_KBN_CD_SUB] TEXT,
+    [PROOF_SEQ] INTEGER,
+    [RENBAN] INTEGER,
+    [SUICHOKU_SUIHEI_KBN] TEXT,
+    [TEKIN_KEI] INTEGER,
+    [TEKIN_TYPE] INTEGER,
+    [TORI_NM] TEXT,
+    [TOTAL_KOSU] INTEGER,
+    [ZAI_CD] TEXT
+);

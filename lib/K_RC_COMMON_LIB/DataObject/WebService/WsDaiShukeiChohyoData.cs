@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using K_RC_COMMON_LIB.DataObject.UserDataType;
+
+namespace K_RC_COMMON_LIB.DataObject.WebService
+{
+    /// <summary>
+    /// A request for the steel grand totals.
+    /// </summary>
+    public class WsDaiShukeiChohyoData : RcWsBase
+    {
+        /// <summary>The print settings that select and shape the report.</summary>
+        public UdtPrintConf PrintConf { get; set; }
+
+        /// <summary>The report rows.</summary>
+        public IEnumerable<UdtSDaiShukei> DaishukeiChohyoData { get; set; }
+    }
+}
