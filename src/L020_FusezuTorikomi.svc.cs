@@ -658,9 +658,8 @@ namespace K_RC_SERVER
                     }
                 }
             }
-            catch(Exception fillDebugEx)
+            catch(Exception)
             {
-                System.IO.File.AppendAllText("/tmp/fill-debug.log", fillDebugEx + "\n"); // FILLDEBUG
                 // エラー処理
                 setStatus( ServiceStatusConstant.STATUS_OK_NG.NG);
             }

@@ -1,4 +1,4 @@
--- The input of the calculation: the slab takeoff rows.
+-- The input of the calculation: the slab takeoff rows, each with the number (SEQ) of its line as PROOF_NO, all counted (SHUKEI_FLG 1).
 -- Sizes in metres (the mm of the rows / 1000); what the rows leave empty comes as the calculation reads it ("" or 0).
 SELECT
     IFNULL(h.[ID], 0) AS [ID],
@@ -50,8 +50,8 @@ SELECT
     IFNULL(h.[UCHI_SUNPO_X] / 1000.0, 0) AS [UCHI_SUNPO_X_METER],
     IFNULL(h.[UCHI_SUNPO_Y] / 1000.0, 0) AS [UCHI_SUNPO_Y_METER],
     IFNULL(COALESCE(h.[INPUT_KBN], t.[INPUT_KBN]), '') AS [INPUT_KBN],
-    0 AS [PROOF_NO],
-    NULL AS [SHUKEI_FLG]
+    IFNULL(IFNULL(t.SEQ, t.TORI_KEY), 0) AS [PROOF_NO],
+    '1' AS [SHUKEI_FLG]
 FROM YukaHiroi h
 JOIN YukaToriInfo t ON t.TORI_KEY = h.TORI_KEY AND IFNULL(t.INPUT_KBN, '') = IFNULL(h.INPUT_KBN, '')
 ORDER BY t.HYOJI_JUN, h.HYOJI_JUN;

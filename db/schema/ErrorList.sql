@@ -2,6 +2,7 @@
 CREATE TABLE ErrorList (
     [SEQ_NO] INTEGER,
     [LIST_NM] TEXT,
+    [LIST_KEY] INTEGER,
     [BUI_CD] INTEGER,
     [KAI_SEQ] INTEGER,
     [KIGO] TEXT,

@@ -13,6 +13,9 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
         /// <summary>The list that the row comes from (its table name, e.g. HashiraList).</summary>
         public string LIST_NM { get; set; }
 
+        /// <summary>The KEY of the list row (or the TORI_KEY of the takeoff line) that the row is about.</summary>
+        public int? LIST_KEY { get; set; }
+
         /// <summary>The part code of the member.</summary>
         public int? BUI_CD { get; set; }
 

@@ -13,11 +13,13 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public string PC_KBN_CD { get; set; }
 
-        public int? ZAIRYO_KBN { get; set; }
+        public int? BUZAI_CD { get; set; }
 
         public string ZAIRYO_CD { get; set; }
 
         public int? TEKIN_KEI { get; set; }
+
+        public string TANI_NM { get; set; }
 
         public decimal? SURYO { get; set; }
     }

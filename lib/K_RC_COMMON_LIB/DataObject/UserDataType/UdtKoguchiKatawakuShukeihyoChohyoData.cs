@@ -9,12 +9,12 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     {
         public int? KUTAI_KBN_CD { get; set; }
 
-        public int? SHUKEI_SAKI_BUI_CD { get; set; }
-
-        public string KATASHU_CD { get; set; }
+        public int? BUI_CD { get; set; }
 
         public string PC_KBN_CD { get; set; }
 
-        public decimal? MENSEKI { get; set; }
+        public string KATASHU_CD { get; set; }
+
+        public decimal? SURYO { get; set; }
     }
 }

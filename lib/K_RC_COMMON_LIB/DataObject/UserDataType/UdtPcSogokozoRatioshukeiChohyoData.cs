@@ -11,18 +11,14 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public string PC_KBN_CD { get; set; }
 
-        public decimal? MENSEKI { get; set; }
-
         public decimal? CON_SURYO { get; set; }
 
         public decimal? WAKU_SURYO { get; set; }
 
         public decimal? TEKIN_SURYO { get; set; }
 
-        public decimal? CON_MENSEKI_RT { get; set; }
+        public decimal? WAKU_RATIO { get; set; }
 
-        public decimal? WAKU_MENSEKI_RT { get; set; }
-
-        public decimal? TEKIN_MENSEKI_RT { get; set; }
+        public decimal? TEKIN_RATIO { get; set; }
     }
 }

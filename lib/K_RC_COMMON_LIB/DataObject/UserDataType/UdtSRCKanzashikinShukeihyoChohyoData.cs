@@ -15,6 +15,6 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int? HARI_SEI { get; set; }
 
-        public int? KOSU { get; set; }
+        public int? SURYO { get; set; }
     }
 }

@@ -7,6 +7,8 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtTeichakuPlateShukeiChohyoData : KUserDataTypeBase
     {
+        public bool? GAIKO_FLG { get; set; }
+
         public int? KUTAI_KBN_CD { get; set; }
 
         public int? BUI_CD { get; set; }
@@ -17,6 +19,6 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int? TEKIN_TYPE { get; set; }
 
-        public int? KOSU { get; set; }
+        public int? SURYO { get; set; }
     }
 }

@@ -19,9 +19,9 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
 
         public int? TEKIN_KEI { get; set; }
 
-        public decimal? TEIJAKU_LEN { get; set; }
+        public decimal? TEKIN_LEN { get; set; }
 
-        public int? HON { get; set; }
+        public decimal? TEIJAKU_LEN { get; set; }
 
         public decimal? SURYO { get; set; }
     }

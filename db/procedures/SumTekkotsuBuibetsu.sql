@@ -1,0 +1,5 @@
+-- The steel weights of the calculation (SCalc) by frame division, part, kind and grade (SBuiShukei).
+DELETE FROM SBuiShukei;
+INSERT INTO SBuiShukei (KUTAI_KBN_CD, BUI_CD, ZAISHU_NM, ZAISHITSU_NM, SURYO)
+SELECT IFNULL(c.KUTAI_KBN_CD, 0), IFNULL(c.BUI_CD, 0), IFNULL(c.ZAISHU_CD, ''), COALESCE((SELECT m.ZAISHITSU_NM FROM SZaishitsu m WHERE m.ZAISHITSU_CD = c.ZAISHITSU_TGT_CD LIMIT 1), IFNULL(c.ZAISHITSU_TGT_CD, '')), ROUND(SUM(IFNULL(c.SURYO, 0)), 3)
+FROM SCalc c GROUP BY 1, 2, 3, 4 ORDER BY 1, 2, 3, 4;
