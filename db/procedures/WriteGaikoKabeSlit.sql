@@ -1,5 +1,4 @@
--- Stores the rows of a calculation in GaikoKabeSlit.
--- The rows of the members that the calculation brings replace their earlier rows (KAI_SEQ, KIGO).
-DELETE FROM GaikoKabeSlit WHERE EXISTS (SELECT 1 FROM temp.UdtGaikoKabeSlit u WHERE IFNULL(u.[KAI_SEQ], 0) = IFNULL(GaikoKabeSlit.[KAI_SEQ], 0) AND IFNULL(u.[KIGO], '') = IFNULL(GaikoKabeSlit.[KIGO], ''));
+-- Adds the rows of a calculation to GaikoKabeSlit: each calculation of a run adds its own rows (several calculations
+-- may give rows of one member, e.g. the wall and the wall-type frame); TruncateCalData empties them before a new run.
 INSERT INTO GaikoKabeSlit ([BUZAI_CD], [GAIKO_CD], [ID], [KABE_ATSU], [KAI_SEQ], [KASHO], [KIGO], [KIGO_PRINT_FLG], [KUTAI_KBN_CD], [LEN], [PC_KBN_CD], [PC_KBN_CD_SUB], [RENBAN], [SLIT_ATSU], [SLIT_NAIGAI_SHIJI], [SUICHOKU_SUIHEI_TYPE], [TORI_NM])
 SELECT [BUZAI_CD], [GAIKO_CD], [ID], [KABE_ATSU], [KAI_SEQ], [KASHO], [KIGO], [KIGO_PRINT_FLG], [KUTAI_KBN_CD], [LEN], [PC_KBN_CD], [PC_KBN_CD_SUB], [RENBAN], [SLIT_ATSU], [SLIT_NAIGAI_SHIJI], [SUICHOKU_SUIHEI_TYPE], [TORI_NM] FROM temp.UdtGaikoKabeSlit;

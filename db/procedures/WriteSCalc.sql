@@ -1,5 +1,4 @@
--- Stores the rows of a calculation in SCalc.
--- The rows of the members that the calculation brings replace their earlier rows (BUI_CD).
-DELETE FROM SCalc WHERE EXISTS (SELECT 1 FROM temp.UdtSCalc u WHERE IFNULL(u.[BUI_CD], 0) = IFNULL(SCalc.[BUI_CD], 0));
+-- Adds the rows of a calculation to SCalc: each calculation of a run adds its own rows (several calculations
+-- may give rows of one member, e.g. the wall and the wall-type frame); TruncateCalData empties them before a new run.
 INSERT INTO SCalc ([BAISU], [BUI_CD], [C1_BUBUN_NM], [C1_SEQ_NO], [C9_SEQ_NO], [HASHIRA_HARI_LIST_KIGO], [ID], [JURYO_YOSETSU_LEN], [KAI_CD], [KASHO], [KUTAI_KBN_CD], [RENBAN], [SIZE_A], [SIZE_B], [SIZE_C], [SIZE_D], [SUNPO_L], [SURYO], [TANJU_KANSAN_RT], [ZAISHITSU_TGT_CD], [ZAISHU_CD])
 SELECT [BAISU], [BUI_CD], [C1_BUBUN_NM], [C1_SEQ_NO], [C9_SEQ_NO], [HASHIRA_HARI_LIST_KIGO], [ID], [JURYO_YOSETSU_LEN], [KAI_CD], [KASHO], [KUTAI_KBN_CD], [RENBAN], [SIZE_A], [SIZE_B], [SIZE_C], [SIZE_D], [SUNPO_L], [SURYO], [TANJU_KANSAN_RT], [ZAISHITSU_TGT_CD], [ZAISHU_CD] FROM temp.UdtSCalc;

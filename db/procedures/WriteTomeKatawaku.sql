@@ -1,5 +1,4 @@
--- Stores the rows of a calculation in TomeKatawaku.
--- The rows of the members that the calculation brings replace their earlier rows (BUI_CD, KAI_SEQ, KIGO).
-DELETE FROM TomeKatawaku WHERE EXISTS (SELECT 1 FROM temp.UdtTomeKatawaku u WHERE IFNULL(u.[BUI_CD], 0) = IFNULL(TomeKatawaku.[BUI_CD], 0) AND IFNULL(u.[KAI_SEQ], 0) = IFNULL(TomeKatawaku.[KAI_SEQ], 0) AND IFNULL(u.[KIGO], '') = IFNULL(TomeKatawaku.[KIGO], ''));
+-- Adds the rows of a calculation to TomeKatawaku: each calculation of a run adds its own rows (several calculations
+-- may give rows of one member, e.g. the wall and the wall-type frame); TruncateCalData empties them before a new run.
 INSERT INTO TomeKatawaku ([BUI_CD], [ID], [KAI_SEQ], [KASHO], [KIGO], [KOGUCHI_LEN], [KUTAI_KBN_CD], [RENBAN], [SHUCHO], [TORI_NM], [X_SUNPO], [YUKAATSU], [Y_SUNPO])
 SELECT [BUI_CD], [ID], [KAI_SEQ], [KASHO], [KIGO], [KOGUCHI_LEN], [KUTAI_KBN_CD], [RENBAN], [SHUCHO], [TORI_NM], [X_SUNPO], [YUKAATSU], [Y_SUNPO] FROM temp.UdtTomeKatawaku;
