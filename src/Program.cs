@@ -86,12 +86,27 @@ namespace K_RC_SERVER
             return hosts;
         }
 
-        /// <summary>The empty databases that new properties are made from, as an installation ships them.</summary>
+        /// <summary>
+        /// What an installation ships: the data folders of the settings, the empty databases that new
+        /// properties are made from, and the databases of INITIAL_CATALOG_STRING.
+        /// </summary>
         private static void CreateEmptyDatabases()
         {
+            foreach (string folder in new[] { PathUtility.GetDataFolder(null), PathUtility.GetDbFolder(null), PathUtility.GetMstFolder(null), PathUtility.GetTempFolder(null), PathUtility.GetTrashFolder(null), PathUtility.GetLogFolder(null), PathUtility.GetCadFolder(null) })
+            {
+                Directory.CreateDirectory(folder);
+            }
+            var paths = new List<string>();
             foreach (string prefix in new[] { "R110_", "R100_" })
             {
-                string path = Path.Combine(PathUtility.GetDbFolder(null), prefix + Settings.Default.DB_EMPTY);
+                paths.Add(Path.Combine(PathUtility.GetDbFolder(null), prefix + Settings.Default.DB_EMPTY));
+            }
+            foreach (string catalog in Settings.Default.INITIAL_CATALOG_STRING)
+            {
+                paths.Add(Path.Combine(PathUtility.GetMstFolder(null), catalog));
+            }
+            foreach (string path in paths)
+            {
                 if (!File.Exists(path + ".mdf"))
                 {
                     DataBaseAccess.CreateDatabaseFile(path);
