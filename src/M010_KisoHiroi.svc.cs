@@ -182,13 +182,12 @@ namespace K_RC_SERVER
                 K_RC_COMMON_LIB.DataObject.UserDataType.UdtKisoToriInfo toriInf = new K_RC_COMMON_LIB.DataObject.UserDataType.UdtKisoToriInfo();
                 K_RC_COMMON_LIB.DataObject.UserDataType.UdtKisoHiroi hiroiInf = new K_RC_COMMON_LIB.DataObject.UserDataType.UdtKisoHiroi();
                 // Each combined row can yield a placement record, a bar record, both, or neither.
-                // Once ToriKey is non-zero, every later row yields a placement record even when
-                // all its placement fields are null, so only leading rows can be skipped for
-                // having no placement data.
+                // The first row always opens a placement record; a later row opens one only when
+                // it has placement data, else its bars join the placement record before it.
                 foreach (var row in prm.KisoHiroiAll)
                 {
                     // 取鳥情報のみが登録された場合（配筋情報が1件もない）
-                    if (ToriKey != 0 || row.KUTAI_KBN_CD != null
+                    if (ToriKey == 0 || row.KUTAI_KBN_CD != null
                         || row.KIGO != null || row.KAI_CD != null || row.TORI_NM != null)
                     {
                         toriInf = new K_RC_COMMON_LIB.DataObject.UserDataType.UdtKisoToriInfo();
@@ -217,9 +216,7 @@ namespace K_RC_SERVER
                         || row.KATASHU_CD_HIDARI_KOGUCHI != null || row.KATASHU_CD_MIGI_KOGUCHI != null || row.ID != null || row.MEMO_H != null)
                     {
                         hiroiInf = new K_RC_COMMON_LIB.DataObject.UserDataType.UdtKisoHiroi();
-                        // The bar record takes the key of the most recent placement record. A bar
-                        // row before any placement record gets the initial object's TORI_KEY,
-                        // which is unset, and it is still added.
+                        // The bar record takes the key of the most recent placement record.
                         hiroiInf.TORI_KEY = toriInf.TORI_KEY;
                         // Bar keys run from 1 across the whole input and do not restart for each
                         // placement record. With two placement records holding two bars each,

@@ -78,10 +78,10 @@ namespace K_RC_SERVER.Tests
         private static readonly string[] SheetTori = { "12", null, "13" };
 
         [Fact]
-        public void Kiso_saves_reads_and_makes_a_line_of_each_later_sheet_row()
+        public void Kiso_saves_reads_and_splits_the_sheet()
         {
             SaveAndSplit("M010_KisoHiroi", "WsKisoToriHiroi", "Kiso", "KisoToriInf", "KisoHiroi", "KisoHiroiAll",
-                new[] { "WriteKisoData", "ReadKisoData", "WriteKisoDataAll", "ReadKisoDataAll" }, "KIGO", "DAISU", new[] { "1", "2", "3" }, SheetTori);
+                new[] { "WriteKisoData", "ReadKisoData", "WriteKisoDataAll", "ReadKisoDataAll" }, "KIGO", "DAISU", Split, SheetTori);
         }
 
         [Fact]
