@@ -375,7 +375,6 @@ namespace K_RC_SERVER
             {
                 this.setStatus(STATUS_OK_NG.NG);
             }
-            this.setStatus(STATUS_OK_NG.OK);
             this.returnResponse();
         }
         #endregion
@@ -398,6 +397,7 @@ namespace K_RC_SERVER
 
             try
             {
+                this.setStatus(STATUS_OK_NG.OK);
                 // The five material tables are written one after another, each through its own
                 // DataBaseAccess and procedure. Rebar goes first, then concrete, formwork, wire
                 // and welding, so an exception stops the later ones.
@@ -495,7 +495,6 @@ namespace K_RC_SERVER
             {
                 this.setStatus(STATUS_OK_NG.NG);
             }
-            this.setStatus(STATUS_OK_NG.OK);
             this.returnResponse();
         }
         #endregion
