@@ -778,13 +778,15 @@ namespace K_RC_SERVER
                 else
                 {
                     setStatus(ServiceStatusConstant.STATUS_INPUT_TABUKEN.INPUT_TABUKEN_09);
+                    returnResponse();
+                    return;
                 }
 
                 //物件DATA格納用DataSetのDispose
                 ds.Dispose();
 
-                // This choice is made after both branches above, so it sets the final status
-                // whenever no exception occurred.
+                // This choice is made only after the conversion above was stored; a failed
+                // summary conversion has answered 09.
                 if (convert.ShiryoFlg)
                 {
                     setStatus(ServiceStatusConstant.STATUS_INPUT_TABUKEN.INPUT_TABUKEN_10);
