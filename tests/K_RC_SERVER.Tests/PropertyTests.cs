@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using K_RC_SERVER.Properties;
 using Xunit;
 
 namespace K_RC_SERVER.Tests
@@ -130,6 +132,20 @@ namespace K_RC_SERVER.Tests
             XElement read = Ok("H010_BukenGaiyo", "ReadZairyoSetei", Req(V, "VmZairyoSeteiInf", "PropH010Z"));
             Assert.Equal(new[] { "Fc30", "plywood", "SD390", "6mm mesh", "flare" },
                 new[] { "UdtConKyodo", "UdtKatawakuShubetsu", "UdtTekinZaishu", "UdtWireZaishu", "UdtYosetsuZaishu" }.Select(t => Col(read, t, "HENKO_NM").Single()));
+        }
+
+        [Fact]
+        public void H010_WritesToAPropertyWhoseDatabaseIsLostAnswerNG()
+        {
+            string folder = Path.Combine(Settings.Default.DIR_DATA, "lost");
+            Directory.CreateDirectory(folder);
+            Ok("Z010_GyomuCommon", "CreateBukenDB", ServiceFixture.Request("WsBukenOperation", new XElement(W + "FunctionCd", "01"), new XElement(W + "TargetBukenList",
+                Row(U + "UdtBukenKanri", "BUKEN_FOLDER=" + folder.Substring(Path.GetPathRoot(folder).Length), "BUKEN_NM=PropH010L", "UPDATE_CD=I"))));
+            File.Delete(Path.Combine(folder, "R110_PropH010L.mdf"));
+
+            Ok("H010_BukenGaiyo", "WriteBukenGaiyo", Req(V, "VmBukenGaiyo", "PropH010L", Row(V + "BukenGaiyo", "KOJI_NM=Tower B")), "1");
+            Ok("H010_BukenGaiyo", "WriteZairyoSetei", Req(V, "VmZairyoSeteiInf", "PropH010L",
+                new XElement(V + "TekinZaishu", Row(U + "UdtTekinZaishu", "ZAI_CD=SD390", "HENKO_NM=SD390"))), "1");
         }
 
         [Fact]
@@ -346,6 +362,19 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(folder, Scalar("R110_BASIC", "SELECT BUKEN_FOLDER FROM BukenKanri WHERE BUKEN_NM = 'PropF030V9'"));
             // The same name again is refused (06) before anything is made.
             Ok("F030_OtherBukenKyotsu", "InputRCV9Buken", Req(W, "WsRCV9InputInf", "PropF030", new XElement(W + "BukenFolder", folder), new XElement(W + "NewDbName", "PropF030V9")), "6");
+        }
+
+        [Fact]
+        public void F030_OldVersionPropertyWhoseSummaryDoesNotConvertAnswers09()
+        {
+            // The version table lacks its major number, so the summary conversion fails.
+            var old = new System.Data.DataSet();
+            System.Data.DataTable version = old.Tables.Add("バージョン");
+            version.Columns.Add("作成マイナ");
+            version.Rows.Add("1");
+            XElement data = SerializedDataSet(old);
+            Ok("F030_OtherBukenKyotsu", "InputRCV9Buken", Req(W, "WsRCV9InputInf", "PropF030", new XElement(W + "BukenFolder", Path.Combine(fixture.Root, "DATA")),
+                new XElement(W + "NewDbName", "PropF030V9X"), new XElement(W + "OldDataSet", data.Attributes().Where(a => !a.IsNamespaceDeclaration || a.Name.LocalName != "xmlns"), data.Nodes())), "9");
         }
 
         /// <summary>A data set as the DataContract serializer writes it.</summary>
