@@ -230,6 +230,7 @@ namespace K_RC_SERVER {
                 if (!foundBukenData) {
                     setStatus(K_RC_COMMON_LIB.Constant.ServiceStatusConstant.STATUS_DBCHECK.INIT_WORK_NO_DATA);
                     returnResponse();
+                    return;
                 }
 
                 switch (SYMETEC_SERVER_LIB.DataBase.CheckDataBaseStatus.getDataBaseStatus(string.Format(K_RC_SERVER.Properties.Settings.Default.CONNECTION_STRING, prm.DBConnection.InstanceName, "R110_" + K_RC_SERVER.Properties.Settings.Default.DB_BASIC, prm.DBConnection.UserName, prm.DBConnection.Password), K_RC_SERVER.Properties.Settings.Default.INITIAL_CATALOG_STRING, files)) {

@@ -1,6 +1,8 @@
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Xml.Linq;
+using K_RC_SERVER.Properties;
 using Xunit;
 
 namespace K_RC_SERVER.Tests
@@ -85,6 +87,23 @@ namespace K_RC_SERVER.Tests
 
             Assert.Equal(HttpStatusCode.OK, answer.Http);
             Assert.Equal("0", answer.Status);
+        }
+
+        [Fact]
+        public void CheckDataBaseState_answers_that_the_initial_work_lacks_a_database()
+        {
+            string master = Path.Combine(Settings.Default.DIR_MST, "R110_MASTER.mdf");
+            File.Move(master, master + ".away");
+            try
+            {
+                ServiceFixture.Answer answer = fixture.Post("A010_Login", "CheckDataBaseState", QueryUser("", ""));
+
+                Assert.Equal("1", answer.Status);
+            }
+            finally
+            {
+                File.Move(master + ".away", master);
+            }
         }
 
         [Fact]
