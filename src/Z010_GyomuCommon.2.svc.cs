@@ -357,7 +357,6 @@ namespace K_RC_SERVER
 
             try
             {
-                string folder = PathUtility.GetDataFolder(prm.DBConnection.InstanceName);
                 UdtBukenKanri bukenInfo = prm.TargetBukenList[0];
                 if (!IsBukenPath(PathUtility.GetDrivePath(prm.DBConnection.InstanceName), bukenInfo) || !IsFileName(prm.PathOrBukenName))
                 {
@@ -374,20 +373,23 @@ namespace K_RC_SERVER
                     File.Move(src + ".mdf", dst + ".mdf");
                     File.Move(src + ".ldf", dst + ".ldf");
                     // If the attach under the new name fails, the files are moved back and
-                    // reattached under the old name, and the register is left unchanged. The
-                    // method still reports OK in that case.
+                    // reattached under the old name, the register is left unchanged, and the
+                    // method reports NG.
                     if (!DBOperationUtility.ProcAttach(this, prm.DBConnection, dst, null))
                     {
                         File.Move(dst + ".mdf", src + ".mdf");
                         File.Move(dst + ".ldf", src + ".ldf");
                         DBOperationUtility.ProcAttach(this, prm.DBConnection, src, null);
+                        base.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                        returnResponse();
+                        return;
                     }
                     else
                     {
                         bukenInfo.UPDATE_CD = "U";
-                        // The register folder is recorded as the data folder joined with the new
-                        // name, not the folder the files were moved within.
-                        bukenInfo.BUKEN_FOLDER = Path.Combine(folder, prm.PathOrBukenName);
+                        // The register row takes the new name and keeps the folder the files
+                        // were renamed within.
+                        bukenInfo.BUKEN_NM = prm.PathOrBukenName;
                         List<UdtBukenKanri> buildingList = new List<UdtBukenKanri> { bukenInfo };
                         using (DataBaseAccess dataBaseAccess = getDataBaseAccess(typeof(ProcedureConstant.WriteBukenKanri).Name, prm.DBConnection.InstanceName, prm.DBConnection.UserName, prm.DBConnection.Password, global::K_RC_SERVER.Properties.Settings.Default.DB_BASIC, null))
                         {
