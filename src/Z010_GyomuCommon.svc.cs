@@ -198,7 +198,8 @@ namespace K_RC_SERVER
                 vmtree.Tree.Name = subFolder.Name;
 
                 // サブフォルダのフルパスをツリーのディレクトリパスに設定
-                vmtree.Tree.FolderPath = subFolder.FolderPath.Replace(PathUtility.GetDrivePath(subFolder.FolderPath) + (isCloud ? "\\" : string.Empty), string.Empty);
+                string drive = PathUtility.GetDrivePath(subFolder.FolderPath) + (isCloud ? Path.DirectorySeparatorChar.ToString() : string.Empty);
+                vmtree.Tree.FolderPath = subFolder.FolderPath.StartsWith(drive) ? subFolder.FolderPath.Substring(drive.Length) : subFolder.FolderPath;
                 vmtree.IsExpanded = false;
                 vmtree.IsSelected = vmtree.Tree.FolderPath == initSelectBukenFolder;
                 children.Add(vmtree);

@@ -160,6 +160,19 @@ namespace K_RC_SERVER.Tests
             Assert.Null(Attached("GCRN1"));
             Assert.Equal(Under(folder, "R110_GCRN2.mdf"), Attached("GCRN2"));
             Assert.Equal("renamed", Sql("GCRN2", "SELECT USER_NM FROM BukenHaita"));
+            Assert.Equal("GCRN2@" + folder, fixture.Execute("R110_BASIC", "SELECT group_concat(BUKEN_NM || '@' || BUKEN_FOLDER) FROM BukenKanri WHERE BUKEN_NM LIKE 'GCRN%'"));
+        }
+
+        [Fact]
+        public void RenameBukenDB_to_a_name_attached_elsewhere_puts_the_property_back_and_answers_NG()
+        {
+            string folder = CreateBuken("GCRB1", "gc-rename-back");
+            CreateBuken("GCRB2", "gc-rename-other");
+
+            ServiceFixture.Answer answer = Post("RenameBukenDB", Req("WsBukenOperation", M("PathOrBukenName", "GCRB2"), Bukens(Buken("GCRB1", folder, "U"))));
+
+            Assert.Equal("1", answer.Status);
+            Assert.Equal(Under(folder, "R110_GCRB1.mdf"), Attached("GCRB1"));
         }
 
         [Fact]
@@ -240,16 +253,19 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
-        public void CreateDataTree_lists_the_folders_of_the_data_folder()
+        public void CreateDataTree_lists_the_folders_of_the_data_folder_and_selects_the_one_asked_for()
         {
-            Folder(Path.Combine("gc-tree", "a"));
-            Folder(Path.Combine("gc-tree", "b"));
+            string a = Folder(Path.Combine("gc-tree", "a")) + Path.DirectorySeparatorChar;
+            string b = Folder(Path.Combine("gc-tree", "b")) + Path.DirectorySeparatorChar;
 
-            ServiceFixture.Answer answer = Post("CreateDataTree", Req("WsBukenDataTreeInf"));
+            ServiceFixture.Answer answer = Post("CreateDataTree", Req("WsBukenDataTreeInf", M("InitSelectBukenFolder", b)));
 
             XElement tree = answer.Body.Descendants().Single(e => e.Name.LocalName == "Name" && e.Value == "gc-tree").Parent.Parent;
+            XElement[] children = tree.Element(tree.Name.Namespace + "Children").Elements().OrderBy(c => c.Descendants().First(e => e.Name.LocalName == "Name").Value).ToArray();
             Assert.Equal("0", answer.Status);
-            Assert.Equal(new[] { "a", "b" }, tree.Element(tree.Name.Namespace + "Children").Elements().Select(c => c.Descendants().First(e => e.Name.LocalName == "Name").Value).OrderBy(n => n));
+            Assert.Equal(new[] { a, b }, children.Select(c => c.Descendants().First(e => e.Name.LocalName == "FolderPath").Value));
+            Assert.Equal(new[] { "false", "true" }, children.Select(c => c.Element(c.Name.Namespace + "IsSelected").Value));
+            Assert.Equal("true", tree.Element(tree.Name.Namespace + "IsExpanded").Value);
         }
 
         [Fact]
