@@ -39,8 +39,8 @@ namespace K_RC_SERVER
 
                     //ドライブを取り除く
                     string drivePath = PathUtility.GetDrivePath(WK_CheckFolder);
-                    if (!drivePath.EndsWith("\\")) { drivePath += "\\"; };
-                    WK_CheckFolder = WK_CheckFolder.Replace(drivePath, "");
+                    if (!drivePath.EndsWith(Path.DirectorySeparatorChar.ToString())) { drivePath += Path.DirectorySeparatorChar; };
+                    WK_CheckFolder = WK_CheckFolder.StartsWith(drivePath) ? WK_CheckFolder.Substring(drivePath.Length) : WK_CheckFolder;
 
                     // CADフォルダをチェックした場合は存在確認も行うために、パスをチェックする
                     isPath = true;
@@ -65,11 +65,11 @@ namespace K_RC_SERVER
 
                     //ドライブを取り除く
                     string drivePath = PathUtility.GetDrivePath(db.BUKEN_FOLDER);
-                    if (!drivePath.EndsWith("\\")) { drivePath += "\\"; };
-                    // The trailing backslash is appended so a folder entry matches a folder-form
+                    if (!drivePath.EndsWith(Path.DirectorySeparatorChar.ToString())) { drivePath += Path.DirectorySeparatorChar; };
+                    // The trailing separator is appended so a folder entry matches a folder-form
                     // WK_CheckFolder; "Data\P1" and "Data\P10" stay distinct under an exact
                     // compare.
-                    db.BUKEN_FOLDER = db.BUKEN_FOLDER.Replace(drivePath, "") + "\\";
+                    db.BUKEN_FOLDER = (db.BUKEN_FOLDER.StartsWith(drivePath) ? db.BUKEN_FOLDER.Substring(drivePath.Length) : db.BUKEN_FOLDER) + Path.DirectorySeparatorChar;
 
                     // BUKEN_NM must start with "R110_"; a shorter name throws here and the catch
                     // reports NG.
@@ -156,8 +156,8 @@ namespace K_RC_SERVER
 
                         //ドライブを取り除く
                         string drivePath = PathUtility.GetDrivePath(db.BUKEN_FOLDER);
-                        if (!drivePath.EndsWith("\\")) { drivePath += "\\"; };
-                        db.BUKEN_FOLDER = db.BUKEN_FOLDER.Replace(drivePath, "") + "\\";
+                        if (!drivePath.EndsWith(Path.DirectorySeparatorChar.ToString())) { drivePath += Path.DirectorySeparatorChar; };
+                        db.BUKEN_FOLDER = (db.BUKEN_FOLDER.StartsWith(drivePath) ? db.BUKEN_FOLDER.Substring(drivePath.Length) : db.BUKEN_FOLDER) + Path.DirectorySeparatorChar;
 
                         db.BUKEN_NM = db.BUKEN_NM.Substring("R110_".Length);
                     }
@@ -360,10 +360,10 @@ namespace K_RC_SERVER
         /// </summary>
         private static bool IsInsideFolder(string path, string baseFolder)
         {
-            // Both paths are made full and given one trailing backslash so "Data2" does not count
+            // Both paths are made full and given one trailing separator so "Data2" does not count
             // as inside "Data"; the compare ignores case as Windows paths do.
-            string basePath = Path.GetFullPath(baseFolder).TrimEnd('\\') + "\\";
-            string targetPath = Path.GetFullPath(path).TrimEnd('\\') + "\\";
+            string basePath = Path.GetFullPath(baseFolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string targetPath = Path.GetFullPath(path).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             return targetPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
         }
 

@@ -216,18 +216,23 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
-        public void CheckMismatch_records_the_databases_and_drawing_folders_found()
+        public void CheckMismatch_keeps_the_databases_found_drops_the_lost_and_records_the_drawing_folders()
         {
-            string file = Path.Combine(Settings.Default.DIR_DATA, "Mis1", "R110_MIS1.mdf");
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, "");
+            string folder = UnderDrive("mi") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(Path.Combine(Settings.Default.DIR_DATA, "mi"));
+            ServiceFixture.Answer create = fixture.Post("Z010_GyomuCommon", "CreateBukenDB", ServiceFixture.Request("WsBukenOperation", new XElement(W + "FunctionCd", "01"),
+                new XElement(W + "TargetBukenList", Udt("UdtBukenKanri", new XElement(U + "BUKEN_FOLDER", folder), new XElement(U + "BUKEN_NM", "MI1"), new XElement(U + "UPDATE_CD", "I")))));
+            fixture.Execute("R110_BASIC", "INSERT INTO BukenKanri (BUKEN_NM, BUKEN_FOLDER) VALUES ('MI2', '" + folder + "')");
             Directory.CreateDirectory(Path.Combine(Settings.Default.DIR_CAD, "FZ1"));
-            fixture.Execute("R110_BASIC", "INSERT INTO DatabaseList VALUES ('R110_MIS1', '" + file + "')");
 
             ServiceFixture.Answer answer = fixture.Post("W010_DataListMismatch", "CheckMismatch", ServiceFixture.Request("WsStringData", new XElement(W + "data", "")));
+            ServiceFixture.Answer list = fixture.Post("B010_SystemShoriMenu", "GetBukenList", ServiceFixture.Request("WsBukenListKey", new XElement(W + "BukenFolder", folder)));
+            ServiceFixture.Answer one = fixture.Post("W010_DataListMismatch", "CheckMismatch", ServiceFixture.Request("WsStringData", new XElement(W + "data", folder)));
 
+            Assert.Equal("0", create.Status);
             Assert.Equal("0", answer.Status);
-            Assert.StartsWith(Path.GetDirectoryName(file), (string)fixture.Execute("R110_BASIC", "SELECT BUKEN_FOLDER FROM BukenKanri WHERE BUKEN_NM = 'MIS1'"));
+            Assert.Equal("0", one.Status);
+            Assert.Equal(new[] { "MI1" }, list.Body.Descendants(U + "BUKEN_NM").Select(e => e.Value));
             Assert.Equal(1L, fixture.Execute("R110_BASIC", "SELECT COUNT(*) FROM FusezuKanri WHERE FUSEZU_NM = 'FZ1'"));
         }
 
