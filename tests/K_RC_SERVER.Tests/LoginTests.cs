@@ -47,7 +47,7 @@ namespace K_RC_SERVER.Tests
             ServiceFixture.Answer answer = fixture.Post("A010_Login", "CheckConnection", QueryUser("", ""));
 
             Assert.Equal("0", answer.Status);
-            Assert.Equal("UdtKihonInf", answer.Body.Name.LocalName);
+            Assert.Equal(System.Convert.ToString(fixture.Execute("R110_BASIC", "SELECT KIHON_INF_OPT FROM KihonInf")), answer.Body.Elements().Single(e => e.Name.LocalName == "KIHON_INF_OPT").Value);
         }
 
         [Fact]

@@ -7,5 +7,7 @@ namespace K_RC_COMMON_LIB.DataObject.UserDataType
     /// </summary>
     public class UdtKihonInf : KUserDataTypeBase
     {
+        /// <summary>The update option (B010 UpdateKihonInf).</summary>
+        public int? KIHON_INF_OPT { get; set; }
     }
 }
