@@ -1,2 +1,2 @@
 -- The pile error list.
-SELECT ROW_NO FROM KuiErrorList ORDER BY rowid;
+SELECT ROW_NO, KIGO FROM KuiErrorList ORDER BY rowid;

@@ -1,3 +1,3 @@
 -- Replaces the pile error list with the rows given.
 DELETE FROM KuiErrorList;
-INSERT INTO KuiErrorList (ROW_NO) SELECT ROW_NO FROM temp.UdtKuiErrorList ORDER BY rowid;
+INSERT INTO KuiErrorList (ROW_NO, KIGO) SELECT ROW_NO, KIGO FROM temp.UdtKuiErrorList ORDER BY rowid;

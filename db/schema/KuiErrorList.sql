@@ -1,4 +1,5 @@
--- The pile error list: one row an error (its row class has no members, so a row is only its number).
+-- The pile error list: one row an error, the pile takeoff row (its display order) and its symbol.
 CREATE TABLE KuiErrorList (
-    [ROW_NO] INTEGER
+    [ROW_NO] INTEGER,
+    [KIGO] TEXT
 );

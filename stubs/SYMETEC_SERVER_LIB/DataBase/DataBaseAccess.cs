@@ -328,21 +328,9 @@ namespace SYMETEC_SERVER_LIB.DataBase
         private static void LoadTable(SqliteConnection connection, string name, DataTable table)
         {
             string[] columns = table.Columns.Cast<DataColumn>().Select(c => "[" + c.ColumnName + "]").ToArray();
-            using (var command = new SqliteCommand("DROP TABLE IF EXISTS temp.[" + name + "]; CREATE TEMP TABLE [" + name + "] (" + (columns.Length == 0 ? "ROW_NO" : string.Join(", ", columns)) + ")", connection))
+            using (var command = new SqliteCommand("DROP TABLE IF EXISTS temp.[" + name + "]; CREATE TEMP TABLE [" + name + "] (" + string.Join(", ", columns) + ")", connection))
             {
                 command.ExecuteNonQuery();
-            }
-            if (columns.Length == 0)
-            {
-                // A row class without members still gives a table with one row a row.
-                using (var command = new SqliteCommand("INSERT INTO temp.[" + name + "] VALUES (NULL)", connection))
-                {
-                    foreach (DataRow row in table.Rows)
-                    {
-                        command.ExecuteNonQuery();
-                    }
-                }
-                return;
             }
             string insert = "INSERT INTO temp.[" + name + "] VALUES (" + string.Join(", ", Enumerable.Range(0, columns.Length).Select(i => "@p" + i)) + ")";
             foreach (DataRow row in table.Rows)
