@@ -156,33 +156,37 @@ namespace K_RC_SERVER.Tests
         }
 
         [Theory]
-        [InlineData("WriteDokuritsuKisoListKijun", "DokuritsuKisoList", "K010_DokuritsuKisoList", "KIGO")]
-        [InlineData("WriteRenzokuKisoList", "RenzokuKisoList", "K011_RenzokuKisoList", "KIGO")]
-        [InlineData("WriteHashiraList", "HashiraList", "K020_HashiraList", "KIGO")]
-        [InlineData("WriteHariList", "HariList", "K030_HariList", "KIGO")]
-        [InlineData("WriteYukaList", "YukaList", "K040_YukaList", "KIGO")]
-        [InlineData("WriteVoidList", "VoidList", "K050_VoidList", "KIGO")]
-        [InlineData("WriteKabeList", "KabeList", "K070_KabeList", "KIGO")]
-        [InlineData("WriteChikakabeList", "ChikakabeList", "K080_ChikakabeList", "KIGO")]
-        [InlineData("WriteTateguKaikoList", "TateguList", "K090_TateguList", "KIGO")]
-        [InlineData("WriteKaidanList", "KaidanList", "K100_KaidanList", "KIGO")]
-        [InlineData("WriteZatsuShiryoList", "ZatsuShiryoList", "K110_ZatsuShiryoList", "KIGO")]
-        [InlineData("WriteParapetList", "ParapetList", "K120_ParapetList", "KIGO")]
-        [InlineData("WriteSleeveList", "SleeveList", "K130_SleeveList", "SLEEVE_KIGO")]
-        [InlineData("WriteYukaHanyoList", "YukaHanyoList", "K140_YukaHanyoList", "KIGO")]
-        public void Lists_add_the_rows_not_stored_yet_after_the_stored_keys(string operation, string list, string service, string kigo)
+        [InlineData("WriteDokuritsuKisoListKijun", "DokuritsuKisoList", "K010_DokuritsuKisoList", "KIGO", null)]
+        [InlineData("WriteRenzokuKisoList", "RenzokuKisoList", "K011_RenzokuKisoList", "KIGO", null)]
+        [InlineData("WriteHashiraList", "HashiraList", "K020_HashiraList", "KIGO", null)]
+        [InlineData("WriteHariList", "HariList", "K030_HariList", "KIGO", null)]
+        [InlineData("WriteYukaList", "YukaList", "K040_YukaList", "KIGO", null)]
+        [InlineData("WriteVoidList", "VoidList", "K050_VoidList", "KIGO", "CHOHEN_HABADOME_A_KEI=13")]
+        [InlineData("WriteKabeList", "KabeList", "K070_KabeList", "KIGO", null)]
+        [InlineData("WriteChikakabeList", "ChikakabeList", "K080_ChikakabeList", "KIGO", null)]
+        [InlineData("WriteTateguKaikoList", "TateguList", "K090_TateguList", "KIGO", null)]
+        [InlineData("WriteKaidanList", "KaidanList", "K100_KaidanList", "KIGO", null)]
+        [InlineData("WriteZatsuShiryoList", "ZatsuShiryoList", "K110_ZatsuShiryoList", "KIGO", null)]
+        [InlineData("WriteParapetList", "ParapetList", "K120_ParapetList", "KIGO", null)]
+        [InlineData("WriteSleeveList", "SleeveList", "K130_SleeveList", "SLEEVE_KIGO", null)]
+        [InlineData("WriteYukaHanyoList", "YukaHanyoList", "K140_YukaHanyoList", "KIGO", null)]
+        public void Lists_add_the_rows_not_stored_yet_after_the_stored_keys(string operation, string list, string service, string kigo, string field)
         {
             string buken = "D" + list;
             bool floors = kigo == "KIGO" && list != "TateguList";
             string[] at = floors ? new[] { "KAI_CD_S=1F", "KAI_CD_E=1F" } : new string[0];
             fixture.Execute("R110_" + buken, "INSERT INTO " + list + " ([KEY], HYOJI_JUN, " + kigo + (floors ? ", KAI_CD_S, KAI_CD_E) VALUES (5, 5, 'A', '1F', '1F')" : ") VALUES (5, 5, 'A')"));
             Dock(operation, buken, M("NotImportListChofuku", "true"),
-                M("moto" + list, Row(U + ("Udt" + list), at.Append(kigo + "=A").ToArray()), Row(U + ("Udt" + list), at.Append(kigo + "=B").ToArray())));
+                M("moto" + list, Row(U + ("Udt" + list), at.Append(kigo + "=A").ToArray()), Row(U + ("Udt" + list), at.Append(kigo + "=B").Concat(field == null ? new string[0] : new[] { field }).ToArray())));
             string disp = list == "ZatsuShiryoList" ? "Disp" : "";
             ServiceFixture.Answer read = Call(service, "Read" + list + disp, Req(V, "Vm" + list, V, buken));
 
             Assert.Equal(new[] { "A", "B" }, Col(read, "Udt" + list + disp, kigo));
             Assert.Equal(new[] { "5", "6" }, Col(read, "Udt" + list + disp, "KEY"));
+            if (field != null)
+            {
+                Assert.Equal(new[] { null, field.Split('=')[1] }, Col(read, "Udt" + list + disp, field.Split('=')[0]));
+            }
         }
 
         [Theory]

@@ -141,11 +141,15 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
-        public void VoidList_saves_and_reads()
+        public void VoidList_saves_and_reads_and_makes_the_index_of_the_calculation()
         {
-            ServiceFixture.Answer read = SaveTwoAndRead("K050_VoidList", "VoidList", "LK050", null, null, "KAI_CD_S=R1");
+            ServiceFixture.Answer read = SaveTwoAndRead("K050_VoidList", "VoidList", "LK050", null, null, "KAI_CD_S=R1", "CHOHEN_HABADOME_A_KEI=10", "TANPEN_UWA_A_PITCH=200");
+            fixture.Execute("R110_LK050", "INSERT INTO KaiKijun (KAI_SEQ, SUIHEI_KAI_CD) VALUES (1, 'R1')");
+            Assert.Equal("0", fixture.Post("N010_Keisan", "CreateListIndex", Req(W, "WsStringData", Buken(W, "LK050"))).Status);
 
             Assert.Equal(new[] { "A", "B" }, Col(read, "UdtVoidList", "KIGO"));
+            Assert.Equal(new[] { "10", "10" }, Col(read, "UdtVoidList", "CHOHEN_HABADOME_A_KEI"));
+            Assert.Equal("A 10 0.2,B 10 0.2", fixture.Execute("R110_LK050", "SELECT group_concat(KIGO || ' ' || CHOHEN_HABADOME_A_KEI || ' ' || TANPEN_UWA_A_PITCH_METER) FROM VoidListIndex WHERE KAI_SEQ = 1"));
         }
 
         [Fact]
