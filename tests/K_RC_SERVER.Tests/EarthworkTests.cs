@@ -69,8 +69,9 @@ namespace K_RC_SERVER.Tests
         public void List_inserts_a_takeoff_under_the_next_key()
         {
             Takeoffs("EW_INS");
-            ServiceFixture.Answer added = Call("010_DokojiIchiran", "InsertDokojiIchiran", Req("WsDokojiIchiran", "EW_INS", M("IchiranData", Row("UdtDokojiIchiran", "NM=new"))));
+            ServiceFixture.Answer added = Call("010_DokojiIchiran", "InsertDokojiIchiran", Req("WsDokojiIchiran", "EW_INS", M("IchiranData", Row("UdtDokojiIchiran", "NM=new", "KUTAI_KBN_CD=2"))));
             Assert.Equal(new[] { "3" }, Col(added, "DOKOJI_KEY"));
+            Assert.Equal(new[] { "2" }, Col(added, "KUTAI_KBN_CD"));
             Assert.Equal("new", Sql("EW_INS", "SELECT NM FROM DokojiIchiran WHERE DOKOJI_KEY = 3 AND HYOJI_JUN = 3"));
         }
 
@@ -140,9 +141,11 @@ namespace K_RC_SERVER.Tests
         public void Groundwork_computes_the_takeoff_from_the_foundations_and_saves_it()
         {
             Sql("EW_RCW", "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ) VALUES ('F', 'F', 1);" +
-                "INSERT INTO DokuritsuKisoListIndex (KAI_SEQ, KIGO, KEIJO_KBN, DANMEN_TANPEN_1_METER, DANMEN_TANPEN_2_METER, DANMEN_CHOHEN_1_METER, DANMEN_CHOHEN_2_METER) VALUES (1, 'F1', ' ', 2, 0, 1.5, 0);" +
+                "INSERT INTO DokuritsuKisoList ([KEY], KIGO, KAI_CD_S, DANMEN_TANPEN_1, DANMEN_CHOHEN_1) VALUES (1, 'F1', 'F', 2000, 1500);" +
                 "INSERT INTO KisoToriInfo (TORI_KEY, HYOJI_JUN, INPUT_KBN, KIGO, KAI_CD, TORI_NM) VALUES (1, 1, '1', 'F1', 'F', 'X1');" +
                 "INSERT INTO KisoHiroi (TORI_KEY, HIROI_KEY, HYOJI_JUN, INPUT_KBN, DAISU) VALUES (1, 1, 1, '1', 3)");
+            // The calculation's index of the foundations, whose shape is left blank in the list.
+            Assert.Equal("0", fixture.Post("N010_Keisan", "CreateListIndex", Req("WsStringData", "EW_RCW")).Status);
             XElement kijun = M("JigyoKijun", new[] { 1, 2, 3, 4, 13 }.Select(b => Row("UdtJigyoKijun", "BUI_CD=" + b, "DEHABA=100", "JARI_JIGYO_ATSU=60", "SUTE_CON_ATSU=50")));
             XElement option = M("DokojiOption", Row("UdtDokojiOption", "JIGYO_BUI_BETSU_SHOKEI_ROW_CREATE_FLG=false", "SUTE_CON_TOME_CALC_FLG=false", "ZATSU_HIROI_KISO_CALC_FLG=false").Nodes());
             ServiceFixture.Answer made = Call("080_DokojiRCJigyo", "WriteRCJigyoData", Req("VmRCJigyoDataMake", "EW_RCW", option, M("HiroiNm", "RC"), M("JigyoDomaKigoSel"), kijun));
@@ -194,7 +197,7 @@ namespace K_RC_SERVER.Tests
             ServiceFixture.Answer made = Call("110_KuiDataMake", "WriteKuiDataMake", Req("VmKuiDataMake", "EW_KD", M("ConcreteLoss", 5), M("HiroiData", "piles"), M("TekinLoss", 3)));
             Assert.Equal(new[] { "piles" }, Col(made, "NM"));
             Assert.Equal("1.00*1.00*0.785*10.00*4*1.05|12*10.00*4*1.03", Sql("EW_KD", "SELECT group_concat(CALC_SHIKI, '|') FROM (SELECT CALC_SHIKI FROM DokojiHiroi ORDER BY HYOJI_JUN)"));
-            Assert.Equal("2", Sql("EW_KD", "SELECT group_concat(ROW_NO) FROM KuiErrorList"));
+            Assert.Equal("2 P9", Sql("EW_KD", "SELECT group_concat(ROW_NO || ' ' || KIGO) FROM KuiErrorList"));
         }
 
         [Fact]
@@ -202,14 +205,14 @@ namespace K_RC_SERVER.Tests
         {
             Sql("EW_KE", "INSERT INTO KuiErrorList (ROW_NO) VALUES (1), (2), (3)");
             ServiceFixture.Answer read = Call("120_KuiErrList", "ReadKuiErrList", Req("VmKuiErrListInf", "EW_KE"));
-            Assert.Equal(3, read.Body.Descendants(U + "UdtKuiErrorList").Count());
+            Assert.Equal(new[] { "1", "2", "3" }, Col(read, "ROW_NO"));
         }
 
         [Fact]
         public void Pile_errors_are_saved()
         {
-            Call("120_KuiErrList", "WriteKuiErrList", Req("VmKuiErrListInf", "EW_KEW", M("KuiErrListData", Row("UdtKuiErrorList"), Row("UdtKuiErrorList"))));
-            Assert.Equal("2", Sql("EW_KEW", "SELECT COUNT(*) FROM KuiErrorList"));
+            Call("120_KuiErrList", "WriteKuiErrList", Req("VmKuiErrListInf", "EW_KEW", M("KuiErrListData", Row("UdtKuiErrorList", "ROW_NO=3", "KIGO=P9"), Row("UdtKuiErrorList", "ROW_NO=5", "KIGO=P8"))));
+            Assert.Equal("3 P9,5 P8", Sql("EW_KEW", "SELECT group_concat(ROW_NO || ' ' || KIGO) FROM KuiErrorList"));
         }
 
         [Fact]

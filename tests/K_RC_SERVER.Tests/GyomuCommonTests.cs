@@ -200,7 +200,7 @@ namespace K_RC_SERVER.Tests
         public void CompressionBukenDBForRCSS_converts_the_property_that_ReadCompressionBukenDB_reads_back()
         {
             string folder = CreateBuken("GCSS", "gc-rcss");
-            Sql("GCSS", "INSERT INTO TateguList ([KEY], KIGO) VALUES (1, 'SD1')");
+            Sql("GCSS", "INSERT INTO TateguList ([KEY], KIGO) VALUES (1, 'SD1'); UPDATE BukenGaiyo SET KOJI_NM = 'Site'; UPDATE KeisanJoken SET KAKARI_3 = 30");
             string other = Folder("gc-rcss-read");
 
             ServiceFixture.Answer rcss = Post("CompressionBukenDBForRCSS", Req("WsBukenOperation", Bukens(Buken("GCSS", folder))));
@@ -210,7 +210,11 @@ namespace K_RC_SERVER.Tests
             Assert.Equal("0", rcss.Status);
             Assert.Equal("0", read.Status);
             Assert.Equal(Under(other, "R110_GCSS.mdf"), Attached("GCSS"));
-            Assert.Equal("SD1", Sql("GCSS", "SELECT KIGO FROM TateguList"));
+            ServiceFixture.Answer output = Post("GetOutputFusezuData", Req("WsOutputFusezuData", Of("SelectedBuken", "BUKEN_NM", "GCSS")));
+            Assert.Equal("0", output.Status);
+            Assert.Equal("SD1", output.Body.Element(W + "TateguList").Descendants(U + "KIGO").Single().Value);
+            Assert.Equal("Site", output.Body.Element(W + "BukenGaiyo").Element(U + "KOJI_NM").Value);
+            Assert.Equal("30", output.Body.Element(W + "KeisanJoken").Element(U + "KAKARI_3").Value);
         }
 
         [Fact]
@@ -535,10 +539,12 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void GetKihonInf_answers_the_single_row_of_the_basic_information()
         {
+            Post("UpdateKihonInf", ServiceFixture.Request("WsIntData", M("data", 5)), "B010_SystemShoriMenu");
+
             ServiceFixture.Answer answer = Post("GetKihonInf", Req("WsQueryKihon"), "Z020_OtherSystemKyotsu");
 
             Assert.Equal("0", answer.Status);
-            Assert.Equal("UdtKihonInf", answer.Body.Name.LocalName);
+            Assert.Equal("5", Text(answer, U, "KIHON_INF_OPT"));
         }
 
         [Fact]

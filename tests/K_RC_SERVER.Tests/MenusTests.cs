@@ -118,12 +118,14 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ReadCollectionBukenRecords_reads_the_rows_of_the_property()
         {
-            fixture.Execute("R110_COLL1", "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, KAI_SEQ) VALUES ('1F', 1), ('2F', 2)");
+            fixture.Execute("R110_COLL1", "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, KAI_SEQ) VALUES ('1F', 1), ('2F', 2);"
+                + " INSERT INTO BuiKaiShukei (BUI_CD, KAI_SEQ, BUZAI_CD, ZAIRYO_CD, SURYO) VALUES (6, 1, 1, '24', 12.5)");
 
             ServiceFixture.Answer answer = fixture.Post("B010_SystemShoriMenu", "ReadCollectionBukenRecords", ServiceFixture.Request("WsBukenListKey", Buken("COLL1")));
 
             Assert.Equal("0", answer.Status);
             Assert.Equal(new[] { "1F", "2F" }, answer.Body.Elements().Single(e => e.Name.LocalName == "KaiKijun").Descendants(U + "SUICHOKU_KAI_CD").Select(e => e.Value).ToArray());
+            Assert.Equal(new[] { "24 12.5" }, answer.Body.Elements().Single(e => e.Name.LocalName == "BuiKaiShukei").Elements().Select(r => r.Element(U + "ZAIRYO_CD").Value + " " + r.Element(U + "SURYO").Value).ToArray());
         }
 
         [Fact]
@@ -246,13 +248,14 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ReadVersion_answers_the_version_of_the_property_and_NG_without_one()
         {
-            fixture.Execute("R110_VER1", "INSERT INTO Version (CREATE_MAJOR_NO, CREATE_MINOR_NO, CREATE_REVISION_NO) VALUES (3, 2, 1)");
+            fixture.Execute("R110_VER1", "INSERT INTO Version (CREATE_MAJOR_NO, CREATE_MINOR_NO, CREATE_REVISION_NO, UNYO_MAJOR_NO, UNYO_MINOR_NO, UNYO_REVISION_NO) VALUES (3, 2, 1, 3, 4, 5)");
 
             ServiceFixture.Answer answer = fixture.Post("W070_Version", "ReadVersion", ServiceFixture.Request("WsStringData", Buken("VER1")));
             ServiceFixture.Answer none = fixture.Post("W070_Version", "ReadVersion", ServiceFixture.Request("WsStringData", Buken("VER2")));
 
             Assert.Equal("0", answer.Status);
             Assert.Equal("3.2.1", string.Join(".", Text(answer, "CREATE_MAJOR_NO"), Text(answer, "CREATE_MINOR_NO"), Text(answer, "CREATE_REVISION_NO")));
+            Assert.Equal("3.4.5", string.Join(".", Text(answer, "UNYO_MAJOR_NO"), Text(answer, "UNYO_MINOR_NO"), Text(answer, "UNYO_REVISION_NO")));
             Assert.Equal("1", none.Status);
         }
     }

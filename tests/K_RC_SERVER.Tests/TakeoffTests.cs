@@ -92,10 +92,18 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
-        public void Kabe_saves_reads_and_splits_the_sheet()
+        public void Kabe_saves_reads_and_splits_the_sheet_with_its_openings()
         {
             SaveAndSplit("M050_KabeHiroi", "WsKabeToriHiroiTategu", "Kabe", "KabeToriInf", "KabeHiroi", "KabeHiroiAll",
                 new[] { "WriteKabeData", "ReadKabeData", "WriteKabeDataAll", "ReadKabeDataAll" }, "KIGO", "UCHI_SUNPO", Split, SheetTori);
+
+            // An opening on its own row: its size in the sheet's line columns, under the line of the row before.
+            Call("M050_KabeHiroi", "WriteKabeDataAll", Req("WsKabeToriHiroiTategu", "TKKabe", M("InputInf", "1"), M("KabeHiroiAll",
+                Row("UdtKabeHiroiAll", "KIGO=W1", "UCHI_SUNPO=3000"), Row("UdtKabeHiroiAll", "TATEGU_KIGO=SD1", "UCHI_SUNPO=900", "KAIDAKA=2000"))));
+            ServiceFixture.Answer sheet = Call("M050_KabeHiroi", "ReadKabeDataAll", Req("WsKabeToriHiroiTategu", "TKKabe", M("InputInf", "1")));
+            Assert.Equal(new[] { null, "SD1" }, Col(sheet, "UdtKabeHiroiAll", "TATEGU_KIGO"));
+            Assert.Equal(new[] { "3000", "900" }, Col(sheet, "UdtKabeHiroiAll", "UCHI_SUNPO"));
+            Assert.Equal(new[] { null, "2000" }, Col(sheet, "UdtKabeHiroiAll", "KAIDAKA"));
         }
 
         [Fact]
