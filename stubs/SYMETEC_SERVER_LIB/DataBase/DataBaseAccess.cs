@@ -154,8 +154,9 @@ namespace SYMETEC_SERVER_LIB.DataBase
         }
 
         /// <summary>
-        /// Makes a new database file &lt;path&gt;.mdf with every table of db/schema, and its empty log
-        /// file &lt;path&gt;.ldf (as the installer leaves the empty template databases).
+        /// Makes a new database file &lt;path&gt;.mdf with every table of db/schema and the rows of
+        /// db/data/&lt;file name&gt;.sql where there is one, and its empty log file &lt;path&gt;.ldf (as the
+        /// installer leaves the empty template databases).
         /// </summary>
         public static void CreateDatabaseFile(string path)
         {
@@ -165,6 +166,14 @@ namespace SYMETEC_SERVER_LIB.DataBase
             {
                 connection.Open();
                 CreateTables(connection);
+                string rows = Path.Combine(ScriptFolder, "data", Path.GetFileName(path) + ".sql");
+                if (File.Exists(rows))
+                {
+                    using (var command = new SqliteCommand(File.ReadAllText(rows), connection))
+                    {
+                        command.ExecuteNonQuery();
+                    }
+                }
             }
             File.WriteAllBytes(path + ".ldf", new byte[0]);
         }
