@@ -58,10 +58,21 @@ namespace K_RC_SERVER
             // The web application's root, as ASP.NET names it for HttpRuntime.
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
+            // Each host holds a thread of the pool while it waits for a request, and beyond its minimum
+            // the pool adds threads slowly (two a second): the minimum takes a thread more for each host.
+            List<Type> serviceTypes = ServiceTypes().ToList();
+            int workerThreads, completionPortThreads;
+            ThreadPool.GetMinThreads(out workerThreads, out completionPortThreads);
+            ThreadPool.SetMinThreads(workerThreads + serviceTypes.Count, completionPortThreads);
             var hosts = new List<WebServiceHost>();
-            foreach (Type serviceType in ServiceTypes())
+            foreach (Type serviceType in serviceTypes)
             {
                 var host = new WebServiceHost(serviceType, new Uri(string.Format("http://{0}:{1}/{2}.svc", hostName, port, serviceType.Name)));
+                // As under IIS, each call gets a new instance of the service class.
+                host.Description.Behaviors.Find<ServiceBehaviorAttribute>().InstanceContextMode = InstanceContextMode.PerCall;
+                // The HTTP listener hands out one channel at a time: a host that waits to accept a second
+                // one holds another thread of the pool until the first is closed.
+                host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 1 });
                 var binding = new WebHttpBinding
                 {
                     MaxReceivedMessageSize = int.MaxValue,
