@@ -86,8 +86,8 @@ namespace K_RC_SERVER.Tests
         public void InFusezuData_makes_the_takeoff_rows_of_the_drawn_members()
         {
             const string buken = "FLIn";
+            fixture.CreateBuken(buken);
             fixture.Execute("R110_" + buken, "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ, KAIDAKA) VALUES ('1F', '2F', 1, 3500), ('2F', 'R', 2, 3200);"
-                + " INSERT INTO Tsusoku ([KEY]) VALUES (1);"
                 + " INSERT INTO HashiraList ([KEY], HYOJI_JUN, KIGO, KAI_CD_S, KAI_CD_E, X_DANMEN_SUNPO, Y_DANMEN_SUNPO) VALUES (1, 1, 'C1', '1F', '2F', 600, 600);"
                 + " INSERT INTO HariList ([KEY], HYOJI_JUN, BUI_MOJI, KIGO, KAI_CD_S, HARI_HABA, HARI_SEI) VALUES (1, 1, 'G', 'G1', '2F', 400, 700);"
                 + " INSERT INTO YukaList ([KEY], HYOJI_JUN, BUI_MOJI, KIGO, KAI_CD_S, ATSU) VALUES (1, 1, 'S', 'S1', '2F', 150);"

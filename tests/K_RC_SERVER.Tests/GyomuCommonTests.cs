@@ -230,7 +230,6 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void RepairMasterDB_attaches_the_master_database_of_the_master_folder_again()
         {
-            fixture.Execute("R110_MASTER", "SELECT 1");
             fixture.Execute("R110_BASIC", "INSERT INTO DatabaseList VALUES ('R110_MASTER', '/lost/R110_MASTER.mdf')");
 
             ServiceFixture.Answer answer = Post("RepairMasterDB", Req("RcWsBase"));

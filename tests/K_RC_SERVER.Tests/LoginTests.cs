@@ -78,9 +78,6 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void CheckDataBaseState_finds_the_initial_databases()
         {
-            fixture.Execute("R110_BASIC", "SELECT 1");
-            fixture.Execute("R110_MASTER", "SELECT 1");
-
             ServiceFixture.Answer answer = fixture.Post("A010_Login", "CheckDataBaseState", QueryUser("", ""));
 
             Assert.Equal(HttpStatusCode.OK, answer.Http);

@@ -17,8 +17,9 @@ using Xunit;
 namespace K_RC_SERVER.Tests
 {
     /// <summary>
-    /// Opens the program's services on a free port of this machine, with the data folders of the
-    /// settings in a new temporary folder, and posts requests to them as the client does.
+    /// Starts the program's services as the program does, on a free port of this machine, with the
+    /// data folders of the settings in a new temporary folder, and posts requests to them as the
+    /// client does.
     /// </summary>
     public sealed class ServiceFixture : IDisposable
     {
@@ -27,7 +28,7 @@ namespace K_RC_SERVER.Tests
         public const string UserDataTypeNs = "http://schemas.datacontract.org/2004/07/K_RC_COMMON_LIB.DataObject.UserDataType";
 
         private readonly List<WebServiceHost> hosts;
-        private readonly HttpClient client = new HttpClient();
+        private static readonly HttpClient client = new HttpClient();
 
         public string Root { get; }
         public string BaseUrl { get; }
@@ -37,9 +38,7 @@ namespace K_RC_SERVER.Tests
             Root = Path.Combine(Path.GetTempPath(), "k_rc_test_" + Guid.NewGuid().ToString("N"));
             foreach (string name in new[] { "DIR_DATA", "DIR_DB", "DIR_MST", "DIR_TEMP", "DIR_TRASH", "DIR_LOG", "DIR_CAD" })
             {
-                string folder = Path.Combine(Root, (string)Settings.Default[name]);
-                Directory.CreateDirectory(folder);
-                Settings.Default[name] = folder;
+                Settings.Default[name] = Path.Combine(Root, (string)Settings.Default[name]);
             }
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -75,9 +74,31 @@ namespace K_RC_SERVER.Tests
             return new XElement(w + type, Connection(), members);
         }
 
+        /// <summary>The TargetBukenList of a request: one property in the data folder <paramref name="dataFolder"/>.</summary>
+        public static XElement BukenList(string dataFolder, string name, object number, string updateCd)
+        {
+            XNamespace u = UserDataTypeNs;
+            return new XElement(XName.Get("TargetBukenList", WebServiceNs), new XElement(u + "UdtBukenKanri",
+                new XElement(u + "BUKEN_FOLDER", dataFolder.Substring(Path.GetPathRoot(dataFolder).Length)),
+                new XElement(u + "BUKEN_NM", name), new XElement(u + "BUKEN_NO", number), new XElement(u + "UPDATE_CD", updateCd)));
+        }
+
+        /// <summary>Makes a property in the data folder as the client does (Z010 CreateBukenDB, calculation standard 01).</summary>
+        public Answer CreateBuken(string name)
+        {
+            return Post("Z010_GyomuCommon", "CreateBukenDB",
+                Request("WsBukenOperation", new XElement(XName.Get("FunctionCd", WebServiceNs), "01"), BukenList(Settings.Default.DIR_DATA, name, 0, "I")));
+        }
+
         public Answer Post(string service, string operation, XElement body)
         {
-            var request = new HttpRequestMessage(HttpMethod.Post, BaseUrl + service + ".svc/" + operation)
+            return Post(BaseUrl, service, operation, body);
+        }
+
+        /// <summary>Posts a request to the services at <paramref name="baseUrl"/>.</summary>
+        public static Answer Post(string baseUrl, string service, string operation, XElement body)
+        {
+            var request = new HttpRequestMessage(HttpMethod.Post, baseUrl + service + ".svc/" + operation)
             {
                 Content = new StringContent(body.ToString(SaveOptions.DisableFormatting), Encoding.UTF8, "application/xml"),
             };
