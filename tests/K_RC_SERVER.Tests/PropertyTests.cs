@@ -292,7 +292,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F030_PropertyListsOfAnotherServerAndOfTheFnRelayAreRead()
         {
-            fixture.Execute("T110_BASIC", "INSERT INTO BukenKanri (BUKEN_NO, BUKEN_NM, BUKEN_FOLDER) VALUES (1, 'Annex', 'D1'), (2, 'Hall', 'D1')");
+            fixture.Execute("T110_BASIC", "INSERT INTO KihonInf (KIHON_INF_OPT) VALUES (0); INSERT INTO BukenKanri (BUKEN_NO, BUKEN_NM, BUKEN_FOLDER) VALUES (1, 'Annex', 'D1'), (2, 'Hall', 'D1')");
             fixture.Execute("F100_FN_BASIC", "INSERT INTO BukenKanri (BUKEN_NO, BUKEN_NM) VALUES (5, 'FnSchool')");
             XElement list = Ok("F030_OtherBukenKyotsu", "GetBukenList", Req(W, "WsTabukenInf", "PropF030", OtherConnection("TabukenDBConnection"), new XElement(W + "TabukenDbPrefix", "T110_")));
             Assert.Equal(new[] { "Annex", "Hall" }, Col(list, "UdtBukenKanri", "BUKEN_NM"));
