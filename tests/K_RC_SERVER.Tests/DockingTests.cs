@@ -67,10 +67,11 @@ namespace K_RC_SERVER.Tests
             return answer.Body.Element(V + member).Element(U + field).Value;
         }
 
-        /// <summary>The stored outline of a property: standard A, country JP (not international), 2 floors, named K.</summary>
+        /// <summary>A property with its stored outline: standard A, country JP (not international), 2 floors, named K.</summary>
         private void Gaiyo(string buken)
         {
-            fixture.Execute("R110_" + buken, "INSERT INTO BukenGaiyo (CALC_KIJUN_CD, KUNI_CD, KOKUSAI_TEKIN_FLG, KAI_KOSEI_IPAN, KOJI_NM) VALUES ('A', 'JP', 0, 2, 'K')");
+            fixture.CreateBuken(buken, "A");
+            fixture.Execute("R110_" + buken, "UPDATE BukenGaiyo SET CALC_KIJUN_CD = 'A', KUNI_CD = 'JP', KOKUSAI_TEKIN_FLG = 0, KAI_KOSEI_IPAN = 2, KOJI_NM = 'K'");
         }
 
         private string Sql(string buken, string sql)
@@ -116,6 +117,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void TekotsuMaster_stores_the_steel_masters()
         {
+            fixture.CreateBuken("DTekotsu");
             Dock("WriteTekotsuMaster", "DTekotsu", M("motoBukenZairyo", Row(U + "UdtSZairyo", "ZAISHU_CD=H", "SIZE_A=200", "TANI_JURYO=21.3")),
                 M("motoBukenZaishu", Row(U + "UdtSZaishu", "ZAISHU_CD=H", "SENTAKU_FLG=true")), Row("motoJidoTanju", "BB_HIJU=7.85"),
                 M("motoZaishitsu", Row(U + "UdtSZaishitsu", "ZAISHITSU_CD=1", "ZAISHITSU_NM=SS400")));
@@ -146,6 +148,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void KeisanJoken_stores_the_conditions_and_the_bar_names()
         {
+            fixture.CreateBuken("DKeisan");
             Dock("WriteKeisanJoken", "DKeisan", Row("motoKeisanJoken", "KAKARI_3=30"), M("motoKeisanShoTekinNm", Row(U + "UdtKeisanShoTekinNm", "NM=Main")),
                 M("motoKeisanShoZatsuTekinNm", Row(U + "UdtKeisanShoZatsuTekinNm", "NM=Extra")));
             ServiceFixture.Answer read = Read("DKeisan", "KeisanJoken");
@@ -173,6 +176,7 @@ namespace K_RC_SERVER.Tests
         public void Lists_add_the_rows_not_stored_yet_after_the_stored_keys(string operation, string list, string service, string kigo)
         {
             string buken = "D" + list;
+            fixture.CreateBuken(buken);
             bool floors = kigo == "KIGO" && list != "TateguList";
             string[] at = floors ? new[] { "KAI_CD_S=1F", "KAI_CD_E=1F" } : new string[0];
             fixture.Execute("R110_" + buken, "INSERT INTO " + list + " ([KEY], HYOJI_JUN, " + kigo + (floors ? ", KAI_CD_S, KAI_CD_E) VALUES (5, 5, 'A', '1F', '1F')" : ") VALUES (5, 5, 'A')"));
@@ -199,6 +203,7 @@ namespace K_RC_SERVER.Tests
         public void Takeoffs_add_the_lines_of_the_chosen_kind_after_the_stored_ones(string fam, string flag, string kbn, string service, string ws, string readOperation)
         {
             string buken = "D" + fam + "Hiroi";
+            fixture.CreateBuken(buken);
             string other = kbn == "1" ? "2" : "1";
             fixture.Execute("R110_" + buken, "INSERT INTO " + fam + "ToriInfo (TORI_KEY, HYOJI_JUN, INPUT_KBN, TORI_NM) VALUES (7, 7, '" + kbn + "', 'OLD')");
             Dock("Write" + fam + "Hiroi", buken, M(flag, "true"), M("motoHariSleeve"), M("motoKabeTategu"),
@@ -217,6 +222,7 @@ namespace K_RC_SERVER.Tests
         public void Material_takeoffs_add_the_rows_of_the_chosen_kind_after_the_stored_ones(string kind, string service)
         {
             string buken = "D" + kind;
+            fixture.CreateBuken(buken);
             fixture.Execute("R110_" + buken, "INSERT INTO " + kind + "Hiroi ([KEY], HYOJI_JUN, INPUT_KBN, KIGO) VALUES (4, 4, '2', 'OLD')");
             Dock("Write" + kind + "Hiroi", buken, M(kind + "HiroiTantai", "true"),
                 M("moto" + kind + "Hiroi", Row(U + ("Udt" + kind + "Hiroi"), "INPUT_KBN=2", "KIGO=NEW"), Row(U + ("Udt" + kind + "Hiroi"), "INPUT_KBN=1", "KIGO=OTHER")));
@@ -229,6 +235,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ReadRCDockingData_reads_the_chosen_groups_of_the_other_property_of_every_kind()
         {
+            fixture.CreateBuken("DSource");
             fixture.Execute("R110_DSource", "INSERT INTO HashiraList ([KEY], HYOJI_JUN, KIGO) VALUES (1, 1, 'C1')");
             fixture.Execute("R110_DSource", "INSERT INTO KisoToriInfo (TORI_KEY, HYOJI_JUN, INPUT_KBN) VALUES (1, 1, '1'), (2, 2, '2')");
             ServiceFixture.Answer read = Read("DSource", "HashiraList", "KisoHiroiTantai");

@@ -57,6 +57,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void List_reads_the_takeoffs_with_the_lock_holder_and_the_divisions()
         {
+            fixture.CreateBuken("EW_READ");
             Takeoffs("EW_READ", "1601");
             Sql("EW_READ", "INSERT INTO KutaiKbnNm (KUTAI_KBN_CD, KUTAI_KBN_NM) VALUES (1, 'K1')");
             ServiceFixture.Answer read = Call("010_DokojiIchiran", "ReadDokojiIchiran", Req("RcWsBase", "EW_READ"));
@@ -68,6 +69,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void List_inserts_a_takeoff_under_the_next_key()
         {
+            fixture.CreateBuken("EW_INS");
             Takeoffs("EW_INS");
             ServiceFixture.Answer added = Call("010_DokojiIchiran", "InsertDokojiIchiran", Req("WsDokojiIchiran", "EW_INS", M("IchiranData", Row("UdtDokojiIchiran", "NM=new"))));
             Assert.Equal(new[] { "3" }, Col(added, "DOKOJI_KEY"));
@@ -77,6 +79,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void List_copies_a_takeoff_with_its_rows_and_subjects()
         {
+            fixture.CreateBuken("EW_COPY");
             Takeoffs("EW_COPY");
             ServiceFixture.Answer copy = Call("010_DokojiIchiran", "InsertCopyDokojiIchiran", Req("WsDokojiIchiran", "EW_COPY", M("IchiranData", Row("UdtDokojiIchiran", "DOKOJI_KEY=1", "NM=copy"))));
             Assert.Equal(new[] { "3" }, Col(copy, "DOKOJI_KEY"));
@@ -87,6 +90,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void List_renames_a_takeoff()
         {
+            fixture.CreateBuken("EW_REN");
             Takeoffs("EW_REN");
             ServiceFixture.Answer renamed = Call("010_DokojiIchiran", "UpdateNameDokojiIchiran", Req("WsDokojiIchiran", "EW_REN", M("IchiranData", Row("UdtDokojiIchiran", "DOKOJI_KEY=2", "NM=renamed"))));
             Assert.Equal(new[] { "renamed" }, Col(renamed, "NM"));
@@ -96,6 +100,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void List_deletes_a_takeoff_with_its_rows()
         {
+            fixture.CreateBuken("EW_DEL");
             Takeoffs("EW_DEL");
             Call("010_DokojiIchiran", "DeleteDokojiIchiran", Req("WsDokojiIchiran", "EW_DEL", M("IchiranData", Row("UdtDokojiIchiran", "DOKOJI_KEY=1"))));
             Assert.Equal("2|1", Sql("EW_DEL", "SELECT (SELECT group_concat(DOKOJI_KEY) FROM DokojiIchiran) || '|' || (SELECT COUNT(*) FROM DokojiHiroi)"));
@@ -104,6 +109,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void List_locks_a_takeoff_for_the_user()
         {
+            fixture.CreateBuken("EW_LOCK");
             Takeoffs("EW_LOCK");
             ServiceFixture.Answer locked = Call("010_DokojiIchiran", "DokojiHaitaWrite", Req("WsIntData", "EW_LOCK", M("data", 2)));
             Assert.Equal(new[] { "earthwork" }, Col(locked, "USER_NM"));
@@ -113,6 +119,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void List_clears_the_lock_of_a_takeoff()
         {
+            fixture.CreateBuken("EW_CLR");
             Takeoffs("EW_CLR", "1601");
             Call("010_DokojiIchiran", "DokojiExclusionClear", Req("WsIntData", "EW_CLR", M("data", 1)));
             Assert.Equal("0", Sql("EW_CLR", "SELECT COUNT(LOGIN_ID) FROM DokojiIchiran"));
@@ -121,13 +128,15 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void List_check_passes_when_the_costs_are_calculated()
         {
-            Sql("EW_CHK", "INSERT INTO Version (CREATE_MAJOR_NO, CHECK_KEISAN_KBN) VALUES (1, 4)");
+            fixture.CreateBuken("EW_CHK");
+            Sql("EW_CHK", "UPDATE Version SET CREATE_MAJOR_NO = 1, CHECK_KEISAN_KBN = 4");
             Call("010_DokojiIchiran", "DokojiCalcCheck", Req("RcWsBase", "EW_CHK"));
         }
 
         [Fact]
         public void Groundwork_reads_the_slabs_saved_and_chooses_new_ones_by_their_part()
         {
+            fixture.CreateBuken("EW_RCR");
             Sql("EW_RCR", "INSERT INTO JigyoBuiSlab (KIGO, SENTAKU_FLG, BOUSHITSU_FUYO_FLG, DANNETSU_FUYO_FLG) VALUES ('S3', 0, 1, 0);" +
                 "INSERT INTO YukaListIndex (BUI_CD, KIGO, SHUKEI_BUI_CD) VALUES (9, 'S3', 13), (9, 'S1', 13), (2, 'FS1', 2), (9, 'S2', 9), (9, 'S1', 13)");
             ServiceFixture.Answer read = Call("080_DokojiRCJigyo", "ReadRCJigyoData", Req("VmRCJigyoDataMake", "EW_RCR"));
@@ -139,6 +148,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Groundwork_computes_the_takeoff_from_the_foundations_and_saves_it()
         {
+            fixture.CreateBuken("EW_RCW");
             Sql("EW_RCW", "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ) VALUES ('F', 'F', 1);" +
                 "INSERT INTO DokuritsuKisoListIndex (KAI_SEQ, KIGO, KEIJO_KBN, DANMEN_TANPEN_1_METER, DANMEN_TANPEN_2_METER, DANMEN_CHOHEN_1_METER, DANMEN_CHOHEN_2_METER) VALUES (1, 'F1', ' ', 2, 0, 1.5, 0);" +
                 "INSERT INTO KisoToriInfo (TORI_KEY, HYOJI_JUN, INPUT_KBN, KIGO, KAI_CD, TORI_NM) VALUES (1, 1, '1', 'F1', 'F', 'X1');" +
@@ -155,6 +165,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Piles_read_the_list_with_the_choices()
         {
+            fixture.CreateBuken("EW_KL");
             Sql("EW_KL", "INSERT INTO KuiList (KIGO, HYOJI_JUN, CHOKEI_1) VALUES ('P2', 2, 900), ('P1', 1, 800);" +
                 "INSERT INTO TekinZaishu (ZAI_CD, HENKO_NM, SENTAKU_FLG) VALUES ('SD345', 'D', 1);INSERT INTO ConKyodo (CON_KYODO_CD, HENKO_NM, SENTAKU_FLG) VALUES ('24', 'N', 1)");
             ServiceFixture.Answer read = Call("090_KuiList", "ReadKuiList", Req("VmKuiListInf", "EW_KL"));
@@ -166,6 +177,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Piles_save_the_list()
         {
+            fixture.CreateBuken("EW_KLW");
             Call("090_KuiList", "WriteKuiList", Req("VmKuiListInf", "EW_KLW", M("KuilistData", Row("UdtKuiList", "KIGO=P1", "CHOKEI_1=800"), Row("UdtKuiList", "KIGO=P2", "CHOKEI_1=900"))));
             Assert.Equal("1700", Sql("EW_KLW", "SELECT SUM(CHOKEI_1) FROM KuiList"));
         }
@@ -173,6 +185,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Pile_takeoff_reads_its_rows_and_the_list()
         {
+            fixture.CreateBuken("EW_KH");
             Sql("EW_KH", "INSERT INTO KuiHiroi (KIGO, HYOJI_JUN, HON) VALUES ('P1', 2, 4), ('P2', 1, 6);INSERT INTO KuiList (KIGO) VALUES ('P1')");
             ServiceFixture.Answer read = Call("100_KuiHiroi", "ReadKuiHiroi", Req("VmKuiHiroiInf", "EW_KH"));
             Assert.Equal(new[] { "6", "4" }, Col(read, "HON"));
@@ -182,6 +195,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Pile_takeoff_saves_its_rows()
         {
+            fixture.CreateBuken("EW_KHW");
             Call("100_KuiHiroi", "WriteKuiHiroi", Req("VmKuiHiroiInf", "EW_KHW", M("KuiHiroiData", Row("UdtKuiHiroi", "KIGO=P1", "HON=4"), Row("UdtKuiHiroi", "KIGO=P2", "HON=5"))));
             Assert.Equal("9", Sql("EW_KHW", "SELECT SUM(HON) FROM KuiHiroi"));
         }
@@ -189,6 +203,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Pile_data_makes_a_takeoff_of_the_pile_concrete_and_bars_and_lists_the_unknown_piles()
         {
+            fixture.CreateBuken("EW_KD");
             Sql("EW_KD", "INSERT INTO KuiList (KIGO, CHOKEI_1, KUITO_SHUKIN_HON, KUITO_SHUKIN_KEI) VALUES ('P1', 1000, 12, 25);" +
                 "INSERT INTO KuiHiroi (KIGO, HYOJI_JUN, HON, KUI_TENBA_LEN, KUI_SENTAN_LEN) VALUES ('P1', 1, 4, 2000, 12000), ('P9', 2, 1, 0, 5000)");
             ServiceFixture.Answer made = Call("110_KuiDataMake", "WriteKuiDataMake", Req("VmKuiDataMake", "EW_KD", M("ConcreteLoss", 5), M("HiroiData", "piles"), M("TekinLoss", 3)));
@@ -200,6 +215,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Pile_errors_are_read()
         {
+            fixture.CreateBuken("EW_KE");
             Sql("EW_KE", "INSERT INTO KuiErrorList (ROW_NO) VALUES (1), (2), (3)");
             ServiceFixture.Answer read = Call("120_KuiErrList", "ReadKuiErrList", Req("VmKuiErrListInf", "EW_KE"));
             Assert.Equal(3, read.Body.Descendants(U + "UdtKuiErrorList").Count());
@@ -208,6 +224,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Pile_errors_are_saved()
         {
+            fixture.CreateBuken("EW_KEW");
             Call("120_KuiErrList", "WriteKuiErrList", Req("VmKuiErrListInf", "EW_KEW", M("KuiErrListData", Row("UdtKuiErrorList"), Row("UdtKuiErrorList"))));
             Assert.Equal("2", Sql("EW_KEW", "SELECT COUNT(*) FROM KuiErrorList"));
         }
@@ -215,6 +232,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Sheet_reads_the_rows_of_a_takeoff_and_the_parts_that_can_be_chosen()
         {
+            fixture.CreateBuken("EW_SH");
             Takeoffs("EW_SH");
             Sql("EW_SH", "INSERT INTO BuiNm (BUI_CD, BUI_MOJI) VALUES (1, 'T'), (2, 'K'), (5, 'F'), (9, 'X'), (13, 'S')");
             ServiceFixture.Answer read = Call("130_DokojiHiroi", "ReadDokojiHiroi", Req("WsIntData", "EW_SH", M("data", 1)));
@@ -225,6 +243,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Sheet_saves_the_rows_of_a_takeoff()
         {
+            fixture.CreateBuken("EW_SHW");
             Takeoffs("EW_SHW");
             Call("130_DokojiHiroi", "WriteDokojiHiroi", Req("VmDokojiHiroi", "EW_SHW", M("DokojiIchiran", Row("UdtDokojiIchiran", "DOKOJI_KEY=2").Nodes()),
                 M("HiroiData", Row("UdtDokojiHiroi", "CALC_SHIKI=7*8", "HYOJI_JUN=1", "SHITA_KEISEN_FLG=false"), Row("UdtDokojiHiroi", "CALC_SHIKI=9", "HYOJI_JUN=2", "SHITA_KEISEN_FLG=true"))));
@@ -234,6 +253,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Subjects_read_those_of_a_takeoff()
         {
+            fixture.CreateBuken("EW_SU");
             Takeoffs("EW_SU");
             ServiceFixture.Answer read = Call("170_DokojiHiroiKamoku", "ReadDokojiHiroiKamoku", Req("VmDokojiHiroiKamokuInf", "EW_SU", M("DokojiIchiran", Row("UdtDokojiIchiran", "DOKOJI_KEY=2").Nodes())));
             Assert.Equal(new[] { "Z2" }, Col(read, "ZAIRYO_NM"));
@@ -242,6 +262,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Subjects_save_those_of_a_takeoff()
         {
+            fixture.CreateBuken("EW_SUW");
             Takeoffs("EW_SUW");
             Call("170_DokojiHiroiKamoku", "WriteDokojiHiroiKamoku", Req("VmDokojiHiroiKamokuInf", "EW_SUW", M("DokojiIchiran", Row("UdtDokojiIchiran", "DOKOJI_KEY=1").Nodes()),
                 M("DokojiHiroiKamokuData", Row("UdtDokojiHiroiKamoku", "DOKOJI_KEY=1", "SURYO=2.5", "ZAIRYO_NM=Z3"))));

@@ -54,6 +54,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void WriteFusezuTorikomiJoken_stores_the_conditions_that_the_import_reads()
         {
+            fixture.CreateBuken("FLJoken");
             Call("L020_FusezuTorikomi", "WriteFusezuTorikomiJoken", Req("VmFusezuTorikomiJokenConf", "FLJoken",
                 M("FusezuTorikomiJoken", new XElement(U + "YUKA_KOBAI_KEISU_1", 3), new XElement(U + "YUKA_KOBAI_KEISU_2", 40))));
             Assert.Equal("3/40", Convert.ToString(fixture.Execute("R110_FLJoken", "SELECT YUKA_KOBAI_KEISU_1 || '/' || YUKA_KOBAI_KEISU_2 FROM FusezuTorikomiJoken")));
@@ -62,6 +63,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ReadFusezuTorikomiJoken_gives_the_conditions_and_the_formwork_kinds()
         {
+            fixture.CreateBuken("FLRead");
             fixture.Execute("R110_FLRead", "INSERT INTO FusezuTorikomiJoken ([KEY], ARC_KABE_KATASHU_CD) VALUES (1, '12');"
                 + " INSERT INTO KatawakuShubetsu (KATASHU_CD, HENKO_NM, SENTAKU_FLG) VALUES ('12', 'R', 1), ('13', 'S', 0)");
             XElement body = Call("L020_FusezuTorikomi", "ReadFusezuTorikomiJoken", Req("VmFusezuTorikomiJokenConf", "FLRead")).Body;
@@ -86,6 +88,7 @@ namespace K_RC_SERVER.Tests
         public void InFusezuData_makes_the_takeoff_rows_of_the_drawn_members()
         {
             const string buken = "FLIn";
+            fixture.CreateBuken(buken);
             fixture.Execute("R110_" + buken, "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ, KAIDAKA) VALUES ('1F', '2F', 1, 3500), ('2F', 'R', 2, 3200);"
                 + " INSERT INTO Tsusoku ([KEY]) VALUES (1);"
                 + " INSERT INTO HashiraList ([KEY], HYOJI_JUN, KIGO, KAI_CD_S, KAI_CD_E, X_DANMEN_SUNPO, Y_DANMEN_SUNPO) VALUES (1, 1, 'C1', '1F', '2F', 600, 600);"
@@ -117,6 +120,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ReadDokojiOption_places_the_ground_floor_slabs_by_symbol()
         {
+            fixture.CreateBuken("FPOpt");
             fixture.Execute("R110_FPOpt", "INSERT INTO JigyoBuiSlab (KIGO, SENTAKU_FLG, BOUSHITSU_FUYO_FLG, DANNETSU_FUYO_FLG) VALUES ('S1', 1, 0, 1), ('S9', 1, 0, 0);"
                 + " INSERT INTO YukaListIndex (BUI_CD, KAI_SEQ, KIGO, SHUKEI_BUI_CD) VALUES (9, 1, 'S1', 9), (9, 1, 'D1', 13), (9, 1, 'S2', 9), (2, 1, 'FS1', 2)");
             XElement body = Call("P070_DokojiFusezuInput", "ReadDokojiOption", Req("VmDokojiFusezu", "FPOpt")).Body;
@@ -130,8 +134,9 @@ namespace K_RC_SERVER.Tests
         public void WhiteDokojiFusezuInput_makes_the_earthwork_takeoff_of_the_drawn_foundations()
         {
             const string buken = "FPIn";
+            fixture.CreateBuken(buken);
             fixture.Execute("R110_" + buken, "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ, KAIDAKA) VALUES ('F', 'F', 0, 1000), ('1F', '2F', 1, 3500);"
-                + " INSERT INTO KeisanJoken (KBARI_HANCHI_LEN_CALC_TYPE) VALUES (1); INSERT INTO DokuritsuKisoListIndex (BUI_CD, KAI_SEQ, KIGO) VALUES (1, 0, 'F1')");
+                + " UPDATE KeisanJoken SET KBARI_HANCHI_LEN_CALC_TYPE = 1; INSERT INTO DokuritsuKisoListIndex (BUI_CD, KAI_SEQ, KIGO) VALUES (1, 0, 'F1')");
             string folder = Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_CAD, "FP1");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "FP1.xml"), "<CEnvData><CDk><dGlStdLine>0</dGlStdLine></CDk></CEnvData>");
@@ -151,11 +156,12 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void CheckFusezuInput_answers_and_a_drawing_without_members_is_refused()
         {
+            fixture.CreateBuken("FPNone");
             Assert.Equal(System.Net.HttpStatusCode.OK, fixture.Post("P070_DokojiFusezuInput", "CheckFusezuInput", new XElement("x")).Http);
             string folder = Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_CAD, "FP2");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "FP2.xml"), "<CEnvData />");
-            fixture.Execute("R110_FPNone", "INSERT INTO KeisanJoken (KBARI_HANCHI_LEN_CALC_TYPE) VALUES (1)");
+            fixture.Execute("R110_FPNone", "UPDATE KeisanJoken SET KBARI_HANCHI_LEN_CALC_TYPE = 1");
             // A drawing with its settings but no foundation, beam, slab or excavation: refused without a message, and no takeoff is written.
             Call("P070_DokojiFusezuInput", "WhiteDokojiFusezuInput", Req("VmDokojiFusezu", "FPNone", M("DokojiOption", new XElement(U + "KUTAI_KBN_BETSU_FLG", "false")),
                 M("JigyoDomaKigoSel"), M("SelectedFusezu", new XElement(U + "FUSEZU_NM", "FP2"))), "6");

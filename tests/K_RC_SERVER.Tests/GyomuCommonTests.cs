@@ -256,6 +256,7 @@ namespace K_RC_SERVER.Tests
         public void DBHosei_checks_the_version_of_the_property()
         {
             CreateBuken("GCHOSEI", "gc-hosei");
+            CreateBuken("GCHOSEI2", "gc-hosei2");
             Sql("GCHOSEI2", "DELETE FROM Version");
 
             ServiceFixture.Answer current = Post("DBHosei", Req("WsStringData", Of("SelectedBuken", "BUKEN_NM", "GCHOSEI")));
@@ -500,6 +501,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void GetComboData_lists_the_chosen_bar_materials_of_the_property()
         {
+            CreateBuken("GCCOMBO", "gc-combo");
             Sql("GCCOMBO", "INSERT INTO TekinZaishu (ZAI_CD, HENKO_NM, SENTAKU_FLG) VALUES ('SD295', 'A', 1), ('SD345', 'B', 0)");
 
             ServiceFixture.Answer answer = Post("GetComboData", Req("WsComboData", M("ComboShubetsu", 0), Of("SelectedBuken", "BUKEN_NM", "GCCOMBO")));
@@ -511,6 +513,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void RegistAddList_numbers_the_added_rows_after_those_stored()
         {
+            CreateBuken("GCADD", "gc-add");
             Sql("GCADD", "INSERT INTO HashiraList ([KEY], HYOJI_JUN, KIGO) VALUES (5, 9, 'C1')");
 
             ServiceFixture.Answer answer = Post("RegistAddList", Req("WsAddList", Of("SelectedBuken", "BUKEN_NM", "GCADD"),
@@ -555,6 +558,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void GetRCTateguV10_gives_the_fittings_in_the_V10_layout()
         {
+            CreateBuken("GCV10", "gc-v10");
             Sql("GCV10", "INSERT INTO TateguList ([KEY], KIGO, SUNPO_W, SUNPO_H) VALUES (1, 'AW1', 1800, 900)");
 
             ServiceFixture.Answer answer = Post("GetRCTateguV10", Req("WsQueryBukenBase", M("BukenName", "GCV10")), "Z020_OtherSystemKyotsu");

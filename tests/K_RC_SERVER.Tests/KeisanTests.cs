@@ -75,11 +75,12 @@ namespace K_RC_SERVER.Tests
         }
 
         /// <summary>
-        /// A property with its outline (concrete and formwork measured, and bars where bars is true; standard J1), its calculation
+        /// A property (made through Z010 CreateBukenDB) with its outline (concrete and formwork measured, and bars where bars is true; standard J1), its calculation
         /// conditions (bars in stock lengths, of no stock tiers), general rules, part names and the criteria of every part of J1, one floor "1" of 3.5 m and the unit weight of SD295 D13.
         /// </summary>
         private void Property(string buken, bool bars = true)
         {
+            fixture.CreateBuken(buken);
             string[] letters = { "F", "FS", "FG", "FB", "BW", "C", "G", "B", "S", "W", "K", "Z", "D", "P", "ZZ" };
             Call("H010_BukenGaiyo", "WriteBuiNm", Req("WsBuiNm", buken, M("BuiNm",
                 letters.Select((x, i) => Row("UdtBuiNm", "SEQ=" + (i + 1), "BUI_CD=" + (i + 1), "BUI_MOJI=" + x)))));
@@ -262,6 +263,7 @@ namespace K_RC_SERVER.Tests
         public void Plates_supports_kanzashi_and_steel_are_totalled_from_their_rows()
         {
             const string b = "KSTotals";
+            fixture.CreateBuken(b);
             fixture.Execute("R110_" + b, "INSERT INTO TeichakuPlateKeisan (BUI_CD, KAI_SEQ, ZAI_CD, TEKIN_KEI, TEKIN_TYPE, TOTAL_KOSU) VALUES (7, 1, 'SD345', 25, 1, 8), (7, 1, 'SD345', 25, 1, 4);"
                 + " INSERT INTO TekinKadaiKeisan (BUI_CD, KAI_SEQ, HARI_HABA, HARI_SEI, KOSU) VALUES (7, 1, 400, 800, 6), (7, 1, 400, 800, 5);"
                 + " INSERT INTO KanzashiKeisan (BUI_CD, KAI_SEQ, HARI_HABA, HARI_SEI, KOSU) VALUES (7, 2, 500, 900, 3);"

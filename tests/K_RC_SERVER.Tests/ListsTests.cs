@@ -80,6 +80,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void DokuritsuKisoList_saves_reads_and_takes_the_floor_strength()
         {
+            fixture.CreateBuken("LK010");
             ServiceFixture.Answer read = SaveTwoAndRead("K010_DokuritsuKisoList", "DokuritsuKisoList", "LK010");
             Floors("LK010");
             ServiceFixture.Answer kijun = ReadKijun("K010_DokuritsuKisoList", "ReadDokuritsuKisoListKijun", "DokuritsuKisoList", "LK010", "KAI_CD_S=2F");
@@ -92,6 +93,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void RenzokuKisoList_saves_reads_and_takes_the_floor_strength()
         {
+            fixture.CreateBuken("LK011");
             ServiceFixture.Answer read = SaveTwoAndRead("K011_RenzokuKisoList", "RenzokuKisoList", "LK011", null, null, "KAI_CD_S=1F");
             Floors("LK011");
             ServiceFixture.Answer kijun = ReadKijun("K011_RenzokuKisoList", "ReadRenzokuKisoListKijun", "RenzokuKisoList", "LK011", "KAI_CD_S=1F");
@@ -103,6 +105,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void HashiraList_updates_deletes_and_takes_the_hoop_criteria()
         {
+            fixture.CreateBuken("LK020");
             SaveTwoAndRead("K020_HashiraList", "HashiraList", "LK020");
             ServiceFixture.Answer write = fixture.Post("K020_HashiraList", "WriteHashiraList", Req(W, "WsHashiraListInf", Buken(W, "LK020"), new XElement(W + "ListDispNum"),
                 new XElement(W + "HashiraList", Row(U + "UdtHashiraList", "UPDATE_CD=U", "KEY=1", "KIGO=C1", "X_DANMEN_SUNPO=800"), Row(U + "UdtHashiraList", "UPDATE_CD=D", "KEY=2"))));
@@ -119,6 +122,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void HariList_saves_reads_and_takes_the_foundation_beam_criteria()
         {
+            fixture.CreateBuken("LK030");
             ServiceFixture.Answer read = SaveTwoAndRead("K030_HariList", "HariList", "LK030", null, null, "BUI_MOJI=FG", "HARI_SEI=900");
             Floors("LK030");
             fixture.Execute("R110_LK030", "INSERT INTO HariKijun (IBARI_GAI_ST_KEI, IBARI_GAI_ST_PITCH, KBARI_GAI_ST_KEI, KBARI_GAI_ST_PITCH, KBARI_HABADOME_KEI, KBARI_HABADOME_PITCH) VALUES (10, 200, 13, 150, 10, 1000)");
@@ -131,9 +135,10 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void YukaList_saves_reads_and_takes_the_slab_kind_defaults()
         {
+            fixture.CreateBuken("LK040");
             ServiceFixture.Answer read = SaveTwoAndRead("K040_YukaList", "YukaList", "LK040", null, null, "YUKA_SHUBETSU_KBN=3");
             Floors("LK040");
-            fixture.Execute("R110_LK040", "INSERT INTO KeisanJoken (KAKARI_3, GEN_ATSU_3, OMNIA_ATSU_5) VALUES (30, 20, 60)");
+            fixture.Execute("R110_LK040", "UPDATE KeisanJoken SET KAKARI_3 = 30, GEN_ATSU_3 = 20, OMNIA_ATSU_5 = 60");
             ServiceFixture.Answer kijun = ReadKijun("K040_YukaList", "ReadYukaListKijun", "YukaList", "LK040", "KAI_CD_S=R1", "YUKA_SHUBETSU_KBN=3");
 
             Assert.Equal(new[] { "3", "3" }, Col(read, "UdtYukaList", "YUKA_SHUBETSU_KBN"));
@@ -143,6 +148,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void VoidList_saves_and_reads()
         {
+            fixture.CreateBuken("LK050");
             ServiceFixture.Answer read = SaveTwoAndRead("K050_VoidList", "VoidList", "LK050", null, null, "KAI_CD_S=R1");
 
             Assert.Equal(new[] { "A", "B" }, Col(read, "UdtVoidList", "KIGO"));
@@ -151,6 +157,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void KabeList_saves_reads_and_takes_the_opening_criteria()
         {
+            fixture.CreateBuken("LK070");
             ServiceFixture.Answer read = SaveTwoAndRead("K070_KabeList", "KabeList", "LK070");
             Floors("LK070");
             fixture.Execute("R110_LK070", "INSERT INTO KabeKijun (HABADOME_KEI, HABADOME_PITCH, TATE_KAIKO_KEI, TATE_KAIKO_HON, YOKO_KAIKO_KEI, YOKO_KAIKO_HON, NANA_KAIKO_KEI, NANA_KAIKO_HON, JOGE_CORNER_KEI, JOGE_CORNER_HON, TATE_CORNER_KEI, TATE_CORNER_HON) VALUES (10, 1000, 13, 2, 16, 3, 19, 4, 22, 5, 25, 6)");
@@ -164,6 +171,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ChikakabeList_saves_reads_and_takes_the_width_stop_criteria()
         {
+            fixture.CreateBuken("LK080");
             ServiceFixture.Answer read = SaveTwoAndRead("K080_ChikakabeList", "ChikakabeList", "LK080", "ChikakabeListData");
             Floors("LK080");
             fixture.Execute("R110_LK080", "INSERT INTO KabeKijun (HABADOME_KEI, HABADOME_PITCH) VALUES (13, 900)");
@@ -176,6 +184,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void TateguList_saves_and_reads()
         {
+            fixture.CreateBuken("LK090");
             ServiceFixture.Answer read = SaveTwoAndRead("K090_TateguList", "TateguList", "LK090", null, null, "SUNPO_W=1800");
 
             Assert.Equal(new[] { "A", "B" }, Col(read, "UdtTateguList", "KIGO"));
@@ -185,6 +194,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void KaidanList_saves_reads_and_takes_the_floor_strength()
         {
+            fixture.CreateBuken("LK100");
             ServiceFixture.Answer read = SaveTwoAndRead("K100_KaidanList", "KaidanList", "LK100");
             Floors("LK100");
             ServiceFixture.Answer kijun = ReadKijun("K100_KaidanList", "ReadKaidanListKijun", "KaidanList", "LK100", "KAI_CD_S=2F");
@@ -196,6 +206,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ZatsuShiryoList_stores_millimetres_as_metres_and_shows_them_again()
         {
+            fixture.CreateBuken("LK110");
             ServiceFixture.Answer read = SaveTwoAndRead("K110_ZatsuShiryoList", "ZatsuShiryoList", "LK110", "ZatsuShiryoListDisp", "ReadZatsuShiryoListDisp", "KIJUN_SUNPO_LEN_1=1500", "TEKIN_LEN=250");
 
             Assert.Equal(new[] { "A", "B" }, Col(read, "UdtZatsuShiryoListDisp", "KIGO"));
@@ -206,6 +217,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ParapetList_saves_reads_and_writes_the_anchorage_formulas()
         {
+            fixture.CreateBuken("LK120");
             ServiceFixture.Answer read = SaveTwoAndRead("K120_ParapetList", "ParapetList", "LK120");
             Floors("LK120");
             fixture.Execute("R110_LK120", "INSERT INTO ZatsuKijun (TATEKIN_TEI_TYPE, TATEKIN_TEI_KBAI, AGO_TATEKIN_TEI_TYPE, AGO_TATEKIN_TEI_LEN) VALUES (2, 40, 3, 0.5)");
@@ -219,6 +231,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void SleeveList_saves_and_reads()
         {
+            fixture.CreateBuken("LK130");
             ServiceFixture.Answer read = SaveTwoAndRead("K130_SleeveList", "SleeveList", "LK130", null, null, "SLEEVE_KIGO=S1", "CHOKEI=150");
 
             Assert.Equal(new[] { "150", "150" }, Col(read, "UdtSleeveList", "CHOKEI"));
@@ -227,6 +240,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void YukaHanyoList_saves_and_reads()
         {
+            fixture.CreateBuken("LK140");
             ServiceFixture.Answer read = SaveTwoAndRead("K140_YukaHanyoList", "YukaHanyoList", "LK140", null, null, "SHIRYO_MENSEKI=12.5");
 
             Assert.Equal(new[] { "12.5", "12.5" }, Col(read, "UdtYukaHanyoList", "SHIRYO_MENSEKI"));

@@ -72,6 +72,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void MeishoSetei_saves_the_material_lists_and_reads_them_back()
         {
+            fixture.CreateBuken("MST_MEI1");
             XElement vm = Req(V, "VmZairyoSeteiInf", "MST_MEI1",
                 "TekinZaishu", Row(U, "UdtTekinZaishu", "ZAI_CD", "SD390", "HENKO_NM", "high", "SENTAKU_FLG", true),
                 "ConKyodo", Row(U, "UdtConKyodo", "CON_KYODO_CD", "Fc27", "HENKO_NM", "27"),
@@ -112,6 +113,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ReadCalcKijunNM_lists_the_standards_of_the_property()
         {
+            fixture.CreateBuken("MST_CKN");
             fixture.Execute("R110_MST_CKN", "INSERT INTO CalcKijunNm (CALC_KIJUN_CD, NM) VALUES ('31', 'own'), ('32', 'other')");
 
             ServiceFixture.Answer answer = fixture.Post("E020_CalcKijunBetsu", "ReadCalcKijunNM", Req(W, "RcWsBase", "MST_CKN"));
@@ -131,6 +133,7 @@ namespace K_RC_SERVER.Tests
         public void Kijun_of_a_standard_is_saved_and_read_back(string bui, string field)
         {
             string buken = "MST_KJ_" + bui, list = bui + "Kijun";
+            fixture.CreateBuken(buken);
             XElement write = Req(V, "Vm" + list, buken, "CalcKijunCd", "41",
                 list, new[] { Row(U, "Udt" + list, "CALC_KIJUN_CD", "41", field, 13), Row(U, "Udt" + list, "CALC_KIJUN_CD", "42", field, 16) });
 
@@ -164,6 +167,7 @@ namespace K_RC_SERVER.Tests
             string readOp, string vmType, string vmList, string keyMember, string keyField, string key)
         {
             string buken = "MST_" + wsType;
+            fixture.CreateBuken(buken);
             XElement rows = new XElement(W + wsList,
                 Row(U, udt, keyField, key, "ZAI_CD", "SD345", "KEI", 13, field, 0.995m),
                 Row(U, udt, keyField, key, "ZAI_CD", "SD295", "KEI", 10, field, 0.56m));
@@ -181,6 +185,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void DokojiKamoku_is_saved_and_read_back_for_the_master()
         {
+            fixture.CreateBuken("MST_DK1");
             ServiceFixture.Answer write = fixture.Post("E050_DokojiMaster", "WriteDokojiKamoku", Req(V, "VmDokojiKamokuInf", "MST_DK1",
                 "DokojiKamokuData", Row(U, "UdtDokojiKamoku", "KAMOKU_CD", "12", "KAMOKU_NM", "excavation"), "MasterFlg", true));
             ServiceFixture.Answer read = fixture.Post("E050_DokojiMaster", "ReadDokojiKamoku", Req(V, "VmDokojiKamokuInf", "MST_DK1", "MasterFlg", true));
@@ -259,6 +264,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void TekotsuMaster_saves_the_steel_master_and_reads_it_back()
         {
+            fixture.CreateBuken("MST_TK1");
             ServiceFixture.Answer write = fixture.Post("E110_TekotsuMaster", "WriteTekotsuMaster", Req(V, "VmTekotsuMaster", "MST_TK1",
                 "vmSJidotanju", Members(U, new object[] { "BH_FLG", false, "BH_HIJU", 7.85m }),
                 "vmSZairyo", Row(U, "UdtSZairyo", "ZAISHU_CD", "H", "TANI_JURYO", 21.3m),
@@ -278,6 +284,12 @@ namespace K_RC_SERVER.Tests
         public void GetMasterInf_packs_the_chosen_masters_into_an_archive(string service, string vm)
         {
             string buken = "MST_GET_" + service.Substring(0, 4);
+            fixture.CreateBuken(buken);
+            if (service.StartsWith("F") && !File.Exists(Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_MST, "R110_R100_MASTER.mdf")))
+            {
+                // The master of the SS product, whose names F050 reads (R110_ + R100_MASTER): that product installs it.
+                SYMETEC_SERVER_LIB.DataBase.DataBaseAccess.CreateDatabaseFile(Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_MST, "R110_R100_MASTER"));
+            }
             fixture.Execute("R110_" + buken, "INSERT INTO TekinZaishu (ZAI_CD, HENKO_NM) VALUES ('SD490', 'packed')");
 
             ServiceFixture.Answer answer = fixture.Post(service, "GetMasterInf", Req(V, vm, buken, "NmMaster", true));
@@ -312,6 +324,7 @@ namespace K_RC_SERVER.Tests
         public void Write_master_loads_the_saved_file_into_the_database(string service, string type, string list, string udt, string field, string table)
         {
             string buken = "MST_W_" + service.Substring(0, 4) + type.Substring(2);
+            fixture.CreateBuken(buken);
             XNamespace rowNs = service.StartsWith("F") ? SS : U;
             XNamespace ns = type.StartsWith("Vm") ? V : W;
             object[] extra = type.StartsWith("Vm") ? new object[] { "vmSJidotanju", Members(U, new object[] { "BH_HIJU", 1 }) } : new object[0];

@@ -118,6 +118,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ReadCollectionBukenRecords_reads_the_rows_of_the_property()
         {
+            fixture.CreateBuken("COLL1");
             fixture.Execute("R110_COLL1", "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, KAI_SEQ) VALUES ('1F', 1), ('2F', 2)");
 
             ServiceFixture.Answer answer = fixture.Post("B010_SystemShoriMenu", "ReadCollectionBukenRecords", ServiceFixture.Request("WsBukenListKey", Buken("COLL1")));
@@ -138,6 +139,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void CheckHaita_takes_a_lock_that_another_user_sees_until_ClearHaita()
         {
+            fixture.CreateBuken("HAITA1");
             Func<int, string, XElement> check = (id, name) => ServiceFixture.Request("WsHaitaCheckInf", User(id, name), Buken("HAITA1"),
                 new XElement(W + "FunctionID", "SHOSAI_01"), new XElement(W + "FunctionName", "detail 1"));
 
@@ -203,8 +205,19 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void CheckHaita_on_a_misspelt_property_answers_NG_and_makes_no_database()
+        {
+            ServiceFixture.Answer answer = fixture.Post("B020_BukenShoriMenu", "CheckHaita", ServiceFixture.Request("WsHaitaCheckInf", User(1, "ueda"), Buken("HAITA1X"),
+                new XElement(W + "FunctionID", "SHOSAI_01"), new XElement(W + "FunctionName", "detail 1")));
+
+            Assert.Equal("1", answer.Status);
+            Assert.False(File.Exists(Path.Combine(Settings.Default.DIR_MST, "R110_HAITA1X.mdf")));
+        }
+
+        [Fact]
         public void GetUserList_lists_the_locks_and_the_editors_of_the_property()
         {
+            fixture.CreateBuken("USR1");
             fixture.Execute("R110_USR1", "INSERT INTO BukenHaita VALUES (51, 'mori', 'SHOSAI_02', 'detail 2')");
             fixture.Execute("R110_BASIC", "INSERT INTO SystemHaita VALUES (2, 52, 'noda', 905); INSERT INTO SystemHaita VALUES (1, 53, 'ono', 905)");
 
@@ -246,7 +259,8 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ReadVersion_answers_the_version_of_the_property_and_NG_without_one()
         {
-            fixture.Execute("R110_VER1", "INSERT INTO Version (CREATE_MAJOR_NO, CREATE_MINOR_NO, CREATE_REVISION_NO) VALUES (3, 2, 1)");
+            fixture.CreateBuken("VER1");
+            fixture.Execute("R110_VER1", "UPDATE Version SET CREATE_MAJOR_NO = 3, CREATE_MINOR_NO = 2, CREATE_REVISION_NO = 1");
 
             ServiceFixture.Answer answer = fixture.Post("W070_Version", "ReadVersion", ServiceFixture.Request("WsStringData", Buken("VER1")));
             ServiceFixture.Answer none = fixture.Post("W070_Version", "ReadVersion", ServiceFixture.Request("WsStringData", Buken("VER2")));

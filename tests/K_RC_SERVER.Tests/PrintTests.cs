@@ -54,6 +54,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void OutputSettingsAreSavedOutsideReferenceModeAndReadWithTheirNames()
         {
+            fixture.CreateBuken("PrtConf");
             fixture.Execute("R110_PrtConf", "INSERT INTO KutaiKbnNm (KUTAI_KBN_CD, KUTAI_KBN_NM) VALUES (2, 'Annex')");
             Ok("SetChohyoOutputData", Req(V, "VmPrintChohyo", "PrtConf", Fields(V + "PrintConf", "KUTAI_KBN_CD_S=2,BUI_SUMMARY_FLG=true")));
             XElement refMode = Req(V, "VmPrintChohyo", "PrtConf", Fields(V + "PrintConf", "KUTAI_KBN_CD_S=3"));
@@ -67,6 +68,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void OutlineReportAndCommonDataAnswerTheOutlineWritten()
         {
+            fixture.CreateBuken("PrtGaiyo");
             Ok("WriteBukenGaiyo", Req(V, "VmBukenGaiyo", "PrtGaiyo", Fields(V + "BukenGaiyo", "KOJI_NM=Hall B,NOBE_YUKA_MENSEKI=1200")), "H010_BukenGaiyo");
             Ok("WriteTsusoku", Req(W, "WsTsusoku", "PrtGaiyo", Fields(W + "Tsusoku", "GEN_CON_KEISU=1.03,KEY=1")), "H010_BukenGaiyo");
             Ok("WriteKeisanJoken", Req(V, "VmKeisanJokenConfDefault", "PrtGaiyo", Fields(V + "KeisanJoken", "KAKARI_2=12")), "G010_KeisanJokenConf");
@@ -79,6 +81,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void CriteriaSectionAndProofListsAnswerTheStoredLists()
         {
+            fixture.CreateBuken("PrtLists");
             fixture.Execute("R110_PrtLists", "INSERT INTO KisoKijun (CALC_KIJUN_CD) VALUES ('J1'); INSERT INTO HashiraList ([KEY], HYOJI_JUN, KIGO) VALUES (2, 2, 'C2'), (1, 1, 'C1');"
                 + " INSERT INTO HashiraListIndex (KIGO) VALUES ('C1'); INSERT INTO VoidListIndex (KIGO) VALUES ('V1')");
             Assert.Equal("J1", Col(Ok("GetBuibetukijunListChohyoData", Req(W, "WsBuibetsuKijunListData", "PrtLists")), "UdtKisoKijun", "CALC_KIJUN_CD"));
@@ -91,7 +94,7 @@ namespace K_RC_SERVER.Tests
         private static bool calculated;
 
         /// <summary>
-        /// The property PrtCalc, written, calculated and summed through the program: three footings F1 (part F) of 2.0 x 2.5 x 0.8 m
+        /// The property PrtCalc, made, written, calculated and summed through the program: three footings F1 (part F) of 2.0 x 2.5 x 0.8 m
         /// on floor 1, concrete 21, formwork K1, bars SD295 D13 at 200 of 0.995 kg/m, with the bars also in stock lengths.
         /// </summary>
         private void Calculated()
@@ -103,6 +106,7 @@ namespace K_RC_SERVER.Tests
                     return;
                 }
                 const string b = "PrtCalc";
+                fixture.CreateBuken(b);
                 Ok("WriteBuiNm", Req(W, "WsBuiNm", b, new XElement(W + "BuiNm", Fields(U + "UdtBuiNm", "SEQ=1,BUI_CD=1,BUI_MOJI=F"))), "H010_BukenGaiyo");
                 Ok("WriteKeisanJoken", Req(V, "VmKeisanJokenConfDefault", b, Fields(V + "KeisanJoken", "TEIJAKU_CALC_TYPE=1")), "G010_KeisanJokenConf");
                 Ok("WriteTsusoku", Req(W, "WsTsusoku", b, Fields(W + "Tsusoku", "KEY=1")), "H010_BukenGaiyo");
@@ -225,6 +229,7 @@ namespace K_RC_SERVER.Tests
         public void ReportAnswersTheRowsOfItsData(string operation, string type, string setup, string printConf, string rowType, string key, string field, string keys, string values)
         {
             string buken = "Prt" + operation.Substring(3);
+            fixture.CreateBuken(buken);
             fixture.Execute("R110_" + buken, setup);
             XElement body = Ok(operation, Req(W, type, buken, Fields(W + "PrintConf", printConf)));
             Assert.Equal(keys + " / " + values, Col(body, rowType, key) + " / " + Col(body, rowType, field));

@@ -56,6 +56,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void G010_AddedThicknessConditionsAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropG010");
             Ok("G010_KeisanJokenConf", "WriteMashiUchiJokenData", Req(V, "VmMashiUchiKijun", "PropG010",
                 Row(V + "HashiraMashiuchiKijun", "KEY=1", "SHUKIN_NM=D22-col"),
                 Row(V + "KabeMashiuchiKijun", "KEY=1", "YOKO_NM=D10-wall"),
@@ -71,6 +72,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void G010_CalculationConditionsAreWrittenAndReadWithTheirLists()
         {
+            fixture.CreateBuken("PropG010K");
             fixture.Execute("R110_PropG010K", "INSERT INTO TekinZaishu (ZAI_CD, HENKO_NM, SENTAKU_FLG) VALUES ('SD345', 'deformed', 1)");
             Ok("G010_KeisanJokenConf", "WriteKeisanJoken", Req(V, "VmKeisanJokenConfDefault", "PropG010K", Row(V + "KeisanJoken", "GEN_ATSU_3=35", "KAKARI_2=12")));
             XElement read = Ok("G010_KeisanJokenConf", "ReadKeisanJoken", Req(V, "VmKeisanJokenConfDefault", "PropG010K"));
@@ -81,6 +83,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void G010_CalculationSheetBarNamesAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropG010T");
             Ok("G010_KeisanJokenConf", "WriteKeisanshoTekinNm", Req(V, "VmKeisanShoTekinNmConf", "PropG010T",
                 new XElement(V + "KeisanShoTekinNm", Row(U + "UdtKeisanShoTekinNm", "TEKIN_CD=1", "NM=main bar"), Row(U + "UdtKeisanShoTekinNm", "TEKIN_CD=2", "NM=hoop")),
                 new XElement(V + "KeisanShoZatsuTekinNm", Row(U + "UdtKeisanShoZatsuTekinNm", "TEKIN_CD=7", "NM=opening bar"))));
@@ -99,6 +102,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void G020_OutlineCommentIsWrittenAndRead()
         {
+            fixture.CreateBuken("PropG020");
             Ok("G020_GaiyoCommentConf", "WriteBukenGaiyoComment", Req(V, "VmGaiyoCommentConf", "PropG020", Row(V + "BukenGaiyo", "COMMENT_1=poured in two lifts", "TITLE_1=Note")));
             XElement read = Ok("G020_GaiyoCommentConf", "ReadBukenGaiyo", Req(W, "WsStringData", "PropG020"));
             Assert.Equal("poured in two lifts", read.Element(U + "COMMENT_1").Value);
@@ -108,6 +112,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_OutlineAndCheckItemNamesAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropH010");
             fixture.Execute("R110_MASTER", "INSERT INTO YoutoNm (YOTO_CD, YOTO_NM) SELECT 3, 'Office' WHERE NOT EXISTS (SELECT 1 FROM YoutoNm WHERE YOTO_CD = 3)");
             Ok("H010_BukenGaiyo", "WriteBukenGaiyo", Req(V, "VmBukenGaiyo", "PropH010",
                 Row(V + "BukenGaiyo", "KOJI_NM=Tower A", "YOTO_CD=3", "KAI_KOSEI_IPAN=4"),
@@ -121,6 +126,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_MaterialSettingsAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropH010Z");
             Ok("H010_BukenGaiyo", "WriteZairyoSetei", Req(V, "VmZairyoSeteiInf", "PropH010Z",
                 new XElement(V + "ConKyodo", Row(U + "UdtConKyodo", "CON_KYODO_CD=30", "HENKO_NM=Fc30")),
                 new XElement(V + "KatawakuShubetsu", Row(U + "UdtKatawakuShubetsu", "KATASHU_CD=K1", "HENKO_NM=plywood")),
@@ -135,6 +141,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_AnchorageTableIsWrittenAndReadForItsStandard()
         {
+            fixture.CreateBuken("PropH010T");
             Ok("H010_BukenGaiyo", "WriteTeiChakuHyo", Req(W, "WsTeiChakuHyo", "PropH010T", new XElement(W + "TeiChakuHyo",
                 Row(U + "UdtTeiChakuHyo", "CALC_KIJUN_CD=J1", "CON_KYODO_CD=24", "ZAI_CD=SD345", "L1_KBAI=40"),
                 Row(U + "UdtTeiChakuHyo", "CALC_KIJUN_CD=K1", "CON_KYODO_CD=24", "ZAI_CD=SD345", "L1_KBAI=35"))));
@@ -145,6 +152,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_BarMaterialsPerDiameterAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropH010D");
             Ok("H010_BukenGaiyo", "WriteTekinKeiBetsuZaishu", Req(W, "WsTekinKeiBetsuZaishu", "PropH010D", new XElement(W + "TekinKeiBetsuZaishu",
                 Row(U + "UdtTekinKeiBetsuZaishu", "CON_KYODO_CD=24", "KEI=13", "KOKUSAI_FLG=false", "ZAI_CD=SD295"),
                 Row(U + "UdtTekinKeiBetsuZaishu", "CON_KYODO_CD=24", "KEI=12", "KOKUSAI_FLG=true", "ZAI_CD=B500"))));
@@ -156,6 +164,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_GeneralRulesAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropH010S");
             Ok("H010_BukenGaiyo", "WriteTsusoku", Req(W, "WsTsusoku", "PropH010S", Row(W + "Tsusoku", "GEN_CON_KEISU=1.02", "KEY=1", "TEKIN_TGT_CONF_KEISU_3=30")));
             XElement read = Ok("H010_BukenGaiyo", "ReadTsusoku", Req(W, "WsKokusaiTekinFlg", "PropH010S", new XElement(W + "KokusaiTekinFlg", "false")));
             Assert.Equal(1.02m, (decimal)read.Element(V + "Tsusoku").Element(U + "GEN_CON_KEISU"));
@@ -168,6 +177,7 @@ namespace K_RC_SERVER.Tests
         [InlineData("BuiNm", "SEQ=1", "HENKO_NM=girder")]
         public void H010_NameListIsWrittenAndRead(string list, string key, string name)
         {
+            fixture.CreateBuken("PropH010N" + list);
             Ok("H010_BukenGaiyo", "Write" + list, Req(W, "Ws" + list, "PropH010N" + list, new XElement(W + list, Row(U + "Udt" + list, key, name))));
             XElement read = Ok("H010_BukenGaiyo", "Read" + list, Req(W, "RcWsBase", "PropH010N" + list));
             Assert.Equal(new[] { name.Split('=')[1] }, Col(read, "Udt" + list, name.Split('=')[0]));
@@ -176,6 +186,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_BarDesignationsAreWrittenAndReadWithTheDiameters()
         {
+            fixture.CreateBuken("PropH010Y");
             Ok("H010_BukenGaiyo", "WriteTekinYobina", Req(V, "VmTekinYobina", "PropH010Y",
                 new XElement(V + "TekinYobina", Row(U + "UdtTekinYobina", "KEI=16", "YOBINA=#5"), Row(U + "UdtTekinYobina", "KEI=12", "YOBINA=#4"))));
             XElement read = Ok("H010_BukenGaiyo", "ReadTekinYobina", Req(W, "WsKokusaiTekinFlg", "PropH010Y", new XElement(W + "KokusaiTekinFlg", "true")));
@@ -205,6 +216,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H020_OutlineWriteMakesTheFloorsOfItsFloorCounts()
         {
+            fixture.CreateBuken("PropH020");
             Ok("H020_KaiKijun", "WriteBukenGaiyo", Req(V, "VmBukenGaiyo", "PropH020",
                 Row(V + "BukenGaiyo", "KAI_KOSEI_CHIKA=1", "KAI_KOSEI_IPAN=2", "KAI_KOSEI_PENT=0", "KOJI_NM=Office")));
             Assert.Equal("Office", Ok("H020_KaiKijun", "ReadBukenGaiyo", Req(W, "RcWsBase", "PropH020")).Element(U + "KOJI_NM").Value);
@@ -215,6 +227,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H020_FloorsAreWrittenAndReadHighestFirst()
         {
+            fixture.CreateBuken("PropH020K");
             fixture.Execute("R110_PropH020K", "INSERT INTO ConKyodo (CON_KYODO_CD, HENKO_NM, SENTAKU_FLG) VALUES ('24', 'Fc24', 1)");
             Assert.Equal(new[] { "24" }, Col(Ok("H020_KaiKijun", "ReadConKyodo", Req(W, "RcWsBase", "PropH020K")), "UdtConKyodo", "CON_KYODO_CD"));
             Ok("H020_KaiKijun", "WriteKaiKijun", Req(W, "WsKaiKijun", "PropH020K", new XElement(W + "KaiKijun",
@@ -226,7 +239,8 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F010_CompassTextDataIsReadFromTheTotalsAndTheCommentWritten()
         {
-            fixture.Execute("R110_PropF010", "INSERT INTO BukenGaiyo ([KEY], KOJI_NM) VALUES (1, 'Plant'); INSERT INTO KeisanJoken (KAKARI_2) VALUES (1);"
+            fixture.CreateBuken("PropF010");
+            fixture.Execute("R110_PropF010", "UPDATE BukenGaiyo SET KOJI_NM = 'Plant'; UPDATE KeisanJoken SET KAKARI_2 = 1;"
                 + "INSERT INTO BuzaiShukei (TEIJAKU_FLG, KUTAI_KBN_CD, BUI_MOJI, ZAIRYO_NM, TANI_NM, SURYO) VALUES (0, 1, 'G', 'Fc24', 'm3', 10.5), (0, 1, 'G', 'Fc24', 'm3', 2), (1, 1, 'G', 'SD345', 't', 3);"
                 + "INSERT INTO SBuzaiShukei (KUTAI_KBN_CD, BUZAI_NM, ZAISHITSU_NM, SURYO) VALUES (1, 'H-400x200', 'SS400', 1.25);"
                 + "INSERT INTO DokojiHiroiKamoku (DOKOJI_KEY, HYOJI_JUN, ZAIRYO_NM, SURYO) VALUES (1, 1, 'excavation', 120), (2, 1, 'backfill', 80)");
@@ -243,6 +257,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F020_IfcImportMastersAreRead()
         {
+            fixture.CreateBuken("PropF020");
             fixture.Execute("R110_MASTER", "INSERT INTO KozoNm (KOZO_CD, KOZO_NM) SELECT 1, 'RC' WHERE NOT EXISTS (SELECT 1 FROM KozoNm WHERE KOZO_CD = 1)");
             fixture.Execute("R110_PropF020", "INSERT INTO SZaishitsu (ZAISHITSU_CD, ZAISHITSU_NM, SENTAKU_FLG) VALUES ('1', 'SN490B', 1)");
             XElement read = Ok("F020_ImportIFC", "GetIFCPrm", Req(W, "WsIFCPrm", "PropF020"));
@@ -253,6 +268,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F020_IfcImportSavesTheOutlineFloorsAndMembersOfTheNewProperty()
         {
+            fixture.CreateBuken("PropF020New");
             Ok("F020_ImportIFC", "RegistIFCData", Req(W, "WsIFCRegist", "PropF020",
                 Row(W + "BukenGaiyo", "KAI_KOSEI_IPAN=2", "KOZO_NM=SRC"),
                 new XElement(W + "HashiraList", Row(U + "UdtHashiraList", "KIGO=C1", "UPDATE_CD=I")),
@@ -263,6 +279,12 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(new[] { null, null, "4000", null }, Col(floors, "UdtKaiKijun", "KAIDAKA"));
             Assert.Equal("SRC", Scalar("R110_PropF020New", "SELECT KOZO_NM FROM BukenGaiyo"));
             Assert.Equal("C1", Scalar("R110_PropF020New", "SELECT KIGO FROM HashiraList"));
+        }
+
+        /// <summary>A database of another server or of FN, made as that system has it.</summary>
+        private static void OtherDatabase(string name)
+        {
+            SYMETEC_SERVER_LIB.DataBase.DataBaseAccess.CreateDatabaseFile(System.IO.Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_MST, name));
         }
 
         /// <summary>The connection to another server's databases (the same stand-in here).</summary>
@@ -276,6 +298,8 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F030_PropertyListsOfAnotherServerAndOfTheFnRelayAreRead()
         {
+            OtherDatabase("T110_BASIC");
+            OtherDatabase("F100_FN_BASIC");
             fixture.Execute("T110_BASIC", "INSERT INTO BukenKanri (BUKEN_NO, BUKEN_NM, BUKEN_FOLDER) VALUES (1, 'Annex', 'D1'), (2, 'Hall', 'D1')");
             fixture.Execute("F100_FN_BASIC", "INSERT INTO BukenKanri (BUKEN_NO, BUKEN_NM) VALUES (5, 'FnSchool')");
             XElement list = Ok("F030_OtherBukenKyotsu", "GetBukenList", Req(W, "WsTabukenInf", "PropF030", OtherConnection("TabukenDBConnection"), new XElement(W + "TabukenDbPrefix", "T110_")));
@@ -287,7 +311,8 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F030_AnotherPropertyIsToldApartByItsOutline()
         {
-            fixture.Execute("R110_PropF030H", "INSERT INTO BukenGaiyo ([KEY], KOJI_NM) VALUES (1, 'Clinic')");
+            fixture.CreateBuken("PropF030H");
+            fixture.Execute("R110_PropF030H", "UPDATE BukenGaiyo SET KOJI_NM = 'Clinic'");
             XElement read = Ok("F030_OtherBukenKyotsu", "ReadBukenHanteiInf", Req(W, "WsTabukenInf", "PropF030",
                 new XElement(W + "Tabuken", new XElement(U + "BUKEN_NM", "PropF030H")), OtherConnection("TabukenDBConnection")));
             Assert.Equal("Clinic", read.Element(W + "TaBukenGaiyo").Element(U + "KOJI_NM").Value);
@@ -296,6 +321,8 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F030_FittingsOfAnFnPropertyAreNumberedAfterTheStoredOnes()
         {
+            OtherDatabase("F100_FnShop");
+            fixture.CreateBuken("PropF030T");
             fixture.Execute("F100_FnShop", "INSERT INTO TateguList ([KEY], HYOJI_JUN, KIGO) VALUES (1, 1, ' AW1 '), (2, 2, 'SD2')");
             fixture.Execute("R110_PropF030T", "INSERT INTO TateguList ([KEY], HYOJI_JUN, KIGO) VALUES (12, 30, 'WD1')");
             Ok("F030_OtherBukenKyotsu", "InputFNTategu", Req(W, "WsFNInputInf", "PropF030T", new XElement(W + "DbPrefixFn", "F100_"),
@@ -306,6 +333,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F030_SteelFittingsGivenAreNumberedFromOne()
         {
+            fixture.CreateBuken("PropF030S");
             Ok("F030_OtherBukenKyotsu", "InputFNSSTategu", Req(W, "WsFNInputInf", "PropF030S",
                 new XElement(W + "TateguList", Row(U + "UdtTateguList", "KIGO=SS1 "), Row(U + "UdtTateguList", "KIGO= SS2"))));
             Assert.Equal("1:SS1,2:SS2", Scalar("R110_PropF030S", "SELECT group_concat([KEY] || ':' || KIGO) FROM (SELECT * FROM TateguList ORDER BY [KEY])"));

@@ -95,6 +95,21 @@ namespace K_RC_SERVER.Tests
             };
         }
 
+        /// <summary>Makes a property of a calculation standard as the client does, through Z010 CreateBukenDB, in a folder of its name under DIR_DATA.</summary>
+        public void CreateBuken(string name, string calcKijun = "01")
+        {
+            string folder = Path.Combine(Settings.Default.DIR_DATA, name);
+            Directory.CreateDirectory(folder);
+            XNamespace w = WebServiceNs, u = UserDataTypeNs;
+            Answer answer = Post("Z010_GyomuCommon", "CreateBukenDB", Request("WsBukenOperation", new XElement(w + "FunctionCd", calcKijun),
+                new XElement(w + "TargetBukenList", new XElement(u + "UdtBukenKanri", new XElement(u + "BUKEN_FOLDER", folder.Substring(Path.GetPathRoot(folder).Length)),
+                    new XElement(u + "BUKEN_NM", name), new XElement(u + "BUKEN_NO", 0), new XElement(u + "UPDATE_CD", "I")))));
+            if (answer.Status != "0")
+            {
+                throw new InvalidOperationException("CreateBukenDB " + name + " answered " + answer.Status);
+            }
+        }
+
         /// <summary>Runs SQL on one database of the stand-in (a test's own setup or check); returns the first value.</summary>
         public object Execute(string database, string sql)
         {

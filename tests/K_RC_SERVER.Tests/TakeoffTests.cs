@@ -58,6 +58,7 @@ namespace K_RC_SERVER.Tests
         private void SaveAndSplit(string service, string ws, string fam, string tori, string hiroi, string all, string[] ops, string toriField, string hiroiField, string[] toriKeys, string[] sheetTori)
         {
             string buken = "TK" + fam;
+            fixture.CreateBuken(buken);
             ServiceFixture.Answer saved = Call(service, ops[0], Req(ws, buken, M("InputInf", "1"),
                 M(tori, Row("Udt" + fam + "ToriInfo", "UPDATE_CD=I", "INPUT_KBN=1", "TORI_KEY=1", "HYOJI_JUN=1", toriField + "=11")),
                 M(hiroi, Row("Udt" + fam + "Hiroi", "UPDATE_CD=I", "INPUT_KBN=1", "TORI_KEY=1", "HIROI_KEY=1", "HYOJI_JUN=1", hiroiField + "=5"))));
@@ -129,6 +130,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void ZatsuShiryo_stores_lengths_in_metres_and_shows_them_in_millimetres()
         {
+            fixture.CreateBuken("TKZatsuShiryo");
             Call("M080_ZatsuShiryoHiroi", "WriteZatsuShiryoDataAll", Req("WsZatsuShiryoToriHiroi", "TKZatsuShiryo", M("InputInf", "1"),
                 M("ZatsuShiryoHiroiAll", Row("UdtZatsuShiryoHiroiAll", "TORI_NM=X1", "LEN_1=2500"), Row("UdtZatsuShiryoHiroiAll", "LEN_1=1200"))));
             ServiceFixture.Answer sheet = Call("M080_ZatsuShiryoHiroi", "ReadZatsuShiryoDataAll", Req("WsZatsuShiryoToriHiroi", "TKZatsuShiryo", M("InputInf", "1")));
@@ -140,6 +142,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Hashira_saves_reads_and_numbers_the_lines_of_a_whole_save()
         {
+            fixture.CreateBuken("TKHashira");
             ServiceFixture.Answer saved = Call("M020_HashiraHiroi", "WriteHashiraData", Req("WsHashiraToriHiroi", "TKHashira", M("InputInf", "1"),
                 M("HashiraToriInf", Row("UdtHashiraToriInfo", "UPDATE_CD=I", "INPUT_KBN=1", "TORI_KEY=1", "HYOJI_JUN=1", "TORI_NM=X1")),
                 M("HashiraHiroi", Row("UdtHashiraHiroi", "UPDATE_CD=I", "INPUT_KBN=1", "TORI_KEY=1", "HIROI_KEY=1", "HYOJI_JUN=1", "KIGO=C1"))));
@@ -157,6 +160,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void Hari_saves_reads_and_splits_lines_rows_and_sleeves()
         {
+            fixture.CreateBuken("TKHari");
             ServiceFixture.Answer saved = Call("M030_HariHiroi", "WriteHariData", Req("WsHariToriHiroiSleeve", "TKHari", M("InputInf", "1"),
                 M("HariToriInf", Row("UdtHariToriInfo", "UPDATE_CD=I", "INPUT_KBN=1", "TORI_KEY=1", "HYOJI_JUN=1", "TORI_NM=X1")),
                 M("HariHiroi", Row("UdtHariHiroi", "UPDATE_CD=I", "INPUT_KBN=1", "TORI_KEY=1", "HIROI_KEY=1", "HYOJI_JUN=1", "KIGO=G1")),
@@ -177,6 +181,7 @@ namespace K_RC_SERVER.Tests
             foreach (string kind in new[] { "YukaShiryo", "SobanShiryo" })
             {
                 string service = kind == "YukaShiryo" ? "M130_YukaShiryoHiroi" : "M140_SobanShiryoHiroi";
+                fixture.CreateBuken("TK" + kind);
                 Call(service, "Write" + kind + "DataAll", Req("Ws" + kind + "Hiroi", "TK" + kind, M("InputInf", "2"),
                     M(kind + "Hiroi", Row("Udt" + kind + "Hiroi", "KIGO=S1", "X_SUNPO=900"), Row("Udt" + kind + "Hiroi", "KIGO=S2", "X_SUNPO=1200"))));
                 ServiceFixture.Answer read = Call(service, "Read" + kind + "DataAll", Req("Ws" + kind + "Hiroi", "TK" + kind, M("InputInf", "2")));
@@ -188,6 +193,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void HiroiCommon_saves_the_beam_criteria_and_reads_names_and_floors()
         {
+            fixture.CreateBuken("TKCommon");
             Call("M000_HiroiCommon", "WriteHariMashiUchiJokenData", Req("VmMashiUchiKijun", "TKCommon", M("HariMashiuchiKijunList",
                 Row("UdtHariMashiuchiKijun", "KEY=1", "KIJUNCHI_FLG=false", "SHUKIN_NM=A"), Row("UdtHariMashiuchiKijun", "KEY=2", "KIJUNCHI_FLG=true", "SHUKIN_NM=B"))));
             ServiceFixture.Answer kijun = Call("M000_HiroiCommon", "ReadHariMashiUchiJokenData", Req("VmMashiUchiKijun", "TKCommon"));
@@ -205,9 +211,10 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(new[] { "1F", "2F" }, Col(Call("M000_HiroiCommon", "ReadKaiKijunData", Req("WsKaiKijun", "TKCommon")), "UdtKaiKijun", "SUIHEI_KAI_CD"));
         }
 
-        /// <summary>The floors, the beam criteria (added thickness below its minimum: concrete and formwork only) and one beam G1 of the list, for the added concrete jobs.</summary>
+        /// <summary>A property with the floors, the beam criteria (added thickness below its minimum: concrete and formwork only) and one beam G1 of the list, for the added concrete jobs.</summary>
         private void MashiuchiData(string buken, string minMashiAtsu)
         {
+            fixture.CreateBuken(buken);
             fixture.Execute("R110_" + buken, "INSERT INTO KaiKijun (SUIHEI_KAI_CD, SUIHEI_KAI_CON_KYODO_CD, KAI_SEQ) VALUES ('2F', '24', 2);"
                 + " INSERT INTO Tsusoku ([KEY], TEKIN_TGT_CONF_KEISU_1, TEKIN_TGT_CONF_KEISU_2, TEKIN_TGT_CONF_KEISU_4) VALUES (1, 16, 4.5, 6);"
                 + " INSERT INTO TekinKeiBetsuZaishu (CON_KYODO_CD, KEI, ZAI_CD) VALUES ('24', 19, 'SD345'), ('24', 10, 'SD295');"

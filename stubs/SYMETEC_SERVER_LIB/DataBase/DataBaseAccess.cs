@@ -1,7 +1,8 @@
 // Stand-in for the maker's SQL Server access (SYMETEC_SERVER_LIB), and for SQL Server itself,
 // which is not on these machines. A database is one SQLite file, <name>.mdf in DataFolder,
-// named by the Initial Catalog of the connection string; a new one gets every table of
-// db/schema. A stored procedure is db/procedures/<name>.sql, run with its parameters bound by
+// named by the Initial Catalog of the connection string; only CreateDatabaseFile and the work on
+// database files make one (with every table of db/schema), and a database without its file is
+// not opened. A stored procedure is db/procedures/<name>.sql, run with its parameters bound by
 // name (@NAME); a Structured parameter (a DataTable) is first loaded into a temporary table of
 // the parameter's name. The rows that the script selects last fill the requested type by
 // column name. A result with the single column RETURN_VALUE gives the return code instead.
@@ -130,26 +131,21 @@ namespace SYMETEC_SERVER_LIB.DataBase
             return catalog;
         }
 
-        /// <summary>Opens a database, creating it with every table of db/schema when it is new.</summary>
+        /// <summary>
+        /// Opens a database. As SQL Server refuses a connection to a database that it does not have,
+        /// a database without its file is not opened (files are made only by CreateDatabaseFile and
+        /// the work on database files); SQL Server's own master database, which the scripts keep
+        /// nothing in, is always there.
+        /// </summary>
         public static SqliteConnection OpenDatabase(string databaseName)
         {
-            string path = GetDatabasePath(databaseName);
-            bool isNew = !File.Exists(path);
-            if (isNew && !string.Equals(path, DefaultPath(databaseName), StringComparison.Ordinal))
+            string path = string.Equals(databaseName, "master", StringComparison.OrdinalIgnoreCase) ? ":memory:" : GetDatabasePath(databaseName);
+            if (path != ":memory:" && !File.Exists(path))
             {
-                // SQL Server cannot open an attached database whose file is gone.
-                throw new IOException("The file of database " + databaseName + " is missing: " + path);
-            }
-            if (isNew)
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                throw new IOException("Cannot open database \"" + databaseName + "\": its file " + path + " is not there.");
             }
             var connection = new SqliteConnection("Data Source=" + path + ";Version=3;");
             connection.Open();
-            if (isNew)
-            {
-                CreateTables(connection);
-            }
             return connection;
         }
 
