@@ -300,6 +300,21 @@ namespace K_RC_SERVER.Tests
             Assert.Contains("packed", files["MST_TEKIN_ZAISHU.xml"]);
         }
 
+        [Fact]
+        public void KeisanKijunBetsuMaster_with_slab_criteria_restores_the_unit_weights_too()
+        {
+            const string buken = "MST_KKB_SLAB";
+            fixture.CreateBuken(buken);
+
+            ServiceFixture.Answer answer = fixture.Post("E080_MasterHozonYomikomi", "WriteKeisanKijunBetsuMaster", Req(W, "WsKeisanKijunBetsuMasterFileInf", buken,
+                "YukaKijunFileInf", Row(U, "UdtYukaKijun", "CALC_KIJUN_CD", "71", "SLAB_TGT_KEISU_1", 5),
+                "TaniJuryoFileInf", Row(U, "UdtTaniJuryo", "KIJUN_CD", "71", "ZAI_CD", "SD345", "KEI", 13, "JURYO", 0.995m)));
+
+            Assert.Equal("0", answer.Status);
+            Assert.Equal("5|0.995", Convert.ToString(fixture.Execute("R110_" + buken,
+                "SELECT (SELECT SLAB_TGT_KEISU_1 FROM YukaKijun WHERE CALC_KIJUN_CD = '71') || '|' || (SELECT JURYO FROM TaniJuryo WHERE KIJUN_CD = '71')")));
+        }
+
         [Theory]
         [InlineData("E080_MasterHozonYomikomi", "WsNmMasterFileInf", "BuiNmFileInf", "UdtBuiNm", "BUI_MOJI", "BuiNm")]
         [InlineData("E080_MasterHozonYomikomi", "WsKeisanKijunBetsuMasterFileInf", "FookFileInf", "UdtFook", "ZAI_CD", "Fook")]

@@ -4,8 +4,10 @@
 // database files make one (with every table of db/schema), and a database without its file is
 // not opened. A stored procedure is db/procedures/<name>.sql, run with its parameters bound by
 // name (@NAME); a Structured parameter (a DataTable) is first loaded into a temporary table of
-// the parameter's name. The rows that the script selects last fill the requested type by
-// column name. A result with the single column RETURN_VALUE gives the return code instead.
+// the parameter's name; a script declares one that callers may leave out (an empty table in SQL
+// Server) with CREATE TEMP TABLE IF NOT EXISTS. The rows that the script selects last fill the
+// requested type by column name. A result with the single column RETURN_VALUE gives the return
+// code instead.
 // SQL Server's own work on databases is done on their files: the catalog of attached databases
 // (sys.databases) is the DatabaseList table of CatalogDatabase (name -> .mdf file), so a
 // database attached from a property folder is found by its name; a script may name another
