@@ -241,13 +241,15 @@ namespace K_RC_SERVER.Tests
         {
             fixture.CreateBuken("PropF010");
             fixture.Execute("R110_PropF010", "UPDATE BukenGaiyo SET KOJI_NM = 'Plant'; UPDATE KeisanJoken SET KAKARI_2 = 1;"
-                + "INSERT INTO BuzaiShukei (TEIJAKU_FLG, KUTAI_KBN_CD, BUI_MOJI, ZAIRYO_NM, TANI_NM, SURYO) VALUES (0, 1, 'G', 'Fc24', 'm3', 10.5), (0, 1, 'G', 'Fc24', 'm3', 2), (1, 1, 'G', 'SD345', 't', 3);"
+                + "INSERT INTO BuzaiShukei (TEIJAKU_FLG, KUTAI_KBN_CD, BUI_MOJI, ZAIRYO_NM, TANI_NM, SURYO) VALUES (0, 1, 'G', 'Fc24', 'm3', 10), (0, 1, 'G', 'Fc24', 'm3', 2),"
+                + " (0, 1, 'G', 'K1', 'm2', 21.6), (0, 1, 'G', 'SD295', 't', 0.084), (1, 1, 'G', 'SD345', 't', 3);"
                 + "INSERT INTO SBuzaiShukei (KUTAI_KBN_CD, BUZAI_NM, ZAISHITSU_NM, SURYO) VALUES (1, 'H-400x200', 'SS400', 1.25);"
                 + "INSERT INTO DokojiHiroiKamoku (DOKOJI_KEY, HYOJI_JUN, ZAIRYO_NM, SURYO) VALUES (1, 1, 'excavation', 120), (2, 1, 'backfill', 80)");
             XNamespace a = "http://schemas.microsoft.com/2003/10/Serialization/Arrays";
             XElement read = Ok("F010_CompassTxtOut", "ReadCompassTxtData", Req(W, "WsCompassTxtOutputInf", "PropF010", new XElement(W + "DokojiKeyList", new XElement(a + "int", "1"))));
             Assert.Equal("Plant", read.Element(W + "KojiNm").Value);
-            Assert.Equal(new[] { "12.5" }, Col(read, "UdtGaikoBuzaiShukei", "SURYO"));
+            // Each total in the type of its column, whatever the type of the first.
+            Assert.Equal(new[] { "12", "21.6", "0.084" }, Col(read, "UdtGaikoBuzaiShukei", "SURYO"));
             Assert.Equal(new[] { "SS400" }, Col(read, "UdtSBuzaiShukei", "ZAISHITSU_NM"));
             Assert.Equal(new[] { "excavation" }, Col(read, "UdtDokojiHiroiKamoku", "ZAIRYO_NM"));
             Ok("F010_CompassTxtOut", "WriteBukenGaiyoComment", Req(V, "VmGaiyoCommentConf", "PropF010", Row(V + "BukenGaiyo", "COMMENT_2=sent to Compass")));

@@ -6,8 +6,8 @@
 // name (@NAME); a Structured parameter (a DataTable) is first loaded into a temporary table of
 // the parameter's name; a script declares one that callers may leave out (an empty table in SQL
 // Server) with CREATE TEMP TABLE IF NOT EXISTS. The rows that the script selects last fill the
-// requested type by column name. A result with the single column RETURN_VALUE gives the return
-// code instead.
+// requested type by column name, each value of the type its column declares. A result with the
+// single column RETURN_VALUE gives the return code instead.
 // SQL Server's own work on databases is done on their files: the catalog of attached databases
 // (sys.databases) is the DatabaseList table of CatalogDatabase (name -> .mdf file), so a
 // database attached from a property folder is found by its name; a script may name another
@@ -293,8 +293,19 @@ namespace SYMETEC_SERVER_LIB.DataBase
                                     {
                                         continue;
                                     }
+                                    // Untyped columns: each value keeps the type that its column declares (the row
+                                    // type's property converts it), whatever the type of the first row's value.
                                     var table = new DataTable();
-                                    table.Load(reader);
+                                    for (int i = 0; i < reader.FieldCount; i++)
+                                    {
+                                        table.Columns.Add(table.Columns.Contains(reader.GetName(i)) ? null : reader.GetName(i), typeof(object));
+                                    }
+                                    while (reader.Read())
+                                    {
+                                        var values = new object[reader.FieldCount];
+                                        reader.GetValues(values);
+                                        table.Rows.Add(values);
+                                    }
                                     if (table.Columns.Count == 1 && table.Columns[0].ColumnName.Equals(RETURN_VALUE_COLUMN, StringComparison.OrdinalIgnoreCase))
                                     {
                                         if (table.Rows.Count > 0)
