@@ -195,6 +195,16 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void H010_OutlineWithAnotherStandardIsSavedWithTheCriteriaOfThatStandard()
+        {
+            fixture.CreateBuken("PropH010O");
+            fixture.Execute("R110_MASTER", "INSERT INTO HashiraKijun (CALC_KIJUN_CD, IPAN_HOOP_KEI) VALUES ('H7', 13)");
+            Ok("H010_BukenGaiyo", "WriteBukenGaiyo", Req(V, "VmBukenGaiyo", "PropH010O", Row(V + "BukenGaiyo", "KOJI_NM=Depot", "CALC_KIJUN_CD=H7"), new XElement(V + "OptionCd", 7)));
+            Assert.Equal("Depot H7", Scalar("R110_PropH010O", "SELECT KOJI_NM || ' ' || CALC_KIJUN_CD FROM BukenGaiyo"));
+            Assert.Equal("H7:13", Scalar("R110_PropH010O", "SELECT group_concat(CALC_KIJUN_CD || ':' || IPAN_HOOP_KEI) FROM HashiraKijun"));
+        }
+
+        [Fact]
         public void H010_NationalStandardNamesAreRead()
         {
             fixture.Execute("R110_MASTER", "INSERT INTO KuniKijunNm (KUNI_CD, KUNI_NM) VALUES ('SG', 'Singapore')");
@@ -376,6 +386,23 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(folder, Scalar("R110_BASIC", "SELECT BUKEN_FOLDER FROM BukenKanri WHERE BUKEN_NM = 'PropF030V9'"));
             // The same name again is refused (06) before anything is made.
             Ok("F030_OtherBukenKyotsu", "InputRCV9Buken", Req(W, "WsRCV9InputInf", "PropF030", new XElement(W + "BukenFolder", folder), new XElement(W + "NewDbName", "PropF030V9")), "6");
+        }
+
+        [Fact]
+        public void F030_OldVersionPropertyIsReadFromItsOldTables()
+        {
+            // An old (V9) property's database on the instance: its outline and its floors.
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_MST, "R90_PropF030Old.mdf"), new byte[0]);
+            fixture.Execute("R90_PropF030Old", "CREATE TABLE [物件概要１] ([コメント１], [コメント２], [コメント３], [コメント４], [コメント５], [タイトル１], [タイトル２], [タイトル３], [タイトル４], [タイトル５],"
+                + " [国コード], [国際鉄筋フラグ], [工事名称], [工事ＮＯ年], [工事ＮＯ日], [工事ＮＯ月], [工事ＮＯ棟], [延容積], [延床面積], [建築面積], [構造コード], [構造名称], [用途コード], [用途名称],"
+                + " [階構成ペント], [階構成一般], [階構成地下]); INSERT INTO [物件概要１] ([工事名称], [階構成一般], [延床面積]) VALUES (' Old hall ', 2, 987.5);"
+                + " CREATE TABLE [階基準] ([キー], [コンクリート垂直], [コンクリート水平], [スラブ記号], [大梁記号寸法], [大梁部位], [小梁記号寸法], [小梁部位], [階垂直], [階水平], [階高], [面積]);"
+                + " INSERT INTO [階基準] ([キー], [コンクリート垂直], [コンクリート水平], [階垂直], [階高]) VALUES (1, '21', '21', '1', 3600), (2, '24', '24', '2', 3300)");
+            string folder = System.IO.Path.Combine(fixture.Root, "DATA");
+            Ok("F030_OtherBukenKyotsu", "InputRCV9Buken", Req(W, "WsRCV9InputInf", "PropF030", new XElement(W + "BukenFolder", folder),
+                new XElement(W + "NewDbName", "PropF030Old9"), new XElement(W + "OldDBName", "R90_PropF030Old")));
+            Assert.Equal("Old hall:987.5", Scalar("R110_PropF030Old9", "SELECT KOJI_NM || ':' || NOBE_YUKA_MENSEKI FROM BukenGaiyo"));
+            Assert.Equal("3600,3300", Scalar("R110_PropF030Old9", "SELECT group_concat(KAIDAKA) FROM (SELECT KAIDAKA FROM KaiKijun ORDER BY KAI_SEQ)"));
         }
 
         /// <summary>A data set as the DataContract serializer writes it.</summary>

@@ -2,12 +2,13 @@
 // which is not on these machines. A database is one SQLite file, <name>.mdf in DataFolder,
 // named by the Initial Catalog of the connection string; only CreateDatabaseFile and the work on
 // database files make one (with every table of db/schema), and a database without its file is
-// not opened. A stored procedure is db/procedures/<name>.sql, run with its parameters bound by
-// name (@NAME); a Structured parameter (a DataTable) is first loaded into a temporary table of
-// the parameter's name; a script declares one that callers may leave out (an empty table in SQL
-// Server) with CREATE TEMP TABLE IF NOT EXISTS. The rows that the script selects last fill the
-// requested type by column name, each value of the type its column declares. A result with the
-// single column RETURN_VALUE gives the return code instead.
+// not opened. A stored procedure is db/procedures/<name>.sql (a call of one without a script
+// fails), run with its parameters bound by name (@NAME); [@NAME] names a table or a database by
+// the parameter's value. A Structured parameter (a DataTable) is first loaded into a temporary
+// table of the parameter's name; a script declares one that callers may leave out (an empty
+// table in SQL Server) with CREATE TEMP TABLE IF NOT EXISTS. The rows that the script selects
+// last fill the requested type by column name, each value of the type its column declares. A
+// result with the single column RETURN_VALUE gives the return code instead.
 // SQL Server's own work on databases is done on their files: the catalog of attached databases
 // (sys.databases) is the DatabaseList table of CatalogDatabase (name -> .mdf file), so a
 // database attached from a property folder is found by its name; a script may name another
@@ -187,7 +188,7 @@ namespace SYMETEC_SERVER_LIB.DataBase
         {
             Dictionary<string, string> catalog = null;
             var names = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "main", "temp", DatabaseName };
-            foreach (Match match in Regex.Matches(script, @"\b([A-Za-z_]\w*)\.\[?[A-Za-z_]"))
+            foreach (Match match in Regex.Matches(script, @"\b([A-Za-z_]\w*)\]?\.\[?\w"))
             {
                 string name = match.Groups[1].Value;
                 if (!names.Add(name))
@@ -241,10 +242,15 @@ namespace SYMETEC_SERVER_LIB.DataBase
             return result;
         }
 
-        /// <summary>Runs the procedure; its last selected rows become the table of that name in the data set.</summary>
+        /// <summary>Runs the procedure; its last selected rows become the table of that name in the data set (none when it fails).</summary>
         public void ExecProcedure(DataSet dataSet, string tableName)
         {
-            DataTable table = Run() ?? new DataTable();
+            DataTable table = Run();
+            if (LastError != null)
+            {
+                return;
+            }
+            table = table ?? new DataTable();
             table.TableName = tableName;
             if (dataSet.Tables.Contains(tableName))
             {
@@ -257,11 +263,22 @@ namespace SYMETEC_SERVER_LIB.DataBase
         private DataTable Run()
         {
             DataTable last = null;
+            string file = Path.Combine(ScriptFolder, "procedures", procedureName + ".sql");
+            if (!File.Exists(file))
+            {
+                // SQL Server fails the call of a procedure that it does not have.
+                throw new InvalidOperationException("Could not find stored procedure '" + procedureName + "'.");
+            }
             ReturnValue = SqlServerConstant.RETURN_VALUE.OK;
             LastError = null;
             try
             {
-                string script = File.ReadAllText(Path.Combine(ScriptFolder, "procedures", procedureName + ".sql"));
+                // [@NAME] names a table or a database by the value of the parameter NAME, as dynamic SQL does.
+                string script = Regex.Replace(File.ReadAllText(file), @"\[@(\w+)\]", m =>
+                {
+                    KeyValuePair<SqlDbType, object> value;
+                    return "[" + (parameters.TryGetValue(m.Groups[1].Value, out value) ? Convert.ToString(value.Value) : string.Empty).Replace("]", "]]") + "]";
+                });
                 using (SqliteConnection connection = OpenDatabase(DatabaseName))
                 {
                     AttachNamedDatabases(connection, script);

@@ -1,0 +1,2 @@
+-- The pile error list.
+SELECT * FROM KuiErrorList ORDER BY rowid;

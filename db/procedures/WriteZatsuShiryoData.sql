@@ -1,0 +1,12 @@
+-- Saves the changed takeoff lines and rows of the miscellaneous materials: a row replaces the stored row of its keys (UPDATE_CD D deletes it, with the rows under a deleted line); the numbering rows give the new display orders.
+DELETE FROM ZatsuShiryoToriInfo WHERE EXISTS (SELECT 1 FROM temp.UdtZatsuShiryoToriInfo u WHERE u.[INPUT_KBN] = ZatsuShiryoToriInfo.[INPUT_KBN] AND u.[TORI_KEY] = ZatsuShiryoToriInfo.[TORI_KEY]);
+INSERT INTO ZatsuShiryoToriInfo ([TORI_KEY], [HYOJI_JUN], [INPUT_KBN], [ROW_COLOR], [KUTAI_KBN_CD], [KIGO], [TORI_NM], [BUI_MOJI], [KAI_CD_S], [KAI_CD_E], [MEMO], [SEQ])
+    SELECT [TORI_KEY], [HYOJI_JUN], [INPUT_KBN], [ROW_COLOR], [KUTAI_KBN_CD], [KIGO], [TORI_NM], [BUI_MOJI], [KAI_CD_S], [KAI_CD_E], [MEMO], [SEQ] FROM temp.UdtZatsuShiryoToriInfo WHERE IFNULL(UPDATE_CD, '') <> 'D';
+DELETE FROM ZatsuShiryoHiroi WHERE EXISTS (SELECT 1 FROM temp.UdtZatsuShiryoToriInfo u WHERE u.UPDATE_CD = 'D' AND u.[INPUT_KBN] = ZatsuShiryoHiroi.[INPUT_KBN] AND u.[TORI_KEY] = ZatsuShiryoHiroi.[TORI_KEY]);
+DELETE FROM ZatsuShiryoHiroi WHERE EXISTS (SELECT 1 FROM temp.UdtZatsuShiryoHiroi u WHERE u.[INPUT_KBN] = ZatsuShiryoHiroi.[INPUT_KBN] AND u.[TORI_KEY] = ZatsuShiryoHiroi.[TORI_KEY] AND u.[HIROI_KEY] = ZatsuShiryoHiroi.[HIROI_KEY]);
+INSERT INTO ZatsuShiryoHiroi ([TORI_KEY], [HIROI_KEY], [HYOJI_JUN], [INPUT_KBN], [ROW_COLOR], [MINUS_SHIJI], [KASHO], [LEN_1], [LEN_2], [BAISU], [MEMO], [SEQ])
+    SELECT [TORI_KEY], [HIROI_KEY], [HYOJI_JUN], [INPUT_KBN], [ROW_COLOR], [MINUS_SHIJI], [KASHO], [LEN_1], [LEN_2], [BAISU], [MEMO], [SEQ] FROM temp.UdtZatsuShiryoHiroi WHERE IFNULL(UPDATE_CD, '') <> 'D';
+UPDATE ZatsuShiryoToriInfo SET HYOJI_JUN = (SELECT n.HYOJI_JUN FROM temp.UdtToriInfoNum n WHERE n.[INPUT_KBN] = ZatsuShiryoToriInfo.[INPUT_KBN] AND n.[TORI_KEY] = ZatsuShiryoToriInfo.[TORI_KEY])
+    WHERE EXISTS (SELECT 1 FROM temp.UdtToriInfoNum n WHERE n.[INPUT_KBN] = ZatsuShiryoToriInfo.[INPUT_KBN] AND n.[TORI_KEY] = ZatsuShiryoToriInfo.[TORI_KEY] AND n.HYOJI_JUN IS NOT NULL);
+UPDATE ZatsuShiryoHiroi SET HYOJI_JUN = (SELECT n.HYOJI_JUN FROM temp.UdtHiroiNum n WHERE n.[INPUT_KBN] = ZatsuShiryoHiroi.[INPUT_KBN] AND n.[TORI_KEY] = ZatsuShiryoHiroi.[TORI_KEY] AND n.[HIROI_KEY] = ZatsuShiryoHiroi.[HIROI_KEY])
+    WHERE EXISTS (SELECT 1 FROM temp.UdtHiroiNum n WHERE n.[INPUT_KBN] = ZatsuShiryoHiroi.[INPUT_KBN] AND n.[TORI_KEY] = ZatsuShiryoHiroi.[TORI_KEY] AND n.[HIROI_KEY] = ZatsuShiryoHiroi.[HIROI_KEY] AND n.HYOJI_JUN IS NOT NULL);
