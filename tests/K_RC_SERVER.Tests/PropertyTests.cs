@@ -58,6 +58,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void G010_AddedThicknessConditionsAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropG010");
             Ok("G010_KeisanJokenConf", "WriteMashiUchiJokenData", Req(V, "VmMashiUchiKijun", "PropG010",
                 Row(V + "HashiraMashiuchiKijun", "KEY=1", "SHUKIN_NM=D22-col"),
                 Row(V + "KabeMashiuchiKijun", "KEY=1", "YOKO_NM=D10-wall"),
@@ -73,6 +74,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void G010_CalculationConditionsAreWrittenAndReadWithTheirLists()
         {
+            fixture.CreateBuken("PropG010K");
             fixture.Execute("R110_PropG010K", "INSERT INTO TekinZaishu (ZAI_CD, HENKO_NM, SENTAKU_FLG) VALUES ('SD345', 'deformed', 1)");
             Ok("G010_KeisanJokenConf", "WriteKeisanJoken", Req(V, "VmKeisanJokenConfDefault", "PropG010K", Row(V + "KeisanJoken", "GEN_ATSU_3=35", "KAKARI_2=12")));
             XElement read = Ok("G010_KeisanJokenConf", "ReadKeisanJoken", Req(V, "VmKeisanJokenConfDefault", "PropG010K"));
@@ -83,6 +85,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void G010_CalculationSheetBarNamesAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropG010T");
             Ok("G010_KeisanJokenConf", "WriteKeisanshoTekinNm", Req(V, "VmKeisanShoTekinNmConf", "PropG010T",
                 new XElement(V + "KeisanShoTekinNm", Row(U + "UdtKeisanShoTekinNm", "TEKIN_CD=1", "NM=main bar"), Row(U + "UdtKeisanShoTekinNm", "TEKIN_CD=2", "NM=hoop")),
                 new XElement(V + "KeisanShoZatsuTekinNm", Row(U + "UdtKeisanShoZatsuTekinNm", "TEKIN_CD=7", "NM=opening bar"))));
@@ -101,6 +104,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void G020_OutlineCommentIsWrittenAndRead()
         {
+            fixture.CreateBuken("PropG020");
             Ok("G020_GaiyoCommentConf", "WriteBukenGaiyoComment", Req(V, "VmGaiyoCommentConf", "PropG020", Row(V + "BukenGaiyo", "COMMENT_1=poured in two lifts", "TITLE_1=Note")));
             XElement read = Ok("G020_GaiyoCommentConf", "ReadBukenGaiyo", Req(W, "WsStringData", "PropG020"));
             Assert.Equal("poured in two lifts", read.Element(U + "COMMENT_1").Value);
@@ -110,6 +114,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_OutlineAndCheckItemNamesAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropH010");
             fixture.Execute("R110_MASTER", "INSERT INTO YoutoNm (YOTO_CD, YOTO_NM) SELECT 3, 'Office' WHERE NOT EXISTS (SELECT 1 FROM YoutoNm WHERE YOTO_CD = 3)");
             Ok("H010_BukenGaiyo", "WriteBukenGaiyo", Req(V, "VmBukenGaiyo", "PropH010",
                 Row(V + "BukenGaiyo", "KOJI_NM=Tower A", "YOTO_CD=3", "KAI_KOSEI_IPAN=4"),
@@ -123,6 +128,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_MaterialSettingsAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropH010Z");
             Ok("H010_BukenGaiyo", "WriteZairyoSetei", Req(V, "VmZairyoSeteiInf", "PropH010Z",
                 new XElement(V + "ConKyodo", Row(U + "UdtConKyodo", "CON_KYODO_CD=30", "HENKO_NM=Fc30")),
                 new XElement(V + "KatawakuShubetsu", Row(U + "UdtKatawakuShubetsu", "KATASHU_CD=K1", "HENKO_NM=plywood")),
@@ -151,6 +157,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_AnchorageTableIsWrittenAndReadForItsStandard()
         {
+            fixture.CreateBuken("PropH010T");
             Ok("H010_BukenGaiyo", "WriteTeiChakuHyo", Req(W, "WsTeiChakuHyo", "PropH010T", new XElement(W + "TeiChakuHyo",
                 Row(U + "UdtTeiChakuHyo", "CALC_KIJUN_CD=J1", "CON_KYODO_CD=24", "ZAI_CD=SD345", "L1_KBAI=40"),
                 Row(U + "UdtTeiChakuHyo", "CALC_KIJUN_CD=K1", "CON_KYODO_CD=24", "ZAI_CD=SD345", "L1_KBAI=35"))));
@@ -161,6 +168,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_BarMaterialsPerDiameterAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropH010D");
             Ok("H010_BukenGaiyo", "WriteTekinKeiBetsuZaishu", Req(W, "WsTekinKeiBetsuZaishu", "PropH010D", new XElement(W + "TekinKeiBetsuZaishu",
                 Row(U + "UdtTekinKeiBetsuZaishu", "CON_KYODO_CD=24", "KEI=13", "KOKUSAI_FLG=false", "ZAI_CD=SD295"),
                 Row(U + "UdtTekinKeiBetsuZaishu", "CON_KYODO_CD=24", "KEI=12", "KOKUSAI_FLG=true", "ZAI_CD=B500"))));
@@ -172,6 +180,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_GeneralRulesAreWrittenAndRead()
         {
+            fixture.CreateBuken("PropH010S");
             Ok("H010_BukenGaiyo", "WriteTsusoku", Req(W, "WsTsusoku", "PropH010S", Row(W + "Tsusoku", "GEN_CON_KEISU=1.02", "KEY=1", "TEKIN_TGT_CONF_KEISU_3=30")));
             XElement read = Ok("H010_BukenGaiyo", "ReadTsusoku", Req(W, "WsKokusaiTekinFlg", "PropH010S", new XElement(W + "KokusaiTekinFlg", "false")));
             Assert.Equal(1.02m, (decimal)read.Element(V + "Tsusoku").Element(U + "GEN_CON_KEISU"));
@@ -184,6 +193,7 @@ namespace K_RC_SERVER.Tests
         [InlineData("BuiNm", "SEQ=1", "HENKO_NM=girder")]
         public void H010_NameListIsWrittenAndRead(string list, string key, string name)
         {
+            fixture.CreateBuken("PropH010N" + list);
             Ok("H010_BukenGaiyo", "Write" + list, Req(W, "Ws" + list, "PropH010N" + list, new XElement(W + list, Row(U + "Udt" + list, key, name))));
             XElement read = Ok("H010_BukenGaiyo", "Read" + list, Req(W, "RcWsBase", "PropH010N" + list));
             Assert.Equal(new[] { name.Split('=')[1] }, Col(read, "Udt" + list, name.Split('=')[0]));
@@ -192,11 +202,22 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H010_BarDesignationsAreWrittenAndReadWithTheDiameters()
         {
+            fixture.CreateBuken("PropH010Y");
             Ok("H010_BukenGaiyo", "WriteTekinYobina", Req(V, "VmTekinYobina", "PropH010Y",
                 new XElement(V + "TekinYobina", Row(U + "UdtTekinYobina", "KEI=16", "YOBINA=#5"), Row(U + "UdtTekinYobina", "KEI=12", "YOBINA=#4"))));
             XElement read = Ok("H010_BukenGaiyo", "ReadTekinYobina", Req(W, "WsKokusaiTekinFlg", "PropH010Y", new XElement(W + "KokusaiTekinFlg", "true")));
             Assert.Equal(new[] { "#4", "#5" }, Col(read, "UdtTekinYobina", "YOBINA"));
             Assert.Contains("14", read.Element(V + "TekinKei").Descendants().Select(e => e.Value));
+        }
+
+        [Fact]
+        public void H010_OutlineWithAnotherStandardIsSavedWithTheCriteriaOfThatStandard()
+        {
+            fixture.CreateBuken("PropH010O");
+            fixture.Execute("R110_MASTER", "INSERT INTO HashiraKijun (CALC_KIJUN_CD, IPAN_HOOP_KEI) VALUES ('H7', 13)");
+            Ok("H010_BukenGaiyo", "WriteBukenGaiyo", Req(V, "VmBukenGaiyo", "PropH010O", Row(V + "BukenGaiyo", "KOJI_NM=Depot", "CALC_KIJUN_CD=H7"), new XElement(V + "OptionCd", 7)));
+            Assert.Equal("Depot H7", Scalar("R110_PropH010O", "SELECT KOJI_NM || ' ' || CALC_KIJUN_CD FROM BukenGaiyo"));
+            Assert.Equal("H7:13", Scalar("R110_PropH010O", "SELECT group_concat(CALC_KIJUN_CD || ':' || IPAN_HOOP_KEI) FROM HashiraKijun"));
         }
 
         [Fact]
@@ -221,6 +242,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H020_OutlineWriteMakesTheFloorsOfItsFloorCounts()
         {
+            fixture.CreateBuken("PropH020");
             Ok("H020_KaiKijun", "WriteBukenGaiyo", Req(V, "VmBukenGaiyo", "PropH020",
                 Row(V + "BukenGaiyo", "KAI_KOSEI_CHIKA=1", "KAI_KOSEI_IPAN=2", "KAI_KOSEI_PENT=0", "KOJI_NM=Office")));
             Assert.Equal("Office", Ok("H020_KaiKijun", "ReadBukenGaiyo", Req(W, "RcWsBase", "PropH020")).Element(U + "KOJI_NM").Value);
@@ -231,6 +253,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void H020_FloorsAreWrittenAndReadHighestFirst()
         {
+            fixture.CreateBuken("PropH020K");
             fixture.Execute("R110_PropH020K", "INSERT INTO ConKyodo (CON_KYODO_CD, HENKO_NM, SENTAKU_FLG) VALUES ('24', 'Fc24', 1)");
             Assert.Equal(new[] { "24" }, Col(Ok("H020_KaiKijun", "ReadConKyodo", Req(W, "RcWsBase", "PropH020K")), "UdtConKyodo", "CON_KYODO_CD"));
             Ok("H020_KaiKijun", "WriteKaiKijun", Req(W, "WsKaiKijun", "PropH020K", new XElement(W + "KaiKijun",
@@ -242,14 +265,17 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F010_CompassTextDataIsReadFromTheTotalsAndTheCommentWritten()
         {
-            fixture.Execute("R110_PropF010", "INSERT INTO BukenGaiyo ([KEY], KOJI_NM) VALUES (1, 'Plant'); INSERT INTO KeisanJoken (KAKARI_2) VALUES (1);"
-                + "INSERT INTO BuzaiShukei (TEIJAKU_FLG, KUTAI_KBN_CD, BUI_MOJI, ZAIRYO_NM, TANI_NM, SURYO) VALUES (0, 1, 'G', 'Fc24', 'm3', 10.5), (0, 1, 'G', 'Fc24', 'm3', 2), (1, 1, 'G', 'SD345', 't', 3);"
+            fixture.CreateBuken("PropF010");
+            fixture.Execute("R110_PropF010", "UPDATE BukenGaiyo SET KOJI_NM = 'Plant'; UPDATE KeisanJoken SET KAKARI_2 = 1;"
+                + "INSERT INTO BuzaiShukei (TEIJAKU_FLG, KUTAI_KBN_CD, BUI_MOJI, ZAIRYO_NM, TANI_NM, SURYO) VALUES (0, 1, 'G', 'Fc24', 'm3', 10), (0, 1, 'G', 'Fc24', 'm3', 2),"
+                + " (0, 1, 'G', 'K1', 'm2', 21.6), (0, 1, 'G', 'SD295', 't', 0.084), (1, 1, 'G', 'SD345', 't', 3);"
                 + "INSERT INTO SBuzaiShukei (KUTAI_KBN_CD, BUZAI_NM, ZAISHITSU_NM, SURYO) VALUES (1, 'H-400x200', 'SS400', 1.25);"
                 + "INSERT INTO DokojiHiroiKamoku (DOKOJI_KEY, HYOJI_JUN, ZAIRYO_NM, SURYO) VALUES (1, 1, 'excavation', 120), (2, 1, 'backfill', 80)");
             XNamespace a = "http://schemas.microsoft.com/2003/10/Serialization/Arrays";
             XElement read = Ok("F010_CompassTxtOut", "ReadCompassTxtData", Req(W, "WsCompassTxtOutputInf", "PropF010", new XElement(W + "DokojiKeyList", new XElement(a + "int", "1"))));
             Assert.Equal("Plant", read.Element(W + "KojiNm").Value);
-            Assert.Equal(new[] { "12.5" }, Col(read, "UdtGaikoBuzaiShukei", "SURYO"));
+            // Each total in the type of its column, whatever the type of the first.
+            Assert.Equal(new[] { "12", "21.6", "0.084" }, Col(read, "UdtGaikoBuzaiShukei", "SURYO"));
             Assert.Equal(new[] { "SS400" }, Col(read, "UdtSBuzaiShukei", "ZAISHITSU_NM"));
             Assert.Equal(new[] { "excavation" }, Col(read, "UdtDokojiHiroiKamoku", "ZAIRYO_NM"));
             Ok("F010_CompassTxtOut", "WriteBukenGaiyoComment", Req(V, "VmGaiyoCommentConf", "PropF010", Row(V + "BukenGaiyo", "COMMENT_2=sent to Compass")));
@@ -259,6 +285,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F020_IfcImportMastersAreRead()
         {
+            fixture.CreateBuken("PropF020");
             fixture.Execute("R110_MASTER", "INSERT INTO KozoNm (KOZO_CD, KOZO_NM) SELECT 1, 'RC' WHERE NOT EXISTS (SELECT 1 FROM KozoNm WHERE KOZO_CD = 1)");
             fixture.Execute("R110_PropF020", "INSERT INTO SZaishitsu (ZAISHITSU_CD, ZAISHITSU_NM, SENTAKU_FLG) VALUES ('1', 'SN490B', 1)");
             XElement read = Ok("F020_ImportIFC", "GetIFCPrm", Req(W, "WsIFCPrm", "PropF020"));
@@ -269,6 +296,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F020_IfcImportSavesTheOutlineFloorsAndMembersOfTheNewProperty()
         {
+            fixture.CreateBuken("PropF020New");
             Ok("F020_ImportIFC", "RegistIFCData", Req(W, "WsIFCRegist", "PropF020",
                 Row(W + "BukenGaiyo", "KAI_KOSEI_IPAN=2", "KOZO_NM=SRC"),
                 new XElement(W + "HashiraList", Row(U + "UdtHashiraList", "KIGO=C1", "UPDATE_CD=I")),
@@ -279,6 +307,12 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(new[] { null, null, "4000", null }, Col(floors, "UdtKaiKijun", "KAIDAKA"));
             Assert.Equal("SRC", Scalar("R110_PropF020New", "SELECT KOZO_NM FROM BukenGaiyo"));
             Assert.Equal("C1", Scalar("R110_PropF020New", "SELECT KIGO FROM HashiraList"));
+        }
+
+        /// <summary>A database of another server or of FN, made as that system has it.</summary>
+        private static void OtherDatabase(string name)
+        {
+            SYMETEC_SERVER_LIB.DataBase.DataBaseAccess.CreateDatabaseFile(System.IO.Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_MST, name));
         }
 
         /// <summary>The connection to another server's databases (the same stand-in here).</summary>
@@ -292,6 +326,8 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F030_PropertyListsOfAnotherServerAndOfTheFnRelayAreRead()
         {
+            OtherDatabase("T110_BASIC");
+            OtherDatabase("F100_FN_BASIC");
             fixture.Execute("T110_BASIC", "INSERT INTO KihonInf (KIHON_INF_OPT) VALUES (0); INSERT INTO BukenKanri (BUKEN_NO, BUKEN_NM, BUKEN_FOLDER) VALUES (1, 'Annex', 'D1'), (2, 'Hall', 'D1')");
             fixture.Execute("F100_FN_BASIC", "INSERT INTO BukenKanri (BUKEN_NO, BUKEN_NM) VALUES (5, 'FnSchool')");
             XElement list = Ok("F030_OtherBukenKyotsu", "GetBukenList", Req(W, "WsTabukenInf", "PropF030", OtherConnection("TabukenDBConnection"), new XElement(W + "TabukenDbPrefix", "T110_")));
@@ -303,7 +339,8 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F030_AnotherPropertyIsToldApartByItsOutline()
         {
-            fixture.Execute("R110_PropF030H", "INSERT INTO BukenGaiyo ([KEY], KOJI_NM) VALUES (1, 'Clinic')");
+            fixture.CreateBuken("PropF030H");
+            fixture.Execute("R110_PropF030H", "UPDATE BukenGaiyo SET KOJI_NM = 'Clinic'");
             XElement read = Ok("F030_OtherBukenKyotsu", "ReadBukenHanteiInf", Req(W, "WsTabukenInf", "PropF030",
                 new XElement(W + "Tabuken", new XElement(U + "BUKEN_NM", "PropF030H")), OtherConnection("TabukenDBConnection")));
             Assert.Equal("Clinic", read.Element(W + "TaBukenGaiyo").Element(U + "KOJI_NM").Value);
@@ -312,6 +349,8 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F030_FittingsOfAnFnPropertyAreNumberedAfterTheStoredOnes()
         {
+            OtherDatabase("F100_FnShop");
+            fixture.CreateBuken("PropF030T");
             fixture.Execute("F100_FnShop", "INSERT INTO TateguList ([KEY], HYOJI_JUN, KIGO) VALUES (1, 1, ' AW1 '), (2, 2, 'SD2')");
             fixture.Execute("R110_PropF030T", "INSERT INTO TateguList ([KEY], HYOJI_JUN, KIGO) VALUES (12, 30, 'WD1')");
             Ok("F030_OtherBukenKyotsu", "InputFNTategu", Req(W, "WsFNInputInf", "PropF030T", new XElement(W + "DbPrefixFn", "F100_"),
@@ -322,6 +361,7 @@ namespace K_RC_SERVER.Tests
         [Fact]
         public void F030_SteelFittingsGivenAreNumberedFromOne()
         {
+            fixture.CreateBuken("PropF030S");
             Ok("F030_OtherBukenKyotsu", "InputFNSSTategu", Req(W, "WsFNInputInf", "PropF030S",
                 new XElement(W + "TateguList", Row(U + "UdtTateguList", "KIGO=SS1 "), Row(U + "UdtTateguList", "KIGO= SS2"))));
             Assert.Equal("1:SS1,2:SS2", Scalar("R110_PropF030S", "SELECT group_concat([KEY] || ':' || KIGO) FROM (SELECT * FROM TateguList ORDER BY [KEY])"));
@@ -375,6 +415,23 @@ namespace K_RC_SERVER.Tests
             XElement data = SerializedDataSet(old);
             Ok("F030_OtherBukenKyotsu", "InputRCV9Buken", Req(W, "WsRCV9InputInf", "PropF030", new XElement(W + "BukenFolder", Path.Combine(fixture.Root, "DATA")),
                 new XElement(W + "NewDbName", "PropF030V9X"), new XElement(W + "OldDataSet", data.Attributes().Where(a => !a.IsNamespaceDeclaration || a.Name.LocalName != "xmlns"), data.Nodes())), "9");
+        }
+
+        [Fact]
+        public void F030_OldVersionPropertyIsReadFromItsOldTables()
+        {
+            // An old (V9) property's database on the instance: its outline and its floors.
+            System.IO.File.WriteAllBytes(System.IO.Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_MST, "R90_PropF030Old.mdf"), new byte[0]);
+            fixture.Execute("R90_PropF030Old", "CREATE TABLE [物件概要１] ([コメント１], [コメント２], [コメント３], [コメント４], [コメント５], [タイトル１], [タイトル２], [タイトル３], [タイトル４], [タイトル５],"
+                + " [国コード], [国際鉄筋フラグ], [工事名称], [工事ＮＯ年], [工事ＮＯ日], [工事ＮＯ月], [工事ＮＯ棟], [延容積], [延床面積], [建築面積], [構造コード], [構造名称], [用途コード], [用途名称],"
+                + " [階構成ペント], [階構成一般], [階構成地下]); INSERT INTO [物件概要１] ([工事名称], [階構成一般], [延床面積]) VALUES (' Old hall ', 2, 987.5);"
+                + " CREATE TABLE [階基準] ([キー], [コンクリート垂直], [コンクリート水平], [スラブ記号], [大梁記号寸法], [大梁部位], [小梁記号寸法], [小梁部位], [階垂直], [階水平], [階高], [面積]);"
+                + " INSERT INTO [階基準] ([キー], [コンクリート垂直], [コンクリート水平], [階垂直], [階高]) VALUES (1, '21', '21', '1', 3600), (2, '24', '24', '2', 3300)");
+            string folder = System.IO.Path.Combine(fixture.Root, "DATA");
+            Ok("F030_OtherBukenKyotsu", "InputRCV9Buken", Req(W, "WsRCV9InputInf", "PropF030", new XElement(W + "BukenFolder", folder),
+                new XElement(W + "NewDbName", "PropF030Old9"), new XElement(W + "OldDBName", "R90_PropF030Old")));
+            Assert.Equal("Old hall:987.5", Scalar("R110_PropF030Old9", "SELECT KOJI_NM || ':' || NOBE_YUKA_MENSEKI FROM BukenGaiyo"));
+            Assert.Equal("3600,3300", Scalar("R110_PropF030Old9", "SELECT group_concat(KAIDAKA) FROM (SELECT KAIDAKA FROM KaiKijun ORDER BY KAI_SEQ)"));
         }
 
         /// <summary>A data set as the DataContract serializer writes it.</summary>

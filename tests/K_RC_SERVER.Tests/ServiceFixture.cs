@@ -83,13 +83,6 @@ namespace K_RC_SERVER.Tests
                 new XElement(u + "BUKEN_NM", name), new XElement(u + "BUKEN_NO", number), new XElement(u + "UPDATE_CD", updateCd)));
         }
 
-        /// <summary>Makes a property in the data folder as the client does (Z010 CreateBukenDB, calculation standard 01).</summary>
-        public Answer CreateBuken(string name)
-        {
-            return Post("Z010_GyomuCommon", "CreateBukenDB",
-                Request("WsBukenOperation", new XElement(XName.Get("FunctionCd", WebServiceNs), "01"), BukenList(Settings.Default.DIR_DATA, name, 0, "I")));
-        }
-
         public Answer Post(string service, string operation, XElement body)
         {
             return Post(BaseUrl, service, operation, body);
@@ -114,6 +107,18 @@ namespace K_RC_SERVER.Tests
                 Status = response.Headers.TryGetValues("x-status", out status) ? status.First() : null,
                 Body = string.IsNullOrEmpty(text) ? null : XElement.Parse(text),
             };
+        }
+
+        /// <summary>Makes a property of a calculation standard as the client does, through Z010 CreateBukenDB, in a folder of its name under DIR_DATA.</summary>
+        public void CreateBuken(string name, string calcKijun = "01")
+        {
+            string folder = Path.Combine(Settings.Default.DIR_DATA, name);
+            Directory.CreateDirectory(folder);
+            Answer answer = Post("Z010_GyomuCommon", "CreateBukenDB", Request("WsBukenOperation", new XElement(XName.Get("FunctionCd", WebServiceNs), calcKijun), BukenList(folder, name, 0, "I")));
+            if (answer.Status != "0")
+            {
+                throw new InvalidOperationException("CreateBukenDB " + name + " answered " + answer.Status);
+            }
         }
 
         /// <summary>Runs SQL on one database of the stand-in (a test's own setup or check); returns the first value.</summary>

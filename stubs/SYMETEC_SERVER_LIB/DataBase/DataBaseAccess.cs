@@ -1,10 +1,14 @@
 // Stand-in for the maker's SQL Server access (SYMETEC_SERVER_LIB), and for SQL Server itself,
 // which is not on these machines. A database is one SQLite file, <name>.mdf in DataFolder,
-// named by the Initial Catalog of the connection string; a new one gets every table of
-// db/schema. A stored procedure is db/procedures/<name>.sql, run with its parameters bound by
-// name (@NAME); a Structured parameter (a DataTable) is first loaded into a temporary table of
-// the parameter's name. The rows that the script selects last fill the requested type by
-// column name. A result with the single column RETURN_VALUE gives the return code instead.
+// named by the Initial Catalog of the connection string; only CreateDatabaseFile and the work on
+// database files make one (with every table of db/schema), and a database without its file is
+// not opened. A stored procedure is db/procedures/<name>.sql (a call of one without a script
+// fails), run with its parameters bound by name (@NAME); [@NAME] names a table or a database by
+// the parameter's value. A Structured parameter (a DataTable) is first loaded into a temporary
+// table of the parameter's name; a script declares one that callers may leave out (an empty
+// table in SQL Server) with CREATE TEMP TABLE IF NOT EXISTS. The rows that the script selects
+// last fill the requested type by column name, each value of the type its column declares. A
+// result with the single column RETURN_VALUE gives the return code instead.
 // SQL Server's own work on databases is done on their files: the catalog of attached databases
 // (sys.databases) is the DatabaseList table of CatalogDatabase (name -> .mdf file), so a
 // database attached from a property folder is found by its name; a script may name another
@@ -130,26 +134,21 @@ namespace SYMETEC_SERVER_LIB.DataBase
             return catalog;
         }
 
-        /// <summary>Opens a database, creating it with every table of db/schema when it is new.</summary>
+        /// <summary>
+        /// Opens a database. As SQL Server refuses a connection to a database that it does not have,
+        /// a database without its file is not opened (files are made only by CreateDatabaseFile and
+        /// the work on database files); SQL Server's own master database, which the scripts keep
+        /// nothing in, is always there.
+        /// </summary>
         public static SqliteConnection OpenDatabase(string databaseName)
         {
-            string path = GetDatabasePath(databaseName);
-            bool isNew = !File.Exists(path);
-            if (isNew && !string.Equals(path, DefaultPath(databaseName), StringComparison.Ordinal))
+            string path = string.Equals(databaseName, "master", StringComparison.OrdinalIgnoreCase) ? ":memory:" : GetDatabasePath(databaseName);
+            if (path != ":memory:" && !File.Exists(path))
             {
-                // SQL Server cannot open an attached database whose file is gone.
-                throw new IOException("The file of database " + databaseName + " is missing: " + path);
-            }
-            if (isNew)
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                throw new IOException("Cannot open database \"" + databaseName + "\": its file " + path + " is not there.");
             }
             var connection = new SqliteConnection("Data Source=" + path + ";Version=3;");
             connection.Open();
-            if (isNew)
-            {
-                CreateTables(connection);
-            }
             return connection;
         }
 
@@ -198,7 +197,7 @@ namespace SYMETEC_SERVER_LIB.DataBase
         {
             Dictionary<string, string> catalog = null;
             var names = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "main", "temp", DatabaseName };
-            foreach (Match match in Regex.Matches(script, @"\b([A-Za-z_]\w*)\.\[?[A-Za-z_]"))
+            foreach (Match match in Regex.Matches(script, @"\b([A-Za-z_]\w*)\]?\.\[?\w"))
             {
                 string name = match.Groups[1].Value;
                 if (!names.Add(name))
@@ -252,10 +251,15 @@ namespace SYMETEC_SERVER_LIB.DataBase
             return result;
         }
 
-        /// <summary>Runs the procedure; its last selected rows become the table of that name in the data set.</summary>
+        /// <summary>Runs the procedure; its last selected rows become the table of that name in the data set (none when it fails).</summary>
         public void ExecProcedure(DataSet dataSet, string tableName)
         {
-            DataTable table = Run() ?? new DataTable();
+            DataTable table = Run();
+            if (LastError != null)
+            {
+                return;
+            }
+            table = table ?? new DataTable();
             table.TableName = tableName;
             if (dataSet.Tables.Contains(tableName))
             {
@@ -268,11 +272,22 @@ namespace SYMETEC_SERVER_LIB.DataBase
         private DataTable Run()
         {
             DataTable last = null;
+            string file = Path.Combine(ScriptFolder, "procedures", procedureName + ".sql");
+            if (!File.Exists(file))
+            {
+                // SQL Server fails the call of a procedure that it does not have.
+                throw new InvalidOperationException("Could not find stored procedure '" + procedureName + "'.");
+            }
             ReturnValue = SqlServerConstant.RETURN_VALUE.OK;
             LastError = null;
             try
             {
-                string script = File.ReadAllText(Path.Combine(ScriptFolder, "procedures", procedureName + ".sql"));
+                // [@NAME] names a table or a database by the value of the parameter NAME, as dynamic SQL does.
+                string script = Regex.Replace(File.ReadAllText(file), @"\[@(\w+)\]", m =>
+                {
+                    KeyValuePair<SqlDbType, object> value;
+                    return "[" + (parameters.TryGetValue(m.Groups[1].Value, out value) ? Convert.ToString(value.Value) : string.Empty).Replace("]", "]]") + "]";
+                });
                 using (SqliteConnection connection = OpenDatabase(DatabaseName))
                 {
                     AttachNamedDatabases(connection, script);
@@ -304,8 +319,19 @@ namespace SYMETEC_SERVER_LIB.DataBase
                                     {
                                         continue;
                                     }
+                                    // Untyped columns: each value keeps the type that its column declares (the row
+                                    // type's property converts it), whatever the type of the first row's value.
                                     var table = new DataTable();
-                                    table.Load(reader);
+                                    for (int i = 0; i < reader.FieldCount; i++)
+                                    {
+                                        table.Columns.Add(table.Columns.Contains(reader.GetName(i)) ? null : reader.GetName(i), typeof(object));
+                                    }
+                                    while (reader.Read())
+                                    {
+                                        var values = new object[reader.FieldCount];
+                                        reader.GetValues(values);
+                                        table.Rows.Add(values);
+                                    }
                                     if (table.Columns.Count == 1 && table.Columns[0].ColumnName.Equals(RETURN_VALUE_COLUMN, StringComparison.OrdinalIgnoreCase))
                                     {
                                         if (table.Rows.Count > 0)
