@@ -191,7 +191,7 @@ namespace K_RC_SERVER.Calc
         ///<summary>
         ///地業型枠広ディクショナリ
         /// </summary>
-        Dictionary<RCjigyo, List<UdtDokojiHiroi>> hiroiDic = new Dictionary<RCjigyo, List<UdtDokojiHiroi>>();
+        IDictionary<RCjigyo, List<UdtDokojiHiroi>> hiroiDic = new System.Collections.Concurrent.ConcurrentDictionary<RCjigyo, List<UdtDokojiHiroi>>();
         #endregion
         /// <summary>
         /// No setup here, so DBData stays empty until it is filled.
