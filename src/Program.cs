@@ -99,7 +99,7 @@ namespace K_RC_SERVER
 
         /// <summary>
         /// What an installation ships: the data folders of the settings, the empty databases that new
-        /// properties are made from, and the databases of INITIAL_CATALOG_STRING.
+        /// properties are made from, the databases of INITIAL_CATALOG_STRING and the SS master.
         /// </summary>
         private static void CreateEmptyDatabases()
         {
@@ -116,6 +116,8 @@ namespace K_RC_SERVER
             {
                 paths.Add(Path.Combine(PathUtility.GetMstFolder(null), catalog));
             }
+            // The SS master whose names F050 reads ("R100_" + DB_MASTER, opened with the prefix R110_).
+            paths.Add(Path.Combine(PathUtility.GetMstFolder(null), "R110_R100_" + Settings.Default.DB_MASTER));
             foreach (string path in paths)
             {
                 if (!File.Exists(path + ".mdf"))

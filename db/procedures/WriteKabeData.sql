@@ -1,4 +1,6 @@
 -- Saves the changed takeoff lines and rows of the walls: a row replaces the stored row of its keys (UPDATE_CD D deletes it, with the rows under a deleted line); the numbering rows give the new display orders.
+-- The table type of the openings' numbering rows, whose columns a caller's rows fill by position.
+CREATE TEMP TABLE IF NOT EXISTS UdtKabeTateguNum ([INPUT_KBN], [TORI_KEY], [HIROI_KEY], [KABE_TATEGU_KAIKO_KEY], [HYOJI_JUN]);
 DELETE FROM KabeToriInfo WHERE EXISTS (SELECT 1 FROM temp.UdtKabeToriInfo u WHERE u.[INPUT_KBN] = KabeToriInfo.[INPUT_KBN] AND u.[TORI_KEY] = KabeToriInfo.[TORI_KEY]);
 INSERT INTO KabeToriInfo ([TORI_KEY], [HYOJI_JUN], [INPUT_KBN], [ROW_COLOR], [KUTAI_KBN_CD], [KIGO], [TORI_NM], [BUI_MOJI], [KAI_CD_S], [KAI_CD_E], [SHUKEI_KAI_CD], [MEMO], [SEQ])
     SELECT [TORI_KEY], [HYOJI_JUN], [INPUT_KBN], [ROW_COLOR], [KUTAI_KBN_CD], [KIGO], [TORI_NM], [BUI_MOJI], [KAI_CD_S], [KAI_CD_E], [SHUKEI_KAI_CD], [MEMO], [SEQ] FROM temp.UdtKabeToriInfo WHERE IFNULL(UPDATE_CD, '') <> 'D';

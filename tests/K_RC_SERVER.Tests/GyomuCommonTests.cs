@@ -587,5 +587,14 @@ namespace K_RC_SERVER.Tests
             Assert.Equal("0", answer.Status);
             Assert.Equal("AW1 1800x900", Text(answer, U, "TATEGU_KIGO_CD") + " " + Text(answer, U, "HABA") + "x" + Text(answer, U, "TAKASA"));
         }
+
+        [Fact]
+        public void GetRCTateguV10_of_a_property_that_is_not_there_answers_FAIL()
+        {
+            ServiceFixture.Answer answer = Post("GetRCTateguV10", Req("WsQueryBukenBase", M("BukenName", "GCNONE")), "Z020_OtherSystemKyotsu");
+
+            Assert.Equal("2", answer.Status);
+            Assert.False(File.Exists(Path.Combine(Settings.Default.DIR_MST, "R110_GCNONE.mdf")));
+        }
     }
 }

@@ -285,11 +285,6 @@ namespace K_RC_SERVER.Tests
         {
             string buken = "MST_GET_" + service.Substring(0, 4);
             fixture.CreateBuken(buken);
-            if (service.StartsWith("F") && !File.Exists(Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_MST, "R110_R100_MASTER.mdf")))
-            {
-                // The master of the SS product, whose names F050 reads (R110_ + R100_MASTER): that product installs it.
-                SYMETEC_SERVER_LIB.DataBase.DataBaseAccess.CreateDatabaseFile(Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_MST, "R110_R100_MASTER"));
-            }
             fixture.Execute("R110_" + buken, "INSERT INTO TekinZaishu (ZAI_CD, HENKO_NM) VALUES ('SD490', 'packed')");
 
             ServiceFixture.Answer answer = fixture.Post(service, "GetMasterInf", Req(V, vm, buken, "NmMaster", true));

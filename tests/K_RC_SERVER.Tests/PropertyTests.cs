@@ -426,12 +426,29 @@ namespace K_RC_SERVER.Tests
                 + " [国コード], [国際鉄筋フラグ], [工事名称], [工事ＮＯ年], [工事ＮＯ日], [工事ＮＯ月], [工事ＮＯ棟], [延容積], [延床面積], [建築面積], [構造コード], [構造名称], [用途コード], [用途名称],"
                 + " [階構成ペント], [階構成一般], [階構成地下]); INSERT INTO [物件概要１] ([工事名称], [階構成一般], [延床面積]) VALUES (' Old hall ', 2, 987.5);"
                 + " CREATE TABLE [階基準] ([キー], [コンクリート垂直], [コンクリート水平], [スラブ記号], [大梁記号寸法], [大梁部位], [小梁記号寸法], [小梁部位], [階垂直], [階水平], [階高], [面積]);"
-                + " INSERT INTO [階基準] ([キー], [コンクリート垂直], [コンクリート水平], [階垂直], [階高]) VALUES (1, '21', '21', '1', 3600), (2, '24', '24', '2', 3300)");
+                + " INSERT INTO [階基準] ([キー], [コンクリート垂直], [コンクリート水平], [階垂直], [階高]) VALUES (1, '21', '21', '1', 3600), (2, '24', '24', '2', 3300);"
+                + " CREATE TABLE [壁拾い] ([キー], [コーナー個所], [スパン], [スリット下自計], [スリット下長さ], [スリット個所], [スリット個所下], [スリット個所右], [スリット個所左], [スリット厚下], [スリット厚右], [スリット厚左],"
+                + " [スリット右自計], [スリット右長さ], [スリット左自計], [スリット左長さ], [スリット軸補強横個所], [ワイヤ１個所], [ワイヤ１種別], [ワイヤ２個所], [ワイヤ２種別], [上床接続補強筋指示], [下取合記号], [下取合部位],"
+                + " [下床接続補強筋指示], [主筋定着タイプ上内], [主筋定着タイプ上外], [主筋定着タイプ下内], [主筋定着タイプ下外], [主筋定着タイプ右内], [主筋定着タイプ右外], [主筋定着タイプ左内], [主筋定着タイプ左外],"
+                + " [主筋定着長さ上内], [主筋定着長さ上外], [主筋定着長さ下内], [主筋定着長さ下外], [主筋定着長さ右内], [主筋定着長さ右外], [主筋定着長さ左内], [主筋定着長さ左外], [個所], [右取合記号], [右取合部位],"
+                + " [地下壁指示], [型枠上], [型枠右], [型枠左], [型枠面①], [型枠面②], [左取合記号], [左取合部位], [建具記号], [接続上], [接続下], [接続右], [接続左], [接続躯体区分上], [接続躯体区分右], [接続躯体区分左],"
+                + " [柱増打厚右], [柱増打厚左], [柱巾], [梁増打厚上], [梁増打厚下], [溶接横タイプ], [溶接縦タイプ], [直上階記号寸法], [直上階部位], [直下階記号寸法], [直下階部位], [符号], [縦筋指示], [行色属性], [記号],"
+                + " [躯体区分], [通り名], [開口廻りスリット厚垂直], [開口廻りスリット厚水平], [開口廻りスリット垂直長さ], [開口廻りスリット水平長さ], [階高], [階１], [階２], [集計階], [高所分高さ], [ＩＤ]);"
+                + " INSERT INTO [壁拾い] ([キー], [記号], [階１], [階２], [通り名], [スパン], [階高]) VALUES (1, 'W15', '1', '1', 'X1', 6000, 3600)");
             string folder = System.IO.Path.Combine(fixture.Root, "DATA");
             Ok("F030_OtherBukenKyotsu", "InputRCV9Buken", Req(W, "WsRCV9InputInf", "PropF030", new XElement(W + "BukenFolder", folder),
                 new XElement(W + "NewDbName", "PropF030Old9"), new XElement(W + "OldDBName", "R90_PropF030Old")));
             Assert.Equal("Old hall:987.5", Scalar("R110_PropF030Old9", "SELECT KOJI_NM || ':' || NOBE_YUKA_MENSEKI FROM BukenGaiyo"));
             Assert.Equal("3600,3300", Scalar("R110_PropF030Old9", "SELECT group_concat(KAIDAKA) FROM (SELECT KAIDAKA FROM KaiKijun ORDER BY KAI_SEQ)"));
+            Assert.Equal("W15 1 X1", Scalar("R110_PropF030Old9", "SELECT KIGO || ' ' || KAI_CD_S || ' ' || TORI_NM FROM KabeToriInfo"));
+        }
+
+        [Fact]
+        public void F030_OldVersionPropertyThatIsNotThereAnswers01AndRegistersNothing()
+        {
+            Ok("F030_OtherBukenKyotsu", "InputRCV9Buken", Req(W, "WsRCV9InputInf", "PropF030", new XElement(W + "BukenFolder", Path.Combine(fixture.Root, "DATA")),
+                new XElement(W + "NewDbName", "PropF030None"), new XElement(W + "OldDBName", "R90_PropF030None")), "1");
+            Assert.Equal("0", Scalar("R110_BASIC", "SELECT COUNT(*) FROM BukenKanri WHERE BUKEN_NM = 'PropF030None'"));
         }
 
         /// <summary>A data set as the DataContract serializer writes it.</summary>

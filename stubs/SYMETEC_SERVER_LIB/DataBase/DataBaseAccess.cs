@@ -2,11 +2,13 @@
 // which is not on these machines. A database is one SQLite file, <name>.mdf in DataFolder,
 // named by the Initial Catalog of the connection string; only CreateDatabaseFile and the work on
 // database files make one (with every table of db/schema), and a database without its file is
-// not opened. A stored procedure is db/procedures/<name>.sql (a call of one without a script
-// fails), run with its parameters bound by name (@NAME); [@NAME] names a table or a database by
-// the parameter's value. A Structured parameter (a DataTable) is first loaded into a temporary
-// table of the parameter's name; a script declares one that callers may leave out (an empty
-// table in SQL Server) with CREATE TEMP TABLE IF NOT EXISTS. The rows that the script selects
+// not opened: as in SQL Server, the caller gets a SqlException, and so it does for a script that
+// names a database that is not there. A stored procedure is db/procedures/<name>.sql (a call of
+// one without a script fails), run with its parameters bound by name (@NAME); [@NAME] names a
+// table or a database by the parameter's value. A Structured parameter (a DataTable) is first
+// loaded into a temporary table of the parameter's name, its columns taken by position; a script
+// declares the table type (CREATE TEMP TABLE IF NOT EXISTS name (columns);) where a caller passes
+// other columns, or may leave it out (an empty table in SQL Server). The rows that the script selects
 // last fill the requested type by column name, each value of the type its column declares. A
 // result with the single column RETURN_VALUE gives the return code instead.
 // SQL Server's own work on databases is done on their files: the catalog of attached databases
@@ -17,6 +19,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -137,15 +140,15 @@ namespace SYMETEC_SERVER_LIB.DataBase
         /// <summary>
         /// Opens a database. As SQL Server refuses a connection to a database that it does not have,
         /// a database without its file is not opened (files are made only by CreateDatabaseFile and
-        /// the work on database files); SQL Server's own master database, which the scripts keep
-        /// nothing in, is always there.
+        /// the work on database files), with SQL Server's error 4060; SQL Server's own master
+        /// database, which the scripts keep nothing in, is always there.
         /// </summary>
         public static SqliteConnection OpenDatabase(string databaseName)
         {
             string path = string.Equals(databaseName, "master", StringComparison.OrdinalIgnoreCase) ? ":memory:" : GetDatabasePath(databaseName);
             if (path != ":memory:" && !File.Exists(path))
             {
-                throw new IOException("Cannot open database \"" + databaseName + "\": its file " + path + " is not there.");
+                throw CreateSqlException(4060, "Cannot open database \"" + databaseName + "\" requested by the login. The login failed.");
             }
             var connection = new SqliteConnection("Data Source=" + path + ";Version=3;");
             connection.Open();
@@ -190,6 +193,26 @@ namespace SYMETEC_SERVER_LIB.DataBase
         }
 
         /// <summary>
+        /// The SqlException that SQL Server's client raises for a server error. SqlClient makes it
+        /// only from a server's answer, so its non-public factory is called.
+        /// </summary>
+        private static SqlException CreateSqlException(int number, string message)
+        {
+            ConstructorInfo errorConstructor = typeof(SqlError).GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance).OrderBy(c => c.GetParameters().Length).First();
+            object[] values = errorConstructor.GetParameters().Select(p => p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null).ToArray();
+            values[0] = number;
+            values[2] = (byte)11;
+            values[4] = message;
+            var errors = (SqlErrorCollection)Activator.CreateInstance(typeof(SqlErrorCollection), true);
+            typeof(SqlErrorCollection).GetMethod("Add", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(errors, new[] { errorConstructor.Invoke(values) });
+            MethodInfo create = typeof(SqlException).GetMethod("CreateException", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(SqlErrorCollection), typeof(string) }, null);
+            return (SqlException)create.Invoke(null, new object[] { errors, string.Empty });
+        }
+
+        /// <summary>The names that the script gives as databases and that are not there.</summary>
+        private readonly HashSet<string> missingDatabases = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>
         /// Attaches to the connection each other database that the script names as
         /// &lt;database&gt;.&lt;table&gt; (an attached database, or a database file of DataFolder).
         /// </summary>
@@ -212,6 +235,8 @@ namespace SYMETEC_SERVER_LIB.DataBase
                 }
                 if (!File.Exists(file))
                 {
+                    // A table alias, or a database that is not there.
+                    missingDatabases.Add(name);
                     continue;
                 }
                 using (var command = new SqliteCommand("ATTACH DATABASE @file AS [" + name + "]", connection))
@@ -295,7 +320,7 @@ namespace SYMETEC_SERVER_LIB.DataBase
                     {
                         foreach (var param in parameters.Where(p => p.Value.Value is DataTable))
                         {
-                            LoadTable(connection, param.Key, (DataTable)param.Value.Value);
+                            LoadTable(connection, script, param.Key, (DataTable)param.Value.Value);
                         }
                         using (var command = new SqliteCommand(script, connection, transaction))
                         {
@@ -350,7 +375,11 @@ namespace SYMETEC_SERVER_LIB.DataBase
                     }
                 }
             }
-            catch (Exception ex)
+            catch (SqliteException ex) when (IsMissingDatabase(ex))
+            {
+                throw CreateSqlException(911, "Database '" + Regex.Match(ex.Message, @"no such table: ([^.]+)\.").Groups[1].Value + "' does not exist. Make sure that the name is entered correctly.");
+            }
+            catch (Exception ex) when (!(ex is SqlException))
             {
                 LastError = ex;
                 ReturnValue = SqlServerConstant.RETURN_VALUE.FAILED;
@@ -359,11 +388,24 @@ namespace SYMETEC_SERVER_LIB.DataBase
             return last;
         }
 
-        /// <summary>Loads a table-valued parameter into a temporary table of its name.</summary>
-        private static void LoadTable(SqliteConnection connection, string name, DataTable table)
+        /// <summary>A script's table of a database that is not there: SQL Server's error 911.</summary>
+        private bool IsMissingDatabase(SqliteException ex)
+        {
+            Match match = Regex.Match(ex.Message, @"no such table: ([^.]+)\.");
+            return match.Success && missingDatabases.Contains(match.Groups[1].Value);
+        }
+
+        /// <summary>
+        /// Loads a table-valued parameter into a temporary table of its name. As SQL Server takes the
+        /// columns by their order in the table type, a type that the script declares gives them its
+        /// names, whatever the DataTable's are; else they keep the DataTable's names.
+        /// </summary>
+        private static void LoadTable(SqliteConnection connection, string script, string name, DataTable table)
         {
             string[] columns = table.Columns.Cast<DataColumn>().Select(c => "[" + c.ColumnName + "]").ToArray();
-            using (var command = new SqliteCommand("DROP TABLE IF EXISTS temp.[" + name + "]; CREATE TEMP TABLE [" + name + "] (" + string.Join(", ", columns) + ")", connection))
+            Match declaration = Regex.Match(script, @"CREATE\s+TEMP\s+TABLE\s+IF\s+NOT\s+EXISTS\s+\[?" + Regex.Escape(name) + @"\]?\s*\([^;]*;", RegexOptions.IgnoreCase);
+            string create = declaration.Success ? declaration.Value : "CREATE TEMP TABLE [" + name + "] (" + string.Join(", ", columns) + ")";
+            using (var command = new SqliteCommand("DROP TABLE IF EXISTS temp.[" + name + "]; " + create, connection))
             {
                 command.ExecuteNonQuery();
             }
