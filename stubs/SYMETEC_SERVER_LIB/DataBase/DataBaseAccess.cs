@@ -375,9 +375,9 @@ namespace SYMETEC_SERVER_LIB.DataBase
                     }
                 }
             }
-            catch (SqliteException ex) when (IsMissingDatabase(ex))
+            catch (SqliteException ex) when (MissingDatabaseOf(ex) != null)
             {
-                throw CreateSqlException(911, "Database '" + Regex.Match(ex.Message, @"no such table: ([^.]+)\.").Groups[1].Value + "' does not exist. Make sure that the name is entered correctly.");
+                throw CreateSqlException(911, "Database '" + MissingDatabaseOf(ex) + "' does not exist. Make sure that the name is entered correctly.");
             }
             catch (Exception ex) when (!(ex is SqlException))
             {
@@ -388,11 +388,11 @@ namespace SYMETEC_SERVER_LIB.DataBase
             return last;
         }
 
-        /// <summary>A script's table of a database that is not there: SQL Server's error 911.</summary>
-        private bool IsMissingDatabase(SqliteException ex)
+        /// <summary>The database that is not there, of the table that the script could not find (SQL Server's error 911); else null.</summary>
+        private string MissingDatabaseOf(SqliteException ex)
         {
             Match match = Regex.Match(ex.Message, @"no such table: ([^.]+)\.");
-            return match.Success && missingDatabases.Contains(match.Groups[1].Value);
+            return match.Success && missingDatabases.Contains(match.Groups[1].Value) ? match.Groups[1].Value : null;
         }
 
         /// <summary>
