@@ -297,8 +297,8 @@ namespace K_RC_SERVER
 
             try
             {
-                // Each summary set is read in its own connection; one failing read leaves its
-                // property null while the others still fill in.
+                // Each summary set is read in its own connection; one failing read stops the
+                // collection and the call reports NG.
                 rtnData.BuiKaiShukei = execProc<UdtBuiKaiShukei>(prm, typeof(ProcedureConstant.CollectionReadBuiKaiShukei).Name);
                 rtnData.BukenGaiyo = execProc<UdtBukenGaiyo>(prm, typeof(ProcedureConstant.CollectionReadBukenGaiyo).Name);
                 rtnData.ConKyodo = execProc<UdtConKyodo>(prm, typeof(ProcedureConstant.CollectionReadConKyodo).Name);
@@ -314,8 +314,7 @@ namespace K_RC_SERVER
             catch (Exception)
             {
                 setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
-                // Only an exception outside the per-procedure reads reaches here, and the whole
-                // result is then dropped.
+                // Any failed read reaches here, and the whole result is then dropped.
                 rtnData = null;
             }
 
@@ -341,7 +340,7 @@ namespace K_RC_SERVER
                 {
                     // The database name falls back in order: an explicit OtherDb, then the
                     // selected project's name, then BukenName. A null SelectedBuken throws here
-                    // and is swallowed below, giving a null result.
+                    // and the exception is passed to the caller.
                     using (var db = getDataBaseAccess(proName, prm.DBConnection.InstanceName, prm.DBConnection.UserName, prm.DBConnection.Password, OtherDb ?? prm.SelectedBuken.BUKEN_NM ?? prm.BukenName))
                     {
                         // 引数の作成
@@ -366,11 +365,11 @@ namespace K_RC_SERVER
             }
             catch (Exception)
             {
+                throw;
             }
 
-            // Failures are swallowed, so callers receive null rather than an exception;
-            // ReadCollectionBukenRecords therefore still reports OK when individual reads come
-            // back null.
+            // Failures are passed to the caller as exceptions, so ReadCollectionBukenRecords
+            // reports NG when any individual read fails.
             return rtnData;
         }
 
