@@ -422,6 +422,20 @@ namespace K_RC_SERVER
                             case RcCommonConstant.FUNC_DISP_ID.CHOSA_08:
                             case RcCommonConstant.FUNC_DISP_ID.CHOSA_09:
                             case RcCommonConstant.FUNC_DISP_ID.CHOSA_10:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_11:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_12:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_13:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_14:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_15:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_16:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_17:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_18:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_19:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_20:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_21:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_22:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_23:
+                            case RcCommonConstant.FUNC_DISP_ID.CHOSA_24:
                             case RcCommonConstant.FUNC_DISP_ID.TAKKEN_MAIN:
                             case RcCommonConstant.FUNC_DISP_ID.TAKKEN_SHOSAI:
                             case RcCommonConstant.FUNC_DISP_ID.TAKKEN_INSATSU:
