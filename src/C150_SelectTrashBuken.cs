@@ -32,9 +32,9 @@ namespace K_RC_SERVER
 
                 // ゴミ箱フォルダ内にあるファイルリストを取得
                 List<FileInfo> trashfilelist = new List<FileInfo>();
-                // Subfolders are searched too, but only the .mdf file of each database is listed.
+                // Only the trash folder itself is searched, and only the .mdf file of each database is listed.
                 // Its .ldf partner is not listed on its own.
-                string[] filelist = Directory.GetFiles(trashfolderpath, "*.mdf", SearchOption.AllDirectories);
+                string[] filelist = Directory.GetFiles(trashfolderpath, "*.mdf", SearchOption.TopDirectoryOnly);
                 foreach (string file in filelist)
                 {
                     FileInfo newfileinf = new FileInfo(file);       //システムのファイル情報を取得
