@@ -498,7 +498,7 @@ namespace K_RC_SERVER.Calc
 
             var no = (int)lr;
 
-            if (!string.IsNullOrWhiteSpace(cadData.cConSpMark[no]) && (lr == HARI_LR.L && rcData.HIDARI_KBN != "F") || (lr == HARI_LR.R && rcData.MIGI_KBN != "F"))
+            if (!string.IsNullOrWhiteSpace(cadData.cConSpMark[no]) && ((lr == HARI_LR.L && rcData.HIDARI_KBN != "F") || (lr == HARI_LR.R && rcData.MIGI_KBN != "F")))
             {
                 // A parsable input value is returned even when it is zero or negative. A computed
                 // value is used only when it is positive.
