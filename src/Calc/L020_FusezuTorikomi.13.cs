@@ -172,6 +172,10 @@ namespace K_RC_SERVER.Calc
                                     // joint part and mark are filled in below.
                                     joinSunpo = 1;
                                 }
+                                else
+                                {
+                                    teiKbn = RcKbnKanriConstant.KBN_FIX_1;
+                                }
                             }
                             else
                             {
@@ -183,8 +187,8 @@ namespace K_RC_SERVER.Calc
                             teiKbn = RcKbnKanriConstant.KBN_FIX_1;
                         }
 
-                        // teiKbn is still null only on the same-mark, matching-length path,
-                        // whether or not a beam mark is present. In that case the joint part and
+                        // teiKbn is still null only on the same-mark, matching-length path
+                        // with a blank beam mark. In that case the joint part and
                         // mark come from the connected beam columns.
                         if (teiKbn == null)
                         {
