@@ -378,13 +378,13 @@ namespace K_RC_SERVER.Calc
                     foreach (var tmpCadSlv in tmpCadHari.COpen)
                     {
                         //登録済み記号の場合は登録かしょをあげるだけ
-                        if (tmpHariSleeveRegistData.ContainsKey(tmpCadSlv.cMark))
+                        var tmpSlvKey = emptyToNull(tmpCadSlv.cMark) ?? string.Empty;
+                        if (tmpHariSleeveRegistData.ContainsKey(tmpSlvKey))
                         {
-                            // The lookup uses the raw mark, but the record is stored under
-                            // emptyToNull(mark). An empty mark therefore never matches, and adding
-                            // a null key to the dictionary throws. That exception is caught by the
-                            // outer catch.
-                            tmpHariSleeveRegistData[emptyToNull(tmpCadSlv.cMark)].SLEEVE_KASHO += 1;
+                            // The lookup and the stored record use the same key. Empty or blank
+                            // marks share the empty-string key, so they are merged like any other
+                            // mark.
+                            tmpHariSleeveRegistData[tmpSlvKey].SLEEVE_KASHO += 1;
                         }
                         else
                         {
@@ -397,7 +397,7 @@ namespace K_RC_SERVER.Calc
                             tmpHariSleeveRegist.SLEEVE_KIGO = emptyToNull(tmpCadSlv.cMark);
                             tmpHariSleeveRegist.SLEEVE_KASHO = 1;
                             RegistData.HariSleeve.Add(tmpHariSleeveRegist);
-                            tmpHariSleeveRegistData.Add(emptyToNull(tmpCadSlv.cMark), tmpHariSleeveRegist);
+                            tmpHariSleeveRegistData.Add(tmpSlvKey, tmpHariSleeveRegist);
                         }
                     }
 
