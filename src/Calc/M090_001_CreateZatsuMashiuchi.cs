@@ -252,10 +252,10 @@ namespace K_RC_SERVER.Calc
 		{
 			decimal ret = 0;
 			decimal tekinchakunagasa = 0;
-			// Lookup is by concrete strength and bar size. If no matching row exists, the next
-			// line dereferences null and throws.
+			// Lookup is by concrete strength and bar size. If no matching row exists, the material
+			// code is null, and a length looked up in the anchorage table by material counts as 0.
 			UdtTekinKeiBetsuZaishu udtTekinKeiBetsuZaishu = this.tekinKei.Where(x => x.CON_KYODO_CD == ConKyodoCD && x.KEI == tekinKei).FirstOrDefault();
-			tekinchakunagasa = calcTeiChakuTugiteNagasaShiki(NagasaShiki, ConKyodoCD, udtTekinKeiBetsuZaishu.ZAI_CD, tekinKei);
+			tekinchakunagasa = calcTeiChakuTugiteNagasaShiki(NagasaShiki, ConKyodoCD, udtTekinKeiBetsuZaishu?.ZAI_CD, tekinKei);
 			// TEKIN_LEN is stored in millimetres and the joint count works in metres. A null
 			// length counts as 0 m.
 			ret = calcTugiteKasho_tsusoku(tekinKei, TekinLen / 1000m ?? 0, tekinchakunagasa);
@@ -863,8 +863,12 @@ namespace K_RC_SERVER.Calc
 
 			// 入力された階
 			UdtKaiKijun searchKai = kaiKijun.Where(x => (x.SUIHEI_KAI_CD ?? string.Empty).Trim() == dataInputKai).FirstOrDefault();
-			// Both branches assign the same value. If no floor matches, searchKai is null and this
-			// line throws.
+			if (searchKai == null)
+			{
+				// 階基準のデータが存在しなかった場合
+				return 2;
+			}
+			// Both branches assign the same value.
 			if (searchKai.SUIHEI_KAI_CD == null)
 			{
 				dataInputConKyodo = searchKai.SUIHEI_KAI_CON_KYODO_CD;
