@@ -169,10 +169,10 @@ namespace K_RC_SERVER.Calc {
         protected void CalOtherCon(UdtKeisan keisan, Dictionary<string, decimal> kigoDic, string minusShiji, string takasa, string haba, string len) {
 
             //取得したデータを型変換してセットする。記号が入っていたら記号表を参照する
-            if (kigoDic.ContainsKey(takasa)) {
+            if (takasa != null && kigoDic.ContainsKey(takasa)) {
                 // The symbol lookup comes before the empty check, so a dictionary key that is an
-                // empty string would be used here instead of zero. A null takasa makes ContainsKey
-                // throw, so the null guard below is reached only for keys that are not null.
+                // empty string would be used here instead of zero. A null takasa skips the lookup
+                // and reaches the null guard below.
                 keisan.CON_TAKASA = kigoDic[takasa];
             } else {
                 //入力間違いNULLエラー防止
@@ -193,7 +193,7 @@ namespace K_RC_SERVER.Calc {
             if (minusShiji == "-") {
                 keisan.CON_TAKASA = keisan.CON_TAKASA * -1;
             }
-            if (kigoDic.ContainsKey(haba)) {
+            if (haba != null && kigoDic.ContainsKey(haba)) {
                 keisan.CON_HABA = kigoDic[haba];
             } else {
                 //入力間違いNULLエラー防止
@@ -203,7 +203,7 @@ namespace K_RC_SERVER.Calc {
                     keisan.CON_HABA = CommonUtility.MRnd20((decimal)int.Parse(haba) / 1000.0m);
                 }
             }
-            if (kigoDic.ContainsKey(len)) {
+            if (len != null && kigoDic.ContainsKey(len)) {
                 keisan.CON_LEN = kigoDic[len];
             } else {
                 //入力間違いNULLエラー防止
@@ -231,7 +231,7 @@ namespace K_RC_SERVER.Calc {
         protected void CalOtherKata(UdtKeisan keisan, Dictionary<string, decimal> kigoDic, string minusShiji, string haba, string len) {
 
             //取得したデータを型変換してセットする。記号が入っていたら記号表を参照する
-            if (kigoDic.ContainsKey(haba)) {
+            if (haba != null && kigoDic.ContainsKey(haba)) {
                 keisan.WAKU_HABA = kigoDic[haba];
             } else {
                 //入力間違いNULLエラー防止
@@ -250,7 +250,7 @@ namespace K_RC_SERVER.Calc {
                 keisan.WAKU_HABA = keisan.WAKU_HABA * -1;
             }
 
-            if (kigoDic.ContainsKey(len)) {
+            if (len != null && kigoDic.ContainsKey(len)) {
                 keisan.WAKU_LEN = kigoDic[len];
             } else {
                 //入力間違いNULLエラー防止
