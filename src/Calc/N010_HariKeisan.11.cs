@@ -122,10 +122,9 @@ namespace K_RC_SERVER.Calc
                             }
                             else
                             {
-                                // This is subtracted here, while the matching "D" branch in
-                                // getCalKataMUchiMinusMen1Width adds it. Keep that in mind before
-                                // sharing the code between the two.
-                                M0 = sCal.dHarisei - (M4 - M5 - M3);
+                                // This is added here, as in the matching "D" branch in
+                                // getCalKataMUchiMinusMen1Width.
+                                M0 = sCal.dHarisei + (M4 - M5 - M3);
                             }
 
                             M0 = M0 * 2 - (sCal.dSlabAtsuMeter * sCal.iN);
