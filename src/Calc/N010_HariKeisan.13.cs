@@ -195,7 +195,7 @@ namespace K_RC_SERVER.Calc
                     }
 
                     /* D2状態のチェック */
-                    if (dh != 0)
+                    if (dh != 0 && dk != 0)
                     {
 
                         string sDebugStr2 = "";
@@ -215,7 +215,7 @@ namespace K_RC_SERVER.Calc
 
                         // D2 check: dz is the slope ratio H/I and dw becomes KEISU_1/KEISU_2; a
                         // slope steeper than that ratio takes the first branch, otherwise the
-                        // second. dk of zero here throws a divide-by-zero, since only dh is
+                        // second. dk is non-zero here, since both dh and dk are
                         // checked.
                         dz = dh / dk;
                         iKobaiWakuConfKeisu = uKisoKijun.KOBAI_WAKU_CONF_KEISU_1 ?? 0;
@@ -510,7 +510,7 @@ namespace K_RC_SERVER.Calc
                     }
 
                     /* D2状態のチェック */
-                    if (dh != 0)
+                    if (dh != 0 && dk != 0)
                     {
                         dky = dh / dk;
 
@@ -543,7 +543,7 @@ namespace K_RC_SERVER.Calc
                             {
                                 setCalKoguchiDataSb(iBuiCd, 1, sCalType, 2, dh, dk, dl, dt, sKataCd, eLRKbn);
                             }
-                            else if ((dt1 <= dk1) && (dk1 > dt) && (CommonUtility.MRnd20((dt - dl + (decimal)dr2L) * dHariHaba) > dGenWakuJoinBuKeisu))
+                            else if ((dt1 > dk1) && (dk1 > dt) && (CommonUtility.MRnd20((dt - dl + (decimal)dr2L) * dHariHaba) > dGenWakuJoinBuKeisu))
                             {
                                 setCalKoguchiDataSb(iBuiCd, 1, sCalType, 3, dh, dk, dl, dt, sKataCd, eLRKbn);
                             }
