@@ -255,6 +255,7 @@ namespace K_RC_SERVER.Calc {
 
             //梁長さ算出
             setInitHarichoSunpo();
+            sCal.dHanchiLenMeter = getCalHanchiLen(L.HANCHI_LEN_SHIKI, sCal.dHariLen);
 
             //スラブ厚
             setInitSlabuAtsuMeter();
@@ -344,7 +345,7 @@ namespace K_RC_SERVER.Calc {
         /// </summary>
         private void setInitSpan() {
             //H.SPAN_METERを0にするとエラーがでる
-            if ((H.SPAN_METER ?? 0) <= 0 && H.SPAN_METER != null) {
+            if ((H.SPAN_METER ?? 0) <= 0) {
                 H.SPAN_METER = T.SPAN_METER;
             }
         }
