@@ -781,6 +781,11 @@ namespace K_RC_SERVER.Calc
                 }
                 else
                 {
+                    // 左端・中央・右端とも本数以上：梁の長さ / ピッチ + 1
+                    if (dHidariHon >= dCount && dChuoHon >= dCount && dMigiHon >= dCount)
+                    {
+                        iHon = (int)CommonUtility.M_Round(sCal.dHariLen / dPitch, 0, 1) + 1;
+                    }
                     // 右端のみ不足：梁の長さ / ピッチ + 1
                     if (dHidariHon >= dCount && dChuoHon >= dCount && dMigiHon < dCount)
                     {
