@@ -373,8 +373,8 @@ namespace K_RC_SERVER.Calc
                 k.TORI_NM = sCal.sToriNm;
                 // The beam sizes are stored in metres and recorded as whole millimetres; the cast
                 // to int drops any fraction.
-                k.HARI_HABA = (int)((L.HARI_HABA_METER as decimal?) * 1000.0m);
-                k.HARI_SEI = (int)((L.HARI_SEI_METER as decimal?) * 1000.0m);
+                k.HARI_HABA = (int)((L.HARI_HABA_METER ?? 0) * 1000.0m);
+                k.HARI_SEI = (int)((L.HARI_SEI_METER ?? 0) * 1000.0m);
 
                 //おさめ筋として計上する数値
                 k.KOSU = (int)getCalTekinKadaiKosu();
