@@ -719,10 +719,9 @@ namespace K_RC_SERVER.Calc
                                 break;
                         }
 
-                        // This override for group 2 reads the right classification of the previous
-                        // span, HPrev, rather than the next span. Before changing it, make sure
-                        // HPrev is set up wherever this method is called.
-                        switch (CommonUtility.IsNullSpace(HPrev.MIGI_KBN))
+                        // This override for group 2 reads the next span's left classification, as
+                        // for group 1.
+                        switch (CommonUtility.IsNullSpace(HNext.HIDARI_KBN))
                         {
                             case "F": //便所の左右とか
                                 {
