@@ -210,16 +210,13 @@ namespace K_RC_SERVER.Calc
                         if (sCal.iPlateTS == 1)
                         {
                             result.TEKIN_LEN = CommonUtility.MRnd20(sCal.dKaidaka) - CommonUtility.MRnd20(sCal.dHarisei);
-                            // Only one of the two assignments below takes effect, and MIGI_TEI_LEN
-                            // is then overwritten by the plate extra length on the next line, so
-                            // the dL3 branch leaves no trace in the result.
+                            // HIDARI_TEI_LEN takes the larger of dL2 and dL3.
                             if (sCal2.dL2 >= sCal2.dL3)
                                 result.HIDARI_TEI_LEN = sCal2.dL2;
                             else
-                                result.MIGI_TEI_LEN = sCal2.dL3;
-                            // Replaces whatever the dL2/dL3 comparison put in MIGI_TEI_LEN.
-                            // HIDARI_TEI_LEN keeps its value from that comparison, or the value it
-                            // already held if dL3 was the larger.
+                                result.HIDARI_TEI_LEN = sCal2.dL3;
+                            // MIGI_TEI_LEN takes the plate extra length.
+                            // HIDARI_TEI_LEN keeps its value from the dL2/dL3 comparison.
                             result.MIGI_TEI_LEN = getCalTetsuPlateYocho(12, iKei);
                             result.TEI_LEN = result.HIDARI_TEI_LEN + result.MIGI_TEI_LEN;
                             sCal2.bPlateCT = true;
