@@ -55,10 +55,12 @@ namespace K_RC_SERVER.Calc
                     }
                     else
                     {
+                        int ihon_req = ihon_len;
                         setShukinDataSb((int)Define.eSHUKIN_TYPE.SB_2, uCK, ref ihon_len);
                         // setShukinDataSb may zero ihon_len after splitting hook bars and writing
-                        // them itself. The deduction is skipped then, so counts are not reduced
-                        // twice.
+                        // them itself. The requested count is restored then, so all written bars
+                        // are taken off both sides.
+                        ihon_len = ihon_req;
                         if (ihon_len != 0)
                         {
                             uCK.iHon = uCK.iHon - ihon_len; // 金物の本数から差し引き
@@ -976,7 +978,7 @@ namespace K_RC_SERVER.Calc
                 // One plate row is added per call, with the bar count as the height.
                 // setCalTetsuPlateData doubles this count when plates are used on both the
                 // factory-fitted and the hand-cut side.
-                setCalTetsuPlateData(uTC.sZai, uTC.iKei, (decimal?)iTekinhon, 1, iTekinType);
+                setCalTetsuPlateData(uTC.sZai, uTC.iKei, (decimal?)uKeian.TEKIN_HON, 1, iTekinType);
             }
 
             // 再帰で必要な処理 フックは計上
