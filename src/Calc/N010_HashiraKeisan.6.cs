@@ -185,8 +185,8 @@ namespace K_RC_SERVER.Calc
                             default:
                                 // tgtKasho is only compared with zero to choose TGT_LEN; TGT_KASHO
                                 // is not assigned on this path, so it keeps any value it already
-                                // had.
-                                decimal tgtKasho = CommonUtility.M_Round(sCal.dKaidaka / tgtKeisu2, 0, 2) * tgtKeisu3 + tgtKeisu1;
+                                // had. A tgtKeisu2 of 0 means no splices, as in getShukinTgtData.
+                                decimal tgtKasho = tgtKeisu2 != 0 ? CommonUtility.M_Round(sCal.dKaidaka / tgtKeisu2, 0, 2) * tgtKeisu3 + tgtKeisu1 : 0;
                                 if (tgtKasho > 0)
                                 {
                                     result.TGT_LEN = tsugiteLen;
@@ -378,7 +378,7 @@ namespace K_RC_SERVER.Calc
                         default:
                             // As in pattern 1, only the sign of tgtKasho is used and TGT_KASHO is
                             // left as it was.
-                            decimal tgtKasho = CommonUtility.M_Round(sCal.dKaidaka / tgtKeisu2, 0, 2) * tgtKeisu3 + tgtKeisu1;
+                            decimal tgtKasho = tgtKeisu2 != 0 ? CommonUtility.M_Round(sCal.dKaidaka / tgtKeisu2, 0, 2) * tgtKeisu3 + tgtKeisu1 : 0;
                             if (tgtKasho > 0)
                             {
                                 result.TGT_LEN = tsugiteLen;
