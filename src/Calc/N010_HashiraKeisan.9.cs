@@ -26,7 +26,7 @@ namespace K_RC_SERVER.Calc
                 ms.TEKIN_LEN = H.KOSOKU_LEN_METER;
                 // The bar count is the story height divided by the pitch, rounded by M_Round with
                 // arguments 0 and 2. For example, 3.0 / 0.15 gives 20 bars per column.
-                ms.TEKIN_HON = (int)CommonUtility.M_Round((sCal.dKaidaka / ckitm), 0, 2);
+                ms.TEKIN_HON = (ckitm == 0) ? 0 : (int)CommonUtility.M_Round((sCal.dKaidaka / ckitm), 0, 2);
                 ms.TEKIN_BAISU = sCal.iDaisu;
                 ms.TEKIN_KASHO = H.KOSOKU_HON;
                 ms.HIDARI_TEI_LEN = 0;
