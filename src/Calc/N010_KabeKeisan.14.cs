@@ -466,6 +466,10 @@ namespace K_RC_SERVER.Calc
                         case "W":
                         case "BW":
                             sCal.yokokinHonsuKeisu = 0;
+                            if (kabeKijun.WARI_HANI_TYPE == 1)
+                            {
+                                sCal.waritsukeKabedaka -= 0.05m;
+                            }
                             break;
                         default:
                             sCal.yokokinHonsuKeisu = 1;
