@@ -484,7 +484,7 @@ namespace K_RC_SERVER.Calc
 
 					//取り合い相手の情報をセットする
 					//直下の壁（当壁との関係は当レベルの取り合い壁壁）
-					udtKabeListIndex = GetKabeListidx(M.JOIN_BUI_MOJI_SHITA, M.JOIN_KIGO_SHITA, M.KAI_SEQ.Value + 1, 0);
+					udtKabeListIndex = GetKabeListidx(M.JOIN_BUI_MOJI_SHITA, M.JOIN_KIGO_SHITA, M.KAI_SEQ.Value - 1, 0);
 
 					if (null != udtKabeListIndex)
 					{
