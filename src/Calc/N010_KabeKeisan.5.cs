@@ -404,7 +404,7 @@ namespace K_RC_SERVER.Calc
                                 break;
 
                             case SHORI.STEP4:
-                                ret = sCal.kabedaka;
+                                ret = UCHI_SUNPO_METER_ROUND20;
                                 break;
 
                             case SHORI.STEP2:
