@@ -632,7 +632,7 @@ namespace K_RC_SERVER.Calc
                     iKei = KL.SOTO_YOKOKIN_KEI_1 ?? 0;
                     iHon = getCalTetsuYokokinTekinHon(3, dPitch / 2.0m);
                     //2020/04/01 KASHO 修正
-                    iKasho = 1;
+                    iKasho = sCal2.iHTKasho;
                     setCalTetsuYokoShukinDataSb3(getTekinName(iTI_YOKOKIN_B_SOTO_1), sZai, iKei, iHon, iKasho);
 
                     //径2かつ二段分
