@@ -47,7 +47,7 @@ namespace K_RC_SERVER.Calc
             decimal dChohen1 = D.DANMEN_CHOHEN_1_METER ?? 0; //断面長辺
             decimal dChohen2 = sCal.DANMEN_CHOHEN_2_METER;
             decimal dTanhen1 = D.DANMEN_TANPEN_1_METER ?? 0; //断面短辺
-            decimal dTanhen2 = D.DANMEN_TAKASA_2_METER ?? 0; //断面短辺
+            decimal dTanhen2 = sCal.DANMEN_TANPEN_2_METER; //断面短辺
             decimal dTaka2 = D.DANMEN_TAKASA_2_METER ?? 0; //拡幅
 
             // A shape code not listed here creates no side members. The bottom slab below is still
@@ -463,7 +463,7 @@ namespace K_RC_SERVER.Calc
                     setCalKataRnMainSb(sCal.h_kata_cd_1, 1);
                     if (sCal.h_kata_cd_1 != sCal.h_kata_cd_2)
                     {
-                        setCalKataRnMainSb(sCal.h_kata_cd_1, 1);
+                        setCalKataRnMainSb(sCal.h_kata_cd_2, 2);
                     }
                     break;
                 //L字
