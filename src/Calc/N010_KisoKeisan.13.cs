@@ -123,9 +123,8 @@ namespace K_RC_SERVER.Calc {
 
                         case 4:
                             if (sCal.h_kata_cd_1 != sCal.h_kata_cd_2) {
-                                // Here "J" step 4 takes dTnbCalC on differing codes alone and does
-                                // not call getCalKataCheck1, unlike step 2. Both conditions should
-                                // be checked before changing either one.
+                                // Here "J" step 4 takes dTnbCalC on differing codes alone;
+                                // setCalKataRnMain asks for it only when getCalKataCheck1 passes.
                                 vCal = sCal.dTnbCalC;
                             }
                             break;
@@ -326,12 +325,14 @@ namespace K_RC_SERVER.Calc {
                             break;
 
                         case 2:
-                            // "I" step 2 is not doubled on equal codes. It takes TK3 in that case
-                            // and falls back to TK1 - TK2 when the codes differ.
-                            if (sCal.h_kata_cd_1 == sCal.h_kata_cd_2) {
-                                vCal = TK3;
-                            } else {
-                                vCal = TK1 - TK2;
+                            // "I" step 2 gives the other side's width only when the kata codes
+                            // differ, with the same height-3 fallback as step 1.
+                            if (sCal.h_kata_cd_1 != sCal.h_kata_cd_2) {
+                                if ((TK1 == 0) && (TK2 == 0)) {
+                                    vCal = TK3;
+                                } else {
+                                    vCal = TK1 - TK2;
+                                }
                             }
 
                             break;
@@ -500,9 +501,9 @@ namespace K_RC_SERVER.Calc {
                             break;
 
                         case 3:
-                            // "H" step 3 takes its clamp width from the bottom tanpen width, not
-                            // from a section height, unlike step 2 of "G".
-                            uKeisan.WAKU_HABA = sCal.DANMEN_TANPEN_2_METER;   //クランプ外幅
+                            // "H" step 3 takes its clamp width from section height 2, as in step 2
+                            // of "G".
+                            uKeisan.WAKU_HABA = R.DANMEN_TAKASA_2_METER ?? 0;   //クランプ外幅
                             uKeisan.WAKU_LEN = TPB * 2;                       //クランプ長さ
                             break;
                     }
@@ -541,9 +542,8 @@ namespace K_RC_SERVER.Calc {
                                 uKeisan.WAKU_HABA = (TK1 - TK2 - (R.DANMEN_TAKASA_4_METER ?? 0));   //クランプ外幅
                             }
 
-                            // In "J" the length always uses the left tanpen A, whichever side was
-                            // passed in. TPA is not used in this case.
-                            uKeisan.WAKU_LEN = sCal.dHidariTnbA * 2;              //クランプ長さ
+                            // In "J" the length uses tanpen A of the side that was passed in.
+                            uKeisan.WAKU_LEN = TPA * 2;              //クランプ長さ
                             break;
 
                         case 2:
@@ -556,10 +556,9 @@ namespace K_RC_SERVER.Calc {
                                     dx = (double)(TK4 * TK4);
                                     dy = (double)((DM1 - DM2) / 2);
                                     dy *= dy;
-                                    // Unlike the "H" slope case, the "J" slope width is doubled,
-                                    // so the same section gives twice the width. For example, 0.50
-                                    // becomes 1.00.
-                                    dz = Math.Sqrt(dx + dy) * 2;
+                                    // As in the "H" slope case, the "J" slope width is taken for
+                                    // one side only.
+                                    dz = Math.Sqrt(dx + dy);
                                     uKeisan.WAKU_HABA = (decimal)dz;         //クランプ外幅
                                     uKeisan.WAKU_LEN = TPA + TPB;            //クランプ長さ
                                 }
