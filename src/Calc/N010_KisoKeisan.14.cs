@@ -153,7 +153,7 @@ namespace K_RC_SERVER.Calc
                             tgtRec = keisanRenzokuKiso
                                 .FirstOrDefault(
                                     x => (x.KAI_SEQ == K.KAI_SEQ)
-                                        && (x.KIGO == K.HIDARI_KIGO));
+                                        && (x.KIGO == K.MIGI_KIGO));
                             if (tgtRec != null)
                             {
                                 zai = CommonUtility.IsNullSpace(tgtRec.KATASHU_CD);
