@@ -334,15 +334,15 @@ namespace K_RC_SERVER.Calc
                     case "B":
                         if (uTB_Sb2[1].tekin_kei == 0)
                         {
-                            // For a single row the count has no +1 and uses only the second
-                            // section length.
+                            // For one row or two the count has no +1 and uses only the second
+                            // section length; Sb1 counts the difference of the two lengths.
                             hon = CommonUtility.M_Round(kichouB / ttbpit, 0, 1);
                             uTB_Sb2[0].tekin_hon = (int)hon;
                             uTB_Sb2[1].tekin_hon = 0;
                         }
                         else
                         {
-                            hon = CommonUtility.M_Round((kichouA - kichouB) / ttbpit, 0, 1) / 2M;
+                            hon = CommonUtility.M_Round(kichouB / ttbpit, 0, 1) / 2M;
                             uTB_Sb2[0].tekin_hon = (int)CommonUtility.M_Round(hon, 0, 1);
                             uTB_Sb2[1].tekin_hon = (int)hon;
                         }
