@@ -435,9 +435,9 @@ namespace K_RC_SERVER.Calc
             uTLh2.T.tgt_kasho = CalTsugiteKasho(uTLh2.T.tekin_kei ?? 0, uTLh2.T.tekin_len ?? 0, uTLh2.T.tei_len ?? 0); //жџфтИЎжџфуЦЅугду╣ЮсЃ╗тѕФ№йдуюї
             if (uTLh2.T.tgt_kasho > 0)
             {
-                // Only this group asks for the length under the TEN_TSUKIA_TGT kind; the other
-                // three edge-bar groups use HAKAMA_TGT.
-                uTLh2.T.tgt_len = getKisoTeichakuTsugiteNagasa(eTEI_TGT.TEN_TSUKIA_TGT, (string)uTLh2.T.zai_cd, uTLh2.T.tekin_kei ?? 0);//сЃ╗сЃ╗У╝ћтЪџт┤ЏжўфсЃ╗жЊ╗у╣ЮРђ╗сЃ╗сѓЅсЃ╗у╣ЮРЅАуююуЂФЧЋу╣ЮРђ╗сЃ╗»
+                // This group asks for the length under the HAKAMA_TGT kind, like the other
+                // three edge-bar groups.
+                uTLh2.T.tgt_len = getKisoTeichakuTsugiteNagasa(eTEI_TGT.HAKAMA_TGT, (string)uTLh2.T.zai_cd, uTLh2.T.tekin_kei ?? 0);//сЃ╗сЃ╗У╝ћтЪџт┤ЏжўфсЃ╗жЊ╗у╣ЮРђ╗сЃ╗сѓЅсЃ╗у╣ЮРЅАуююуЂФЧЋу╣ЮРђ╗сЃ╗»
             }
             else
             {
