@@ -79,7 +79,7 @@ namespace K_RC_SERVER.Calc
                 case "C":
                     //(1)断面高さ╂╂╂
                     //a)(2)<d1＊2･(d3-(Cc))・・・・・・・・・・内側引張鉄筋重ね長さ
-                    uTShTnb1.T.tekin_len = getCala2b2(dTB2, dL2_) + dTB1 - dTB2 + 2 * (dTA1 - sCal.dBkinTanpenTachiagari);
+                    uTShTnb1.T.tekin_len = dTB1 + 2 * (dTA1 - sCal.dBkinTanpenTachiagari);
                     //a)(7)<√((d4/2)2+(L2/2)2)+(d1-d4)+2･(d3-(Cc))・・・・・・・・・内側引張鉄筋重ね長さ
                     uTShTnb2.T.tekin_len = getCala2b2(dTB2, dL2_) + dTB1 - dTB2 + 2 * (dTA1 - sCal.dBkinTanpenTachiagari);
                     //a)(2)<L2･･・・・・・・・・・・・・・・内側引張鉄筋重ね長さ（軸方向引張鉄筋）
