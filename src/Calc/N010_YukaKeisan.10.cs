@@ -419,13 +419,13 @@ namespace K_RC_SERVER.Calc
                 return;
             }
 
-            // The null test lets a missing value through to the cast as well as any nonzero value.
-            if (H.KOSHO_BUN_SOKO_SUNPO_X_METER != 0 || H.KOSHO_BUN_SOKO_SUNPO_X_METER == null)
+            // Only a set, nonzero value reaches the cast; a missing value is skipped.
+            if (H.KOSHO_BUN_SOKO_SUNPO_X_METER != 0 && H.KOSHO_BUN_SOKO_SUNPO_X_METER != null)
             {
                 setKoshoKataSb((decimal)H.KOSHO_BUN_SOKO_SUNPO_X_METER, (decimal)H.KOSHO_BUN_SOKO_SUNPO_Y_METER, (int)H.KASHO, 1);
             }
 
-            if (H.KOSHO_BUN_SOKUMEN_ATSU_METER != 0 || H.KOSHO_BUN_SOKUMEN_ATSU_METER == null)
+            if (H.KOSHO_BUN_SOKUMEN_ATSU_METER != 0 && H.KOSHO_BUN_SOKUMEN_ATSU_METER != null)
             {
                 setKoshoKataSb((decimal)H.KOSHO_BUN_SOKUMEN_ATSU_METER, (decimal)H.KOSHO_BUN_TEIMEN_LEN_METER, (int)H.KASHO, 1);
             }
