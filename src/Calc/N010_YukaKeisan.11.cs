@@ -337,9 +337,9 @@ namespace K_RC_SERVER.Calc
                             d.WAKU_HABA = sCal.dHanchiTanpen;
                             d.WAKU_LEN = Y.TANPEN_HANCHI_SEI_METER.Value;
                             d.WAKU_KASHO = 1;
-                            // This short-side record sets WIRE_BAISU, whereas the long-side record
-                            // below sets WAKU_BAISU.
-                            d.WIRE_BAISU = 1;
+                            // This short-side record sets WAKU_BAISU, as does the long-side record
+                            // below.
+                            d.WAKU_BAISU = 1;
                             d.PC_KBN_CD = "0";
                             d.PC_KBN_CD_SUB = "0";
                             SetKeisanRecord(d);
