@@ -86,7 +86,7 @@ namespace K_RC_SERVER.Calc
                     d = CalTeichakuTsugiteNagasa(uVoidKijun.VOID_SHITA_YOT_DB_TYPE.Value, uVoidKijun.VOID_SHITA_YOT_DB_TYPE.Value, uVoidKijun.VOID_SHITA_YOT_DB_KBAI.Value, uVoidKijun.VOID_SHITA_YOT_DB_LEN.Value, sConcd, sZaicd, l);
                     break;
                 case eTEI_TGT.VOID_UWA_YOT_RB:
-                    d = CalTeichakuTsugiteNagasa(uVoidKijun.VOID_UWA_YOT_DB_TYPE.Value, 0, uVoidKijun.VOID_UWA_YOT_RB_KBAI.Value, uVoidKijun.VOID_UWA_YOT_RB_LEN.Value, sConcd, sZaicd, l);
+                    d = CalTeichakuTsugiteNagasa(uVoidKijun.VOID_UWA_YOT_RB_TYPE.Value, 0, uVoidKijun.VOID_UWA_YOT_RB_KBAI.Value, uVoidKijun.VOID_UWA_YOT_RB_LEN.Value, sConcd, sZaicd, l);
                     break;
                 case eTEI_TGT.VOID_SHITA_YOT_RB:
                     d = CalTeichakuTsugiteNagasa(uVoidKijun.VOID_SHITA_YOT_RB_TYPE.Value, 0, uVoidKijun.VOID_SHITA_YOT_RB_KBAI.Value, uVoidKijun.VOID_SHITA_YOT_RB_LEN.Value, sConcd, sZaicd, l);
