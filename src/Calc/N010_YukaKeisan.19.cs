@@ -339,8 +339,8 @@ namespace K_RC_SERVER.Calc
             int iKei = 0, iswe = 0;
 
             if (sCal.iXYTeiShiji == 0) return;
-            // .Value throws when KATA_HOKYO_HON is null. A count of 0 writes nothing.
-            if (Y.KATA_HOKYO_HON.Value == 0) return;
+            // A null KATA_HOKYO_HON falls through to the default. A count of 0 writes nothing.
+            if (Y.KATA_HOKYO_HON == 0) return;
             // Only "S" or "W" continue; they give a default of 1 or 2 bars. A positive
             // KATA_HOKYO_HON then overrides that default.
             switch (CommonUtility.IsNullSpace(Y.SWE_KBN))
