@@ -146,7 +146,7 @@ namespace K_RC_SERVER.Calc {
             iKei = 0;
 
             // たんぺん上端1
-            if (Y.TANPEN_UWA_TAN_KEI_1 != 0) {
+            if ((Y.TANPEN_UWA_TAN_KEI_1 ?? 0) != 0) {
                 sZai = Y.TANPEN_UWA_TAN_ZAI_CD_1;
                 iKei = Y.TANPEN_UWA_TAN_KEI_1.Value;
             }
@@ -217,7 +217,7 @@ namespace K_RC_SERVER.Calc {
             }
 
             // 補強筋の径指定があればそれを優先
-            if (Y.KATA_HOKYO_KEI != 0) {
+            if ((Y.KATA_HOKYO_KEI ?? 0) != 0) {
                 sZai = Y.KATA_HOKYO_ZAI_CD;
                 iKei = Y.KATA_HOKYO_KEI.Value;
                 return;
