@@ -306,11 +306,11 @@ namespace K_RC_SERVER.Calc
                     {
                         if (0 < iColumn && (iColumn <= 3))
                         {
-                            uVTLine[i].uPtn[iPtn].dTknLen = uVoidL.dL3[0] + uVoidL.dL6[0];
+                            uVTLine[i].uPtn[iPtn].dTknLen = uVoidL.dL4[0] + uVoidL.dL6[0];
                         }
                         else
                         {
-                            uVTLine[i].uPtn[iPtn].dTknLen = uVoidL.dL3[1] + uVoidL.dL6[1];
+                            uVTLine[i].uPtn[iPtn].dTknLen = uVoidL.dL4[1] + uVoidL.dL6[1];
                         }
                         uVTLine[i].uPtn[iPtn].dTeiL1 = getVoidCalTeichakuTypeB(
                             uVTLine[i].uPtn[iPtn].sZai1,
