@@ -651,8 +651,8 @@ namespace K_RC_SERVER.Calc
                         this.sCal.sTgtshijiChohen = this.H.TGT_SHIJI_Y;
                         if (!this.sCal.bVoidFlg)
                         {
-                            if (CommonUtility.IsNullSpace(this.H.TEI_KBN_X_1) != "" ||
-                                CommonUtility.IsNullSpace(this.H.TEI_KBN_X_2) != "")
+                            if (CommonUtility.IsNullSpace(this.H.TEI_KBN_X_1) == "" ||
+                                CommonUtility.IsNullSpace(this.H.TEI_KBN_X_2) == "")
                             {
                                 this.sCal.iJoinTanpen = 2;
                             }
@@ -661,8 +661,8 @@ namespace K_RC_SERVER.Calc
                                 this.sCal.iJoinTanpen = 1;
                             }
 
-                            if (CommonUtility.IsNullSpace(this.H.TEI_KBN_Y_1) != "" ||
-                                CommonUtility.IsNullSpace(this.H.TEI_KBN_Y_2) != "")
+                            if (CommonUtility.IsNullSpace(this.H.TEI_KBN_Y_1) == "" ||
+                                CommonUtility.IsNullSpace(this.H.TEI_KBN_Y_2) == "")
                             {
                                 this.sCal.iJoinChohen = 2;
                             }
