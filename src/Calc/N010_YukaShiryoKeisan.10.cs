@@ -419,10 +419,12 @@ namespace K_RC_SERVER.Calc {
 			rec.ZAI_CD = sZai;
 			rec.TEKIN_KEI = iKei;
 			rec.TEKIN_LEN = CommonUtility.MRnd20( this.getCalTeiLenCase1( recYLall ) );
-			// Unlike patterns 1, 2 and 4, this pattern has no early return on a zero or null bar
-			// count. Anchorage, joint count and joint length are still worked out and the record
-			// is still passed on with that count.
+			// As in patterns 1, 2 and 4, a zero or null bar count returns before anything is
+			// recorded.
 			rec.TEKIN_HON = this.getCalShukinTekinHonCase22( eTekinShu, eTekinDS, eUdfg, recYLall );
+			if(rec.TEKIN_HON == 0 || null == rec.TEKIN_HON) {
+				return;
+			}
 			decimal dCalc = this.getCalShukinTeiLen( iTypeTekinLen, sZai, iKei, recYLall, ref rec );
 			rec.TEI_LEN = CommonUtility.MRnd20( dCalc );
 			// TEKIN_KEI.Value and TEKIN_LEN.Value throw InvalidOperationException if either is
