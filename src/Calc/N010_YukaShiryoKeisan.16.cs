@@ -76,6 +76,7 @@ namespace K_RC_SERVER.Calc
 					r++;
 					_typHead child = new _typHead();
 					child.uYSH = d床面積[r].DeepCopy();                            //親面積内訳データ　面積
+					int iStart = listKeisan5.Count;
 
 					if ((d床面積[r].X_SUNPO != null && d床面積[r].Y_SUNPO != null))
 					{
@@ -98,7 +99,7 @@ namespace K_RC_SERVER.Calc
 					child.M4 = 0;
 					child.M5 = 0;
 
-					foreach (_typKeisan keisan in listKeisan5)
+					foreach (_typKeisan keisan in listKeisan5.Skip(iStart))
 					{
 						child.M5 += keisan.dM_Kei;
 
@@ -229,6 +230,7 @@ namespace K_RC_SERVER.Calc
 						UdtYukaShiryoHiroi sbnToYsh = getCopySobanToYukaShiryo(_sobn床面積[r]);
 						bncnt++;
 						child.uYSH = sbnToYsh.DeepCopy();                            //親面積内訳データ　面積
+						int iStart = listKeisan5.Count;
 						child.M6 = getCalM6(_sobn床面積[r]);
 						if ((_sobn床面積[r].X_SUNPO != null && _sobn床面積[r].Y_SUNPO != null))
 							setCalMxAdd(sbnToYsh, ref listKeisan5, bncnt);
@@ -248,11 +250,11 @@ namespace K_RC_SERVER.Calc
 						}
 
 						child.M5 = 0;
-						foreach (_typKeisan keisan in listKeisan5)
+						foreach (_typKeisan keisan in listKeisan5.Skip(iStart))
 							child.M5 += keisan.dM_Kei;
 
-						// The child is stored as a deep copy. M5 is the running total of
-						// listKeisan5 over all children so far, not only this child.
+						// The child is stored as a deep copy. M5 is the total of the rows this
+						// child added to listKeisan5.
 						ykKeisanChild.Add(child.DeepCopy());   //子要素データセット
 						if (r >= cnt壁芯) break;
 					}
