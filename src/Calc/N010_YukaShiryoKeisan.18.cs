@@ -360,9 +360,9 @@ namespace K_RC_SERVER.Calc
                 // The getter returns the nullable value unchanged, so callers see null until the
                 // setter has run.
                 get { return _ylidx.KATAKIN_FUYO_FLG; }
-                // Any assignment stores false when the flag is unset, whatever value is passed. A
+                // An assignment stores the passed value when the flag is unset. A
                 // flag that is already true or false stays as it is.
-                set { if (_ylidx != null) { if (_ylidx.KATAKIN_FUYO_FLG == null) { _ylidx.KATAKIN_FUYO_FLG = false; } } }
+                set { if (_ylidx != null) { if (_ylidx.KATAKIN_FUYO_FLG == null) { _ylidx.KATAKIN_FUYO_FLG = value; } } }
             }
             /// <summary>
             /// 片持ち上側鉄筋長[式]
