@@ -1114,7 +1114,7 @@ namespace K_RC_SERVER.Calc
                     if (_ylidx == null) return;
                     if (_ylidx.TANPEN_SHIN_SUNPO_METER == null)
                     {
-                        _ylidx.TANPEN_SHIN_SUNPO_METER = 0;
+                        _ylidx.TANPEN_SHIN_SUNPO_METER = value;
                     }
                     else if (value == 0 && _ylidx.TANPEN_SHIN_SUNPO_METER == 0)
                     {
@@ -1135,7 +1135,7 @@ namespace K_RC_SERVER.Calc
                     if (_ylidx == null) return;
                     if (_ylidx.CHOHEN_SHIN_SUNPO_METER == null)
                     {
-                        _ylidx.CHOHEN_SHIN_SUNPO_METER = 0;
+                        _ylidx.CHOHEN_SHIN_SUNPO_METER = value;
                     }
                     else if (value == 0 && _ylidx.CHOHEN_SHIN_SUNPO_METER == 0)
                     {
