@@ -396,8 +396,8 @@ namespace K_RC_SERVER.Calc
         private int getCalShukinTekinHonCase33_4(_typYLall recYLall)
         {
             var recTetsuInfo = recYLall.uWS.uTetsuInfo;
-            // dCYUPIT is not checked for zero here, so a zero pitch throws DivideByZeroException.
-            decimal dNum = CommonUtility.M_Round(recTetsuInfo.dW_X / recTetsuInfo.dCYUPIT, 0, 1/*四捨五入*/)
+            // A zero dCYUPIT gives a count of 0.
+            decimal dNum = recTetsuInfo.dCYUPIT == 0 ? 0 : CommonUtility.M_Round(recTetsuInfo.dW_X / recTetsuInfo.dCYUPIT, 0, 1/*四捨五入*/)
                            * 2 * recTetsuInfo.dW_F;
             int iRetVal;
             iRetVal = (int)dNum;
