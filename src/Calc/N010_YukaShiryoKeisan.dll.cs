@@ -332,8 +332,9 @@ namespace K_RC_SERVER.Calc
             // multiplied by dW_F.
             if (!int.TryParse(recYLall.uYLI.KATA_SHIJI_KBN, out iTyake)) iTyake = 0;
 
-            // Unlike Case20 and Case21, there is no zero-pitch guard before the divisions below.
+            // As in Case20 and Case21, a zero pitch returns 0 before the divisions below.
             dPit = this.getCalTekinPitmChuo(wClass.iTanChoFlg, eUeShita, recYLall);
+            if (dPit == 0) return (int)dVal;  //'値が０は不正なので箇所数が０を返却する
 
             // '２種類でも中央鉄筋で２種類は無いのでここからは、径一種類
             if (wClass.iTanChoFlg == (int)eTANCHO.短辺)
