@@ -711,8 +711,8 @@ namespace K_RC_SERVER.Calc
             if (sCalGrp.iG_Edaban == 1)
             {
                 sCalGrp.sGK_T_Siji = recLWNew.uzsK.TANI_SHIJI_KBN;
-                sCalGrp.dGK_Nagasa1 = recLWNew.uzsK.LEN_1 == null ? 0 : recLWNew.uzsK.LEN_1.Value;
-                sCalGrp.dGK_Nagasa2 = recLWNew.uzsK.LEN_2 == null ? 0 : recLWNew.uzsK.LEN_2.Value;
+                sCalGrp.dGK_Nagasa1 = (recLWNew.uzsK.LEN_1 == null || recLWNew.uzsK.LEN_1.Value == 0) ? 1 : recLWNew.uzsK.LEN_1.Value;
+                sCalGrp.dGK_Nagasa2 = (recLWNew.uzsK.LEN_2 == null || recLWNew.uzsK.LEN_2.Value == 0) ? 1 : recLWNew.uzsK.LEN_2.Value;
             }
             else
             {
@@ -1778,7 +1778,7 @@ namespace K_RC_SERVER.Calc
             if (lstK != null && lstK.Count() > 0)
             {
                 // 先頭行の単位指示区分で取付数量を算出
-                var uzsTop = lstK.Where(x => x.EDABAN == 1).First();
+                var uzsTop = lstK.Where(x => x.EDABAN == 1).FirstOrDefault();
                 if (uzsTop != null)
                 {
                     setCalHiroiSuryo(lstH, uzsTop.TANI_SHIJI_KBN);
