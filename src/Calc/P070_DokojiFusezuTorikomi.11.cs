@@ -190,10 +190,10 @@ namespace K_RC_SERVER.Calc
                                 break;
                             case "B":
                                 {
-                                    // A zero short side leaves both sides at 0, because the Y side
+                                    // A zero short or long side leaves both sides at 0, because the Y side
                                     // was reset before the switch. The row then gets "0*0"-style
                                     // formulas. The same holds for shapes C to F.
-                                    if (WK_DataIndex.DANMEN_TANPEN_1_METER == 0)
+                                    if (WK_DataIndex.DANMEN_TANPEN_1_METER == 0 || WK_DataIndex.DANMEN_CHOHEN_1_METER == 0)
                                     {
                                         dKAKAKU_XHANKEI = 0;
                                         break;
@@ -228,7 +228,7 @@ namespace K_RC_SERVER.Calc
                                 break;
                             case "C":
                                 {
-                                    if (WK_DataIndex.DANMEN_TANPEN_1_METER == 0)
+                                    if (WK_DataIndex.DANMEN_TANPEN_1_METER == 0 || WK_DataIndex.DANMEN_CHOHEN_1_METER == 0)
                                     {
                                         dKAKAKU_XHANKEI = 0;
                                         break;
@@ -254,7 +254,7 @@ namespace K_RC_SERVER.Calc
                                 break;
                             case "D":
                                 {
-                                    if (WK_DataIndex.DANMEN_TANPEN_1_METER == 0)
+                                    if (WK_DataIndex.DANMEN_TANPEN_1_METER == 0 || WK_DataIndex.DANMEN_CHOHEN_1_METER == 0)
                                     {
                                         dKAKAKU_XHANKEI = 0;
                                         break;
@@ -282,7 +282,7 @@ namespace K_RC_SERVER.Calc
                                 break;
                             case "E":
                                 {
-                                    if (WK_DataIndex.DANMEN_TANPEN_1_METER == 0)
+                                    if (WK_DataIndex.DANMEN_TANPEN_1_METER == 0 || WK_DataIndex.DANMEN_CHOHEN_1_METER == 0)
                                     {
                                         dKAKAKU_XHANKEI = 0;
                                         break;
@@ -305,7 +305,7 @@ namespace K_RC_SERVER.Calc
                                 break;
                             case "F":
                                 {
-                                    if (WK_DataIndex.DANMEN_TANPEN_1_METER == 0)
+                                    if (WK_DataIndex.DANMEN_TANPEN_1_METER == 0 || WK_DataIndex.DANMEN_CHOHEN_1_METER == 0)
                                     {
                                         dKAKAKU_XHANKEI = 0;
                                         break;
