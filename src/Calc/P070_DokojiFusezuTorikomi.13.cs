@@ -257,7 +257,7 @@ namespace K_RC_SERVER.Calc
                                 if ((decimal.Parse(String.IsNullOrEmpty(wkTmp_BaseLine_L) ?
                                     "0" : wkTmp_BaseLine_L) / 10000m
                                     - ((decimal)tmp_Hari_Out.nBSize[1]) / 10000m
-                                    + decimal.Parse(String.IsNullOrEmpty(wkTmp_BaseLine_Center) ? "0" : wkTmp_BaseLine_Center))
+                                    + decimal.Parse(String.IsNullOrEmpty(wkTmp_BaseLine_Center) ? "0" : wkTmp_BaseLine_Center) / 10000m)
                                     == ((decimal.Parse(String.IsNullOrEmpty(wkTmp_csvSoban_to_sales_S.cFlatval) ? "0" : wkTmp_csvSoban_to_sales_S.cFlatval)) / 10000m - wkTmp_dBolHei_S))
                                 {
                                     WK_calc_shiki_tmp = WK_calc_shiki_tmp + "-" + WK_STEP_HEI_S_L.ToString(stFORMAT_KEISAN_RESULT);
@@ -283,7 +283,7 @@ namespace K_RC_SERVER.Calc
                                 if ((decimal.Parse(String.IsNullOrEmpty(wkTmp_BaseLine_R) ?
                                     "0" : wkTmp_BaseLine_R) / 10000m
                                     - ((decimal)tmp_Hari_Out.nBSize[1]) / 10000m
-                                    + decimal.Parse(String.IsNullOrEmpty(wkTmp_BaseLine_Center) ? "0" : wkTmp_BaseLine_Center))
+                                    + decimal.Parse(String.IsNullOrEmpty(wkTmp_BaseLine_Center) ? "0" : wkTmp_BaseLine_Center) / 10000m)
                                     == ((decimal.Parse(String.IsNullOrEmpty(wkTmp_csvSoban_to_sales_E.cFlatval) ?
                                     "0" : wkTmp_csvSoban_to_sales_E.cFlatval)) / 10000m - wkTmp_dBolHei_E))
                                 {
