@@ -298,10 +298,10 @@ namespace K_RC_SERVER.Calc
                                         // metres, plus cPlusThick[2]. Slab side: cFlatval in mm
                                         // over 1000, minus slab thickness. Example: SL 0, depth
                                         // 0.6, plus 0 gives -0.6; slab flat -300 with thickness
-                                        // 0.3 also gives -0.6, so it matches. Plus is added
-                                        // without dividing by 1000, unlike the other millimetre
-                                        // values.
-                                        if (decimal.Parse(string.IsNullOrEmpty(SlSta) ? "0" : SlSta) / 1000 - (WK_HariListIndex.HARI_SEI_METER ?? 0) + decimal.Parse(string.IsNullOrEmpty(Plus) ? "0" : Plus)
+                                        // 0.3 also gives -0.6, so it matches. Plus is in
+                                        // millimetres and is divided by 1000 like the other
+                                        // millimetre values.
+                                        if (decimal.Parse(string.IsNullOrEmpty(SlSta) ? "0" : SlSta) / 1000 - (WK_HariListIndex.HARI_SEI_METER ?? 0) + decimal.Parse(string.IsNullOrEmpty(Plus) ? "0" : Plus) / 1000
                                             == decimal.Parse(string.IsNullOrEmpty(WK_tmp_Soban_CSV.cFlatval) ? "0" : WK_tmp_Soban_CSV.cFlatval) / 1000 - ConBFlrLenAtsu
                                          )
                                         {
@@ -340,7 +340,7 @@ namespace K_RC_SERVER.Calc
                                         // left end but uses cSL[1]. Because SlSta equals SlEnd in
                                         // this branch, the two ends differ only in slab ID and
                                         // adjoining length.
-                                        if (decimal.Parse(string.IsNullOrEmpty(SlEnd) ? "0" : SlEnd) / 1000 - (WK_HariListIndex.HARI_SEI_METER ?? 0) + decimal.Parse(string.IsNullOrEmpty(Plus) ? "0" : Plus)
+                                        if (decimal.Parse(string.IsNullOrEmpty(SlEnd) ? "0" : SlEnd) / 1000 - (WK_HariListIndex.HARI_SEI_METER ?? 0) + decimal.Parse(string.IsNullOrEmpty(Plus) ? "0" : Plus) / 1000
                                             == decimal.Parse(string.IsNullOrEmpty(WK_tmp_Soban_CSV.cFlatval) ? "0" : WK_tmp_Soban_CSV.cFlatval) / 1000 - ConBFlrLenAtsu
                                          )
                                         {
