@@ -96,6 +96,7 @@ namespace K_RC_SERVER.Calc
                 // The second side repeats the first side's check, using index 1 of cSL and
                 // nConBFlrID.
                 decHariSiten = decimal.Parse(string.IsNullOrEmpty(WK_Normal_Hari_Out.cSL[1]) ? "0" : WK_Normal_Hari_Out.cSL[1]) - decHariFloatValue2;
+                decSobanFloatValue = 0.0m;
                 WK_Soban_CSV = listXMLNormalSobanOutput[kutaiId].Where(y => y.lID == WK_Normal_Hari_Out.nConBFlrID[1]).FirstOrDefault();
 
                 if (WK_Soban_CSV == null)
