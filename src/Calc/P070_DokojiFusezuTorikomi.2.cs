@@ -135,6 +135,7 @@ namespace K_RC_SERVER.Calc
                 // string.Empty. Only the lookups listed here contribute keys.
                 kutaiIdList.UnionWith(this.listXMLHariOutput.Select(x => x.Key));
                 kutaiIdList.UnionWith(this.listXMLDokuritsuKisoOutPut.Select(x => x.Key));
+                kutaiIdList.UnionWith(this.listXMLRenzokuKisoOutput.Select(x => x.Key));
                 kutaiIdList.UnionWith(this.listXMLYukaOutput.Select(x => x.Key));
                 kutaiIdList.UnionWith(this.listXMLSobanOutput.Select(x => x.Key));
                 kutaiIdList.UnionWith(this.listXMLSukitoriOutput.Select(x => x.Key));
