@@ -311,6 +311,10 @@ namespace K_RC_SERVER.Calc
                         var WK_tmp_Fnd = dojReadDokojiFusezuData.DokuritsuKisoListIndex.Where(y => y.KAI_SEQ == WK_tmp_KaiSeq &&
                                                                                                    y.KIGO == WK_tmp_Normaru_Dokuritsu.cSpMark
                                                                                              ).FirstOrDefault();
+                        if (WK_tmp_Fnd == null)
+                        {
+                            continue;
+                        }
 
                         // Unlike the output loop, this uses LeftB, so it keeps the leading part of
                         // the grid names.
@@ -320,8 +324,8 @@ namespace K_RC_SERVER.Calc
                         NM_1 = "    " + cosy + "  " + "F" + WK_tmp_Normaru_Dokuritsu.cSpMark;
 
                         // With conversion code 0, the plain section short and long sides are taken
-                        // plus dRpDehaba on both sides. WK_tmp_Fnd is dereferenced with no null
-                        // check, so a missing table entry throws here and below.
+                        // plus dRpDehaba on both sides. A footing with no table entry was skipped
+                        // above, so WK_tmp_Fnd is not null here.
                         if (WK_tmp_KanSanKbn_Code == 0)
                         {
                             // 直接タンピング
@@ -352,11 +356,11 @@ namespace K_RC_SERVER.Calc
                                     break;
 
                                 // For the trapezoid shapes, the section area WK_Keisu is divided
-                                // by the long side to give an equivalent width. If the short side
-                                // is 0, only the width is set to 0, and the length stays 0 from
-                                // initialisation.
+                                // by the long side to give an equivalent width. If the short or
+                                // long side is 0, only the width is set to 0, and the length stays
+                                // 0 from initialisation.
                                 case "B":     // 台形（直）
-                                    if (WK_tmp_Fnd.DANMEN_TANPEN_1_METER == 0)
+                                    if (WK_tmp_Fnd.DANMEN_TANPEN_1_METER == 0 || WK_tmp_Fnd.DANMEN_CHOHEN_1_METER == 0)
                                     {
                                         WK_tmp_Fnd_x = 0;
                                     }
@@ -375,7 +379,7 @@ namespace K_RC_SERVER.Calc
                                     break;
 
                                 case "C":     // 台形（中）
-                                    if (WK_tmp_Fnd.DANMEN_TANPEN_1_METER == 0)
+                                    if (WK_tmp_Fnd.DANMEN_TANPEN_1_METER == 0 || WK_tmp_Fnd.DANMEN_CHOHEN_1_METER == 0)
                                     {
                                         WK_tmp_Fnd_x = 0;
                                     }
@@ -392,7 +396,7 @@ namespace K_RC_SERVER.Calc
                                     break;
 
                                 case "D":     // 台形（左）
-                                    if (WK_tmp_Fnd.DANMEN_TANPEN_1_METER == 0)
+                                    if (WK_tmp_Fnd.DANMEN_TANPEN_1_METER == 0 || WK_tmp_Fnd.DANMEN_CHOHEN_1_METER == 0)
                                     {
                                         WK_tmp_Fnd_x = 0;
                                     }
@@ -411,7 +415,7 @@ namespace K_RC_SERVER.Calc
 
 
                                 case "E":     // 台形（右）
-                                    if (WK_tmp_Fnd.DANMEN_TANPEN_1_METER == 0)
+                                    if (WK_tmp_Fnd.DANMEN_TANPEN_1_METER == 0 || WK_tmp_Fnd.DANMEN_CHOHEN_1_METER == 0)
                                     {
                                         WK_tmp_Fnd_x = 0;
                                     }
@@ -431,7 +435,7 @@ namespace K_RC_SERVER.Calc
                                     break;
 
                                 case "F":         //台形（下）
-                                    if (WK_tmp_Fnd.DANMEN_TANPEN_1_METER == 0)
+                                    if (WK_tmp_Fnd.DANMEN_TANPEN_1_METER == 0 || WK_tmp_Fnd.DANMEN_CHOHEN_1_METER == 0)
                                     {
                                         WK_tmp_Fnd_x = 0;
                                     }
