@@ -143,8 +143,8 @@ namespace K_RC_SERVER.Calc {
                             // the projection in metres. Lifted nullable arithmetic makes the area
                             // null when any size is null, and ?? turns a null area into 0. A null
                             // CHOHEN_1 makes the quotient null, and the width then falls back to 1
-                            // before rounding. A CHOHEN_1 of 0 with a non-null area makes decimal
-                            // division throw DivideByZeroException.
+                            // before rounding. A CHOHEN_1 of 0 gives width 0, like a zero
+                            // TANPEN_1.
                             switch (tmp_Dokuritsu.KEIJO_KBN) {
                                 #region 寸法計算
                                 case " ":
@@ -162,7 +162,7 @@ namespace K_RC_SERVER.Calc {
                                 case "B":
                                     // A zero TANPEN_1 gives width 0. A null TANPEN_1 does not
                                     // equal 0, so it goes through the formula with a null area.
-                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0) {
+                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0 || tmp_Dokuritsu.DANMEN_CHOHEN_1_METER == 0) {
                                         decWidth = 0;
                                     } else {
                                         // Example: TANPEN_1 2.0, CHOHEN_1 3.0, TANPEN_2 1.0,
@@ -178,7 +178,7 @@ namespace K_RC_SERVER.Calc {
                                     }
                                     break;
                                 case "C":
-                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0) {
+                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0 || tmp_Dokuritsu.DANMEN_CHOHEN_1_METER == 0) {
                                         decWidth = 0;
                                     } else {
                                         // Shape "C" is the full rectangle less half of TANPEN_2
@@ -195,7 +195,7 @@ namespace K_RC_SERVER.Calc {
                                     }
                                     break;
                                 case "D":
-                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0) {
+                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0 || tmp_Dokuritsu.DANMEN_CHOHEN_1_METER == 0) {
                                         decWidth = 0;
                                     } else {
                                         // Shape "D" adds a trapezoid on TANPEN_2 to a part on the
@@ -212,7 +212,7 @@ namespace K_RC_SERVER.Calc {
                                     }
                                     break;
                                 case "E":
-                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0) {
+                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0 || tmp_Dokuritsu.DANMEN_CHOHEN_1_METER == 0) {
                                         decWidth = 0;
                                     } else {
                                         // Shape "E" is a trapezoid of height TANPEN_1 / 2 on
@@ -227,7 +227,7 @@ namespace K_RC_SERVER.Calc {
                                     }
                                     break;
                                 case "F":
-                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0) {
+                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0 || tmp_Dokuritsu.DANMEN_CHOHEN_1_METER == 0) {
                                         decWidth = 0;
                                     } else {
                                         // Shape "F" adds three areas before dividing by CHOHEN_1.
@@ -403,7 +403,7 @@ namespace K_RC_SERVER.Calc {
                             var WK_tmp_Width = 0m;
                             // Same shapes as above, but every shape adds twice Hou_Dia and not the
                             // footing's own projection. For shape "E" here, the area is TANPEN_1/2
-                            // * (TANPEN_1/2 * CHOHEN_2).
+                            // * (CHOHEN_1 + CHOHEN_2).
                             switch (tmp_Dokuritsu.KEIJO_KBN) {
                                 #region 寸法計算
                                 case " ":
@@ -415,7 +415,7 @@ namespace K_RC_SERVER.Calc {
                                                    + (Hiroi_Daiyo_Add * 2 / 1000.0m);
                                     break;
                                 case "B":
-                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0) {
+                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0 || tmp_Dokuritsu.DANMEN_CHOHEN_1_METER == 0) {
                                         WK_tmp_Width = 0;
                                     } else {
                                         decimal WK_tmp_Val02 = ((tmp_Dokuritsu.DANMEN_TANPEN_1_METER * tmp_Dokuritsu.DANMEN_CHOHEN_1_METER) -
@@ -426,7 +426,7 @@ namespace K_RC_SERVER.Calc {
                                     }
                                     break;
                                 case "C":
-                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0) {
+                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0 || tmp_Dokuritsu.DANMEN_CHOHEN_1_METER == 0) {
                                         WK_tmp_Width = 0;
                                     } else {
                                         decimal? WK_tmp_Val01 = tmp_Dokuritsu.DANMEN_TANPEN_1_METER * tmp_Dokuritsu.DANMEN_CHOHEN_1_METER;
@@ -440,7 +440,7 @@ namespace K_RC_SERVER.Calc {
                                     }
                                     break;
                                 case "D":
-                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0) {
+                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0 || tmp_Dokuritsu.DANMEN_CHOHEN_1_METER == 0) {
                                         WK_tmp_Width = 0;
                                     } else {
                                         decimal? WK_tmp_Val01 = (tmp_Dokuritsu.DANMEN_CHOHEN_1_METER + tmp_Dokuritsu.DANMEN_CHOHEN_2_METER) *
@@ -454,18 +454,18 @@ namespace K_RC_SERVER.Calc {
                                     }
                                     break;
                                 case "E":
-                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0) {
+                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0 || tmp_Dokuritsu.DANMEN_CHOHEN_1_METER == 0) {
                                         WK_tmp_Width = 0;
                                     } else {
                                         decimal WK_tmp_WDTH2 = (tmp_Dokuritsu.DANMEN_TANPEN_1_METER / 2 *
-                                                        (tmp_Dokuritsu.DANMEN_TANPEN_1_METER / 2 * tmp_Dokuritsu.DANMEN_CHOHEN_2_METER)) ?? 0m;
+                                                        (tmp_Dokuritsu.DANMEN_CHOHEN_1_METER + tmp_Dokuritsu.DANMEN_CHOHEN_2_METER)) ?? 0m;
                                         decimal? WK_tmp_WIDTH2 = WK_tmp_WDTH2 / tmp_Dokuritsu.DANMEN_CHOHEN_1_METER;
                                         WK_tmp_Width = Math.Round(WK_tmp_WIDTH2 ?? 1m, 2, MidpointRounding.AwayFromZero)
                                                        + (Hiroi_Daiyo_Add * 2 / 1000.0m);
                                     }
                                     break;
                                 case "F":
-                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0) {
+                                    if (tmp_Dokuritsu.DANMEN_TANPEN_1_METER == 0 || tmp_Dokuritsu.DANMEN_CHOHEN_1_METER == 0) {
                                         WK_tmp_Width = 0;
                                     } else {
                                         decimal? WK_tmp_Val01 = tmp_Dokuritsu.DANMEN_TANPEN_1_METER * tmp_Dokuritsu.DANMEN_CHOHEN_1_METER;
