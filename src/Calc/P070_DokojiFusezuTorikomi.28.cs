@@ -408,7 +408,7 @@ namespace K_RC_SERVER.Calc {
 										kasa = (decimal)(calcTargetChikiKiso.dGlFudLine + getValGLUmemodoshiMM(wkDokojiOption)) / 1000.0m;
 									}
 								} else {
-									if ((decimal)(calcTargetChikiKiso.dGlFudLine + getValGLUmemodoshiMM(wkDokojiOption)) / 1000.0m >= (dokuritsuKisoListIndex.DANMEN_TAKASA_3_METER ?? 0)) {
+									if ((decimal)(calcTargetChikiKiso.dGlFudLine + getValGLUmemodoshiMM(wkDokojiOption)) / 1000.0m >= (dokuritsuKisoListIndex.DANMEN_TAKASA_1_METER ?? 0) - (dokuritsuKisoListIndex.DANMEN_TAKASA_2_METER ?? 0)) {
 										ハンベツ = (dokuritsuKisoListIndex.DANMEN_TAKASA_1_METER ?? 0) - (dokuritsuKisoListIndex.DANMEN_TAKASA_2_METER ?? 0);
 										kasa = ハンベツ;
 									} else if ((calcTargetChikiKiso.dGlFudLine + getValGLUmemodoshiMM(wkDokojiOption)) < 0) {
