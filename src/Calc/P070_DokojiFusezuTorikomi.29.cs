@@ -88,7 +88,7 @@ namespace K_RC_SERVER.Calc
 
                     // A plain section with a non-zero taper height is written as two terms: the
                     // base block (short1*long1*(h1-h2)) plus the tapered top (h2/6*1.00*X).
-                    if (render_detail.KEIJO_KBN == " " && (render_detail.DANMEN_TAKASA_2_METER ?? 0) != 0)
+                    if (render_detail != null && render_detail.KEIJO_KBN == " " && (render_detail.DANMEN_TAKASA_2_METER ?? 0) != 0)
                     {
                         decimal WK_tmp_1 = 0, WK_tmp_4 = 0;
 
@@ -123,7 +123,7 @@ namespace K_RC_SERVER.Calc
                         // Shape code " " is width*length. "A" halves the short side. For B to F,
                         // WK_tmp1 holds the plan area and WK_tmp3 is 1, so the formula is always
                         // area*1*height. An unknown code leaves both at 0, giving 0*0*height.
-                        switch (render_detail.KEIJO_KBN)
+                        switch (render_detail?.KEIJO_KBN)
                         {
                             case " ":
                                 WK_tmp1 = (render_detail.DANMEN_TANPEN_1_METER ?? 0);
@@ -175,7 +175,7 @@ namespace K_RC_SERVER.Calc
                                 break;
                         }
 
-                        var WK_tmp_X = render_detail.DANMEN_TAKASA_1_METER ?? 0;
+                        var WK_tmp_X = render_detail?.DANMEN_TAKASA_1_METER ?? 0;
 
                         // The two factors use stFORMAT_KEISAN and the height uses
                         // stFORMAT_KEISAN_RESULT, so their decimal places can differ.
