@@ -480,13 +480,17 @@ namespace K_RC_SERVER.Calc
                                     wkFukasa = Decimal.Parse(pl.CPlus.cPlusThick[3] == string.Empty ? "0" : pl.CPlus.cPlusThick[3]) / 10000.0M;
                                     if (!string.IsNullOrEmpty(pl.CPlus.cPlusThick[2]))
                                     {
-                                        // Face 3 runs along Y and is lengthened only by face 2's
-                                        // thickness in this loop.
+                                        // Face 3 runs along Y and is lengthened by face 2's
+                                        // thickness, and by face 0's thickness below.
                                         wkHaba = (hashiraListIndexInf.Y_DANMEN_SUNPO_METER ?? 0) + (Decimal.Parse(pl.CPlus.cPlusThick[2] == string.Empty ? "0" : pl.CPlus.cPlusThick[2]) / 10000.0M);
                                     }
                                     else
                                     {
                                         wkHaba = (hashiraListIndexInf.Y_DANMEN_SUNPO_METER ?? 0);
+                                    }
+                                    if (!string.IsNullOrEmpty(pl.CPlus.cPlusThick[0]))
+                                    {
+                                        wkHaba += Decimal.Parse(pl.CPlus.cPlusThick[0] == string.Empty ? "0" : pl.CPlus.cPlusThick[0]) / 10000.0M;
                                     }
 
                                     calcSiki = wkFukasa.ToString(stFORMAT_KEISAN) + "*" + wkHaba.ToString(stFORMAT_KEISAN) + "*" + wkGl.ToString(stFORMAT_KEISAN);
