@@ -339,10 +339,10 @@ namespace K_RC_SERVER.Calc
                                     WK_Kigo = "-";
                                     WK_SayaVal = lGDow;
                                 }
-                                else if (lGDow + lGDow2 < lGDow2 + lGDow5)
+                                else if (lGDow + lGDow2 < lGDow3 + lGDow5)
                                 {
                                     WK_Kigo = "-";
-                                    WK_SayaVal = lGDow * ((lGDow + lGDow2 - lGDow3) * (lGDow + lGDow2 - lGDow3) / (2 * lGDow5));
+                                    WK_SayaVal = lGDow - (lGDow + lGDow2 - lGDow3) * (lGDow + lGDow2 - lGDow3) / (2 * lGDow5);
                                 }
 
                                 // For example, lGDow3 = 0.5, lGDow2 = 0.2, lGDow5 = 0.4 and beam
@@ -859,14 +859,14 @@ namespace K_RC_SERVER.Calc
                             }
                             else
                             {
-                                WK_Haunch_Haba_L = (tmpHariListIndex.HANCHI_HABA_METER ?? 0) / decimal.Parse(string.IsNullOrEmpty(tmpHariListIndex.HANCHI_LEN_SHIKI) ? "0" : tmpHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m * (decimal.Parse(string.IsNullOrEmpty(tmpHariListIndex.HANCHI_LEN_SHIKI) ? "0" : tmpHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m - lGDow1) + (tmpHariListIndex.HANCHI_HABA_METER ?? 0);
+                                WK_Haunch_Haba_L = (tmpHariListIndex.HANCHI_HABA_METER ?? 0) / (decimal.Parse(string.IsNullOrEmpty(tmpHariListIndex.HANCHI_LEN_SHIKI) ? "0" : tmpHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m) * (decimal.Parse(string.IsNullOrEmpty(tmpHariListIndex.HANCHI_LEN_SHIKI) ? "0" : tmpHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m - lGDow1) + (tmpHariListIndex.HANCHI_HABA_METER ?? 0);
                                 if (tmpHariListIndex.HANCHI_KATA_KBN == "1")
                                 {
                                     WK_Haunch_Haba_L = WK_Haunch_Haba_L / 2;
                                 }
 
-                                strVal1 = (WK_Haunch_Haba_L / 1000.0m).ToString(stFORMAT_KEISAN_RESULT);
-                                strVal2 = (lGDow1 / 1000.0m).ToString(stFORMAT_KEISAN_RESULT);
+                                strVal1 = WK_Haunch_Haba_L.ToString(stFORMAT_KEISAN_RESULT);
+                                strVal2 = lGDow1.ToString(stFORMAT_KEISAN_RESULT);
                             }
                         }
 
@@ -925,14 +925,14 @@ namespace K_RC_SERVER.Calc
                             }
                             else
                             {
-                                WK_Haunch_Haba_R = (tmpHariListIndex.HANCHI_HABA_METER ?? 0) / decimal.Parse(string.IsNullOrEmpty(tmpHariListIndex.HANCHI_LEN_SHIKI) ? "0" : tmpHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m * (decimal.Parse(string.IsNullOrEmpty(tmpHariListIndex.HANCHI_LEN_SHIKI) ? "0" : tmpHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m - lGDow7) + (tmpHariListIndex.HANCHI_HABA_METER ?? 0);
+                                WK_Haunch_Haba_R = (tmpHariListIndex.HANCHI_HABA_METER ?? 0) / (decimal.Parse(string.IsNullOrEmpty(tmpHariListIndex.HANCHI_LEN_SHIKI) ? "0" : tmpHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m) * (decimal.Parse(string.IsNullOrEmpty(tmpHariListIndex.HANCHI_LEN_SHIKI) ? "0" : tmpHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m - lGDow7) + (tmpHariListIndex.HANCHI_HABA_METER ?? 0);
                                 if (tmpHariListIndex.HANCHI_KATA_KBN == "1")
                                 {
                                     WK_Haunch_Haba_R = WK_Haunch_Haba_R / 2;
                                 }
 
-                                strVal1 = (WK_Haunch_Haba_R / 1000.0m).ToString(stFORMAT_KEISAN_RESULT);
-                                strVal2 = (lGDow7 / 1000.0m).ToString(stFORMAT_KEISAN_RESULT);
+                                strVal1 = WK_Haunch_Haba_R.ToString(stFORMAT_KEISAN_RESULT);
+                                strVal2 = lGDow7.ToString(stFORMAT_KEISAN_RESULT);
                             }
                         }
                         outputStr2 = outputStr2 + WK_typeR + strVal3 + "*" + strVal1 + "*" + strVal2;
