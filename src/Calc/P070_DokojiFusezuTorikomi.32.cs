@@ -654,7 +654,7 @@ namespace K_RC_SERVER.Calc
                                                 else
                                                 {
 
-                                                    wkET = (YouRcHariListIndex.HANCHI_HABA_METER ?? 0) / 2;
+                                                    wkET = (YouRcHariListIndex.HANCHI_HABA_METER ?? 0);
                                                 }
 
                                                 if (dojReadDokojiFusezuData.KeisanJoken.KBARI_HANCHI_LEN_CALC_TYPE == 1)
@@ -797,14 +797,14 @@ namespace K_RC_SERVER.Calc
                                                 wkStr2 = wkEB__.ToString(stFORMAT_KEISAN_RESULT);
                                             else
                                             {
-                                                decimal dv = (YouRcHariListIndex.HANCHI_HABA_METER ?? 0) / decimal.Parse(String.IsNullOrEmpty(YouRcHariListIndex.HANCHI_LEN_SHIKI) ? "0" : YouRcHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m * ((decimal.Parse(String.IsNullOrEmpty(YouRcHariListIndex.HANCHI_LEN_SHIKI) ? "0" : YouRcHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m) - wkEB__);
+                                                decimal dv = (YouRcHariListIndex.HANCHI_HABA_METER ?? 0) / (decimal.Parse(String.IsNullOrEmpty(YouRcHariListIndex.HANCHI_LEN_SHIKI) ? "0" : YouRcHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m) * ((decimal.Parse(String.IsNullOrEmpty(YouRcHariListIndex.HANCHI_LEN_SHIKI) ? "0" : YouRcHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m) - wkEB__);
                                                 wkST = dv + (YouRcHariListIndex.HANCHI_HABA_METER ?? 0);
 
                                                 if (YouRcHariListIndex.HANCHI_KATA_KBN == "1")
                                                     wkST = wkST / 2;
 
-                                                wkStr1 = (wkST / 1000.0m).ToString(stFORMAT_KEISAN_RESULT);
-                                                wkStr2 = (wkEB__ / 1000.0m).ToString(stFORMAT_KEISAN_RESULT);
+                                                wkStr1 = wkST.ToString(stFORMAT_KEISAN_RESULT);
+                                                wkStr2 = wkEB__.ToString(stFORMAT_KEISAN_RESULT);
                                             }
                                         }
                                         // Appended as "sign height*width*length". Under any
@@ -862,7 +862,7 @@ namespace K_RC_SERVER.Calc
                                                 wkStr2 = wkEXLEN1.ToString(stFORMAT_KEISAN_RESULT);
                                             else
                                             {
-                                                decimal dv = (YouRcHariListIndex.HANCHI_HABA_METER ?? 0) / decimal.Parse(String.IsNullOrEmpty(YouRcHariListIndex.HANCHI_LEN_SHIKI) ? "0" : YouRcHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m * ((decimal.Parse(String.IsNullOrEmpty(YouRcHariListIndex.HANCHI_LEN_SHIKI) ? "0" : YouRcHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m) - wkEXLEN1);
+                                                decimal dv = (YouRcHariListIndex.HANCHI_HABA_METER ?? 0) / (decimal.Parse(String.IsNullOrEmpty(YouRcHariListIndex.HANCHI_LEN_SHIKI) ? "0" : YouRcHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m) * ((decimal.Parse(String.IsNullOrEmpty(YouRcHariListIndex.HANCHI_LEN_SHIKI) ? "0" : YouRcHariListIndex.HANCHI_LEN_SHIKI) / 1000.0m) - wkEXLEN1);
                                                 wkET = dv + (YouRcHariListIndex.HANCHI_HABA_METER ?? 0);
 
                                                 if (YouRcHariListIndex.HANCHI_KATA_KBN == "1")
