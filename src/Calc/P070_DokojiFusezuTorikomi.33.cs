@@ -258,7 +258,10 @@ namespace K_RC_SERVER.Calc
 
                 // Stays in millimetres, unlike the slab path, so depth is converted only when the
                 // formula is built.
-                decimal tmpkinsaichi = (decimal)listXMLListYuka.Where(y => y.cSpType == "S" && y.cSpFloor == WK_tmp_NormalCSV_Yuka.cHfloor && y.cSpMark == WK_tmp_NormalCSV_Yuka.cSpMark).FirstOrDefault().nSize[0];
+                var tmpListYuka = listXMLListYuka.Where(y => y.cSpType == "S" && y.cSpFloor == WK_tmp_NormalCSV_Yuka.cHfloor && y.cSpMark == WK_tmp_NormalCSV_Yuka.cSpMark).FirstOrDefault();
+                if (tmpListYuka == null)
+                    continue;
+                decimal tmpkinsaichi = (decimal)tmpListYuka.nSize[0];
                 // A floor is listed only when the adjusted value is below that size.
                 if (((decimal)(xmlYukaCSV.dGlConcUdThk - getValGLUmemodoshiMM(udtOption)) - tmpkinsaichi) < 0)
                 {
