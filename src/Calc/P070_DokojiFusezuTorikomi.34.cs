@@ -501,7 +501,7 @@ namespace K_RC_SERVER.Calc
             }
 
             // “-”+”KM”
-            if (dicDokojiHiroi.ContainsKey(RCjigyo.礎版空m3) && (dicDokojiHiroi[RCjigyo.礎版空m3].Count() > 0))
+            if (dicDokojiHiroi.ContainsKey(RCjigyo.礎版空m3) && (dicDokojiHiroi[RCjigyo.礎版空m3].Count() > 1))
             {
                 CALC_SHIKI = CALC_SHIKI + "-KM";
             }
