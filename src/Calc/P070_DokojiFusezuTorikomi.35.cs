@@ -45,9 +45,11 @@ namespace K_RC_SERVER.Calc
                     if (dojReadDokojiFusezuData.JigyoBuiSlab.Where(y => y.KIGO == WK_Normal_Yuka.cSpMark && y.SENTAKU_FLG == true).Count() > 0)
                     {
                         // The first size entry of the slab-list record matching type "S", floor
-                        // and mark is taken as the slab depth; FirstOrDefault returning null here
-                        // throws, so every selected slab must have such a record.
-                        decimal BaseD = (decimal)listXMLListYuka.Where(y => y.cSpType == "S" && y.cSpFloor == WK_Normal_Yuka.cHfloor && y.cSpMark == WK_Normal_Yuka.cSpMark).FirstOrDefault().nSize[0];
+                        // and mark is taken as the slab depth; a slab with no such record is skipped.
+                        var tmpListYuka = listXMLListYuka.Where(y => y.cSpType == "S" && y.cSpFloor == WK_Normal_Yuka.cHfloor && y.cSpMark == WK_Normal_Yuka.cSpMark).FirstOrDefault();
+                        if (tmpListYuka == null)
+                            continue;
+                        decimal BaseD = (decimal)tmpListYuka.nSize[0];
                         decimal Conk = (decimal)item.dConcThk;
                         decimal Gravel = (decimal)item.dGravelThk;
                         decimal End = (decimal)item.dEndThk;
@@ -98,21 +100,19 @@ namespace K_RC_SERVER.Calc
 
                             decimal Result;
                             // A negative backfill value adds its magnitude to the depth, while
-                            // zero or a positive value leaves the depth unchanged. For example,
+                            // a positive value is subtracted from it. For example,
                             // depth 3000, backfill -200, layers totalling 2500 gives 700; with
-                            // backfill +200 it gives 500.
+                            // backfill +200 it gives 300.
                             if (Umemodoshi < 0)
                             {
                                 Result = (decimal)(item.dGlConcUdThk + Math.Abs(Umemodoshi)) - (BaseD + Conk + Gravel + End);
                             }
                             else
                             {
-                                Result = (decimal)item.dGlConcUdThk - (BaseD + Conk + Gravel + End);
+                                Result = (decimal)(item.dGlConcUdThk - Umemodoshi) - (BaseD + Conk + Gravel + End);
                             }
 
-                            // Because of the asymmetric backfill handling above, the result can
-                            // still be zero or negative after passing the earlier check, so that
-                            // row is skipped.
+                            // A row whose result is zero or negative is skipped.
                             if (Result > 0)
                             {
                                 // 計算式完成
