@@ -231,7 +231,7 @@ namespace K_RC_SERVER.Calc
                             case "D":
                                 // At a C or D end, half of the neighbouring continuous footing's
                                 // short width is taken off.
-                                keisanHIDARI = (ueHaba.DANMEN_TANPEN_1_METER ?? 0) / 2;
+                                keisanHIDARI = ueHaba != null ? (ueHaba.DANMEN_TANPEN_1_METER ?? 0) / 2 : 0;
                                 break;
                             case "E":
                                 keisanHIDARI = 0;
@@ -254,7 +254,7 @@ namespace K_RC_SERVER.Calc
                         {
                             case "C":
                             case "D":
-                                keisanMIGI = (ueHaba.DANMEN_TANPEN_1_METER ?? 0) / 2;
+                                keisanMIGI = ueHaba != null ? (ueHaba.DANMEN_TANPEN_1_METER ?? 0) / 2 : 0;
                                 break;
                             case "E":
                                 keisanMIGI = 0;
@@ -383,7 +383,7 @@ namespace K_RC_SERVER.Calc
             decimal MigiI = item.MIGI_I / 1000.0m ?? 0;
 
             // If the beam width or length is missing, both formulas become the error marker.
-            if (TempItem.HARI_HABA_METER != null && haba != null)
+            if (TempItem != null && TempItem.HARI_HABA_METER != null && haba != null)
             {
                 // m_MaeHabiki counts the F ends, from 0 to 2.
                 if (item.HIDARI_KBN == "F")
