@@ -228,22 +228,22 @@ namespace K_RC_SERVER.Calc
             }
 
             //各部位の砂利地業厚が同じかどうかを比較する
-            var minPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 1).Select(x => x.JARI_JIGYO_ATSU).First();
-            // Unlike the lookups above, these use First() without a default, so an empty
-            // JigyoKijun for BUI_CD 1, 3, 4 or 2 throws InvalidOperationException here.
-            var maxPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 3).Select(x => x.JARI_JIGYO_ATSU).First();
+            var minPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 1).Select(x => x.JARI_JIGYO_ATSU).DefaultIfEmpty(0).First();
+            // Like the lookups above, these use DefaultIfEmpty(0), so an empty JigyoKijun for
+            // BUI_CD 1, 3, 4 or 2 reads as thickness 0.
+            var maxPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 3).Select(x => x.JARI_JIGYO_ATSU).DefaultIfEmpty(0).First();
 
             // Each nested check compares the foundation thickness with one more part: large beam,
             // then small beam, then base slab. Only when all four match does the formula share one
             // factor.
             if (minPerimeter == maxPerimeter)
             {
-                minPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 1).Select(x => x.JARI_JIGYO_ATSU).First();
-                maxPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 4).Select(x => x.JARI_JIGYO_ATSU).First();
+                minPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 1).Select(x => x.JARI_JIGYO_ATSU).DefaultIfEmpty(0).First();
+                maxPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 4).Select(x => x.JARI_JIGYO_ATSU).DefaultIfEmpty(0).First();
                 if (minPerimeter == maxPerimeter)
                 {
-                    minPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 1).Select(x => x.JARI_JIGYO_ATSU).First();
-                    maxPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 2).Select(x => x.JARI_JIGYO_ATSU).First();
+                    minPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 1).Select(x => x.JARI_JIGYO_ATSU).DefaultIfEmpty(0).First();
+                    maxPerimeter = DBData.JigyoKijun.Where(x => x.BUI_CD == 2).Select(x => x.JARI_JIGYO_ATSU).DefaultIfEmpty(0).First();
                     if (minPerimeter == maxPerimeter)
                     {
 
