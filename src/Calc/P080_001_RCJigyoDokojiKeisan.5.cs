@@ -192,11 +192,11 @@ namespace K_RC_SERVER.Calc
                                                           .GroupBy(d => d.toriGroup.Key, d => d.inputGroup);
             foreach (var Item in JigyoHariGroupList)
             {
-                int i = 1;
-                int priTotal = 0;
-                int priCnt = 0;
                 foreach (var inputGroup in Item)
                 {
+                    int i = 1;
+                    int priTotal = 0;
+                    int priCnt = 0;
                     foreach (var prop in inputGroup)
                     {
                         int hidariSun = 0;
@@ -227,8 +227,8 @@ namespace K_RC_SERVER.Calc
                         }
 
                         // Carry this row's right deduction and width forward for the next row's
-                        // left deduction. The carried values stay across input groups of the same
-                        // TORI_KEY and reset only per TORI_KEY.
+                        // left deduction. The carried values and the row counter reset for each
+                        // input group, which is one takeoff line (TORI_KEY and INPUT_KBN).
                         priCnt = migiSun;
                         priTotal = prop.HARI_MAHASHIRA_HABA_SUNPO ?? 0;
                         // Beam length is the span minus the left and right deductions. For
