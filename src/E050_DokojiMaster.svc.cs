@@ -151,10 +151,9 @@ namespace K_RC_SERVER
                 // 情報が存在しない場合
                 if ((dokojiKikakuNm == null))
                 {
-                    // A null specification list sets NG but does not return; the OK on the next
-                    // status call then overwrites it, so this case ends as OK with both name lists
-                    // left as the caller sent them.
+                    // A null specification list sets NG and returns a null payload.
                     setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                    return returnResponse<VmDokojiMeisyoInf>(null);
                 }
 
                 // 名称情報が存在している場合
@@ -163,8 +162,7 @@ namespace K_RC_SERVER
                     prm.DokojiZairyoNmData = new ObservableCollection<UdtDokojiZairyoNm>(dokojiZairyoNm);
                     prm.DokojiKikakuNmData = new ObservableCollection<UdtDokojiKikakuNm>(dokojiKikakuNm);
                 }
-                // The status is set to OK whenever no exception occurred, even when the
-                // specification read above returned null.
+                // The status is set to OK whenever no exception occurred.
                 setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
 
             }
@@ -213,8 +211,7 @@ namespace K_RC_SERVER
                     // 戻り値結果判定
                     if (ret == SqlServerConstant.RETURN_VALUE.OK)
                     {
-                        // success stays true after the first call, so from here on the outcome of
-                        // the second call shows only through the status.
+                        // success is set again by the second call below, from its own return value.
                         success = true;
                     }
 
@@ -245,9 +242,12 @@ namespace K_RC_SERVER
                     // 戻り値結果判定
                     if (ret == SqlServerConstant.RETURN_VALUE.OK)
                     {
-                        // The flag was already true when this point was reached, so a non-OK
-                        // return from the specification procedure still gives OK status.
+                        // The flag was already true when this point was reached.
                         success = true;
+                    }
+                    else
+                    {
+                        success = false;
                     }
 
                     // 正常か判定
@@ -393,9 +393,12 @@ namespace K_RC_SERVER
                     // 戻り値結果判定
                     if (ret == SqlServerConstant.RETURN_VALUE.OK)
                     {
-                        // success was set true by the first call and is never reset, so the check
-                        // below cannot see a non-OK return from the unit-name procedure.
+                        // success was set true by the first call and is reset on a non-OK return.
                         success = true;
+                    }
+                    else
+                    {
+                        success = false;
                     }
 
                     // 正常か判定
@@ -426,9 +429,12 @@ namespace K_RC_SERVER
                     // 戻り値結果判定
                     if (ret == SqlServerConstant.RETURN_VALUE.OK)
                     {
-                        // As above, success is already true, so this branch always gives OK once
-                        // all three calls finish without an exception.
+                        // As above, success is already true here and is reset on a non-OK return.
                         success = true;
+                    }
+                    else
+                    {
+                        success = false;
                     }
 
                     // 正常か判定
