@@ -2203,9 +2203,14 @@ namespace K_RC_SERVER {
                 // RC20上で追加された項目は現在の値を設定する
                 if (prm.ConvertRCSStoRC2_0 && prm.KeisanJokenFileInf.Any()) {
                     // When conditions converted from the old format are imported, the current
-                    // stored conditions are read first. The null project argument is passed as it
-                    // stands.
-                    var keisanJoken = K_RC_SERVER.Utility.ExecReadProcedureUtility.ExecReadKeisanJoken(this, prm.DBConnection, null);
+                    // stored conditions are read first. They are read for the selected project.
+                    var keisanJoken = K_RC_SERVER.Utility.ExecReadProcedureUtility.ExecReadKeisanJoken(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM);
+                    if (keisanJoken == null) {
+                        //異常
+                        base.setStatus(K_RC_COMMON_LIB.Constant.ServiceStatusConstant.STATUS_OK_NG.NG);
+                        returnResponse();
+                        return;
+                    }
                     // 取り込んだ計算条件に上書きする
                     UdtKeisanJoken torikomiKeisanJoken = prm.KeisanJokenFileInf.First();
                     // Only these five fields are taken from the current data, overwriting the
