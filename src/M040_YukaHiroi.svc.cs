@@ -252,6 +252,8 @@ namespace K_RC_SERVER
                         tmp.TANCHO_GYAKU_SHIJI != null || tmp.JOIN_MASHI_ATSU_X_1 != null || tmp.JOIN_MASHI_ATSU_X_2 != null ||
                         tmp.JOIN_MASHI_ATSU_Y_1 != null || tmp.JOIN_MASHI_ATSU_Y_2 != null || tmp.KOSHO_BUN_SOKO_SUNPO_X != null ||
                         tmp.KOSHO_BUN_SOKO_SUNPO_Y != null || tmp.KOSHO_BUN_SOKUMEN_ATSU != null || tmp.KOSHO_BUN_TEIMEN_LEN != null ||
+                        tmp.KAIKO_ZAI_CD != null || tmp.KAIKO_KEI != null || tmp.KAIKO_HOKYO_HON_X != null ||
+                        tmp.KAIKO_HOKYO_HON_Y != null || tmp.KAIKO_HOKYO_NANA != null ||
                         tmp.KASHO != null || tmp.ID != null || tmp.MEMO_H != null)
                     {
                         apiHiroi = new UdtYukaHiroi();
