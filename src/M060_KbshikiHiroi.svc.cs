@@ -206,7 +206,7 @@ namespace K_RC_SERVER
                     if (toriKey == 0 ||
                         kbshikiData.KUTAI_KBN_CD != null || kbshikiData.KIGO != null || kbshikiData.KAI_CD_S != null || kbshikiData.KAI_CD_E != null || kbshikiData.TORI_NM != null ||
                         kbshikiData.TORI_BAISU != null || kbshikiData.HIDARI_KBN != null || kbshikiData.HIDARI_SUNPO != null || kbshikiData.SPAN != null || kbshikiData.MIGI_KBN != null ||
-                        kbshikiData.MIGI_SUNPO != null || kbshikiData.KAIDAKA != null || kbshikiData.JOIN_KBN_UE != null || kbshikiData.JOIN_KIGO_UE != null || kbshikiData.JOIN_SUNPO_UE != null ||
+                        kbshikiData.MIGI_SUNPO != null || kbshikiData.KAIDAKA != null || kbshikiData.JOIN_KBN_UE != null || kbshikiData.JOIN_BUI_MOJI_UE != null || kbshikiData.JOIN_KIGO_UE != null || kbshikiData.JOIN_SUNPO_UE != null ||
                         kbshikiData.JOIN_KATA_SHIJI_UE != null || kbshikiData.JOIN_BUI_MOJI_SHITA != null || kbshikiData.JOIN_KIGO_SHITA != null || kbshikiData.JOIN_SUNPO_SHITA != null || kbshikiData.JOIN_KUTAI_KBN_CD_HIDARI != null ||
                         kbshikiData.JOIN_KUTAI_KBN_CD_MIGI != null || kbshikiData.KATASHU_CD_HIDARI_KOGUCHI != null || kbshikiData.KATASHU_CD_MIGI_KOGUCHI != null || kbshikiData.YOSETSU_KASHO_TATE != null ||
                         kbshikiData.YOSETSU_KASHO_YOKO != null)
@@ -315,7 +315,7 @@ namespace K_RC_SERVER
                     if ((chkData.ROW_COLOR == null || chkData.ROW_COLOR == -1) &&
                         chkData.KUTAI_KBN_CD == null && chkData.KIGO == null && chkData.KAI_CD_S == null && chkData.KAI_CD_E == null && chkData.TORI_NM == null &&
                         chkData.TORI_BAISU == null && chkData.HIDARI_KBN == null && chkData.HIDARI_SUNPO == null && chkData.SPAN == null && chkData.MIGI_KBN == null &&
-                        chkData.MIGI_SUNPO == null && chkData.KAIDAKA == null && chkData.JOIN_KBN_UE == null && chkData.JOIN_KIGO_UE == null && chkData.JOIN_SUNPO_UE == null &&
+                        chkData.MIGI_SUNPO == null && chkData.KAIDAKA == null && chkData.JOIN_KBN_UE == null && chkData.JOIN_BUI_MOJI_UE == null && chkData.JOIN_KIGO_UE == null && chkData.JOIN_SUNPO_UE == null &&
                         chkData.JOIN_KATA_SHIJI_UE == null && chkData.JOIN_BUI_MOJI_SHITA == null && chkData.JOIN_KIGO_SHITA == null && chkData.JOIN_SUNPO_SHITA == null && chkData.JOIN_KUTAI_KBN_CD_HIDARI == null &&
                         chkData.JOIN_KUTAI_KBN_CD_MIGI == null && chkData.KATASHU_CD_HIDARI_KOGUCHI == null && chkData.KATASHU_CD_MIGI_KOGUCHI == null && chkData.YOSETSU_KASHO_TATE == null &&
                         chkData.YOSETSU_KASHO_YOKO == null && chkData.MEMO == null && chkData.SEQ == null)
