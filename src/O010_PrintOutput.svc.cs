@@ -1890,6 +1890,7 @@ namespace K_RC_SERVER
 				// Obtaining Concrete Strength Data コンクリート強度データの取得
 				if (null == (outPrm.ConKyodo = ExecReadProcedureUtility.ExecReadConKyodo(this, prm.DBConnection, prm.SelectedBuken.BUKEN_NM))) {
 					this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+					return null;
 				}
 				else {
 					this.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
