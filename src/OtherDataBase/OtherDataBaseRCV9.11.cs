@@ -176,12 +176,12 @@ namespace K_RC_SERVER.OtherDataBase {
                                 }
                             } else if (KEI_2 != null) {
                                 // Only diameter 2 is set. The ordering above moved it into slot 1,
-                                // while its count is written to slot 2.
+                                // so its count is written to slot 1 as well.
                                 if (HON != null) {
-                                    renzokuKisoList.HARI_SHITA_SHUKIN_HON_2 = HON;
+                                    renzokuKisoList.HARI_SHITA_SHUKIN_HON_1 = HON;
                                 } else if (PITCH != null) {
                                     if (PITCH != 0 || PITCH == null) {
-                                        renzokuKisoList.HARI_SHITA_SHUKIN_HON_2 = (int?)(CommonUtility.M_Round((renzokuKisoList.DANMEN_TANPEN_2 ?? 0) / (decimal)PITCH, 0, 1) + 1);
+                                        renzokuKisoList.HARI_SHITA_SHUKIN_HON_1 = (int?)(CommonUtility.M_Round((renzokuKisoList.DANMEN_TANPEN_2 ?? 0) / (decimal)PITCH, 0, 1) + 1);
                                     }
                                 }
                             }
