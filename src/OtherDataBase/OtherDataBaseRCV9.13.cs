@@ -86,13 +86,13 @@ namespace K_RC_SERVER.OtherDataBase
                     // consistent.
                     if (obj1.SHIN_TEKIN_KEI != null)
                     {
-                        // When both odd-diameter upper diameters are set, a swap happens as soon
-                        // as SHIN_TEKIN_KEI differs from at least one of them. Either swap target
+                        // When both odd-diameter upper diameters are set, a swap happens only
+                        // when SHIN_TEKIN_KEI equals one of them. Either swap target
                         // must differ from both.
                         if (obj1.KEICHIGAI_1_UE_KEI != null &&
                             obj1.KEICHIGAI_2_UE_KEI != null)
                         {
-                            if ((obj1.SHIN_TEKIN_KEI != obj1.KEICHIGAI_1_UE_KEI) || (obj1.SHIN_TEKIN_KEI != obj1.KEICHIGAI_2_UE_KEI))
+                            if ((obj1.SHIN_TEKIN_KEI == obj1.KEICHIGAI_1_UE_KEI) || (obj1.SHIN_TEKIN_KEI == obj1.KEICHIGAI_2_UE_KEI))
                             {
                                 // Saves the core bar slot before it is overwritten, so its values
                                 // can be moved into the slot it swaps with.
@@ -104,9 +104,9 @@ namespace K_RC_SERVER.OtherDataBase
                                 // CHUTO_SHUKIN_2 is tried before CHUTO_SHUKIN_1. In these lifted
                                 // int? comparisons, a null diameter counts as "not equal", so an
                                 // empty slot 2 is also chosen and the core slot becomes empty.
-                                // Example: SHIN=25, KEICHIGAI_1_UE=22, KEICHIGAI_2_UE=19,
+                                // Example: SHIN=22, KEICHIGAI_1_UE=22, KEICHIGAI_2_UE=19,
                                 // CHUTO_2=22, CHUTO_1=29. Slot 2 matches 22, so slot 1 is used:
-                                // SHIN becomes 29 and CHUTO_1 becomes 25.
+                                // SHIN becomes 29 and CHUTO_1 becomes 22.
                                 if ((obj1.CHUTO_SHUKIN_2_KEI != obj1.KEICHIGAI_1_UE_KEI) &&
                                     (obj1.CHUTO_SHUKIN_2_KEI != obj1.KEICHIGAI_2_UE_KEI))
                                 {
