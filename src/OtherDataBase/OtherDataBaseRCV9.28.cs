@@ -213,10 +213,11 @@ namespace K_RC_SERVER.OtherDataBase
                     // give cnt 3, so one copy is added with KEY 4; one converted row gives three
                     // copies with KEYs 2, 3 and 4. Nothing is added when the table is missing,
                     // because this block sits inside the table check.
-                    for (int i = 1; i <= 4 - cnt; i++)
+                    bool hasKey1 = this.HariMashiuchiKijun.Any(x => x.KEY == 1);
+                    for (int i = 1; hasKey1 && i <= 4 - cnt; i++)
                     {
                         // Each pad is a deep copy of the entry with KEY 1, so editing a pad leaves
-                        // the original untouched. First() throws when no entry has KEY 1,
+                        // the original untouched. No pads are added when no entry has KEY 1,
                         // including when the table held only the key-0 row.
                         rcMashiuchiKijun = CommonUtility.DeepCopy(this.HariMashiuchiKijun.Where(x => x.KEY == 1).First());
                         // Only a converted row can carry the reference flag, so copies never take
