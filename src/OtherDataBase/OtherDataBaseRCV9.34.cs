@@ -90,13 +90,12 @@ namespace K_RC_SERVER.OtherDataBase
                     wData.TGT_LEN_SHIKI = (wIntTmp * 10).ToString();
                 }
                 // Only a value whose last character is not a space is divided by 10, so "125"
-                // becomes 12.5; a value ending in a space is taken as it stands. Substring throws
-                // if the cell is empty, so every row is assumed to hold at least one character
-                // here.
+                // becomes 12.5; a value ending in a space is taken as it stands. An empty cell is
+                // also taken as it stands.
                 string strTGT_KASHO = wRow["継手箇所"].ToString();                   //継手箇所
                 //スペースの場合はスルー
                 //文字列最後にスペースがあるか否か
-                if (strTGT_KASHO.Substring(strTGT_KASHO.Length - 1, 1) != " ")
+                if (strTGT_KASHO.Length > 0 && strTGT_KASHO.Substring(strTGT_KASHO.Length - 1, 1) != " ")
                 {
                     //スペースでない場合、convertしたものを10で割る
                     wData.TGT_KASHO = convertDecimal(strTGT_KASHO) / 10;
