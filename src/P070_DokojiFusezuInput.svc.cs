@@ -126,7 +126,6 @@ namespace K_RC_SERVER
                 setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
             }
 
-            setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
             return returnResponse(prm);
         }
 
