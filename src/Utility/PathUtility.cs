@@ -18,9 +18,9 @@ namespace K_RC_SERVER.Utility
         {
 
             string path = string.Empty;
-            // MapPath("./") returns a path ending in a separator, and cloud mode swaps its root
+            // MapPath("~/") returns a path ending in a separator, and cloud mode swaps its root
             // for the configured server name first.
-            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("./"));
+            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("~/"));
             // Dropping the trailing separator makes GetDirectoryName return the parent of the
             // application folder, not the folder itself. For example, "C:\site\app\" becomes
             // "C:\site\app" and then "C:\site", so Temp sits beside the application folder. An
@@ -44,7 +44,7 @@ namespace K_RC_SERVER.Utility
             string path = string.Empty;
             // This uses the same parent-of-application rule as the temporary folder, with DIR_DB
             // appended.
-            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("./"));
+            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("~/"));
                 string drivePath = serverPath.Substring(0, serverPath.Length - 1);
 
             path = Path.Combine(Path.GetDirectoryName(drivePath), Settings.Default.DIR_DB);
@@ -61,7 +61,7 @@ namespace K_RC_SERVER.Utility
 
             string path = string.Empty;
             // This uses the same parent-of-application rule, with DIR_LOG appended.
-            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("./"));
+            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("~/"));
             string drivePath = serverPath.Substring(0, serverPath.Length - 1);
 
             path = Path.Combine(Path.GetDirectoryName(drivePath), Settings.Default.DIR_LOG);
@@ -78,7 +78,7 @@ namespace K_RC_SERVER.Utility
 
             string path = string.Empty;
             // This uses the same parent-of-application rule, with DIR_CAD appended.
-            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("./"));
+            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("~/"));
             string drivePath = serverPath.Substring(0, serverPath.Length - 1);
 
             path = Path.Combine(Path.GetDirectoryName(drivePath), Settings.Default.DIR_CAD);
@@ -96,7 +96,7 @@ namespace K_RC_SERVER.Utility
             string path = string.Empty;
             // This uses the same parent-of-application rule, with DIR_DATA appended. GetDrivePath
             // derives its result from this folder.
-            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("./"));
+            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("~/"));
                 string drivePath = serverPath.Substring(0, serverPath.Length - 1);
 
             path = Path.Combine(Path.GetDirectoryName(drivePath), Settings.Default.DIR_DATA);
@@ -113,7 +113,7 @@ namespace K_RC_SERVER.Utility
 
             string path = string.Empty;
             // This uses the same parent-of-application rule, with DIR_TRASH appended.
-            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("./"));
+            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("~/"));
             string drivePath = serverPath.Substring(0, serverPath.Length - 1);
 
             path = Path.Combine(Path.GetDirectoryName(drivePath), Settings.Default.DIR_TRASH);
@@ -130,7 +130,7 @@ namespace K_RC_SERVER.Utility
 
             string path = string.Empty;
             // This uses the same parent-of-application rule, with DIR_MST appended.
-            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("./"));
+            string serverPath = getCLOUDFolderPath(HttpContext.Current.Server.MapPath("~/"));
             string drivePath = serverPath.Substring(0, serverPath.Length - 1);
 
             path = Path.Combine(Path.GetDirectoryName(drivePath), Settings.Default.DIR_MST);
