@@ -254,6 +254,7 @@ namespace K_RC_SERVER
                 }
 
                 var updatelist = odr_dbfoldrtlist.Where(x => x.UPDATE_CD != null);
+                bool isHistoryWriteOk = true;
 
                 if (updatelist.Count() <= 0)
                 {
@@ -261,8 +262,8 @@ namespace K_RC_SERVER
                 }
                 else
                 {
-                    // The outcome of this write sets the status, but the duplicate cleanup and
-                    // CheckFusezu below still run and can overwrite it.
+                    // The outcome of this write sets the status; the duplicate cleanup and
+                    // CheckFusezu below still run and can only turn it to NG.
                     using (DataBaseAccess db = getDataBaseAccess(
                        typeof(ProcedureConstant.WriteBukenKanri).Name,
                        prm.DBConnection.InstanceName,
@@ -278,6 +279,7 @@ namespace K_RC_SERVER
                         }
                         else
                         {
+                            isHistoryWriteOk = false;
                             this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
                         }
                     }
@@ -323,7 +325,7 @@ namespace K_RC_SERVER
                     {
                         db.SetParam("UdtBukenKanri", System.Data.SqlDbType.Structured, DataObjectUtility.List2DataTable<UdtBukenKanri>(delBukenKanriList));
                         db.ExecProcedure();
-                        if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL)
+                        if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMAL && isHistoryWriteOk)
                         {
                             this.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
                         }
