@@ -36,6 +36,7 @@ namespace K_RC_SERVER
             }
 
             bool isAttached = false;
+            bool isDetached = false;
 
             var tempPath = PathUtility.GetTempFolder(prm.DBConnection.InstanceName);
 
@@ -70,7 +71,7 @@ namespace K_RC_SERVER
                 deleteArchive(tempPath, cpPath);
 
                 File.WriteAllBytes(cpPath, prm.ReadAllBytes);
-                ZipFile.ExtractToDirectory(cpPath, tempPath);
+                ZipFile.ExtractToDirectory(cpPath, tempPath, System.Text.Encoding.GetEncoding(932));
 
                 // The archive is expected to hold one .mdf and its matching .ldf with the same
                 // base name. If there is no .mdf, null is returned and Substring throws.
@@ -113,6 +114,8 @@ namespace K_RC_SERVER
                         returnResponse();
                         return;
                     }
+
+                    isDetached = true;
 
                     // The database has to be detached before its files can be renamed, because SQL
                     // Server keeps attached data and log files open.
@@ -220,6 +223,12 @@ namespace K_RC_SERVER
                             //続行
                         }
                     }
+                    else
+                    {
+                        setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                        returnResponse();
+                        return;
+                    }
                 }
                 setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
             }
@@ -275,11 +284,13 @@ namespace K_RC_SERVER
                     }
 
                     // Attachに失敗したら
-                    if (prm.FunctionFlag ?? false)
+                    if ((prm.FunctionFlag ?? false) && isDetached)
                     {
                         //元に戻す
-                        File.Move(divPath + ".mdf", bakPath + ".mdf");
-                        File.Move(divPath + ".ldf", bakPath + ".ldf");
+                        if (File.Exists(divPath + ".mdf")) File.Move(divPath + ".mdf", bakPath + ".mdf");
+                        if (File.Exists(divPath + ".ldf")) File.Move(divPath + ".ldf", bakPath + ".ldf");
+
+                        DBOperationUtility.ProcAttach(this, prm.DBConnection, bakPath);
                     }
                 }
 
@@ -303,7 +314,7 @@ namespace K_RC_SERVER
             }
 
             //中身を削除
-            using (ZipArchive archive = ZipFile.OpenRead(cpPath))
+            using (ZipArchive archive = ZipFile.Open(cpPath, ZipArchiveMode.Read, System.Text.Encoding.GetEncoding(932)))
             {
                 foreach (ZipArchiveEntry tmpEntry in archive.Entries)
                 {
@@ -357,7 +368,7 @@ namespace K_RC_SERVER
         /// <returns>mdfのファイル名(拡張子なし)</returns>
         private string getMdfName(string cpPath)
         {
-            using (ZipArchive archive = ZipFile.OpenRead(cpPath))
+            using (ZipArchive archive = ZipFile.Open(cpPath, ZipArchiveMode.Read, System.Text.Encoding.GetEncoding(932)))
             {
                 foreach (ZipArchiveEntry tmpEntry in archive.Entries)
                 {
@@ -408,6 +419,7 @@ namespace K_RC_SERVER
             var orgPath = "";
             var bakPath = "";
             var isAttached = false;
+            var isDetached = false;
             var divPath = "";
             try
             {
@@ -431,6 +443,7 @@ namespace K_RC_SERVER
                         returnResponse();
                         return;
                     }
+                    isDetached = true;
                     File.Move(bakPath + ".mdf", divPath + ".mdf");
                     File.Move(bakPath + ".ldf", divPath + ".ldf");
                 }
@@ -512,6 +525,12 @@ namespace K_RC_SERVER
                             //続行
                         }
                     }
+                    else
+                    {
+                        setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                        returnResponse();
+                        return;
+                    }
                 }
                 setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
             }
@@ -558,11 +577,13 @@ namespace K_RC_SERVER
                     }
 
                     // Attachに失敗したら
-                    if (prm.FunctionFlag ?? false)
+                    if ((prm.FunctionFlag ?? false) && isDetached)
                     {
                         //元に戻す
-                        File.Move(divPath + ".mdf", bakPath + ".mdf");
-                        File.Move(divPath + ".ldf", bakPath + ".ldf");
+                        if (File.Exists(divPath + ".mdf")) File.Move(divPath + ".mdf", bakPath + ".mdf");
+                        if (File.Exists(divPath + ".ldf")) File.Move(divPath + ".ldf", bakPath + ".ldf");
+
+                        DBOperationUtility.ProcAttach(this, prm.DBConnection, bakPath);
                     }
                 }
 
