@@ -406,7 +406,7 @@ namespace K_RC_SERVER
 
                 // 一時保存した圧縮ファイルを展開する。
                 // 展開すると、展開先に指定したフォルダの下に、フォルダが作成される。
-                ZipFile.ExtractToDirectory(tempFile + ".F01", tempFolder);
+                ZipFile.ExtractToDirectory(tempFile + ".F01", tempFolder, Encoding.GetEncoding(932));
 
                 // The drawing folder is taken from the first folder inside the archive, and its
                 // name becomes the drawing name. The name comes from the archive, not from the
