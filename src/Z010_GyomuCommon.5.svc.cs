@@ -321,9 +321,15 @@ namespace K_RC_SERVER
 
                     // プロシージャを実行
                     db.ExecProcedure();
+                    if (db.ReturnValue == SqlServerConstant.RETURN_VALUE.NORMALEND)
+                    {
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
+                    }
+                    else
+                    {
+                        this.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                    }
                 }
-
-                this.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
 
             }
             catch (Exception)
