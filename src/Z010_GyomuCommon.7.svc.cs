@@ -57,6 +57,7 @@ namespace K_RC_SERVER
                 {
                     this.setStatus(K_RC_COMMON_LIB.Constant.ServiceStatusConstant.STATUS_OK_NG.Ng);
                     this.returnResponse();
+                    return;
                 }
                 using (var db = this.getDataBaseAccess(typeof(ProcedureConstant.WriteFusezuHaitaClear).Name, prm.DBConnection.InstanceName, prm.DBConnection.UserName, prm.DBConnection.Password, Properties.Settings.Default.DB_BASIC))
                 {
@@ -169,6 +170,11 @@ namespace K_RC_SERVER
                                                     db.SetParam("UdtVersion", SqlDbType.Structured, SYMETEC_COMMON_LIB.Utility.DataObjectUtility.List2DataTable(new List<UdtVersion>() { updVersion }));
                                                     db.ExecProcedure();
                                                 }
+                                            }
+                                            else
+                                            {
+                                                System.IO.File.Delete(tempPath);
+                                                throw new InvalidOperationException();
                                             }
 
 
@@ -375,7 +381,8 @@ namespace K_RC_SERVER
                 tempPath,
                 ws.BukenNM);
             string Folder = ws.cadFolderPath;
-            if (!isInsideFolder(tempPath, path))
+            var cadFolderPath = PathUtility.GetCadFolder(ws.DBConnection.InstanceName, false);
+            if (!isInsideFolder(tempPath, path) || !isInsideFolder(cadFolderPath, Folder + Path.DirectorySeparatorChar))
             {
                 this.setStatus(K_RC_COMMON_LIB.Constant.ServiceStatusConstant.STATUS_OK_NG.Ng);
                 this.returnResponse();
@@ -511,7 +518,8 @@ namespace K_RC_SERVER
                 tempPath,
                 ws.BukenNM);
             string Folder = ws.cadFolderPath;
-            if (!isInsideFolder(tempPath, path))
+            var cadFolderPath = PathUtility.GetCadFolder(ws.DBConnection.InstanceName, false);
+            if (!isInsideFolder(tempPath, path) || !isInsideFolder(cadFolderPath, Folder + Path.DirectorySeparatorChar))
             {
                 this.setStatus(K_RC_COMMON_LIB.Constant.ServiceStatusConstant.STATUS_OK_NG.Ng);
                 this.returnResponse();
