@@ -108,6 +108,12 @@ namespace K_RC_SERVER
             var zipFilePath = Path.Combine(tempPath,ws.BukenNM);
 
             var extractPath = Path.Combine(ws.cadFolderPath, ws.BukenNM);
+            if (!isPathInFolder(PathUtility.GetCadFolder(ws.DBConnection.InstanceName, false), extractPath) || !isPathInFolder(tempPath, zipFilePath))
+            {
+                setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                returnResponse();
+                return;
+            }
 
             try
             {
@@ -163,6 +169,13 @@ namespace K_RC_SERVER
                 return returnResponse(prm);
             }
 
+            if (prm.SplitCount != 0 && !isPathInFolder(bukentempPath, prm.BukenFolderpath))
+            {
+                //　入力エラー
+                setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                return returnResponse(prm);
+            }
+
             string outFile = "";
             long ashukuDataMaxByte = Properties.Settings.Default.ASHUKU_DATA_MAX_BYTE;
 
@@ -174,10 +187,18 @@ namespace K_RC_SERVER
                     // 圧縮ファイルの作成
                     outFile = Path.Combine(bukentempPath, DateTime.Now.ToString("yyyyMMddhhmmssfff"));
                     string tempOutFile = outFile + ".tmp";
-                    ZipFile.CreateFromDirectory(Path.Combine(cadFolder, prm.BukenNM), tempOutFile);
 
                     // パスの指定を一時圧縮ファイルのパスを指定
                     prm.BukenFolderpath = tempOutFile;
+
+                    var bukenDirPath = Path.Combine(cadFolder, prm.BukenNM);
+                    if (!isPathInFolder(cadFolder, bukenDirPath))
+                    {
+                        //　入力エラー
+                        setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                        return returnResponse(prm);
+                    }
+                    ZipFile.CreateFromDirectory(bukenDirPath, tempOutFile);
                 }
 
                 // 本処理
@@ -603,6 +624,24 @@ namespace K_RC_SERVER
                         sw.WriteLine(sb.ToString());
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// 指定パスが指定フォルダ配下にあるか判定する
+        /// </summary>
+        private static bool isPathInFolder(string root, string path)
+        {
+            if (string.IsNullOrEmpty(root) || string.IsNullOrEmpty(path)) return false;
+            try
+            {
+                var fullRoot = Path.GetFullPath(root).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                var fullPath = Path.GetFullPath(path);
+                return fullPath.StartsWith(fullRoot, StringComparison.OrdinalIgnoreCase);
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
 
