@@ -115,7 +115,7 @@ namespace K_RC_SERVER
                 // 物件積算調書ファイルパスを取得
                 gyomuPath = System.IO.Path.Combine(prm.PathOrBukenName, bukenName);
 
-                gyomuPath = System.IO.Path.Combine(
+                gyomuPath = combineInFolder(
                     PathUtility.GetDrivePath(prm.DBConnection.InstanceName), gyomuPath);
 
                 if (prm.FunctionFlag == true)
