@@ -447,7 +447,7 @@ namespace K_RC_SERVER.Calc
             }
 
             //【右位置】
-            if (H.MIGI_KBN == "D" || (H.MIGI_KBN == "E" && H.MIGI_H_METER == 0))
+            if (H.MIGI_KBN == "D" || (H.MIGI_KBN == "E" && (H.MIGI_H_METER ?? 0) == 0))
             {
                 dH = H.MIGI_H_METER ?? 0;
                 dJ = H.MIGI_J_METER ?? 0;
