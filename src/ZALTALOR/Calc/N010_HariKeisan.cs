@@ -123,10 +123,9 @@ namespace K_RC_SERVER.Calc
                                 dST_TekinKari = CommonUtility.M_Round(dST_TekinKari, 0, CommonUtility.eCALC_METHOD.M_ROUND) - 1;
                                 dST_TekinKari2 = CommonUtility.M_Round(sCal.dJointL / dST_PIT[ipos], 0, CommonUtility.eCALC_METHOD.M_ROUND);
 
-                                // In this branch the half-pitch is rounded to a whole number, not
-                                // to two decimals as in the other branches. A pitch below 1
-                                // therefore gives 0 or 1 here.
-                                decimal bai = CommonUtility.M_Round(dST_PIT[ipos] / 2, 0, CommonUtility.eCALC_METHOD.M_ROUND);
+                                // As in the other branches, the half-pitch is rounded up to two
+                                // decimals.
+                                decimal bai = CommonUtility.M_Round(dST_PIT[ipos] / 2, 2, CommonUtility.eCALC_METHOD.M_CEIL);
                                 if (bai != 0)
                                 {
                                      dCoulprSu = CommonUtility.M_Round(sCal2.dCouplerLen / bai, 0, CommonUtility.eCALC_METHOD.M_ROUND);
@@ -318,13 +317,21 @@ namespace K_RC_SERVER.Calc
                         }
                         else
                         {
-                            // This branch has no pitch check before dividing, unlike the branches
-                            // above. Example: 6.0 / 2 / 0.2 = 15, less 1 gives 14.
+                            // As in the branches above, a pitch of zero or less gives no
+                            // stirrups. Example: 6.0 / 2 / 0.2 = 15, less 1 gives 14.
+                            if (dST_PIT[ipos] > 0)
+                            {
                             dST_TekinKari = CommonUtility.M_Round(sCal.dHariLen / 2 / dST_PIT[ipos], 0, CommonUtility.eCALC_METHOD.M_ROUND) - 1;
                             dJointKarihon = CommonUtility.M_Round(sCal.dJointL / dST_PIT[ipos], 0, CommonUtility.eCALC_METHOD.M_ROUND);
                             dST_Tekin = dST_TekinKari - dJointKarihon;
                             if (dST_Tekin < 0)
                                 dST_Tekin = 0;
+                            }
+                            else
+                            {
+                                dJointKarihon = 0;
+                                dST_Tekin = 0;
+                            }
                         }
                     }
                     else
