@@ -179,9 +179,8 @@ sZai = KL.SOTO_TATEKIN_ZAI_CD_1; iKei = KL.SOTO_TATEKIN_KEI_1 ?? 0; iHon = getCa
 iKasho = sCal2.iHTKasho;
 setCalTetsuTateShukinDataSb2(getTekinName(1), sZai, iKei, iHon, iKasho); }
 else { //外上下
-// This lower-bar count uses the plain vertical-bar routine rather than the opening routine used by
-// the other calls here; changing either changes the deducted count.
-sZai = KL.SOTO_TATEKIN_ZAI_CD_1; iKei = KL.SOTO_TATEKIN_KEI_1 ?? 0; iHon = getCalTetsuTatekinTekinHon(3, dPitch);
+// Like the other calls here, this upper-layer count uses the opening routine.
+sZai = KL.SOTO_TATEKIN_ZAI_CD_1; iKei = KL.SOTO_TATEKIN_KEI_1 ?? 0; iHon = getCalTetsuTateguKaikoTatekinTekinHon(3, dPitch);
 iKasho = sCal2.iHTKasho;
 setCalTetsuTateShukinDataSb2(getTekinName(1), sZai, iKei, iHon, iKasho);
 sZai = KL.SOTO_TATEKIN_ZAI_CD_2; iKei = KL.SOTO_TATEKIN_KEI_2 ?? 0; iHon = getCalTetsuTateguKaikoTatekinTekinHon(4, dPitch);
