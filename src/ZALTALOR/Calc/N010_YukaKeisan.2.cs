@@ -485,9 +485,10 @@ namespace K_RC_SERVER.Calc
             yukaKeisanRec.TEKIN_KEI = iKei;
 
             yukaKeisanRec.TEKIN_LEN = CommonUtility.MRnd20(uTekinKeisan.dW_A * uTekinKeisan.dW_C - (uTekinKeisan.dW_A - uTekinKeisan.dW_B));
-            // Unlike the S1 and S2 builders, there is no return on a zero count or diameter, so a
-            // record is always passed on.
+            // As in the S1 and S2 builders, a record with a zero count or diameter is not passed
+            // on.
             yukaKeisanRec.TEKIN_HON = getCalShukinTekinHontype22(eTekinShu, eTekinDS, (int)sCal.eWsflg, eUD_FLG.上筋, Y.KATA_SHIJI_KBN);
+            if (yukaKeisanRec.TEKIN_HON == 0 || yukaKeisanRec.TEKIN_KEI == 0) return;
 
             decimal dMinus1;
             dMinus1 = getCalShukinTeiLen(8, sZai, iKei, (int)sCal.eWsflg, ref yukaKeisanRec);
