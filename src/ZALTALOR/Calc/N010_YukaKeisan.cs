@@ -836,8 +836,7 @@ namespace K_RC_SERVER.Calc
             decimal dReturn = 0;
 
             // Part code 2 reads the fixed deformed-bar extra lengths from the standard. Part code
-            // 9 on the upper side uses the lower anchorage target, so the two branches are not
-            // symmetric.
+            // 9 reads the matching slab extra lengths on both sides.
             if (eCflg == eY_TNB.U)
             {
                 switch (iBui)
@@ -847,7 +846,7 @@ namespace K_RC_SERVER.Calc
                         break;
 
                     case 9:
-                        dReturn = getYukaTeichakuTsugiteNagasa(eTEI_TGT.SLAB_SHITA_TEI, sCal.sLstConkyoCd, sZai, iKei);
+                        dReturn = (decimal)uYukaKijun.SLAB_UWA_YOT_DB_LEN;
                         break;
 
                     default:
