@@ -328,7 +328,7 @@ namespace K_RC_SERVER.Calc
                     }
                     break;
                 case 9:
-                    dShukinTeichoLen = getYSTeichakuTsugiteNagasa(eTEI_TGT.SLAB_SHITA_TEI, recYLall.uYSK.CON_KYODO_CD, sZai, iKei);
+                    dShukinTeichoLen = getYSTeichakuTsugiteNagasa(eTEI_TGT.SLAB_SHITA_TEI, recYLall.uYSK.CON_KYODO_CD, sZai, iKei) * 2;
                     break;
             }
             var T = recYLall.uWS.uTetsuInfo;
