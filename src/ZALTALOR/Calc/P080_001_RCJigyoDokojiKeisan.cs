@@ -347,9 +347,9 @@ namespace K_RC_SERVER.Calc
             temp.Add(umData);
             temp.AddRange(JigyoSoban());
 
-            // Unlike the beam block, which checks for at least 2 rows, this one needs more than 2,
-            // so a subtotal is made only when there are at least two slab rows.
-            if (temp.Count() > 2)// 構造名＋どれか大梁要素があるとき
+            // Like the beam block, this checks for at least 2 rows,
+            // so a subtotal is made whenever there is at least one slab row.
+            if (temp.Count() >= 2)// 構造名＋どれか大梁要素があるとき
             {
                 UdtDokojiHiroi umdata1 = new UdtDokojiHiroi
                 {
