@@ -348,5 +348,19 @@ namespace K_RC_SERVER.Tests
             Assert.Equal("0", answer.Status);
             Assert.Equal("7", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT " + field + " FROM " + table)));
         }
+
+        [Fact]
+        public void KeisanJokenSetei_from_the_SS_product_keeps_the_settings_of_this_property_that_it_lacks()
+        {
+            const string buken = "MST_KJ_SS";
+            fixture.CreateBuken(buken);
+            fixture.Execute("R110_" + buken, "DELETE FROM KeisanJoken; INSERT INTO KeisanJoken (KAKARI_1, YUKA_TEI_SHIJI_YOT) VALUES (1, 5)");
+
+            ServiceFixture.Answer answer = fixture.Post("E080_MasterHozonYomikomi", "WriteKeisanJokenSetei", Req(W, "WsKeisanJokenSeteiFileInf", buken,
+                "ConvertRCSStoRC2_0", true, "KeisanJokenFileInf", Row(U, "UdtKeisanJoken", "KAKARI_1", 30, "YUKA_TEI_SHIJI_YOT", 9)));
+
+            Assert.Equal(System.Net.HttpStatusCode.OK, answer.Http);
+            Assert.Equal("30|5", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT KAKARI_1 || '|' || YUKA_TEI_SHIJI_YOT FROM KeisanJoken")));
+        }
     }
 }
