@@ -93,6 +93,18 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void Yuka_sheet_row_of_opening_reinforcement_alone_is_saved_as_a_row()
+        {
+            fixture.CreateBuken("TKYukaKaiko");
+
+            Call("M040_YukaHiroi", "WriteYukaDataAll", Req("WsYukaToriHiroi", "TKYukaKaiko", M("InputInf", "1"), M("YukaHiroiAll",
+                Row("UdtYukaHiroiAll", "KIGO=S1", "UCHI_SUNPO_X=6"), Row("UdtYukaHiroiAll", "KAIKO_KEI=13"))));
+            ServiceFixture.Answer read = Call("M040_YukaHiroi", "ReadYukaData", Req("WsYukaToriHiroi", "TKYukaKaiko", M("InputInf", "1")));
+
+            Assert.Equal(new[] { null, "13" }, Col(read, "UdtYukaHiroi", "KAIKO_KEI"));
+        }
+
+        [Fact]
         public void Kabe_saves_reads_and_splits_the_sheet_with_its_openings()
         {
             SaveAndSplit("M050_KabeHiroi", "WsKabeToriHiroiTategu", "Kabe", "KabeToriInf", "KabeHiroi", "KabeHiroiAll",
