@@ -158,6 +158,19 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void CheckHaita_of_the_survey_menu_sees_a_lock_on_a_later_survey_screen()
+        {
+            fixture.CreateBuken("HAITA2");
+            Func<int, string, string, XElement> check = (id, name, screen) => ServiceFixture.Request("WsHaitaCheckInf", User(id, name), Buken("HAITA2"),
+                new XElement(W + "FunctionID", screen), new XElement(W + "FunctionName", screen));
+
+            fixture.Post("B020_BukenShoriMenu", "CheckHaita", check(1, "ueda", "CHOSA_11"));
+            ServiceFixture.Answer menu = fixture.Post("B020_BukenShoriMenu", "CheckHaita", check(2, "oda", "CHOSA_MENU"));
+
+            Assert.Equal("ueda", Text(menu, "USER_NM"));
+        }
+
+        [Fact]
         public void GetDefaultFolderName_answers_a_name_that_no_folder_has()
         {
             Directory.CreateDirectory(Path.Combine(Settings.Default.DIR_DATA, "Def1", "新しいフォルダー"));
