@@ -418,6 +418,30 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void F030_OldVersionPropertyWithAMiscMaterialRowWithoutJointCountIsConverted()
+        {
+            var old = new System.Data.DataSet();
+            System.Data.DataTable zatsu = old.Tables.Add("雑資料リスト");
+            foreach (string column in new[] { "キー", "部位", "記号", "階１", "階２", "単位", "長さ１", "長さ２", "コンクリート強度", "コンクリート数量", "型枠種別", "型枠数量", "部材種別", "名称",
+                "スパイラル指示", "材種", "径１", "径２", "鉄筋長さ", "定着長さ", "継手長さ", "継手箇所", "真数", "個所", "倍数", "行色属性" })
+            {
+                zatsu.Columns.Add(column);
+            }
+            System.Data.DataRow row = zatsu.NewRow();
+            foreach (System.Data.DataColumn column in zatsu.Columns)
+            {
+                row[column] = "";
+            }
+            row["キー"] = "1";
+            row["記号"] = "Z1";
+            zatsu.Rows.Add(row);
+            XElement data = SerializedDataSet(old);
+            Ok("F030_OtherBukenKyotsu", "InputRCV9Buken", Req(W, "WsRCV9InputInf", "PropF030", new XElement(W + "BukenFolder", Path.Combine(fixture.Root, "DATA")),
+                new XElement(W + "NewDbName", "PropF030V9Z"), new XElement(W + "OldDataSet", data.Attributes().Where(a => !a.IsNamespaceDeclaration || a.Name.LocalName != "xmlns"), data.Nodes())));
+            Assert.Equal("Z1", Scalar("R110_PropF030V9Z", "SELECT group_concat(KIGO) FROM ZatsuShiryoList"));
+        }
+
+        [Fact]
         public void F030_OldVersionPropertyIsReadFromItsOldTables()
         {
             // An old (V9) property's database on the instance: its outline and its floors.
