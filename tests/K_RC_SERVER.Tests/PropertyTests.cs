@@ -442,6 +442,21 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void F030_OldVersionPropertyWhoseBeamThickeningStandardsHoldOnlyTheChoiceRowIsConverted()
+        {
+            // The key-0 row only names the reference entry; there is no entry 1 to copy.
+            var old = new System.Data.DataSet();
+            System.Data.DataTable kijun = old.Tables.Add("梁フカシ基準");
+            kijun.Columns.Add("キー");
+            kijun.Columns.Add("主筋名称");
+            kijun.Rows.Add("0", "1");
+            XElement data = SerializedDataSet(old);
+            Ok("F030_OtherBukenKyotsu", "InputRCV9Buken", Req(W, "WsRCV9InputInf", "PropF030", new XElement(W + "BukenFolder", Path.Combine(fixture.Root, "DATA")),
+                new XElement(W + "NewDbName", "PropF030V9H"), new XElement(W + "OldDataSet", data.Attributes().Where(a => !a.IsNamespaceDeclaration || a.Name.LocalName != "xmlns"), data.Nodes())));
+            Assert.Equal("1", Scalar("R110_BASIC", "SELECT COUNT(*) FROM BukenKanri WHERE BUKEN_NM = 'PropF030V9H'"));
+        }
+
+        [Fact]
         public void F030_OldVersionPropertyIsReadFromItsOldTables()
         {
             // An old (V9) property's database on the instance: its outline and its floors.
