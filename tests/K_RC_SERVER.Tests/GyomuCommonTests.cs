@@ -231,6 +231,20 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void ReadCompressionBukenDB_of_an_archive_without_a_database_answers_NG_and_keeps_the_property()
+        {
+            string folder = CreateBuken("GCNODB", "gc-nodb");
+            byte[] emptyZip = new byte[22];
+            emptyZip[0] = 0x50; emptyZip[1] = 0x4B; emptyZip[2] = 5; emptyZip[3] = 6;
+
+            ServiceFixture.Answer restore = Post("ReadCompressionBukenDB", Req("WsBukenOperation", M("FunctionFlag", true), M("PathOrBukenName", folder),
+                M("ReadAllBytes", Convert.ToBase64String(emptyZip)), Bukens(Buken("GCNODB", folder), Buken("GCNODB", folder))));
+
+            Assert.Equal("1", restore.Status);
+            Assert.Equal(Under(folder, "R110_GCNODB.mdf"), Attached("GCNODB"));
+        }
+
+        [Fact]
         public void RepairBukenDB_attaches_the_lost_database_again_and_clears_its_locks()
         {
             string folder = CreateBuken("GCRP", "gc-repair");
