@@ -61,6 +61,32 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void Footing_narrowed_on_its_long_side_only_gives_the_sloped_formwork_there()
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.WAKU_KEISOKU_FLG = true;
+            // Footing F1, 2.0 x 2.5 m, 0.8 m high; over its top 0.3 m the long side narrows to 1.5 m,
+            // the short side stays 2.0 m.
+            var kiso = Row<UdtKisoKeisanData>();
+            kiso.KAI_SEQ = 1; kiso.KIGO = "F1"; kiso.SEQ = 1; kiso.DAISU = 1;
+            var dk = Row<UdtDokuritsuKisoListIndex>();
+            dk.KAI_SEQ = 1; dk.KIGO = "F1"; dk.BUI_CD = 1; dk.CON_KYODO_CD = "21"; dk.KATASHU_CD = "K1";
+            dk.DANMEN_TANPEN_1_METER = 2.0m; dk.DANMEN_CHOHEN_1_METER = 2.5m; dk.DANMEN_TAKASA_1_METER = 0.8m;
+            dk.DANMEN_TANPEN_2_METER = 2.0m; dk.DANMEN_CHOHEN_2_METER = 1.5m; dk.DANMEN_TAKASA_2_METER = 0.3m;
+
+            var calc = new N010_KisoKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new List<UdtBuiNm>(),
+                new List<UdtFook>(), Row<UdtKisoKijun>(), new[] { kiso }, new[] { dk }, new List<UdtRenzokuKisoListIndex>());
+            Assert.True(calc.CalMain());
+
+            // The four sides, 0.8 - 0.3 = 0.5 m high, then the two sloped faces of the long side as one
+            // member of 2.0 + 2.0 m; the short side has no slope.
+            var kata = calc.GetKeisanKeka().Where(x => x.BUZAI_CD == 2).ToList();
+            Assert.Equal(new decimal?[] { 9.0m, 4.0m }, kata.Select(x => x.WAKU_LEN));
+            Assert.Equal(0.5m, kata[0].WAKU_HABA);
+        }
+
+        [Fact]
         public void Column_gives_concrete_formwork_and_hoops_of_its_story()
         {
             var buken = Row<UdtBukenGaiyo>();
