@@ -117,6 +117,22 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(new[] { "5000", "3500" }, new[] { "UCHI_SUNPO", "KAIDAKA" }.Select(m => Col(kabe, U, m).Single()));
         }
         [Fact]
+        public void InFusezuData_takes_the_sleeves_of_a_beam_with_an_unmarked_one()
+        {
+            const string buken = "FLSlv";
+            fixture.CreateBuken(buken);
+            fixture.Execute("R110_" + buken, "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ, KAIDAKA) VALUES ('1F', '2F', 1, 3500);"
+                + " INSERT INTO HariList ([KEY], HYOJI_JUN, BUI_MOJI, KIGO, KAI_CD_S, HARI_HABA, HARI_SEI) VALUES (1, 1, 'G', 'G1', '2F', 400, 700)");
+            string folder = Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_CAD, "FL2");
+            Drawing(folder, "FL2_梁.xml", "CBm", "<lID>21</lID><cSpType>G</cSpType><cSpMark>G1</cSpMark><cHfloor>2F</cHfloor><nGroupNo>1</nGroupNo><nGroupSubNo>1</nGroupSubNo><nSpan>6000</nSpan>"
+                + "<COpen><CBOpen><cMark>SL1</cMark></CBOpen><CBOpen><cMark></cMark></CBOpen><CBOpen><cMark>SL1</cMark></CBOpen></COpen>" + A("cBsLine", "string", "Y1", "X1", "X2", ""));
+            Call("L020_FusezuTorikomi", "InFusezuData", Req("WsFusezuTorikomi", buken, M("FusezuName", "FL2"), M("InHari", "true")));
+            // The two sleeves SL1 are one row of two places; the unmarked one is a row of its own.
+            Assert.Equal("SL1:2 :1", Convert.ToString(fixture.Execute("R110_" + buken,
+                "SELECT group_concat(IFNULL(SLEEVE_KIGO, '') || ':' || SLEEVE_KASHO, ' ') FROM (SELECT * FROM HariSleeve ORDER BY HYOJI_JUN)")));
+        }
+
+        [Fact]
         public void ReadDokojiOption_places_the_ground_floor_slabs_by_symbol()
         {
             fixture.CreateBuken("FPOpt");
