@@ -266,5 +266,17 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(new[] { "400", "120", "5000" }, new[] { "CON_HABA", "WAKU_HABA", "WAKU_LEN" }.Select(m => Col(answer, "UdtZatsuHiroi", m).First()));
             Assert.Equal("19", Col(answer, "UdtZatsuHiroi", "TEKIN_KEI_1").First());
         }
+
+        [Fact]
+        public void Zatsu_counts_the_joints_of_a_bar_size_without_a_material()
+        {
+            MashiuchiData("TKTanZai", "0");
+            fixture.Execute("R110_TKTanZai", "DELETE FROM TekinKeiBetsuZaishu WHERE KEI = 19");
+            ServiceFixture.Answer answer = Call("M090_ZatsuHiroi", "ReadTanMashiData", Req("WsZatsuMashiuchi", "TKTanZai",
+                M("ZatsuToriInf", Row("UdtZatsuToriInfo", "BUI_MOJI=BASHO", "KIGO=G1内", "KAI_CD_S=2F")),
+                M("ZatsuHiroi", Row("UdtZatsuHiroi", "CON_LEN=5000", "CON_TAKASA=60"))));
+            // The anchorage 4500 needs no material: (5.0 + 4.5) / 6 m, rounded down, is one joint, as with a material.
+            Assert.Equal(new[] { "19", "5000", "1" }, new[] { "TEKIN_KEI_1", "TEKIN_LEN", "TGT_KASHO" }.Select(m => Col(answer, "UdtZatsuHiroi", m).First()));
+        }
     }
 }
