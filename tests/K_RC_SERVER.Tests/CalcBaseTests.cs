@@ -126,5 +126,32 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(28, hoop.TEKIN_HON);
             Assert.Equal(145.60m, hoop.TEKIN_SURYO);
         }
+
+        [Fact]
+        public void Column_restraint_bars_without_pitch_give_no_bars()
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.TEKIN_KEISOKU_FLG = true;
+            var kai = Row<UdtKaiKijun>();
+            kai.KAI_SEQ = 1; kai.SEQ = 1; kai.SUICHOKU_KAI_CD = "1";
+            var tori = Row<UdtHashiraKeisanToriData>();
+            tori.INPUT_KBN = "1"; tori.TORI_KEY = 1; tori.SEQ = 1; tori.TORI_NM = "X1-Y1"; tori.TORI_BAISU = 1;
+            // Column C1 with restraint bars D10 of 0.5 m, two places, whose pitch is not entered.
+            var h = Row<UdtHashiraKeisanHiroiData>();
+            h.INPUT_KBN = "1"; h.TORI_KEY = 1; h.SEQ = 1; h.KAI_SEQ = 1; h.KIGO = "C1"; h.BUI_CD = 6; h.SHUKEI_BUI_CD = null;
+            h.HASHIRA_SHUBETSU_KBN = "1"; h.CON_KYODO_CD = "24"; h.KATASHU_CD = "K1";
+            h.X_DANMEN_SUNPO_METER = 0.6m; h.Y_DANMEN_SUNPO_METER = 0.7m; h.KAIDAKA_METER = 3.5m; h.HARI_SEI_SUNPO_METER = 0.8m;
+            h.KOSOKU_ZAI_CD = "SD295"; h.KOSOKU_KEI = 10; h.KOSOKU_LEN_METER = 0.5m; h.KOSOKU_HON = 2; h.KOSOKU_PITCH_METER = null;
+
+            var calc = new N010_HashiraKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new List<UdtBuiNm>(),
+                Row<UdtHashiraKijun>(), new[] { tori }, new[] { h }, new[] { kai }, new List<UdtHariListIndex>(),
+                new List<UdtBuiKeiTgtConf>(), new List<UdtFook>(), new List<UdtTaniJuryo>(), Row<UdtSJidotanju>(), new List<UdtSZairyo>());
+            Assert.True(calc.CalMain());
+
+            // No pitch, no restraint bars along the story.
+            var kosoku = Assert.Single(calc.GetKeisanKeka(), x => x.BUZAI_CD == 3 && x.TEKIN_KEI == 10);
+            Assert.Equal(0, kosoku.TEKIN_HON);
+        }
     }
 }
