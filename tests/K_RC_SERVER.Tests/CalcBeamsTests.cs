@@ -81,5 +81,39 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(2.4m, st.TEKIN_LEN);
             Assert.Equal(74.4m, st.TEKIN_SURYO);
         }
+
+        [Fact]
+        public void Beam_without_its_own_span_takes_the_span_of_its_line()
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.CON_KEISOKU_FLG = true;
+            var bui = Row<UdtBuiNm>();
+            bui.BUI_CD = 11; bui.BUI_MOJI = "G";
+            // Girder G1 on a line of 6.0 m; the beam row itself has no span.
+            var tori = Row<UdtHariKeisanToriData>();
+            tori.INPUT_KBN = "1"; tori.TORI_KEY = 1; tori.SEQ = 1; tori.KAI_SEQ = 1; tori.TORI_NM = "X1-X2"; tori.TORI_BAISU = 1;
+            tori.SPAN_METER = 6.0m;
+            var h = Row<UdtHariKeisanHiroiData>();
+            h.INPUT_KBN = "1"; h.TORI_KEY = 1; h.SEQ = 1; h.BUI_CD = 11; h.KIGO = "G1"; h.HARI_SU = 1;
+            h.SPAN_METER = null;
+            var l = Row<UdtHariListIndex>();
+            l.BUI_CD = 11; l.KAI_SEQ = 1; l.KIGO = "G1"; l.HARI_SHUBETSU_KBN = "1"; l.CON_KYODO_CD = "24"; l.KATASHU_CD = "K1";
+            l.HARI_HABA_METER = 0.4m; l.HARI_SEI_METER = 0.8m;
+            var kai = Row<UdtKaiKijun>();
+            kai.KAI_SEQ = 1; kai.SEQ = 1;
+
+            var calc = new N010_HariKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new[] { bui },
+                Row<UdtHariKijun>(), new[] { tori }, new[] { h }, new List<UdtHariKeisanSleeveData>(), new[] { l },
+                new[] { kai }, new List<UdtSleeveList>(), Row<UdtKisoKijun>(), new List<UdtHashiraListIndex>(),
+                new List<UdtYukaListIndex>(), new List<UdtVoidListIndex>(), new List<UdtBuiKeiTgtConf>(),
+                new List<UdtTekinKeiBetsuZaishu>(), new List<UdtFook>(), new List<UdtTaniJuryo>(), new List<UdtConKyodo>(),
+                Row<UdtSJidotanju>(), new List<UdtSZairyo>());
+            Assert.True(calc.CalMain());
+
+            // Concrete: 0.8 x 0.4 x 6.0, the span of the line.
+            var con = Assert.Single(calc.GetKeisanKeka(), x => x.BUZAI_CD == 1);
+            Assert.Equal(1.92m, con.CON_SURYO);
+        }
     }
 }
