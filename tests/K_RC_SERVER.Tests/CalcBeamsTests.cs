@@ -115,5 +115,40 @@ namespace K_RC_SERVER.Tests
             var con = Assert.Single(calc.GetKeisanKeka(), x => x.BUZAI_CD == 1);
             Assert.Equal(1.92m, con.CON_SURYO);
         }
+
+        [Fact]
+        public void Step_end_without_its_run_gives_its_end_face()
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.WAKU_KEISOKU_FLG = true;
+            var bui = Row<UdtBuiNm>();
+            bui.BUI_CD = 11; bui.BUI_MOJI = "G";
+            var tori = Row<UdtHariKeisanToriData>();
+            tori.INPUT_KBN = "1"; tori.TORI_KEY = 1; tori.SEQ = 1; tori.KAI_SEQ = 1; tori.TORI_NM = "X1-X2"; tori.TORI_BAISU = 1;
+            tori.SPAN_METER = 6.0m;
+            // Girder G1 whose left end is a step (D) 0.1 m high, its run (I) not entered.
+            var h = Row<UdtHariKeisanHiroiData>();
+            h.INPUT_KBN = "1"; h.TORI_KEY = 1; h.SEQ = 1; h.BUI_CD = 11; h.KIGO = "G1"; h.HARI_SU = 1;
+            h.HIDARI_KBN = "D"; h.HIDARI_H_METER = 0.1m;
+            var l = Row<UdtHariListIndex>();
+            l.BUI_CD = 11; l.KAI_SEQ = 1; l.KIGO = "G1"; l.HARI_SHUBETSU_KBN = "1"; l.CON_KYODO_CD = "24"; l.KATASHU_CD = "K1";
+            l.HARI_HABA_METER = 0.4m; l.HARI_SEI_METER = 0.8m;
+            var kai = Row<UdtKaiKijun>();
+            kai.KAI_SEQ = 1; kai.SEQ = 1;
+            var kiso = Row<UdtKisoKijun>();
+            kiso.KOBAI_WAKU_CONF_KEISU_1 = 1; kiso.KOBAI_WAKU_CONF_KEISU_2 = 2;
+
+            var calc = new N010_HariKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new[] { bui },
+                Row<UdtHariKijun>(), new[] { tori }, new[] { h }, new List<UdtHariKeisanSleeveData>(), new[] { l },
+                new[] { kai }, new List<UdtSleeveList>(), kiso, new List<UdtHashiraListIndex>(),
+                new List<UdtYukaListIndex>(), new List<UdtVoidListIndex>(), new List<UdtBuiKeiTgtConf>(),
+                new List<UdtTekinKeiBetsuZaishu>(), new List<UdtFook>(), new List<UdtTaniJuryo>(), new List<UdtConKyodo>(),
+                Row<UdtSJidotanju>(), new List<UdtSZairyo>());
+            Assert.True(calc.CalMain());
+
+            // End faces: the step end (0.8 - 0.1) x 0.4 on the left, the plain end 0.8 x 0.4 on the right.
+            Assert.Equal(new[] { 0.28m, 0.32m }, calc.GetKoguchiKeka().Select(x => x.CHO_MENSEKI.Value));
+        }
     }
 }
