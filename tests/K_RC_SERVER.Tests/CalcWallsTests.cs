@@ -225,5 +225,35 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(60.00m, bar.TEKIN_SURYO);
             Assert.Equal("SD295", bar.ZAI_CD);
         }
+
+        [Fact]
+        public void Misc_material_without_reference_length_takes_it_per_one_metre()
+        {
+            // Material M1 as above, per metre (unit "1") with no reference length: 0.4 m3 of concrete
+            // and a bar line D13 SD295, 1.5 m x 4 bars = 6.0 m, each for 1 m.
+            var m = new UdtZatsuShiryoList
+            {
+                HYOJI_JUN = 1, BUI_MOJI = "W", KIGO = "M1", KAI_CD_S = "1F", KAI_CD_E = "1F", TANI_SHIJI_KBN = "1",
+                CON_KYODO_CD = "21", CON_SURYO = 0.4m, BUZAI_SHUBETSU_KBN = "", TEKIN_ZAI_CD = "SD295", KEI_1 = 13,
+                TEKIN_LEN = 1.5m, HON = 4, KASHO = 1, BAISU = 1,
+            };
+            // Picked up once: 10.0 m, 1 place, twice -> 20.0 m.
+            var t = new UdtZatsuShiryoToriInfo { TORI_KEY = 1, INPUT_KBN = "1", SEQ = 1, BUI_MOJI = "W", KIGO = "M1", KAI_CD_S = "1F", TORI_NM = "X1" };
+            var h = new UdtZatsuShiryoHiroi { TORI_KEY = 1, INPUT_KBN = "1", HIROI_KEY = 1, HYOJI_JUN = 1, LEN_1 = 10.0m, KASHO = 1, BAISU = 2 };
+            var kai = Row<UdtKaiKijun>();
+            kai.KAI_SEQ = 1; kai.SUICHOKU_KAI_CD = "1F"; kai.SUIHEI_KAI_CD = "1F";
+            var bui = Row<UdtBuiNm>();
+            bui.BUI_CD = 10; bui.BUI_MOJI = "W";
+
+            var calc = new N010_ZatsuShiryoKeisan(Row<UdtKeisanJoken>(), AllMeasured(), new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new[] { bui },
+                new[] { kai }, new List<UdtTekinKeiBetsuZaishu>(), new[] { m }, new[] { t }, new[] { h });
+            Assert.True(calc.CalMain());
+            var rows = calc.GetKeisanKeka();
+
+            // Concrete: 0.4 a metre x 20.0 = 8.00; rebar: 6.0 m a metre x 20.0 = 120.00.
+            Assert.Equal(8.00m, Assert.Single(rows, x => x.BUZAI_CD == 1).CON_SURYO);
+            Assert.Equal(120.00m, Assert.Single(rows, x => x.BUZAI_CD == 3).TEKIN_SURYO);
+        }
     }
 }
