@@ -130,6 +130,33 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void Half_pc_wall_bottom_stop_form_runs_along_the_span()
+        {
+            // Wall W18 as half-PC (type "3") on floor 1: 0.25 thick of which 0.10 PC, storey 3.0, inner span
+            // 4.0, no joints; stop forms are calculated.
+            var m = Row<UdtKabeKeisanData>();
+            m.INPUT_KBN = "1"; m.SEQ = 1; m.TORI_KEY = 1; m.HIROI_KEY = 1; m.BUI_CD = 10; m.KAI_SEQ = 1; m.SHUKEI_KAI_SEQ = 1;
+            m.KIGO = "W18"; m.TORI_NM = "X1"; m.TORI_BAISU = 1; m.KAIDAKA_METER = 3.0m; m.UCHI_SUNPO_METER = 4.0m; m.KASHO = 1;
+            var kl = WallType();
+            kl.KABE_SHUBETSU_KBN = "3"; kl.ATSU_METER = 0.25m; kl.HALF_PC_ATSU_METER = 0.10m; kl.HALF_PC_CON_KYODO_CD = "21";
+            var joken = Row<UdtKeisanJoken>();
+            joken.KABE_TOME_CALC_FLG = true;
+            var buken = Row<UdtBukenGaiyo>();
+            buken.WAKU_KEISOKU_FLG = true;
+
+            var calc = new N010_KabeKeisan(joken, buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new List<UdtBuiNm>(), Row<UdtKabeKijun>(),
+                new List<UdtKabeKeisanTateguKaikoData>(), new[] { m }, new List<UdtHariListIndex>(), new List<UdtYukaListIndex>(),
+                new List<UdtVoidListIndex>(), new List<UdtHashiraListIndex>(), new List<UdtChikakabeListIndex>(), new List<UdtKaiKijun>(), new[] { kl });
+            Assert.True(calc.CalMain());
+
+            // Stop forms of the PC part, 0.10 wide: one at each free end, up the height 3.0, and one at
+            // the bottom, along the span 4.0.
+            Assert.Equal(new[] { 3.0m, 3.0m, 4.0m }, calc.GetKeisanKeka().Where(x => x.BUZAI_CD == 2 && x.WAKU_HABA == 0.10m)
+                .Select(x => x.WAKU_LEN.Value).OrderBy(x => x));
+        }
+
+        [Fact]
         public void Wall_type_frame_gives_concrete_formwork_and_bars_of_its_span()
         {
             // Frame wall W18 on floor 1: span 3.6 with 0.1 beyond it at each end (length 3.8), storey
