@@ -121,5 +121,45 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(104.0m, ys.TEKIN_TOTAL_LEN_1);
             Assert.Equal(5.2m, ys.TEKIN_SHIRYO_1);
         }
+
+        /// <summary>The slab-material calculation of S1 (a 4.0 x 5.0 m panel, 0.15 m, D13 @ 200 top bars across the short span).</summary>
+        private static N010_YukaShiryoKeisan SlabMaterial(string swe, string kataShiji, params UdtYukaShiryoHiroi[] hiroi)
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.CON_KEISOKU_FLG = true; buken.WAKU_KEISOKU_FLG = true; buken.TEKIN_KEISOKU_FLG = true;
+            var bui = Row<UdtBuiNm>();
+            bui.BUI_CD = 9; bui.BUI_MOJI = "S";
+            var kai = Row<UdtKaiKijun>();
+            kai.KAI_SEQ = 1; kai.SEQ = 1; kai.SUIHEI_KAI_CD = "1";
+            var yl = Row<UdtYukaList>();
+            yl.SEQ = 1; yl.KIGO = "S1"; yl.BUI_MOJI = "S"; yl.KAI_CD_S = "1";
+            var y = Row<UdtYukaListIndex>();
+            y.BUI_CD = 9; y.SHUKEI_BUI_CD = 9; y.KAI_SEQ = 1; y.KIGO = "S1"; y.YUKA_SHUBETSU_KBN = "1"; y.CON_KYODO_CD = "24"; y.KATASHU_CD = "K1";
+            y.ATSU_METER = 0.15m; y.SENTAN_ATSU_METER = 0.10m;
+            y.TANPEN_SHIN_SUNPO_METER = 4.4m; y.TANPEN_UCHI_SUNPO_METER = 4.0m; y.TANPEN_SU = 1;
+            y.CHOHEN_SHIN_SUNPO_METER = 5.4m; y.CHOHEN_UCHI_SUNPO_METER = 5.0m; y.CHOHEN_SU = 1;
+            y.SWE_KBN = swe; y.KATA_SHIJI_KBN = kataShiji;
+            y.TANPEN_UWA_CHUO_ZAI_CD_1 = "SD295"; y.TANPEN_UWA_CHUO_KEI_1 = 13; y.TANPEN_UWA_CHUO_PITCH_METER = 0.2m;
+            var kijun = Row<UdtYukaKijun>();
+            kijun.SLAB_TGT_KEISU_2 = 10m; kijun.SLAB_TGT_KEISU_3 = 1m;
+            var kiso = Row<UdtKisoKijun>();
+            kiso.KOBAI_WAKU_CONF_KEISU_1 = 1; kiso.KOBAI_WAKU_CONF_KEISU_2 = 10;
+            return new N010_YukaShiryoKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new[] { bui },
+                kijun, new[] { yl }, new[] { y }, Row<UdtFusezuTorikomiJoken>(), kiso, new List<UdtYukaHanyoList>(),
+                hiroi, new List<UdtSobanShiryoHiroi>(), new[] { kai }, new List<UdtTekinKeiBetsuZaishu>());
+        }
+
+        [Fact]
+        public void Slab_material_of_a_double_layer_without_bottom_bars_gives_its_top_bars()
+        {
+            // Double layer ("W") with one supported edge ("1"): the bottom and long-side layers have
+            // no bars and no pitch, so they add no bars.
+            var calc = SlabMaterial("W", "1");
+            Assert.True(calc.CalMain());
+            // Top bars 4.0 m long across the short span: 5.0 / 0.2 = 25, less one for the edge.
+            var bar = Assert.Single(calc.GetYukaShiryoTekinMeisai(), x => x.TEKIN_LEN == 4.0m);
+            Assert.Equal(24, bar.TEKIN_HON);
+        }
     }
 }
