@@ -161,5 +161,22 @@ namespace K_RC_SERVER.Tests
             var bar = Assert.Single(calc.GetYukaShiryoTekinMeisai(), x => x.TEKIN_LEN == 4.0m);
             Assert.Equal(24, bar.TEKIN_HON);
         }
+
+        [Fact]
+        public void Slab_material_area_deducts_each_child_entry_once()
+        {
+            // Floor area of S1: 10 x 5 m, with two child entries of 2 x 2 m and 3 x 1 m (sizes in mm).
+            UdtYukaShiryoHiroi Area(int seq, string level, int x, int y)
+            {
+                var m = Row<UdtYukaShiryoHiroi>();
+                m.SEQ = seq; m.LEVEL = level; m.KIGO = "S1"; m.KAI_CD_S = "1"; m.X_SUNPO = x; m.Y_SUNPO = y; m.KASHO = 1; m.SHUKEI_BUI_CD = 9;
+                return m;
+            }
+            var calc = SlabMaterial("S", "0", Area(1, "1", 10000, 5000), Area(2, "2", 2000, 2000), Area(3, "2", 3000, 1000));
+            Assert.True(calc.CalMain());
+            // Formwork (1 m2 per m2): the main area 50 - 4 - 3 = 43, then each child its own 4 and 3.
+            var waku = calc.GetKeisanKeka().Where(x => x.BUZAI_CD == 2).Select(x => x.WAKU_SURYO).ToArray();
+            Assert.Equal(new decimal?[] { 43m, 4m, 3m }, waku);
+        }
     }
 }
