@@ -169,6 +169,26 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void WhiteDokojiFusezuInput_passes_over_a_removed_footing_with_rapple_that_the_list_lacks()
+        {
+            const string buken = "FPRap";
+            fixture.CreateBuken(buken);
+            fixture.Execute("R110_" + buken, "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ, KAIDAKA) VALUES ('F', 'F', 0, 1000); UPDATE KeisanJoken SET KBARI_HANCHI_LEN_CALC_TYPE = 1");
+            string folder = Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_CAD, "FP3");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "FP3.xml"), "<CEnvData><CDk><dGlStdLine>0</dGlStdLine></CDk></CEnvData>");
+            Drawing(folder, "FP3_DK007.xml", "CDelFnd", "<lID>5</lID>");
+            Drawing(folder, "FP3_基礎.xml", "CFnd", "<lID>5</lID><cSpMark>F9</cSpMark><cVfloor>F</cVfloor><cXname>1</cXname><cYname>1</cYname>");
+            Drawing(folder, "ラップル.XML", "CRap", A("cFndMark", "string", "F", "F9") + "<dH>500</dH>");
+            // The removed footing F9 has rapple but no row in the footing list: it gets no rapple row, and the takeoff is still made.
+            XElement request = Req("VmDokojiFusezu", buken, M("DokojiOption", new XElement(U + "KUTAI_KBN_BETSU_FLG", "false")), M("HiroiNm", "基礎土工事"),
+                M("JigyoDomaKigoSel"), M("SelectedFusezu", new XElement(U + "FUSEZU_NM", "FP3")));
+            request.Element(W + "SelectedBuken").AddBeforeSelf(new XElement(W + "SelectUserInfo", new XElement(U + "LOGIN_ID", 7)));
+            Call("P070_DokojiFusezuInput", "WhiteDokojiFusezuInput", request);
+            Assert.Equal(new[] { 1L, 0L }, new[] { "NM = 'ラップルコンクリート'", "NM LIKE '%FF9' AND TANI_NM = 'm3'" }.Select(w => (long)fixture.Execute("R110_" + buken, "SELECT COUNT(*) FROM DokojiHiroi WHERE " + w)));
+        }
+
+        [Fact]
         public void CheckFusezuInput_answers_and_a_drawing_without_members_is_refused()
         {
             fixture.CreateBuken("FPNone");
