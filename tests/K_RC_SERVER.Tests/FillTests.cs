@@ -189,6 +189,26 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void WhiteDokojiFusezuInput_by_section_takes_a_section_of_continuous_footings_only()
+        {
+            const string buken = "FPKutai";
+            fixture.CreateBuken(buken);
+            fixture.Execute("R110_" + buken, "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ, KAIDAKA) VALUES ('F', 'F', 0, 1000); UPDATE KeisanJoken SET KBARI_HANCHI_LEN_CALC_TYPE = 1");
+            string folder = Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_CAD, "FP4");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "FP4.xml"), "<CEnvData><CDk><dGlStdLine>0</dGlStdLine></CDk></CEnvData>");
+            Drawing(folder, "FP4_DK006.xml", "CAFndRt", "<lID>1</lID><cSpType>F</cSpType><cSpMark>FA1</cSpMark><cVfloor>F</cVfloor><cXname>1</cXname><cYname>1</cYname><cKutaiID>2</cKutaiID>"
+                + "<dAFndLen>6000</dAFndLen><dAFndW>800</dAFndW><dGlFudLine>1000</dGlFudLine>");
+            XElement request = Req("VmDokojiFusezu", buken, M("DokojiOption", new XElement(U + "KUTAI_KBN_BETSU_FLG", "true")), M("HiroiNm", "基礎土工事"),
+                M("JigyoDomaKigoSel"), M("SelectedFusezu", new XElement(U + "FUSEZU_NM", "FP4")));
+            request.Element(W + "SelectedBuken").AddBeforeSelf(new XElement(W + "SelectUserInfo", new XElement(U + "LOGIN_ID", 7)));
+            Call("P070_DokojiFusezuInput", "WhiteDokojiFusezuInput", request);
+            // The takeoff of section 2, which holds only the continuous footing FA1, with its excavation.
+            Assert.Equal("2", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT KUTAI_KBN_CD FROM DokojiIchiran")));
+            Assert.Equal("(0.80+0.00+0.00)*(6.00+0.00+0.00)*(1.00+0.00)", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT CALC_SHIKI FROM DokojiHiroi WHERE NM LIKE '%FFA1' AND TANI_NM = 'm3'")));
+        }
+
+        [Fact]
         public void CheckFusezuInput_answers_and_a_drawing_without_members_is_refused()
         {
             fixture.CreateBuken("FPNone");
