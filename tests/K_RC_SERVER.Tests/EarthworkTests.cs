@@ -166,6 +166,22 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void Groundwork_takes_the_beam_lines_of_each_input_kind_apart()
+        {
+            fixture.CreateBuken("EW_RCH");
+            // Line 1 of input kind 1 and line 1 of input kind 2: each a single span, so neither end is deducted.
+            Sql("EW_RCH", "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ) VALUES ('F', 'F', 1);" +
+                "INSERT INTO HariList ([KEY], HYOJI_JUN, BUI_MOJI, KIGO, KAI_CD_S, HARI_HABA, HARI_SEI) VALUES (1, 1, 'FG', 'FG1', 'F', 400, 900);" +
+                "INSERT INTO HariToriInfo (TORI_KEY, HYOJI_JUN, INPUT_KBN, TORI_NM, KAI_CD_S) VALUES (1, 1, '1', 'X1', 'F'), (1, 1, '2', 'X2', 'F');" +
+                "INSERT INTO HariHiroi (TORI_KEY, HIROI_KEY, HYOJI_JUN, INPUT_KBN, BUI_MOJI, KIGO, SPAN, HARI_MAHASHIRA_HABA_SUNPO) VALUES (1, 1, 1, '1', 'FG', 'FG1', 6000, 600), (1, 1, 1, '2', 'FG', 'FG1', 5000, 600)");
+            Assert.Equal("0", fixture.Post("N010_Keisan", "CreateListIndex", Req("WsStringData", "EW_RCH")).Status);
+            XElement kijun = M("JigyoKijun", new[] { 1, 2, 3, 4, 13 }.Select(b => Row("UdtJigyoKijun", "BUI_CD=" + b, "DEHABA=100", "JARI_JIGYO_ATSU=60", "SUTE_CON_ATSU=50")));
+            XElement option = M("DokojiOption", Row("UdtDokojiOption", "JIGYO_BUI_BETSU_SHOKEI_ROW_CREATE_FLG=false", "SUTE_CON_TOME_CALC_FLG=false", "ZATSU_HIROI_KISO_CALC_FLG=false").Nodes());
+            Call("080_DokojiRCJigyo", "WriteRCJigyoData", Req("VmRCJigyoDataMake", "EW_RCH", option, M("HiroiNm", "RC"), M("JigyoDomaKigoSel"), kijun));
+            Assert.Equal("0.60*6.00|0.60*5.00", Sql("EW_RCH", "SELECT group_concat(CALC_SHIKI, '|') FROM (SELECT CALC_SHIKI FROM DokojiHiroi WHERE DOKOJI_KEY = 1 AND NM LIKE '%FG1' ORDER BY HYOJI_JUN)"));
+        }
+
+        [Fact]
         public void Piles_read_the_list_with_the_choices()
         {
             fixture.CreateBuken("EW_KL");
