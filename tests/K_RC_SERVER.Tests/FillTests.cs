@@ -209,6 +209,27 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void WhiteDokojiFusezuInput_takes_a_chosen_earth_floor_whose_slab_is_not_in_the_section_list()
+        {
+            const string buken = "FPDoma";
+            fixture.CreateBuken(buken);
+            fixture.Execute("R110_" + buken, "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ, KAIDAKA) VALUES ('F', 'F', 0, 1000), ('1F', '2F', 1, 3500);"
+                + " UPDATE KeisanJoken SET KBARI_HANCHI_LEN_CALC_TYPE = 1");
+            string folder = Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_CAD, "FP5");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "FP5.xml"), "<CEnvData><CDk><dGlStdLine>0</dGlStdLine></CDk></CEnvData>");
+            // An earth floor of slab D1, with no drawing of the slab section list.
+            Drawing(folder, "FP5_DK004.xml", "CDkFlr", "<lFlrID>31</lFlrID><dConcThk>50</dConcThk><dGravelThk>60</dGravelThk><dGlConcUdThk>300</dGlConcUdThk>");
+            Drawing(folder, "FP5_床.xml", "CFlr", "<lID>31</lID><nFlrAreaX>6000</nFlrAreaX><nFlrAreaY>4000</nFlrAreaY><cSpType>S</cSpType><cSpMark>D1</cSpMark><cHfloor>1F</cHfloor><cXname>X1</cXname><cYname>Y1</cYname>");
+            XElement request = Req("VmDokojiFusezu", buken, M("DokojiOption", new XElement(U + "KUTAI_KBN_BETSU_FLG", "false")), M("HiroiNm", "土間"),
+                M("JigyoDomaKigoSel", Row("UdtJigyoBuiSlab", "KIGO=D1", "SENTAKU_FLG=true")), M("SelectedFusezu", new XElement(U + "FUSEZU_NM", "FP5")));
+            request.Element(W + "SelectedBuken").AddBeforeSelf(new XElement(W + "SelectUserInfo", new XElement(U + "LOGIN_ID", 7)));
+            Call("P070_DokojiFusezuInput", "WhiteDokojiFusezuInput", request);
+            // Its blinding concrete and gravel rows; no GL concrete or fill row, as the slab's depth is not known.
+            Assert.Equal("6.00*4.00|6.00*4.00", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT group_concat(CALC_SHIKI, '|') FROM (SELECT CALC_SHIKI FROM DokojiHiroi WHERE DOKOJI_KEY = 1 AND NM LIKE '%SD1' ORDER BY HYOJI_JUN)")));
+        }
+
+        [Fact]
         public void CheckFusezuInput_answers_and_a_drawing_without_members_is_refused()
         {
             fixture.CreateBuken("FPNone");
