@@ -182,6 +182,20 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void Groundwork_marks_a_beam_that_is_not_in_the_beam_list()
+        {
+            fixture.CreateBuken("EW_RCX");
+            Sql("EW_RCX", "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ) VALUES ('F', 'F', 1);" +
+                "INSERT INTO HariToriInfo (TORI_KEY, HYOJI_JUN, INPUT_KBN, TORI_NM, KAI_CD_S) VALUES (1, 1, '1', 'X1', 'F');" +
+                "INSERT INTO HariHiroi (TORI_KEY, HIROI_KEY, HYOJI_JUN, INPUT_KBN, BUI_MOJI, KIGO, SPAN) VALUES (1, 1, 1, '1', 'FG', 'FG9', 6000)");
+            XElement kijun = M("JigyoKijun", new[] { 1, 2, 3, 4, 13 }.Select(b => Row("UdtJigyoKijun", "BUI_CD=" + b, "DEHABA=100", "JARI_JIGYO_ATSU=60", "SUTE_CON_ATSU=50")));
+            XElement option = M("DokojiOption", Row("UdtDokojiOption", "JIGYO_BUI_BETSU_SHOKEI_ROW_CREATE_FLG=false", "SUTE_CON_TOME_CALC_FLG=false", "ZATSU_HIROI_KISO_CALC_FLG=false").Nodes());
+            Call("080_DokojiRCJigyo", "WriteRCJigyoData", Req("VmRCJigyoDataMake", "EW_RCX", option, M("HiroiNm", "RC"), M("JigyoDomaKigoSel"), kijun));
+            // Its formula is the error marker.
+            Assert.Equal(new string('*', 40), Sql("EW_RCX", "SELECT CALC_SHIKI FROM DokojiHiroi WHERE DOKOJI_KEY = 1 AND NM LIKE '%FG9'"));
+        }
+
+        [Fact]
         public void Piles_read_the_list_with_the_choices()
         {
             fixture.CreateBuken("EW_KL");
