@@ -900,8 +900,8 @@ namespace K_RC_SERVER.Calc
                     else
                     {
                         // 大梁Ｄａｋａｙｏｕのときの基礎鉄筋本数を再計算する（16mを標準とする）
-                        dKasho = sCal.dKaidaka / sCal.dJnB;
-                        dKasho = CommonUtility.M_Round(dKasho, 0, 2) * sCal.dJnC + sCal.dJnA;
+                        // A TGT_KEISU_2 (dJnB) of 0 means no splices, as in getMahashiraTgtKasho.
+                        dKasho = sCal.dJnB != 0 ? CommonUtility.M_Round(sCal.dKaidaka / sCal.dJnB, 0, 2) * sCal.dJnC + sCal.dJnA : 0;
 
                         // 基礎鉄筋の本数をセットする前に不正な値でないか確認する
                         if (dKasho <= 0)
@@ -997,8 +997,8 @@ namespace K_RC_SERVER.Calc
                     }
 
                     // 大梁Ｄａｋａｙｏｕのときの基礎鉄筋本数を再計算する（16mを標準とする）
-                    dKasho = sCal.dKaidaka / sCal.dJnB;
-                    dKasho = CommonUtility.M_Round(dKasho, 0, 2) * sCal.dJnC + sCal.dJnA;
+                    // A TGT_KEISU_2 (dJnB) of 0 means no splices, as in getMahashiraTgtKasho.
+                    dKasho = sCal.dJnB != 0 ? CommonUtility.M_Round(sCal.dKaidaka / sCal.dJnB, 0, 2) * sCal.dJnC + sCal.dJnA : 0;
 
                     // 基礎鉄筋の本数をセットする前に不正な値でないか確認する
                     if (dKasho <= 0)
