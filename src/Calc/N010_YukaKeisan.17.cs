@@ -381,10 +381,10 @@ namespace K_RC_SERVER.Calc
                 case 32:
                     iHon = getCalShukinTekinHontype32();
                     break;
-                // This duplicates getCalShukinTekinHontype33_4 inline. dCYUPIT must be nonzero.
+                // getCalShukinTekinHontype33_4 inline. A zero dCYUPIT gives a count of 0.
                 case 33:
                 case 34:
-                    iHon = (int)(CommonUtility.M_Round(uTekinKeisan.dW_X / uTekinKeisan.dCYUPIT, 0, 1) * 2 * uTekinKeisan.dW_F);
+                    iHon = uTekinKeisan.dCYUPIT == 0 ? 0 : (int)(CommonUtility.M_Round(uTekinKeisan.dW_X / uTekinKeisan.dCYUPIT, 0, 1) * 2 * uTekinKeisan.dW_F);
                     break;
             }
             // Any type not listed returns 0 bars.
