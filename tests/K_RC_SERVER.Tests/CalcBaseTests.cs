@@ -153,5 +153,34 @@ namespace K_RC_SERVER.Tests
             var kosoku = Assert.Single(calc.GetKeisanKeka(), x => x.BUZAI_CD == 3 && x.TEKIN_KEI == 10);
             Assert.Equal(0, kosoku.TEKIN_HON);
         }
+
+        [Fact]
+        public void Column_of_class_P_without_splice_storey_height_gives_no_splices()
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.TEKIN_KEISOKU_FLG = true;
+            var kai = Row<UdtKaiKijun>();
+            kai.KAI_SEQ = 1; kai.SEQ = 1; kai.SUICHOKU_KAI_CD = "1";
+            // Column C1 of class "P", one storey, main bars 12-D22 at head and foot.
+            var tori = Row<UdtHashiraKeisanToriData>();
+            tori.INPUT_KBN = "1"; tori.TORI_KEY = 1; tori.SEQ = 1; tori.TORI_NM = "X1-Y1"; tori.TORI_BAISU = 1; tori.MAHASHIRA_KBN = "P";
+            var h = Row<UdtHashiraKeisanHiroiData>();
+            h.INPUT_KBN = "1"; h.TORI_KEY = 1; h.SEQ = 1; h.KAI_SEQ = 1; h.KIGO = "C1"; h.BUI_CD = 6; h.SHUKEI_BUI_CD = null;
+            h.HASHIRA_SHUBETSU_KBN = "1"; h.CON_KYODO_CD = "24"; h.KATASHU_CD = "K1";
+            h.X_DANMEN_SUNPO_METER = 0.6m; h.Y_DANMEN_SUNPO_METER = 0.7m; h.KAIDAKA_METER = 3.5m; h.HARI_SEI_SUNPO_METER = 0.8m;
+            h.CHUTO_SHUKIN_1_ZAI_CD = "SD345"; h.CHUTO_SHUKIN_1_KEI = 22; h.CHUTO_SHUKIN_1_HON = 12;
+            h.CHUKYAKU_SHUKIN_1_ZAI_CD = "SD345"; h.CHUKYAKU_SHUKIN_1_KEI = 22; h.CHUKYAKU_SHUKIN_1_HON = 12;
+
+            // The column criteria are all 0, so the splice storey height (TGT_KEISU_2) is 0.
+            var calc = new N010_HashiraKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new List<UdtBuiNm>(),
+                Row<UdtHashiraKijun>(), new[] { tori }, new[] { h }, new[] { kai }, new List<UdtHariListIndex>(),
+                new List<UdtBuiKeiTgtConf>(), new List<UdtFook>(), new List<UdtTaniJuryo>(), Row<UdtSJidotanju>(), new List<UdtSZairyo>());
+            Assert.True(calc.CalMain());
+
+            var shukin = Assert.Single(calc.GetKeisanKeka(), x => x.BUZAI_CD == 3 && x.TEKIN_KEI == 22);
+            Assert.Equal(12, shukin.TEKIN_HON);
+            Assert.Equal(0m, shukin.TGT_KASHO);
+        }
     }
 }
