@@ -122,6 +122,41 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(5.2m, ys.TEKIN_SHIRYO_1);
         }
 
+        [Fact]
+        public void Slab_column_strip_bars_without_pitch_give_no_bars()
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.TEKIN_KEISOKU_FLG = true;
+            var tori = Row<UdtYukaKeisanToriData>();
+            tori.INPUT_KBN = "1"; tori.SEQ = 1; tori.BUI_CD = 9; tori.KAI_SEQ = 1; tori.KIGO = "S1"; tori.TORI_NM = "X1-X2"; tori.TORI_BAISU = 1;
+            // Slab S1 of kind "E": top bars D13 at 200 mm, and column-strip top bars D10 whose pitch is
+            // not entered.
+            var y = Row<UdtYukaListIndex>();
+            y.BUI_CD = 9; y.SHUKEI_BUI_CD = 9; y.KAI_SEQ = 1; y.KIGO = "S1"; y.YUKA_SHUBETSU_KBN = "1"; y.CON_KYODO_CD = "24"; y.KATASHU_CD = "K1";
+            y.ATSU_METER = 0.15m; y.HEIKIN_ATSU_METER = 0.15m;
+            y.SWE_KBN = "E"; y.KATA_SHIJI_KBN = "0";
+            y.TANPEN_UWA_CHUO_ZAI_CD_1 = "SD295"; y.TANPEN_UWA_CHUO_KEI_1 = 13; y.TANPEN_UWA_CHUO_PITCH_METER = 0.2m;
+            y.TANPEN_UWA_CHURETSU_ZAI_CD_1 = "SD295"; y.TANPEN_UWA_CHURETSU_KEI_1 = 10;
+            var h = Row<UdtYukaKeisanHiroiData>();
+            h.INPUT_KBN = "1"; h.PROOF_NO = 1; h.SEQ = 1; h.SHUKEI_FLG = "1"; h.ID = 1;
+            h.UCHI_SUNPO_X_METER = 4.0m; h.UCHI_SUNPO_Y_METER = 5.0m; h.KASHO = 2;
+            var kijun = Row<UdtYukaKijun>();
+            kijun.SLAB_TGT_KEISU_2 = 10m; kijun.SLAB_TGT_KEISU_3 = 1m;
+            var kiso = Row<UdtKisoKijun>();
+            kiso.KOBAI_WAKU_CONF_KEISU_1 = 1; kiso.KOBAI_WAKU_CONF_KEISU_2 = 10;
+
+            var calc = new N010_YukaKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new List<UdtBuiNm>(),
+                kijun, new[] { tori }, new[] { h }, new[] { y }, new List<UdtVoidListIndex>(), Row<UdtVoidKijun>(),
+                new List<UdtHariListIndex>(), kiso, new List<UdtTekinKeiBetsuZaishu>());
+            Assert.True(calc.CalMain());
+
+            // No pitch, no column-strip bars; the D13 bars are still there.
+            var rows = calc.GetKeisanKeka().Where(x => x.BUZAI_CD == 3).ToList();
+            Assert.DoesNotContain(rows, x => x.TEKIN_KEI == 10);
+            Assert.Contains(rows, x => x.TEKIN_KEI == 13);
+        }
+
         /// <summary>The slab-material calculation of S1 (a 4.0 x 5.0 m panel, 0.15 m, D13 @ 200 top bars across the short span).</summary>
         private static N010_YukaShiryoKeisan SlabMaterial(string swe, string kataShiji, params UdtYukaShiryoHiroi[] hiroi)
         {
