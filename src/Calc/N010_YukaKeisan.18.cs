@@ -489,15 +489,16 @@ namespace K_RC_SERVER.Calc
             // the diameter mix and layer.
             r.TEKIN_HON = (int?)getCalShukinTekinHontype22(eTekinShu, eTekinDS,
                                           (int)sCal.eWsflg, eUdfg,Y.KATA_SHIJI_KBN);
+            if (r.TEKIN_HON == 0 || r.TEKIN_KEI == 0)
+            {
+                return;
+            }
 
-            // Anchorage here uses rules 8 for upper and 9 for lower bars. Unlike the other
-            // helpers, this one has no early return on a zero bar count or diameter, so a record
-            // is always saved.
+            // Anchorage here uses rules 8 for upper and 9 for lower bars. As in the other
+            // helpers, a zero bar count or diameter returns above and saves no record.
             decimal dT1 = getCalShukinTeiLen(iT1, sZai, iKei, (int)sCal.eWsflg, ref r);
             r.TEI_LEN = CommonUtility.MRnd20(dT1);
            
-            // The cast to int throws if the diameter is null, since there is no earlier check that
-            // would return first.
             decimal kasho = getCalShukinTgtKasho(16, r.ZAI_CD, (int)r.TEKIN_KEI, r.TEKIN_LEN, r.TEI_LEN);
             decimal dTL = getCalShukinTgtLen(iTL, kasho, r.ZAI_CD, r.TEKIN_KEI);
 
