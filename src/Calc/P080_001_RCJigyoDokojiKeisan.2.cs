@@ -149,18 +149,17 @@ namespace K_RC_SERVER.Calc
                     });
 								}
 			}
-			// Unlike the lookups above, First() has no default here, so a missing JigyoKijun row
-			// for part code 1, 3, 4, 2 or 13 throws InvalidOperationException. The comparison uses
-			// the raw thickness values, not the formatted strings.
-			var 基礎要不要 = this.DBData.JigyoKijun.Where(x => (int?)x.BUI_CD == 1).Select(x => x.SUTE_CON_ATSU).First();
-			var 大梁要不要 = this.DBData.JigyoKijun.Where(x => (int?)x.BUI_CD == 3).Select(x => x.SUTE_CON_ATSU).First();
+			// As in the lookups above, a missing JigyoKijun row for part code 1, 3, 4, 2 or 13
+			// reads as 0. The comparison uses the raw thickness values, not the formatted strings.
+			var 基礎要不要 = this.DBData.JigyoKijun.Where(x => (int?)x.BUI_CD == 1).Select(x => x.SUTE_CON_ATSU).DefaultIfEmpty(0).First();
+			var 大梁要不要 = this.DBData.JigyoKijun.Where(x => (int?)x.BUI_CD == 3).Select(x => x.SUTE_CON_ATSU).DefaultIfEmpty(0).First();
 			// When all five parts share one thickness, the total is written as a single factored
 			// product, for example "(A+B+D)*0.05". The rule checks all five parts, even those
 			// whose output flag is off.
 			if ((基礎要不要 == 大梁要不要)
-				&& (基礎要不要 == this.DBData.JigyoKijun.Where(x => (int?)x.BUI_CD == 4).Select(x => x.SUTE_CON_ATSU).First())
-				&& (基礎要不要 == this.DBData.JigyoKijun.Where(x => (int?)x.BUI_CD == 2).Select(x => x.SUTE_CON_ATSU).First())
-				&& (基礎要不要 == this.DBData.JigyoKijun.Where(x => (int?)x.BUI_CD == 13).Select(x => x.SUTE_CON_ATSU).First()))
+				&& (基礎要不要 == this.DBData.JigyoKijun.Where(x => (int?)x.BUI_CD == 4).Select(x => x.SUTE_CON_ATSU).DefaultIfEmpty(0).First())
+				&& (基礎要不要 == this.DBData.JigyoKijun.Where(x => (int?)x.BUI_CD == 2).Select(x => x.SUTE_CON_ATSU).DefaultIfEmpty(0).First())
+				&& (基礎要不要 == this.DBData.JigyoKijun.Where(x => (int?)x.BUI_CD == 13).Select(x => x.SUTE_CON_ATSU).DefaultIfEmpty(0).First()))
 			{
 
 				// "(" works as a marker for "no term yet", so a "+" is added only between terms,
