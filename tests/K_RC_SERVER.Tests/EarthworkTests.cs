@@ -196,6 +196,17 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void Groundwork_takes_a_missing_part_of_the_criteria_as_no_thickness()
+        {
+            fixture.CreateBuken("EW_RCK");
+            // Criteria for every part but the earth floor (13).
+            XElement kijun = M("JigyoKijun", new[] { 1, 2, 3, 4 }.Select(b => Row("UdtJigyoKijun", "BUI_CD=" + b, "DEHABA=100", "JARI_JIGYO_ATSU=60", "SUTE_CON_ATSU=50")));
+            XElement option = M("DokojiOption", Row("UdtDokojiOption", "JIGYO_BUI_BETSU_SHOKEI_ROW_CREATE_FLG=false", "SUTE_CON_TOME_CALC_FLG=false", "ZATSU_HIROI_KISO_CALC_FLG=false").Nodes());
+            ServiceFixture.Answer made = Call("080_DokojiRCJigyo", "WriteRCJigyoData", Req("VmRCJigyoDataMake", "EW_RCK", option, M("HiroiNm", "RC"), M("JigyoDomaKigoSel"), kijun));
+            Assert.Equal("RC", Col(made, "NM").Single());
+        }
+
+        [Fact]
         public void Piles_read_the_list_with_the_choices()
         {
             fixture.CreateBuken("EW_KL");
