@@ -131,10 +131,10 @@ namespace K_RC_SERVER.Calc
                                                     + (decimal)(tmpXMLFndRt.dOutW * 2) / 1000.0m;
                                 break;
                             case "B":  //端部単独
-                                // A missing or zero first short side leaves the short side at 0
-                                // and the long side at its initial 0. The row is still written, so
-                                // the formula reads 0*0.
-                                if ((tmpDatIndex.DANMEN_TANPEN_1_METER ?? 0) == 0)
+                                // A missing or zero first short side, or a zero first long side,
+                                // leaves the short side at 0 and the long side at its initial 0.
+                                // The row is still written, so the formula reads 0*0.
+                                if ((tmpDatIndex.DANMEN_TANPEN_1_METER ?? 0) == 0 || tmpDatIndex.DANMEN_CHOHEN_1_METER == 0)
                                 {
                                     //C#は非数なのか0なのかが取れないため、強制的に0で表示
                                     //非数の場合も作成する。
@@ -161,7 +161,7 @@ namespace K_RC_SERVER.Calc
                                                    (decimal)(tmpXMLFndRt.dOutW * 2) / 1000.0m;
                                 break;
                             case "C":  //  両端
-                                if ((tmpDatIndex.DANMEN_TANPEN_1_METER ?? 0) == 0)
+                                if ((tmpDatIndex.DANMEN_TANPEN_1_METER ?? 0) == 0 || tmpDatIndex.DANMEN_CHOHEN_1_METER == 0)
                                 {
                                     decTmpTanpenMeter = 0.0m;
                                     break;
@@ -181,7 +181,7 @@ namespace K_RC_SERVER.Calc
                                                     (decimal)(tmpXMLFndRt.dOutW * 2) / 1000.0m;
                                 break;
                             case "D":  //段違い
-                                if ((tmpDatIndex.DANMEN_TANPEN_1_METER ?? 0) == 0)
+                                if ((tmpDatIndex.DANMEN_TANPEN_1_METER ?? 0) == 0 || tmpDatIndex.DANMEN_CHOHEN_1_METER == 0)
                                 {
                                     decTmpTanpenMeter = 0.0m;
                                     break;
@@ -202,7 +202,7 @@ namespace K_RC_SERVER.Calc
                                 break;
                             case "E":    //Ｌ形
 
-                                if ((tmpDatIndex.DANMEN_TANPEN_1_METER ?? 0) == 0)
+                                if ((tmpDatIndex.DANMEN_TANPEN_1_METER ?? 0) == 0 || tmpDatIndex.DANMEN_CHOHEN_1_METER == 0)
                                 {
 
                                     decTmpTanpenMeter = 0.0m;
@@ -222,7 +222,7 @@ namespace K_RC_SERVER.Calc
                                 break;
                             case "F":    //Ｔ形
 
-                                if ((tmpDatIndex.DANMEN_TANPEN_1_METER ?? 0) == 0)
+                                if ((tmpDatIndex.DANMEN_TANPEN_1_METER ?? 0) == 0 || tmpDatIndex.DANMEN_CHOHEN_1_METER == 0)
                                 {
                                     decTmpTanpenMeter = 0.0m;
                                     break;
