@@ -169,6 +169,28 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void WhiteDokojiFusezuInput_takes_a_drawn_footing_of_a_shape_without_its_long_side()
+        {
+            const string buken = "FPChohen";
+            fixture.CreateBuken(buken);
+            // Footing F2 of shape B (an end footing) with its short side but no long side in the list.
+            fixture.Execute("R110_" + buken, "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ, KAIDAKA) VALUES ('F', 'F', 0, 1000); UPDATE KeisanJoken SET KBARI_HANCHI_LEN_CALC_TYPE = 1;"
+                + " INSERT INTO DokuritsuKisoListIndex (BUI_CD, KAI_SEQ, KIGO, KEIJO_KBN, DANMEN_TANPEN_1_METER, DANMEN_CHOHEN_1_METER) VALUES (1, 0, 'F2', 'B', 2, 0)");
+            string folder = Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_CAD, "FP6");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "FP6.xml"), "<CEnvData><CDk><dGlStdLine>0</dGlStdLine></CDk></CEnvData>");
+            Drawing(folder, "FP6_DK001.xml", "CFndRt", "<lID>1</lID><cSpType>F</cSpType><cSpMark>F2</cSpMark><cVfloor>F</cVfloor><cXname>1</cXname><cYname>1</cYname>"
+                + "<dFndX>2000</dFndX><dFndY>2000</dFndY><dDeep>1</dDeep><dGlFudLine>1500</dGlFudLine><dConcThk>50</dConcThk><dGravelThk>60</dGravelThk>"
+                + A("dOutSize", "double", 300, 300, 300, 300));
+            XElement request = Req("VmDokojiFusezu", buken, M("DokojiOption", new XElement(U + "KUTAI_KBN_BETSU_FLG", "false")), M("HiroiNm", "基礎土工事"),
+                M("JigyoDomaKigoSel"), M("SelectedFusezu", new XElement(U + "FUSEZU_NM", "FP6")));
+            request.Element(W + "SelectedBuken").AddBeforeSelf(new XElement(W + "SelectUserInfo", new XElement(U + "LOGIN_ID", 7)));
+            Call("P070_DokojiFusezuInput", "WhiteDokojiFusezuInput", request);
+            // Its blinding concrete and gravel rows are made with no area.
+            Assert.Equal("0.00*0.00|0.00*0.00", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT group_concat(CALC_SHIKI, '|') FROM (SELECT CALC_SHIKI FROM DokojiHiroi WHERE DOKOJI_KEY = 1 AND NM LIKE '%FF2' AND ZOKUSEI IN ('A0.05', 'JA0.06') ORDER BY HYOJI_JUN)")));
+        }
+
+        [Fact]
         public void WhiteDokojiFusezuInput_passes_over_a_removed_footing_with_rapple_that_the_list_lacks()
         {
             const string buken = "FPRap";
