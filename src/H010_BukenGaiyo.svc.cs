@@ -356,9 +356,9 @@ namespace K_RC_SERVER
                         // 検討事項用のパラメータをセットする
                         dataBase.SetParam("UdtCalcKijunNm", SqlDbType.Structured, SYMETEC_COMMON_LIB.Utility.DataObjectUtility.List2DataTable<UdtCalcKijunNm>(prm.CalcKijunNm));
                         dataBase.ExecProcedure();
-                        if (dataBase.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
+                        if (dataBase.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
                         {
-                            retFlg = true;
+                            retFlg = false;
                         }
                         if (retFlg)
                         {
@@ -425,9 +425,9 @@ namespace K_RC_SERVER
                         // receives every row of the list the client holds.
                         dataBase.SetParam("UdtConKyodo", SqlDbType.Structured, SYMETEC_COMMON_LIB.Utility.DataObjectUtility.List2DataTable<UdtConKyodo>(prm.ConKyodo));
                         dataBase.ExecProcedure();
-                        if (dataBase.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
+                        if (dataBase.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
                         {
-                            retFlg = true;
+                            retFlg = false;
                         }
                         if (!retFlg)
                         {
@@ -443,9 +443,9 @@ namespace K_RC_SERVER
                             // any earlier step leaves this table unwritten.
                             dataBase.SetParam("UdtKatawakuShubetsu", SqlDbType.Structured, SYMETEC_COMMON_LIB.Utility.DataObjectUtility.List2DataTable<UdtKatawakuShubetsu>(prm.KatawakuShubetsu));
                             dataBase.ExecProcedure();
-                            if (dataBase.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
+                            if (dataBase.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
                             {
-                                retFlg = true;
+                                retFlg = false;
                             }
                             if (!retFlg)
                             {
@@ -460,9 +460,9 @@ namespace K_RC_SERVER
                                 // Wire materials are written fourth, after the formwork types.
                                 dataBase.SetParam("UdtWireZaishu", SqlDbType.Structured, SYMETEC_COMMON_LIB.Utility.DataObjectUtility.List2DataTable<UdtWireZaishu>(prm.WireZaishu));
                                 dataBase.ExecProcedure();
-                                if (dataBase.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
+                                if (dataBase.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
                                 {
-                                    retFlg = true;
+                                    retFlg = false;
                                 }
                                 if (!retFlg)
                                 {
@@ -477,9 +477,9 @@ namespace K_RC_SERVER
                                     // Welding materials are the last of the five writes.
                                     dataBase.SetParam("UdtYosetsuZaishu", SqlDbType.Structured, SYMETEC_COMMON_LIB.Utility.DataObjectUtility.List2DataTable<UdtYosetsuZaishu>(prm.YosetsuZaishu));
                                     dataBase.ExecProcedure();
-                                    if (dataBase.ReturnValue == SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
+                                    if (dataBase.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.NORMAL)
                                     {
-                                        retFlg = true;
+                                        retFlg = false;
                                     }
                                     if (!retFlg)
                                     {

@@ -141,7 +141,7 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
-        public void H010_WritesToAPropertyWhoseDatabaseIsLostAnswerNG()
+        public void H010_WritesThatFailAnswerNG()
         {
             string folder = Path.Combine(Settings.Default.DIR_DATA, "lost");
             Directory.CreateDirectory(folder);
@@ -152,6 +152,15 @@ namespace K_RC_SERVER.Tests
             Ok("H010_BukenGaiyo", "WriteBukenGaiyo", Req(V, "VmBukenGaiyo", "PropH010L", Row(V + "BukenGaiyo", "KOJI_NM=Tower B")), "1");
             Ok("H010_BukenGaiyo", "WriteZairyoSetei", Req(V, "VmZairyoSeteiInf", "PropH010L",
                 new XElement(V + "TekinZaishu", Row(U + "UdtTekinZaishu", "ZAI_CD=SD390", "HENKO_NM=SD390"))), "1");
+
+            // A later step that fails after a first one that succeeded.
+            fixture.CreateBuken("PropH010F");
+            fixture.Execute("R110_PropH010F", "DROP TABLE CalcKijunNm; DROP TABLE WireZaishu");
+            Ok("H010_BukenGaiyo", "WriteBukenGaiyo", Req(V, "VmBukenGaiyo", "PropH010F", Row(V + "BukenGaiyo", "KOJI_NM=Tower C"),
+                new XElement(V + "CalcKijunNm", Row(U + "UdtCalcKijunNm", "CALC_KIJUN_CD=J1", "NM=Japan 2018"))), "1");
+            Ok("H010_BukenGaiyo", "WriteZairyoSetei", Req(V, "VmZairyoSeteiInf", "PropH010F",
+                new XElement(V + "TekinZaishu", Row(U + "UdtTekinZaishu", "ZAI_CD=SD390", "HENKO_NM=SD390")),
+                new XElement(V + "WireZaishu", Row(U + "UdtWireZaishu", "WIRE_CD=W6", "HENKO_NM=6mm mesh"))), "1");
         }
 
         [Fact]
