@@ -425,9 +425,9 @@ namespace K_RC_SERVER.Calc
                         if (keisanJoken.KANZASHI_KANKAKU_PITCH > 0)
                         {
                             dKosu = dFile / ((decimal)keisanJoken.KANZASHI_KANKAKU_PITCH / 1000.0m);
-                            // Unlike the matching type in the count above, type 2 here adds one
-                            // instead of two.
-                            dKosu = CommonUtility.M_Round(dKosu, 0, 2) + 1;
+                            // As in the matching type in the count above, type 2 adds the two
+                            // end bars.
+                            dKosu = 2 + CommonUtility.M_Round(dKosu, 0, 2);
                         }
                         break;
                     case 3:

@@ -150,5 +150,45 @@ namespace K_RC_SERVER.Tests
             // End faces: the step end (0.8 - 0.1) x 0.4 on the left, the plain end 0.8 x 0.4 on the right.
             Assert.Equal(new[] { 0.28m, 0.32m }, calc.GetKoguchiKeka().Select(x => x.CHO_MENSEKI.Value));
         }
+
+        /// <summary>The beam calculation on the given rows, with one floor and the rest empty.</summary>
+        private static N010_HariKeisan Calc(UdtKeisanJoken joken, UdtBukenGaiyo buken, UdtHariKeisanToriData tori,
+            UdtHariKeisanHiroiData[] h, UdtHariListIndex[] l)
+        {
+            var bui = Row<UdtBuiNm>();
+            bui.BUI_CD = 11; bui.BUI_MOJI = "G";
+            var kai = Row<UdtKaiKijun>();
+            kai.KAI_SEQ = 1; kai.SEQ = 1;
+            return new N010_HariKeisan(joken, buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new[] { bui },
+                Row<UdtHariKijun>(), new[] { tori }, h, new List<UdtHariKeisanSleeveData>(), l,
+                new[] { kai }, new List<UdtSleeveList>(), Row<UdtKisoKijun>(), new List<UdtHashiraListIndex>(),
+                new List<UdtYukaListIndex>(), new List<UdtVoidListIndex>(), new List<UdtBuiKeiTgtConf>(),
+                new List<UdtTekinKeiBetsuZaishu>(), new List<UdtFook>(), new List<UdtTaniJuryo>(), new List<UdtConKyodo>(),
+                Row<UdtSJidotanju>(), new List<UdtSZairyo>());
+        }
+
+        [Fact]
+        public void Brace_bars_at_even_spacing_with_decimal_rounding_count_both_end_bars()
+        {
+            // Brace bars by pitch, type 2: 500 mm from each end, then every 1000 mm.
+            var joken = Row<UdtKeisanJoken>();
+            joken.KANZASHI_AUTO_CALC_FLG = true; joken.KANZASHI_AUTO_CALC_TYPE = 2;
+            joken.KANZASHI_TAN_SUNPO = 500; joken.KANZASHI_KANKAKU_PITCH = 1000;
+            var tori = Row<UdtHariKeisanToriData>();
+            tori.INPUT_KBN = "1"; tori.TORI_KEY = 1; tori.SEQ = 1; tori.KAI_SEQ = 1; tori.TORI_NM = "X1-X2"; tori.TORI_BAISU = 1;
+            tori.SPAN_METER = 6.0m;
+            var h = Row<UdtHariKeisanHiroiData>();
+            h.INPUT_KBN = "1"; h.TORI_KEY = 1; h.SEQ = 1; h.BUI_CD = 11; h.KIGO = "G1"; h.HARI_SU = 1;
+            var l = Row<UdtHariListIndex>();
+            l.BUI_CD = 11; l.KAI_SEQ = 1; l.KIGO = "G1"; l.HARI_SHUBETSU_KBN = "4"; l.CON_KYODO_CD = "24"; l.KATASHU_CD = "K1";
+            l.HARI_HABA_METER = 0.4m; l.HARI_SEI_METER = 0.8m;
+
+            var calc = Calc(joken, Row<UdtBukenGaiyo>(), tori, new[] { h }, new[] { l });
+            Assert.True(calc.CalMain());
+
+            // (6.0 - 0.5 x 2) / 1.0 = 5 spaces, plus the bar at each end: 7.
+            Assert.Equal(7, Assert.Single(calc.GetKanzashiKeisanKeka()).KOSU);
+        }
     }
 }
