@@ -194,19 +194,18 @@ namespace K_RC_SERVER.Calc
                                     case "1":
                                     case "2":
                                         {
-                                            //左側外側 上端筋段1
-                                            iS2U1[iN] = LNext.SHUKIN_2_GAI_UWA_1DAN_HON ?? 0;
-                                            iS2U2[iN] = LNext.SHUKIN_2_GAI_UWA_2DAN_HON ?? 0;
-                                            iS2U3[iN] = LNext.SHUKIN_2_GAI_UWA_3DAN_HON ?? 0;
+                                            //左側内側 上端筋段1
+                                            iS2U1[iN] = LNext.SHUKIN_2_NAI_UWA_1DAN_HON ?? 0;
+                                            iS2U2[iN] = LNext.SHUKIN_2_NAI_UWA_2DAN_HON ?? 0;
+                                            iS2U3[iN] = LNext.SHUKIN_2_NAI_UWA_3DAN_HON ?? 0;
                                         }
                                         break;
                                     case "3":
                                     case "4":
-                                        //外->内
-                                        //左側内側 上端筋段1
-                                        iS2U1[iN] = LNext.SHUKIN_2_NAI_UWA_1DAN_HON ?? 0;
-                                        iS2U2[iN] = LNext.SHUKIN_2_NAI_UWA_2DAN_HON ?? 0;
-                                        iS2U3[iN] = LNext.SHUKIN_2_NAI_UWA_3DAN_HON ?? 0;
+                                        //左側外側 上端筋段1
+                                        iS2U1[iN] = LNext.SHUKIN_2_GAI_UWA_1DAN_HON ?? 0;
+                                        iS2U2[iN] = LNext.SHUKIN_2_GAI_UWA_2DAN_HON ?? 0;
+                                        iS2U3[iN] = LNext.SHUKIN_2_GAI_UWA_3DAN_HON ?? 0;
                                         break;
                                 }
 

@@ -190,5 +190,42 @@ namespace K_RC_SERVER.Tests
             // (6.0 - 0.5 x 2) / 1.0 = 5 spaces, plus the bar at each end: 7.
             Assert.Equal(7, Assert.Single(calc.GetKanzashiKeisanKeka()).KOSU);
         }
+
+        [Fact]
+        public void Top_bars_of_both_groups_run_on_into_a_shallower_next_span_alike()
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.TEKIN_KEISOKU_FLG = true;
+            var tori = Row<UdtHariKeisanToriData>();
+            tori.INPUT_KBN = "1"; tori.TORI_KEY = 1; tori.SEQ = 1; tori.KAI_SEQ = 1; tori.TORI_NM = "X1-X3"; tori.TORI_BAISU = 1;
+            tori.SPAN_METER = 6.0m;
+            // Two spans on one line: G1 0.8 m deep, then G2 0.6 m deep (list type 1) past a 0.6 m column.
+            var h1 = Row<UdtHariKeisanHiroiData>();
+            h1.INPUT_KBN = "1"; h1.TORI_KEY = 1; h1.SEQ = 1; h1.BUI_CD = 11; h1.KIGO = "G1"; h1.HARI_SU = 1;
+            h1.HARI_MAHASHIRA_HABA_SUNPO_METER = 0.6m;
+            var h2 = Row<UdtHariKeisanHiroiData>();
+            h2.INPUT_KBN = "1"; h2.TORI_KEY = 1; h2.SEQ = 2; h2.BUI_CD = 11; h2.KIGO = "G2"; h2.HARI_SU = 1; h2.LIST_KBN = "1";
+            var l1 = Row<UdtHariListIndex>();
+            l1.BUI_CD = 11; l1.KAI_SEQ = 1; l1.KIGO = "G1"; l1.HARI_SHUBETSU_KBN = "1"; l1.CON_KYODO_CD = "24"; l1.KATASHU_CD = "K1";
+            l1.HARI_HABA_METER = 0.4m; l1.HARI_SEI_METER = 0.8m;
+            var l2 = Row<UdtHariListIndex>();
+            l2.BUI_CD = 11; l2.KAI_SEQ = 1; l2.KIGO = "G2"; l2.HARI_SHUBETSU_KBN = "1"; l2.CON_KYODO_CD = "24"; l2.KATASHU_CD = "K1";
+            l2.HARI_HABA_METER = 0.4m; l2.HARI_SEI_METER = 0.6m;
+            // Top bars 2-D25 in group 1 and 2-D22 in group 2; G2 has none at its outer end.
+            l1.SHUKIN_1_ZAI_CD = l2.SHUKIN_1_ZAI_CD = "SD345"; l1.SHUKIN_1_KEI = l2.SHUKIN_1_KEI = 25;
+            l1.SHUKIN_2_ZAI_CD = l2.SHUKIN_2_ZAI_CD = "SD345"; l1.SHUKIN_2_KEI = l2.SHUKIN_2_KEI = 22;
+            l1.SHUKIN_1_GAI_UWA_1DAN_HON = l1.SHUKIN_1_CHUO_UWA_1DAN_HON = l1.SHUKIN_1_NAI_UWA_1DAN_HON = 2;
+            l1.SHUKIN_2_GAI_UWA_1DAN_HON = l1.SHUKIN_2_CHUO_UWA_1DAN_HON = l1.SHUKIN_2_NAI_UWA_1DAN_HON = 2;
+            l2.SHUKIN_1_CHUO_UWA_1DAN_HON = l2.SHUKIN_1_NAI_UWA_1DAN_HON = 2;
+            l2.SHUKIN_2_CHUO_UWA_1DAN_HON = l2.SHUKIN_2_NAI_UWA_1DAN_HON = 2;
+
+            var calc = Calc(Row<UdtKeisanJoken>(), buken, tori, new[] { h1, h2 }, new[] { l1, l2 });
+            Assert.True(calc.CalMain());
+
+            // The top bars of G1 meet G2's inner bars, so both groups run into the column by half its width.
+            var g1 = calc.GetKeisanKeka().Where(x => x.KIGO == "G1" && x.BUZAI_CD == 3).ToList();
+            Assert.Equal(new[] { 25, 22 }, g1.Select(x => x.TEKIN_KEI.Value));
+            Assert.All(g1, x => Assert.Equal(0.3m, x.MIGI_TEI_LEN));
+        }
     }
 }
