@@ -106,7 +106,8 @@ namespace K_RC_SERVER.Calc
                         }
                         return;
                     }
-                    // Code 3 has no return of its own and falls through to the return below.
+                    // Code 3 has no return of its own and falls through the code 4 check to the
+                    // return below.
                     if (CommonUtility.IsKbn(HPrev.LIST_KBN) == "3")
                     {
                         switch (eSk)
@@ -129,42 +130,39 @@ namespace K_RC_SERVER.Calc
                                 break;
                         }
                     }
+                    // Code 4 carries the inner counts over, as in setInitShukin2TekinBR.
+                    if (CommonUtility.IsKbn(HPrev.LIST_KBN) == "4")
+                    {
+                        switch (eSk)
+                        {
+                            case e設定区分.上端:
+                            case e設定区分.両端:
+                                iS1U1[0] = LPrev.SHUKIN_1_NAI_UWA_1DAN_HON ?? 0;
+                                iS1U2[0] = LPrev.SHUKIN_1_NAI_UWA_2DAN_HON ?? 0;
+                                iS1U3[0] = LPrev.SHUKIN_1_NAI_UWA_3DAN_HON ?? 0;
+                                break;
+                        }
+
+                        switch (eSk)
+                        {
+                            case e設定区分.下端:
+                            case e設定区分.両端:
+                                iS1S1[0] = LPrev.SHUKIN_1_NAI_SHITA_1DAN_HON ?? 0;
+                                iS1S2[0] = LPrev.SHUKIN_1_NAI_SHITA_2DAN_HON ?? 0;
+                                iS1S3[0] = LPrev.SHUKIN_1_NAI_SHITA_3DAN_HON ?? 0;
+                                break;
+                        }
+                        return;
+                    }
                     // Every path inside the MIGI_KBN branch returns here. If the list code matches
-                    // none of 0 to 3, the arrays keep whatever they held before the call and are
+                    // none of 0 to 4, the arrays keep whatever they held before the call and are
                     // not zeroed.
                     return;
                 }
 
-                // This check is reached only when HPrev.MIGI_KBN is "F". In that case only code 4
-                // carries the inner counts over. In setInitShukin2TekinBR, code 4 is checked
-                // inside the MIGI_KBN branch instead, so the two methods differ for code 4.
-                if (CommonUtility.IsKbn(HPrev.LIST_KBN) == "4")
-                {
-                    switch (eSk)
-                    {
-                        case e設定区分.上端:
-                        case e設定区分.両端:
-                            iS1U1[0] = LPrev.SHUKIN_1_NAI_UWA_1DAN_HON ?? 0;
-                            iS1U2[0] = LPrev.SHUKIN_1_NAI_UWA_2DAN_HON ?? 0;
-                            iS1U3[0] = LPrev.SHUKIN_1_NAI_UWA_3DAN_HON ?? 0;
-                            break;
-                    }
-
-                    switch (eSk)
-                    {
-                        case e設定区分.下端:
-                        case e設定区分.両端:
-                            iS1S1[0] = LPrev.SHUKIN_1_NAI_SHITA_1DAN_HON ?? 0;
-                            iS1S2[0] = LPrev.SHUKIN_1_NAI_SHITA_2DAN_HON ?? 0;
-                            iS1S3[0] = LPrev.SHUKIN_1_NAI_SHITA_3DAN_HON ?? 0;
-                            break;
-                    }
-                    return;
-                }
 
 
-
-                // Reached only when MIGI_KBN is "F" and the list code is not 4. The counts for the
+                // Reached only when MIGI_KBN is "F", whatever the list code. The counts for the
                 // selected side start from zero rather than from the previous position.
                 switch (eSk)
                 {
@@ -334,8 +332,7 @@ namespace K_RC_SERVER.Calc
                         return;
                     }
 
-                    // Here code 4 is handled inside the MIGI_KBN branch, unlike main bar 1, where
-                    // it is checked only when MIGI_KBN is "F".
+                    // Code 4 is handled inside the MIGI_KBN branch, as for main bar 1.
                     if (CommonUtility.IsKbn(HPrev.LIST_KBN) == "4")
                     {
                         switch (eSk)
@@ -365,8 +362,8 @@ namespace K_RC_SERVER.Calc
 
 
 
-                // Reached only when MIGI_KBN is "F". For main bar 2 no list code carries over in
-                // that case, so the selected side is always zeroed.
+                // Reached only when MIGI_KBN is "F". As for main bar 1, no list code carries over
+                // in that case, so the selected side is always zeroed.
                 switch (eSk)
                 {
                     case e設定区分.上端:
