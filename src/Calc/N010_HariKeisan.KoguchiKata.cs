@@ -443,9 +443,9 @@ namespace K_RC_SERVER.Calc
                         iShukeiCd = (sCal.sHariBuiCdToBuiMoji == "FB") ? 3 : 7;
                     }
 
-                    // Here the beam's part code is passed first and the collection code second,
-                    // the reverse of the order used in setCalHariKoguchiKata.
-                    setCalKoguchiDataSb(iBuiCd, iShukeiCd, sCalType, 0, dh, dk, dl, dt, sShukeiSakiKisoKouShudan, eLRKbn);
+                    // The collection code goes first and the beam's part code second, as in
+                    // setCalHariKoguchiKata.
+                    setCalKoguchiDataSb(iShukeiCd, iBuiCd, sCalType, 0, dh, dk, dl, dt, sShukeiSakiKisoKouShudan, eLRKbn);
 
                     break;
 
@@ -466,7 +466,7 @@ namespace K_RC_SERVER.Calc
                         iShukeiCd = (sCal.sHariBuiCdToBuiMoji == "FB") ? 3 : 7;
                     }
 
-                    setCalKoguchiDataSb(iBuiCd, iShukeiCd, sCalType, 0, dh, dk, dl, dt, sShukeiSakiKisoKouShudan, eLRKbn);
+                    setCalKoguchiDataSb(iShukeiCd, iBuiCd, sCalType, 0, dh, dk, dl, dt, sShukeiSakiKisoKouShudan, eLRKbn);
                     break;
 
                 case "C":
@@ -486,7 +486,7 @@ namespace K_RC_SERVER.Calc
                         iShukeiCd = (sCal.sHariBuiCdToBuiMoji == "FB") ? 3 : 7;
                     }
 
-                    setCalKoguchiDataSb(iBuiCd, iShukeiCd, sCalType, 0, dh, dk, dl, dt, sShukeiSakiKisoKouShudan, eLRKbn);
+                    setCalKoguchiDataSb(iShukeiCd, iBuiCd, sCalType, 0, dh, dk, dl, dt, sShukeiSakiKisoKouShudan, eLRKbn);
                     break;
 
                 case "D":
@@ -505,7 +505,7 @@ namespace K_RC_SERVER.Calc
                             iShukeiCd = (sCal.sHariBuiCdToBuiMoji == "FB") ? 3 : 7;
                         }
 
-                        setCalKoguchiDataSb(iBuiCd, iShukeiCd, sCalType, 0, dh, dk, dl, dt, sShukeiSakiKisoKouShudan, eLRKbn);
+                        setCalKoguchiDataSb(iShukeiCd, iBuiCd, sCalType, 0, dh, dk, dl, dt, sShukeiSakiKisoKouShudan, eLRKbn);
                         break;
                     }
 
@@ -536,20 +536,20 @@ namespace K_RC_SERVER.Calc
                             {
                                 if (CommonUtility.MRnd20((decimal)darc) > dGenWakuJoinBuKeisu)
                                 {
-                                    setCalKoguchiDataSb(iBuiCd, 1, sCalType, 1, dh, dk, dl, dt, sKataCd, eLRKbn);
+                                    setCalKoguchiDataSb(1, iBuiCd, sCalType, 1, dh, dk, dl, dt, sKataCd, eLRKbn);
                                 }
                             }
                             else if ((dt1 <= dk1) && (CommonUtility.MRnd20((dt - dl + (decimal)dr2L) * dHariHaba) > dGenWakuJoinBuKeisu))
                             {
-                                setCalKoguchiDataSb(iBuiCd, 1, sCalType, 2, dh, dk, dl, dt, sKataCd, eLRKbn);
+                                setCalKoguchiDataSb(1, iBuiCd, sCalType, 2, dh, dk, dl, dt, sKataCd, eLRKbn);
                             }
                             else if ((dt1 > dk1) && (dk1 > dt) && (CommonUtility.MRnd20((dt - dl + (decimal)dr2L) * dHariHaba) > dGenWakuJoinBuKeisu))
                             {
-                                setCalKoguchiDataSb(iBuiCd, 1, sCalType, 3, dh, dk, dl, dt, sKataCd, eLRKbn);
+                                setCalKoguchiDataSb(1, iBuiCd, sCalType, 3, dh, dk, dl, dt, sKataCd, eLRKbn);
                             }
                             else if ((dt >= dk1) && (CommonUtility.MRnd20(this.sCal.dHarisei * dHariHaba) > dGenWakuJoinBuKeisu))
                             {
-                                setCalKoguchiDataSb(iBuiCd, 1, sCalType, 4, dh, dk, dl, dt, sKataCd, eLRKbn);
+                                setCalKoguchiDataSb(1, iBuiCd, sCalType, 4, dh, dk, dl, dt, sKataCd, eLRKbn);
                             }
                         }
                         else
@@ -558,12 +558,12 @@ namespace K_RC_SERVER.Calc
                             {
                                 if ((dt < dk1) && (CommonUtility.MRnd20((dt - dl) * dHariHaba) > dGenWakuJoinBuKeisu))
                                 {
-                                    setCalKoguchiDataSb(iBuiCd, 1, sCalType, 5, dh, dk, dl, dt, sKataCd, eLRKbn);
+                                    setCalKoguchiDataSb(1, iBuiCd, sCalType, 5, dh, dk, dl, dt, sKataCd, eLRKbn);
                                 }
 
                                 if ((dt >= dk1) && (CommonUtility.MRnd20(this.sCal.dHarisei * dHariHaba) > dGenWakuJoinBuKeisu))
                                 {
-                                    setCalKoguchiDataSb(iBuiCd, 1, sCalType, 6, dh, dk, dl, dt, sKataCd, eLRKbn);
+                                    setCalKoguchiDataSb(1, iBuiCd, sCalType, 6, dh, dk, dl, dt, sKataCd, eLRKbn);
                                 }
                             }
                         }
@@ -583,7 +583,7 @@ namespace K_RC_SERVER.Calc
                             iShukeiCd = (sCal.sHariBuiCdToBuiMoji == "FB") ? 3 : 7;
                         }
 
-                        setCalKoguchiDataSb(iBuiCd, iShukeiCd, sCalType, 0, dh, dk, dl, dt, sShukeiSakiKisoKouShudan, eLRKbn);
+                        setCalKoguchiDataSb(iShukeiCd, iBuiCd, sCalType, 0, dh, dk, dl, dt, sShukeiSakiKisoKouShudan, eLRKbn);
                         // As in case D, a face record ends case E and the step checks are skipped.
                         break;
                     }
@@ -594,11 +594,11 @@ namespace K_RC_SERVER.Calc
                         // J.
                         if ((dt >= dk1) && (CommonUtility.MRnd20(sCal.dHarisei * dHariHaba) > dGenWakuJoinBuKeisu))
                         {
-                            setCalKoguchiDataSb(iBuiCd, 1, sCalType, 1, dh, dk, dl, dt, sKataCd, eLRKbn);
+                            setCalKoguchiDataSb(1, iBuiCd, sCalType, 1, dh, dk, dl, dt, sKataCd, eLRKbn);
                         }
                         else if ((dt < dk1) && (CommonUtility.MRnd20((dt - dl) * dHariHaba) > dGenWakuJoinBuKeisu))
                         {
-                            setCalKoguchiDataSb(iBuiCd, 1, sCalType, 2, dh, dk, dl, dt, sKataCd, eLRKbn);
+                            setCalKoguchiDataSb(1, iBuiCd, sCalType, 2, dh, dk, dl, dt, sKataCd, eLRKbn);
                         }
                     }
                     break;
