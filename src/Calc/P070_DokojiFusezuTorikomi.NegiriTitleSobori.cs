@@ -228,7 +228,10 @@ namespace K_RC_SERVER.Calc
             dicDokojiHiroi.Add(RCjigyo.根切り総掘, lstNegiriSobori);
 
             //埋戻し
-            chkGLUmemodoshi(dokojiOption);
+            if (chkGLUmemodoshi(dokojiOption))
+            {
+                dicDokojiHiroi.Add(RCjigyo.埋戻し根切り総掘, lstNegiriSoboriMemodoshi);
+            }
             return result;
         }
         #endregion

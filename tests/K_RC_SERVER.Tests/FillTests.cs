@@ -252,6 +252,27 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void WhiteDokojiFusezuInput_with_fill_above_GL_takes_the_full_excavation_into_the_fill()
+        {
+            const string buken = "FPSohori";
+            fixture.CreateBuken(buken);
+            fixture.Execute("R110_" + buken, "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ, KAIDAKA) VALUES ('F', 'F', 0, 1000); UPDATE KeisanJoken SET KBARI_HANCHI_LEN_CALC_TYPE = 1");
+            string folder = Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_CAD, "FP7");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "FP7.xml"), "<CEnvData><CDk><dGlStdLine>0</dGlStdLine></CDk></CEnvData>");
+            Drawing(folder, "FP7_DK010.xml", "CAlRt", "<lID>1</lID><nVolCalcCk>0</nVolCalcCk><nMstpFlg>0</nMstpFlg><dAreaMod>24</dAreaMod><dDist>1</dDist><dAreaSize>24</dAreaSize><dDeep>1500</dDeep>");
+            // Subtotals by part, and fill 150 above GL.
+            XElement request = Req("VmDokojiFusezu", buken, M("DokojiOption", new XElement(U + "KUTAI_KBN_BETSU_FLG", "false"), new XElement(U + "NEKIRI_BUI_BETSU_SHOKEI_ROW_CREATE_FLG", "true"),
+                new XElement(U + "UMEMODOSHI_GL_FLG", "true"), new XElement(U + "UMEMODOSHI_GL_HEIGHT", 150)), M("HiroiNm", "基礎土工事"),
+                M("JigyoDomaKigoSel"), M("SelectedFusezu", new XElement(U + "FUSEZU_NM", "FP7")));
+            request.Element(W + "SelectedBuken").AddBeforeSelf(new XElement(W + "SelectUserInfo", new XElement(U + "LOGIN_ID", 7)));
+            Call("P070_DokojiFusezuInput", "WhiteDokojiFusezuInput", request);
+            // The full excavation gives its fill row and fill subtotal.
+            Assert.Equal("1.00*24.00*1.50|1.00*24.00*0.15", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT group_concat(CALC_SHIKI, '|') FROM (SELECT CALC_SHIKI FROM DokojiHiroi WHERE CALC_SHIKI LIKE '1.00*24.00*%' ORDER BY HYOJI_JUN)")));
+            Assert.Equal("=US", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT group_concat(MEMORY_KIGO) FROM DokojiHiroi WHERE MEMORY_KIGO = '=US'")));
+        }
+
+        [Fact]
         public void CheckFusezuInput_answers_and_a_drawing_without_members_is_refused()
         {
             fixture.CreateBuken("FPNone");
