@@ -348,7 +348,7 @@ namespace K_RC_SERVER.Calc
                 #region ■根切工計_合計行
                 //計算式設定
                 string strGokeiShiki = null;
-                // Stays null unless 基礎, 大梁 or 小梁 rows exist with backfill on. 総掘, すきとり and ラップル
+                // Stays null unless 総掘, 基礎, 大梁 or 小梁 rows exist with backfill on. すきとり and ラップル
                 // contribute nothing to the backfill formula.
                 string strGokeiShikiUmemodoshi = null;
                 {
@@ -359,8 +359,10 @@ namespace K_RC_SERVER.Calc
                         // and later parts are appended with "+". For example, 総掘+基礎+大梁 gives stNS
                         // + "+NA+NB".
                         strGokeiShiki = stNS;
-                        // The result is discarded here. This branch adds no backfill term for 総掘.
-                        chkGLUmemodoshi(option);
+                        if (chkGLUmemodoshi(option))
+                        {
+                            strGokeiShikiUmemodoshi = stUS;
+                        }
                     }
                     if (dicDokojiHiroi.ContainsKey(RCjigyo.根切り基礎) && dicDokojiHiroi[RCjigyo.根切り基礎].Count() > 0)
                     {

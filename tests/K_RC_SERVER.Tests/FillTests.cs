@@ -267,9 +267,10 @@ namespace K_RC_SERVER.Tests
                 M("JigyoDomaKigoSel"), M("SelectedFusezu", new XElement(U + "FUSEZU_NM", "FP7")));
             request.Element(W + "SelectedBuken").AddBeforeSelf(new XElement(W + "SelectUserInfo", new XElement(U + "LOGIN_ID", 7)));
             Call("P070_DokojiFusezuInput", "WhiteDokojiFusezuInput", request);
-            // The full excavation gives its fill row and fill subtotal.
+            // The full excavation gives its fill row and fill total, and the fill total takes it.
             Assert.Equal("1.00*24.00*1.50|1.00*24.00*0.15", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT group_concat(CALC_SHIKI, '|') FROM (SELECT CALC_SHIKI FROM DokojiHiroi WHERE CALC_SHIKI LIKE '1.00*24.00*%' ORDER BY HYOJI_JUN)")));
             Assert.Equal("=US", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT group_concat(MEMORY_KIGO) FROM DokojiHiroi WHERE MEMORY_KIGO = '=US'")));
+            Assert.Equal("US", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT CALC_SHIKI FROM DokojiHiroi WHERE NM = '     （盛土合計）'")));
         }
 
         [Fact]
