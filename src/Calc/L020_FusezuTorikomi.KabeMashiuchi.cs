@@ -107,7 +107,7 @@ namespace K_RC_SERVER.Calc
                     }
 
                 }
-                else if (kabeHiroi.JOIN_BUI_MOJI_UE == RcDBValueConstant.BUI_CD.KATAJUHARI.ToString())
+                else if (kabeHiroi.JOIN_BUI_MOJI_UE == RcDBValueConstant.BUI_CD.KAKUSU_YUKA.ToString())
                 {
                     if (kabeHiroi.JOIN_SUNPO_UE != null)
                     {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Xunit;
@@ -277,6 +278,23 @@ namespace K_RC_SERVER.Tests
                 M("ZatsuHiroi", Row("UdtZatsuHiroi", "CON_LEN=5000", "CON_TAKASA=60"))));
             // The anchorage 4500 needs no material: (5.0 + 4.5) / 6 m, rounded down, is one joint, as with a material.
             Assert.Equal(new[] { "19", "5000", "1" }, new[] { "TEKIN_KEI_1", "TEKIN_LEN", "TGT_KASHO" }.Select(m => Col(answer, "UdtZatsuHiroi", m).First()));
+        }
+
+        [Fact]
+        public void Drawn_wall_added_concrete_runs_to_the_floor_above_less_its_thickness()
+        {
+            const string buken = "TKKabeMashi";
+            fixture.CreateBuken(buken);
+            fixture.Execute("R110_" + buken, "INSERT INTO KaiKijun (SUICHOKU_KAI_CD, SUIHEI_KAI_CD, KAI_SEQ, KAIDAKA) VALUES ('1F', '1F', 1, 3500), ('2F', '2F', 2, 3200);"
+                + " INSERT INTO YukaList ([KEY], HYOJI_JUN, BUI_MOJI, KIGO, KAI_CD_S, ATSU) VALUES (1, 1, 'KAKUSU_YUKA', 'S1', '2F', 150)");
+            string folder = Path.Combine(K_RC_SERVER.Properties.Settings.Default.DIR_CAD, "TKM1");
+            Directory.CreateDirectory(folder);
+            // A wall of 3500 whose top joins the floor S1 (by its code, with no dimension), with 50 added on one face and no bars.
+            File.WriteAllText(Path.Combine(folder, "TKM1_壁.xml"), "<ArrayOfCWl><CWl><lID>41</lID><cSpMark>W15</cSpMark><cVfloor>1F</cVfloor><nInLength>5000</nInLength><nH>3500</nH>"
+                + "<cInputUpFlr>KAKUSU_YUKA</cInputUpFlr><cInputUpFlrMark>S1</cInputUpFlrMark><cInputConSp><string>A</string><string></string><string></string><string></string></cInputConSp>"
+                + "<CPlus><cPlusThick><string>50</string><string></string></cPlusThick><nRfUse><int>1</int><int>1</int></nRfUse></CPlus></CWl></ArrayOfCWl>");
+            Call("L020_FusezuTorikomi", "InFusezuData", Req("WsFusezuTorikomi", buken, M("FusezuName", "TKM1"), M("InKabe", "true"), M("InZatsu", "true")));
+            Assert.Equal("3350", Convert.ToString(fixture.Execute("R110_" + buken, "SELECT group_concat(CON_LEN) FROM ZatsuHiroi")));
         }
     }
 }
