@@ -343,11 +343,9 @@ namespace K_RC_SERVER.Calc
                                 }
                                 else
                                 {
-                                    // Rounds with MRnd20 before the int cast, where the other
-                                    // branches use M_Round; changing one to match the other
-                                    // changes the counts. A null TEKIN_LEN or TEI_LEN makes the
-                                    // quotient null here.
-                                    result.TGT_KASHO = (decimal)(int)CommonUtility.MRnd20((result.TEKIN_LEN + result.TEI_LEN) / confKeisu4);
+                                    // As for the thinner bars above: the whole length is
+                                    // divided by confKeisu4 and rounded down.
+                                    result.TGT_KASHO = (decimal)(int)CommonUtility.M_Round(((result.TEKIN_LEN ?? 0) + (result.TEI_LEN ?? 0)) / confKeisu4, 0, 2);
                                 }
 
                                 if (result.TGT_KASHO > 0)

@@ -182,5 +182,46 @@ namespace K_RC_SERVER.Tests
             Assert.Equal(12, shukin.TEKIN_HON);
             Assert.Equal(0m, shukin.TGT_KASHO);
         }
+
+        [Fact]
+        public void Column_bars_stopping_below_the_floor_above_shorter_than_the_splice_step_have_no_splice()
+        {
+            var buken = Row<UdtBukenGaiyo>();
+            buken.TEKIN_KEISOKU_FLG = true;
+            var kai1 = Row<UdtKaiKijun>();
+            kai1.KAI_SEQ = 1; kai1.SEQ = 1; kai1.SUICHOKU_KAI_CD = "1";
+            var kai2 = Row<UdtKaiKijun>();
+            kai2.KAI_SEQ = 2; kai2.SEQ = 2; kai2.SUICHOKU_KAI_CD = "2";
+            var tori = Row<UdtHashiraKeisanToriData>();
+            tori.INPUT_KBN = "1"; tori.TORI_KEY = 1; tori.SEQ = 1; tori.TORI_NM = "X1-Y1"; tori.TORI_BAISU = 1;
+            // Column C1 of 12-D22 on the first floor (storey 5.98 m) and 8-D22 on the second: four bars stop.
+            var h = new[] { 12, 8 }.Select((hon, i) =>
+            {
+                var r = Row<UdtHashiraKeisanHiroiData>();
+                r.INPUT_KBN = "1"; r.TORI_KEY = 1; r.SEQ = i + 1; r.KAI_SEQ = i + 1; r.KIGO = "C1"; r.BUI_CD = 6; r.SHUKEI_BUI_CD = null;
+                r.HASHIRA_SHUBETSU_KBN = "1"; r.CON_KYODO_CD = "24"; r.KATASHU_CD = "K1";
+                r.X_DANMEN_SUNPO_METER = 0.6m; r.Y_DANMEN_SUNPO_METER = 0.7m; r.KAIDAKA_METER = 5.98m; r.HARI_SEI_SUNPO_METER = 0.8m;
+                r.CHUTO_SHUKIN_1_ZAI_CD = "SD345"; r.CHUTO_SHUKIN_1_KEI = 22; r.CHUTO_SHUKIN_1_HON = hon;
+                r.CHUKYAKU_SHUKIN_1_ZAI_CD = "SD345"; r.CHUKYAKU_SHUKIN_1_KEI = 22; r.CHUKYAKU_SHUKIN_1_HON = hon;
+                return r;
+            }).ToArray();
+            // Bars over D16 are spliced every 6 m; below 7 m the whole length is stepped.
+            var tsusoku = Row<UdtTsusoku>();
+            tsusoku.TEKIN_TGT_CONF_KEISU_1 = 16; tsusoku.TEKIN_TGT_CONF_KEISU_4 = 6m;
+            var kijun = Row<UdtHashiraKijun>();
+            kijun.TGT_KEISU_4 = 7m;
+
+            var calc = new N010_HashiraKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
+                tsusoku, new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new List<UdtBuiNm>(),
+                kijun, new[] { tori }, h, new[] { kai1, kai2 }, new List<UdtHariListIndex>(),
+                new List<UdtBuiKeiTgtConf>(), new List<UdtFook>(), new List<UdtTaniJuryo>(), Row<UdtSJidotanju>(), new List<UdtSZairyo>());
+            Assert.True(calc.CalMain());
+
+            // The four stopping bars are 5.98 m long: 5.98 / 6, rounded down, is no splice.
+            var stop = Assert.Single(calc.GetKeisanKeka(), x => x.BUZAI_CD == 3 && x.KAI_SEQ == 1 && x.MEMO == "2");
+            Assert.Equal(4, stop.TEKIN_HON);
+            Assert.Equal(5.98m, stop.TEKIN_LEN);
+            Assert.Equal(0m, stop.TGT_KASHO);
+        }
     }
 }
