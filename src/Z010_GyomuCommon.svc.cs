@@ -445,9 +445,9 @@ namespace K_RC_SERVER
                     db.SetParam("CALC_KIJUN_CD", SqlDbType.Char, prm.FunctionCd);
                     db.ExecProcedure();
 
-                    // When the initialization procedure fails but the detach also fails, this
-                    // block does not return. Execution continues into registration and can end
-                    // with status OK.
+                    // When the initialization procedure fails, the new database's files are
+                    // deleted and the source put back only if its detach succeeds; either way
+                    // the call ends NG.
                     if (db.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.OK)
                     {
                         // エラー時 作成先物件DBをデタッチ
@@ -472,13 +472,12 @@ namespace K_RC_SERVER
 
                             }
 
-
-                            // エラー終了
-                            setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
-                            returnResponse();
-                            return;
-
                         }
+
+                        // エラー終了
+                        setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                        returnResponse();
+                        return;
 
                     }
 
