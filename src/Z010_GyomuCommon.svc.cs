@@ -558,6 +558,13 @@ namespace K_RC_SERVER
                         return;
 
                     }
+                    // The registration failed and so did the detach: the call still ends NG.
+                    else
+                    {
+                        setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                        returnResponse();
+                        return;
+                    }
 
                 }
 
