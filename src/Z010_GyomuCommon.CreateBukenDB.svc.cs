@@ -129,8 +129,7 @@ namespace K_RC_SERVER
                     proc.ExecProcedure();
 
                     // On failure the files are only deleted when the detach succeeds; SQL Server
-                    // holds attached files open. If detaching fails, execution falls through and
-                    // continues.
+                    // holds attached files open. Either way the creation fails.
                     if (proc.ReturnValue != SYMETEC_SERVER_LIB.Constant.SqlServerConstant.RETURN_VALUE.OK)
                     {
                         if (DBOperationUtility.ProcDetach(this, prm.DBConnection, buken.BUKEN_NM))
@@ -143,9 +142,9 @@ namespace K_RC_SERVER
                             catch
                             {
                             }
-
-                            return false;
                         }
+
+                        return false;
                     }
 
                 }
