@@ -181,9 +181,9 @@ namespace K_RC_SERVER
                             catch
                             {
                             }
-
-                            return false;
                         }
+
+                        return false;
                     }
                 }
 
