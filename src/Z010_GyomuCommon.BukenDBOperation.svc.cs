@@ -186,6 +186,14 @@ namespace K_RC_SERVER
                         returnResponse();
                         return;
                     }
+                    // The register write failed and so did the detach of the copy: the call
+                    // still ends NG.
+                    else
+                    {
+                        base.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                        returnResponse();
+                        return;
+                    }
                 }
                 base.setStatus(ServiceStatusConstant.STATUS_OK_NG.OK);
             }
