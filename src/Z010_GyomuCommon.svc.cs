@@ -380,8 +380,8 @@ namespace K_RC_SERVER
                 {
                     // The detached source files are renamed to a timestamped backup and not
                     // deleted, so every failure path below can move them back and reattach. The
-                    // .mdf moves first; if the .ldf move then throws, the handler skips the
-                    // restore because importFlag is still false.
+                    // .mdf moves first; if the .ldf move then throws, the handler moves back only
+                    // the .mdf.
                     File.Move(fromPath + ".mdf", backPath + ".mdf");
                     File.Move(fromPath + ".ldf", backPath + ".ldf");
                 }
@@ -420,8 +420,8 @@ namespace K_RC_SERVER
                 }
 
                 // From here on the new database is attached, so the exception handler knows it
-                // must detach and delete it. Before this point there is nothing of the new
-                // database to undo.
+                // must detach and delete it. Before this point it only deletes the copied files
+                // and puts the source back.
                 importFlag = true;
 
                 /// 02-03. 物件データベースの初期化
@@ -604,6 +604,33 @@ namespace K_RC_SERVER
                             File.Move(backPath + ".ldf", fromPath + ".ldf");
                             DBOperationUtility.ProcAttach(this, prm.DBConnection, fromPath, null);
                         }
+                    }
+                }
+                else
+                {
+                    // The backup move or the attach threw: as when the attach fails, the copied
+                    // files are deleted and the source is put back.
+                    foreach (var copyFile in attachFile)
+                    {
+                        try
+                        {
+                            File.Delete(copyFile);
+                        }
+                        catch { }
+                    }
+
+                    if (prm.FunctionFlag == true)
+                    {
+                        // Only the files already renamed to the backup go back.
+                        if (File.Exists(backPath + ".mdf"))
+                        {
+                            File.Move(backPath + ".mdf", fromPath + ".mdf");
+                        }
+                        if (File.Exists(backPath + ".ldf"))
+                        {
+                            File.Move(backPath + ".ldf", fromPath + ".ldf");
+                        }
+                        DBOperationUtility.ProcAttach(this, prm.DBConnection, fromPath, null);
                     }
                 }
             }

@@ -118,6 +118,32 @@ namespace K_RC_SERVER.Tests
             Assert.Equal("02,02", Sql("GCNEW", "SELECT group_concat(CALC_KIJUN_CD) FROM HashiraKijun"));
         }
 
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void CreateBukenDB_import_that_throws_before_the_new_database_is_attached_puts_the_source_back(bool logLost)
+        {
+            string name = logLost ? "GCIMP1" : "GCIMP2";
+            string folder = CreateBuken(name, "gc-import-" + name);
+            string target = folder;
+            if (logLost)
+            {
+                // The rename of the source's log file to the backup throws.
+                File.Delete(Under(folder, "R110_" + name + ".ldf"));
+            }
+            else
+            {
+                // The copy of the empty database into the target folder throws.
+                target = Folder("gc-import-gone");
+                Directory.Delete(Under(target, ""));
+            }
+
+            ServiceFixture.Answer answer = Post("CreateBukenDB", Req("WsBukenOperation", M("FunctionCd", "01"), M("FunctionFlag", true), Bukens(Buken(name, target), Buken(name, folder, "U"))));
+
+            Assert.Equal("1", answer.Status);
+            Assert.Equal(Under(folder, "R110_" + name + ".mdf"), Attached(name));
+        }
+
         [Fact]
         public void CopyBukenDB_copies_the_database_under_the_new_name()
         {
