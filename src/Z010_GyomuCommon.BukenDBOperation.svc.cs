@@ -94,17 +94,27 @@ namespace K_RC_SERVER
                 // for example "...R110_A" plus "20240101120000", so they can be restored if the
                 // copy or the register write fails.
                 var tmp = dstPath + DateTime.Now.ToString("yyyyMMddHHmmss");
-                if (((functionFlag = prm.FunctionFlag).GetValueOrDefault() && functionFlag.HasValue))
-                {
-                    // The existing target files are moved aside before the attach, so the copy can
-                    // take over the target's file names without losing the old data.
-                    File.Move(dstPath + ".mdf", tmp + ".mdf");
-                    File.Move(dstPath + ".ldf", tmp + ".ldf");
-                }
                 List<string> filePath = new List<string>();
-                // The filePath list collects the files that this attach created, so a failure can
-                // remove exactly those files and nothing else.
-                if (!DBOperationUtility.ProcAttach(filePath, this, prm.DBConnection, srcFile, dstFile, null))
+                // A move or a copy that throws is handled as a failed attach, so both databases
+                // are put back.
+                var attached = false;
+                try
+                {
+                    if (((functionFlag = prm.FunctionFlag).GetValueOrDefault() && functionFlag.HasValue))
+                    {
+                        // The existing target files are moved aside before the attach, so the copy
+                        // can take over the target's file names without losing the old data.
+                        File.Move(dstPath + ".mdf", tmp + ".mdf");
+                        File.Move(dstPath + ".ldf", tmp + ".ldf");
+                    }
+                    // The filePath list collects the files that this attach created, so a failure
+                    // can remove exactly those files and nothing else.
+                    attached = DBOperationUtility.ProcAttach(filePath, this, prm.DBConnection, srcFile, dstFile, null);
+                }
+                catch (Exception)
+                {
+                }
+                if (!attached)
                 {
                     // Partial copies are deleted one by one, and errors are ignored, so that each
                     // remaining file still gets its own attempt.
@@ -119,11 +129,18 @@ namespace K_RC_SERVER
                         }
                     }
                     // This restores the target's original files and reattaches them, putting the
-                    // target back as it was before the copy.
+                    // target back as it was before the copy. Only the files already moved aside go
+                    // back, as the .ldf move may have thrown after the .mdf move.
                     if (((functionFlag = prm.FunctionFlag).GetValueOrDefault() && functionFlag.HasValue))
                     {
-                        File.Move(tmp + ".mdf", dstPath + ".mdf");
-                        File.Move(tmp + ".ldf", dstPath + ".ldf");
+                        if (File.Exists(tmp + ".mdf"))
+                        {
+                            File.Move(tmp + ".mdf", dstPath + ".mdf");
+                        }
+                        if (File.Exists(tmp + ".ldf"))
+                        {
+                            File.Move(tmp + ".ldf", dstPath + ".ldf");
+                        }
                         DBOperationUtility.ProcAttach(this, prm.DBConnection, dstPath, null);
                     }
                     DBOperationUtility.ProcAttach(this, prm.DBConnection, srcFile, null);

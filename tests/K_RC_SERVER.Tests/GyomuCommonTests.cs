@@ -159,6 +159,21 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void CopyBukenDB_over_a_property_whose_files_cannot_be_moved_aside_puts_both_back()
+        {
+            string folder = CreateBuken("GCCPS", "gc-copy-over");
+            CreateBuken("GCCPT", "gc-copy-over");
+            // The target's log file is lost: its .mdf is moved aside, then the .ldf move throws.
+            File.Delete(Under(folder, "R110_GCCPT.ldf"));
+
+            ServiceFixture.Answer answer = Post("CopyBukenDB", Req("WsBukenOperation", M("FunctionFlag", true), M("PathOrBukenName", "GCCPT"), Bukens(Buken("GCCPS", folder), Buken("GCCPT", folder))));
+
+            Assert.Equal("1", answer.Status);
+            Assert.Equal(Under(folder, "R110_GCCPS.mdf"), Attached("GCCPS"));
+            Assert.Equal(Under(folder, "R110_GCCPT.mdf"), Attached("GCCPT"));
+        }
+
+        [Fact]
         public void MoveBukenDB_moves_the_database_files_to_the_folder()
         {
             string from = CreateBuken("GCMV", "gc-move-from");
