@@ -265,10 +265,25 @@ namespace K_RC_SERVER
                     buildingList.Add(i);
                     var dst = Path.Combine(i.BUKEN_FOLDER, "R110_" + i.BUKEN_NM);
                     dst = Path.Combine(PathUtility.GetDrivePath(prm.DBConnection.InstanceName), dst);
-                    // If a move throws, the exception aborts the loop, entries moved earlier are
-                    // not written to the register, and the call reports NG.
-                    File.Move(src + ".mdf", dst + ".mdf");
-                    File.Move(src + ".ldf", dst + ".ldf");
+                    // If a move throws (a file already in the folder, or the folder missing), the
+                    // .mdf already moved goes back, the database is reattached where it was, and
+                    // the entry is left out of the register update like one that cannot be
+                    // detached.
+                    try
+                    {
+                        File.Move(src + ".mdf", dst + ".mdf");
+                        File.Move(src + ".ldf", dst + ".ldf");
+                    }
+                    catch (Exception)
+                    {
+                        if (!File.Exists(src + ".mdf"))
+                        {
+                            File.Move(dst + ".mdf", src + ".mdf");
+                        }
+                        DBOperationUtility.ProcAttach(this, prm.DBConnection, src, null);
+                        buildingList.Remove(i);
+                        continue;
+                    }
                     DBOperationUtility.ProcAttach(this, prm.DBConnection, dst, null);
                 }
                 using (DataBaseAccess dataBaseAccess = getDataBaseAccess(typeof(ProcedureConstant.WriteBukenKanri).Name, prm.DBConnection.InstanceName, prm.DBConnection.UserName, prm.DBConnection.Password, global::K_RC_SERVER.Properties.Settings.Default.DB_BASIC, null))

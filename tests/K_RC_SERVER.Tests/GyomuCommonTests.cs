@@ -190,6 +190,21 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void MoveBukenDB_keeps_a_property_whose_file_is_already_in_the_folder_and_registers_the_others()
+        {
+            string fromA = CreateBuken("GCMVA", "gc-move-a");
+            string fromB = CreateBuken("GCMVB", "gc-move-b");
+            string to = Folder("gc-move-full");
+            File.WriteAllText(Under(to, "R110_GCMVB.mdf"), "");
+
+            Post("MoveBukenDB", Req("WsBukenOperation", M("PathOrBukenName", to), Bukens(Buken("GCMVA", fromA, "U"), Buken("GCMVB", fromB, "U"))));
+
+            Assert.Equal(Under(to, "R110_GCMVA.mdf"), Attached("GCMVA"));
+            Assert.Equal(Under(fromB, "R110_GCMVB.mdf"), Attached("GCMVB"));
+            Assert.Equal("GCMVA@" + to + ",GCMVB@" + fromB, fixture.Execute("R110_BASIC", "SELECT group_concat(BUKEN_NM || '@' || BUKEN_FOLDER) FROM (SELECT * FROM BukenKanri WHERE BUKEN_NM LIKE 'GCMV_' ORDER BY BUKEN_NM)"));
+        }
+
+        [Fact]
         public void RenameBukenDB_attaches_the_database_under_the_new_name()
         {
             string folder = CreateBuken("GCRN1", "gc-rename");
