@@ -410,8 +410,24 @@ namespace K_RC_SERVER
                     src = Path.Combine(PathUtility.GetDrivePath(prm.DBConnection.InstanceName), src);
                     var dst = Path.Combine(bukenInfo.BUKEN_FOLDER, "R110_" + prm.PathOrBukenName);
                     dst = Path.Combine(PathUtility.GetDrivePath(prm.DBConnection.InstanceName), dst);
-                    File.Move(src + ".mdf", dst + ".mdf");
-                    File.Move(src + ".ldf", dst + ".ldf");
+                    // If a move throws (a file of the new name already in the folder), the .mdf
+                    // already moved goes back and the database is reattached under the old name.
+                    try
+                    {
+                        File.Move(src + ".mdf", dst + ".mdf");
+                        File.Move(src + ".ldf", dst + ".ldf");
+                    }
+                    catch (Exception)
+                    {
+                        if (!File.Exists(src + ".mdf"))
+                        {
+                            File.Move(dst + ".mdf", src + ".mdf");
+                        }
+                        DBOperationUtility.ProcAttach(this, prm.DBConnection, src, null);
+                        base.setStatus(ServiceStatusConstant.STATUS_OK_NG.NG);
+                        returnResponse();
+                        return;
+                    }
                     // If the attach under the new name fails, the files are moved back and
                     // reattached under the old name, the register is left unchanged, and the
                     // method reports NG.

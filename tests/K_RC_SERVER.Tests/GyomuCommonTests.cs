@@ -232,6 +232,19 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void RenameBukenDB_to_the_name_of_a_property_in_the_same_folder_puts_the_property_back_and_answers_NG()
+        {
+            string folder = CreateBuken("GCRS1", "gc-rename-same");
+            CreateBuken("GCRS2", "gc-rename-same");
+
+            ServiceFixture.Answer answer = Post("RenameBukenDB", Req("WsBukenOperation", M("PathOrBukenName", "GCRS2"), Bukens(Buken("GCRS1", folder, "U"))));
+
+            Assert.Equal("1", answer.Status);
+            Assert.Equal(Under(folder, "R110_GCRS1.mdf"), Attached("GCRS1"));
+            Assert.Equal(Under(folder, "R110_GCRS2.mdf"), Attached("GCRS2"));
+        }
+
+        [Fact]
         public void DeleteBukenDB_to_the_trash_then_RestoreBukenDB_brings_it_back()
         {
             string folder = CreateBuken("GCDEL", "gc-delete");
