@@ -31,8 +31,6 @@ namespace K_RC_SERVER.Tests
             buken.CON_KEISOKU_FLG = true;
             buken.WAKU_KEISOKU_FLG = true;
             buken.TEKIN_KEISOKU_FLG = true;
-            var bui = Row<UdtBuiNm>();
-            bui.BUI_CD = 11; bui.BUI_MOJI = "G";
             // Girder G1 on the first floor: one span of 6.0 m, 0.4 m wide, 0.8 m deep.
             var tori = Row<UdtHariKeisanToriData>();
             tori.INPUT_KBN = "1"; tori.TORI_KEY = 1; tori.SEQ = 1; tori.KAI_SEQ = 1; tori.TORI_NM = "X1-X2"; tori.TORI_BAISU = 1;
@@ -52,16 +50,8 @@ namespace K_RC_SERVER.Tests
             l.GAI_GAISHU_ST_HON = l.CHUO_GAISHU_ST_HON = l.NAI_GAISHU_ST_HON = 2;
             l.GAI_GAISHU_ST_KEISHIKI_KBN = l.CHUO_GAISHU_ST_KEISHIKI_KBN = l.NAI_GAISHU_ST_KEISHIKI_KBN = "1";
             l.GAI_GAISHU_ST_PITCH_METER = l.CHUO_GAISHU_ST_PITCH_METER = l.NAI_GAISHU_ST_PITCH_METER = 0.2m;
-            var kai = Row<UdtKaiKijun>();
-            kai.KAI_SEQ = 1; kai.SEQ = 1;
 
-            var calc = new N010_HariKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
-                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new[] { bui },
-                Row<UdtHariKijun>(), new[] { tori }, new[] { h }, new List<UdtHariKeisanSleeveData>(), new[] { l },
-                new[] { kai }, new List<UdtSleeveList>(), Row<UdtKisoKijun>(), new List<UdtHashiraListIndex>(),
-                new List<UdtYukaListIndex>(), new List<UdtVoidListIndex>(), new List<UdtBuiKeiTgtConf>(),
-                new List<UdtTekinKeiBetsuZaishu>(), new List<UdtFook>(), new List<UdtTaniJuryo>(), new List<UdtConKyodo>(),
-                Row<UdtSJidotanju>(), new List<UdtSZairyo>());
+            var calc = Calc(Row<UdtKeisanJoken>(), buken, tori, new[] { h }, new[] { l });
             Assert.True(calc.CalMain());
             var rows = calc.GetKeisanKeka();
 
@@ -87,8 +77,6 @@ namespace K_RC_SERVER.Tests
         {
             var buken = Row<UdtBukenGaiyo>();
             buken.CON_KEISOKU_FLG = true;
-            var bui = Row<UdtBuiNm>();
-            bui.BUI_CD = 11; bui.BUI_MOJI = "G";
             // Girder G1 on a line of 6.0 m; the beam row itself has no span.
             var tori = Row<UdtHariKeisanToriData>();
             tori.INPUT_KBN = "1"; tori.TORI_KEY = 1; tori.SEQ = 1; tori.KAI_SEQ = 1; tori.TORI_NM = "X1-X2"; tori.TORI_BAISU = 1;
@@ -99,16 +87,8 @@ namespace K_RC_SERVER.Tests
             var l = Row<UdtHariListIndex>();
             l.BUI_CD = 11; l.KAI_SEQ = 1; l.KIGO = "G1"; l.HARI_SHUBETSU_KBN = "1"; l.CON_KYODO_CD = "24"; l.KATASHU_CD = "K1";
             l.HARI_HABA_METER = 0.4m; l.HARI_SEI_METER = 0.8m;
-            var kai = Row<UdtKaiKijun>();
-            kai.KAI_SEQ = 1; kai.SEQ = 1;
 
-            var calc = new N010_HariKeisan(Row<UdtKeisanJoken>(), buken, new List<UdtTekinZaishu>(), new List<UdtTeiChakuHyo>(),
-                Row<UdtTsusoku>(), new List<UdtKeisanShoTekinNm>(), new List<UdtKeisanShoZatsuTekinNm>(), new[] { bui },
-                Row<UdtHariKijun>(), new[] { tori }, new[] { h }, new List<UdtHariKeisanSleeveData>(), new[] { l },
-                new[] { kai }, new List<UdtSleeveList>(), Row<UdtKisoKijun>(), new List<UdtHashiraListIndex>(),
-                new List<UdtYukaListIndex>(), new List<UdtVoidListIndex>(), new List<UdtBuiKeiTgtConf>(),
-                new List<UdtTekinKeiBetsuZaishu>(), new List<UdtFook>(), new List<UdtTaniJuryo>(), new List<UdtConKyodo>(),
-                Row<UdtSJidotanju>(), new List<UdtSZairyo>());
+            var calc = Calc(Row<UdtKeisanJoken>(), buken, tori, new[] { h }, new[] { l });
             Assert.True(calc.CalMain());
 
             // Concrete: 0.8 x 0.4 x 6.0, the span of the line.
