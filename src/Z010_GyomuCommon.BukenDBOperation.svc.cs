@@ -498,32 +498,38 @@ namespace K_RC_SERVER
                     var src = Path.Combine(bukenInfo.BUKEN_FOLDER, "R110_" + bukenInfo.BUKEN_NM);
                     src = Path.Combine(PathUtility.GetDrivePath(prm.DBConnection.InstanceName), src);
                     var dst = Path.Combine(tmpDeliver, "R110_" + bukenInfo.BUKEN_NM + ".tmp");
-                    // The temp zip is deleted first because ZipArchiveMode.Create fails if the
-                    // file already exists. File.Delete does not throw when the file is missing.
-                    File.Delete(dst);
-                    // Entry names are encoded in Shift_JIS, so any reader of this zip must decode
-                    // them with that code page.
-                    using (ZipArchive zipArchive = ZipFile.Open(dst, ZipArchiveMode.Create, Encoding.GetEncoding("Shift_JIS")))
+                    try
                     {
-                        zipArchive.CreateEntryFromFile(src + ".mdf", "R110_" + bukenInfo.BUKEN_NM + ".mdf", CompressionLevel.Optimal);
-                        zipArchive.CreateEntryFromFile(src + ".ldf", "R110_" + bukenInfo.BUKEN_NM + ".ldf", CompressionLevel.Optimal);
-                        bool? functionFlag2;
-                        // When FunctionFlag is true, the register entry is serialized to XML and
-                        // included in the zip next to the database files.
-                        if ((functionFlag2 = prm.FunctionFlag).GetValueOrDefault() && functionFlag2.HasValue)
+                        // The temp zip is deleted first because ZipArchiveMode.Create fails if the
+                        // file already exists. File.Delete does not throw when the file is missing.
+                        File.Delete(dst);
+                        // Entry names are encoded in Shift_JIS, so any reader of this zip must decode
+                        // them with that code page.
+                        using (ZipArchive zipArchive = ZipFile.Open(dst, ZipArchiveMode.Create, Encoding.GetEncoding("Shift_JIS")))
                         {
-                            var backup = Path.Combine(tmpDeliver, "R110_" + bukenInfo.BUKEN_NM + ".xml");
-                            using (StreamWriter streamWriter = new StreamWriter(backup))
+                            zipArchive.CreateEntryFromFile(src + ".mdf", "R110_" + bukenInfo.BUKEN_NM + ".mdf", CompressionLevel.Optimal);
+                            zipArchive.CreateEntryFromFile(src + ".ldf", "R110_" + bukenInfo.BUKEN_NM + ".ldf", CompressionLevel.Optimal);
+                            bool? functionFlag2;
+                            // When FunctionFlag is true, the register entry is serialized to XML and
+                            // included in the zip next to the database files.
+                            if ((functionFlag2 = prm.FunctionFlag).GetValueOrDefault() && functionFlag2.HasValue)
                             {
-                                XmlSerializer xmlSerializer = new XmlSerializer(typeof(UdtBukenKanri));
-                                xmlSerializer.Serialize(streamWriter, bukenInfo);
+                                var backup = Path.Combine(tmpDeliver, "R110_" + bukenInfo.BUKEN_NM + ".xml");
+                                using (StreamWriter streamWriter = new StreamWriter(backup))
+                                {
+                                    XmlSerializer xmlSerializer = new XmlSerializer(typeof(UdtBukenKanri));
+                                    xmlSerializer.Serialize(streamWriter, bukenInfo);
+                                }
+                                zipArchive.CreateEntryFromFile(backup, "R110_" + bukenInfo.BUKEN_NM + ".xml", CompressionLevel.Optimal);
                             }
-                            zipArchive.CreateEntryFromFile(backup, "R110_" + bukenInfo.BUKEN_NM + ".xml", CompressionLevel.Optimal);
                         }
                     }
-                    // The database is reattached right after zipping, so it stays offline only
-                    // while its files are read.
-                    DBOperationUtility.ProcAttach(this, prm.DBConnection, src, null);
+                    finally
+                    {
+                        // The database is reattached right after zipping, also when zipping throws,
+                        // so it stays offline only while its files are read.
+                        DBOperationUtility.ProcAttach(this, prm.DBConnection, src, null);
+                    }
                     using (FileStream fileStream = new FileStream(dst, FileMode.Open, FileAccess.Read))
                     {
                         prm.ReadAllBytes = new byte[fileStream.Length];

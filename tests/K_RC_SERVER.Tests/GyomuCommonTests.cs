@@ -279,6 +279,18 @@ namespace K_RC_SERVER.Tests
         }
 
         [Fact]
+        public void CompressionBukenDB_whose_zipping_throws_answers_NG_and_reattaches_the_property()
+        {
+            string folder = CreateBuken("GCZIPNG", "gc-zip-ng");
+            File.Delete(Under(folder, "R110_GCZIPNG.ldf"));
+
+            ServiceFixture.Answer backup = Post("CompressionBukenDB", Req("WsBukenOperation", Bukens(Buken("GCZIPNG", folder))));
+
+            Assert.Equal("1", backup.Status);
+            Assert.Equal(Under(folder, "R110_GCZIPNG.mdf"), Attached("GCZIPNG"));
+        }
+
+        [Fact]
         public void CompressionBukenDBForRCSS_converts_the_property_that_ReadCompressionBukenDB_reads_back()
         {
             string folder = CreateBuken("GCSS", "gc-rcss");
